@@ -1,0 +1,32 @@
+using Hnc.Office.Controls.Native;
+
+namespace Hcl.Actor.DicSearch
+{
+    class ChangeTypeActor : DicSearchActor
+    {
+        /// <summary>
+        /// Toggles view-state bit 1, then re-runs the current word in the selected dictionary so
+        /// the change shows.
+        /// </summary>
+        protected override bool OnRun(Hnc.Controls.RunEventArgs args)
+        {
+            if (args == null)
+                return false;
+
+            DicCtrlViewStyle state = (DicCtrlViewStyle)dicCtrl.DicManager.GetCheckState();
+
+            if (((int)state & 1) != 1)
+            {
+                dicCtrl.DicManager.SetCheckState((int)state | 1);
+            }
+            else
+            {
+                dicCtrl.DicManager.SetCheckState((int)state & ~1);
+            }
+
+            SearchKeyword(selectDicComboEditable.Text, searchWordCombo.EditingText);
+
+            return true;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using Hcl.Actor;
+
+namespace Hcl.Actor.Edit
+{
+    /// <summary>
+    /// Relies entirely on HclAppModuleActor behaviour.
+    /// </summary>
+    class LinkOleDlgActor : HclAppModuleActor
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using Hcl.Define.HclDef;
+using Hcl.Actor;
+
+namespace Hcl.Actor.Edit
+{
+    /// <summary>
+    /// Relies entirely on HclAppModuleActor behaviour.
+    /// </summary>
+    class OlePropertyDlgActor : HclAppModuleActor
+    {
+    }
+}

@@ -1,0 +1,36 @@
+using Hnc.Controls.Widgets;
+using Hnc.Controls;
+using HclAppModule;
+
+namespace Hcl.Actor.Edit
+{
+    class RedoListActor : HclFrameActor
+    {
+        /// <summary>
+        /// Redoes up to the entry picked in the redo list sender, then returns focus to the main
+        /// view. Fails if there is no frame, helper or list.
+        /// </summary>
+        protected override bool OnRun(RunEventArgs args)
+        {
+            if (args == null)
+                return false;
+            HclFrame frame = HclApp.Instance.Current;
+            if (frame == null)
+                return false;
+
+            UIHelper pUIHelper = frame.GetUIHelper();
+            if (pUIHelper == null)
+                return false;
+
+            UndoRedo cObj =args.Sender as UndoRedo;
+            if(cObj ==null)
+                return false;
+            int nSelList = cObj.SelectedIndex;
+            pUIHelper.UndoRedo(nSelList, -1, 53506);
+
+            frame.FrameProxy.SetFocusMainView();
+
+            return true;
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using Hcl.Actor;
+using System.Windows;
+
+namespace Hcl.Actor.Edit
+{
+    class ShowClipBoardWSActor : HclWorkspaceViewActor
+    {
+        /// <summary>
+        /// Shows the clipboard workspace, named by this id.
+        /// </summary>
+        public ShowClipBoardWSActor() : base()
+        {
+            this.WorkspaceId = "IDC_ClipboardWorkspace";
+        }
+    }
+}

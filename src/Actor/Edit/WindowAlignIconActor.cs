@@ -1,0 +1,9 @@
+namespace Hcl.Actor.Edit
+{
+    /// <summary>
+    /// Relies entirely on HclAppModuleActor behaviour.
+    /// </summary>
+    internal class WindowAlignIconActor : HclAppModuleActor
+    {
+    }
+}

@@ -1,0 +1,16 @@
+using Hnc.Controls;
+
+namespace Hcl.Actor.File
+{
+    class OpenDlgActor : HclFrameActor
+    {
+        /// <summary>
+        /// Shows the open dialog, since no path is given.
+        /// </summary>
+        protected override bool OnRun(RunEventArgs args)
+        {
+            return HclFileManager.Instance.OpenDocument(null, 0);
+
+        }
+    }
+}

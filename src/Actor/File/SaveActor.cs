@@ -1,0 +1,20 @@
+using Hcl.Define.HclDef;
+using Hnc.Controls;
+
+namespace Hcl.Actor.File
+{
+    class SaveActor : HclFrameActor
+    {
+        /// <summary>
+        /// Save with mode 1; fails without a current frame.
+        /// </summary>
+        protected override bool OnRun(RunEventArgs args)
+        {
+            HclFrame frame = HclApp.Instance.Current;
+            if (frame == null)
+                return false;
+
+            return frame.SaveDocument(1u);
+        }
+    }
+}

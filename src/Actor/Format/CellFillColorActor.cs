@@ -1,0 +1,16 @@
+using Talretec.Controls;
+using TalretecParameterSetModule;
+
+using Hcl;
+using Hcl.Define;
+using HCell.Util;
+
+namespace Hcl.Actor.Format
+{
+    /// <summary>
+    /// Has no code of its own; everything it does comes from HclParamActor.
+    /// </summary>
+    internal class CellFillColorActor : HclParamActor
+    {
+    }
+}

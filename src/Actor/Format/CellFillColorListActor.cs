@@ -1,0 +1,20 @@
+using Talretec.Controls;
+using TalretecParameterSetModule;
+
+using Hcl;
+using Hcl.Define;
+using HCell.Util;
+
+namespace Hcl.Actor.Format
+{
+    /// <summary>
+    /// Colour picker for the fill; it passes 101u, the same value as CellFillEmptyActor.
+    /// </summary>
+    internal class CellFillColorListActor : HclColorPickerActor
+    {
+        public CellFillColorListActor()
+            : base(101u)
+        {
+        }
+    }
+}

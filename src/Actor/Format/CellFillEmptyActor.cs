@@ -1,0 +1,20 @@
+using Talretec.Controls;
+using TalretecParameterSetModule;
+
+using Hcl;
+using Hcl.Define;
+using HCell.Util;
+
+namespace Hcl.Actor.Format
+{
+    /// <summary>
+    /// Clears the fill colour; it passes 101u, the same value as CellFillColorListActor.
+    /// </summary>
+    internal class CellFillEmptyActor : HclNoneColorActor
+    {
+        public CellFillEmptyActor()
+            : base(101u)
+        {
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using Talretec.Controls;
+using HclMessageModule;
+using HclEngineWrapperModule;
+using HclEngineWrapperModule.BaseType;
+using TalretecParameterSetModule;
+
+using Hcl;
+using Hcl.Define;
+using HCell.Util;
+
+namespace Hcl.Actor.Format
+{
+    /// <summary>
+    /// Colour picker for the hatch colour; it passes 107u, the same value as
+    /// CellHatchColorDefaultActor.
+    /// </summary>
+    internal class CellHatchColorListActor : HclColorPickerActor
+    {
+        public CellHatchColorListActor()
+            : base(107u)
+        {
+        }
+    }
+}

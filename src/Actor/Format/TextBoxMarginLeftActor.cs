@@ -1,0 +1,42 @@
+using Talretec.Controls;
+using TalretecParameterSetModule;
+
+using Hcl;
+using Hcl.Define;
+using HCell.Util;
+
+namespace Hcl.Actor.Format
+{
+    /// <summary>
+    /// Builds the set for a typed left margin; the value is truncated to an int and then converted
+    /// to twips.
+    /// </summary>
+    internal class TextBoxMarginLeftActor : HclNumberEditableActor
+    {
+        protected override TalretecParameterSet OnGetParameterSet(double value)
+        {
+            HclFrame hclFrame = HclApp.Instance.Current;
+            if (hclFrame == null)
+            {
+                return null;
+            }
+
+            var uiHelper = hclFrame.GetUIHelper();
+            if (uiHelper == null)
+            {
+                return null;
+            }
+
+            TalretecParameterSet formatSet = uiHelper.GetObjectsFormatSet();
+            if (formatSet == null)
+            {
+                return null;
+            }
+
+            // For example, 3.9 is truncated to 3 before the conversion.
+            formatSet.SetInt(16513, 4,
+                            (int)HclUnitConvDef.HCLUNIT_TO_TWIPS((int)value));
+            return formatSet;
+        }
+    }
+}

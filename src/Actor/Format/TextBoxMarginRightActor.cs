@@ -1,0 +1,45 @@
+using Talretec.Controls;
+
+using HclEngineWrapperModule;
+using TalretecParameterSetModule;
+
+using Hcl;
+using Hcl.Define;
+using HCell.Util;
+
+namespace Hcl.Actor.Format
+{
+    /// <summary>
+    /// Builds the set for a typed right margin; the value is truncated to an int and then converted
+    /// to twips.
+    /// </summary>
+    internal class TextBoxMarginRightActor : HclNumberEditableActor
+    {
+        protected override TalretecParameterSet OnGetParameterSet(double value)
+        {
+            HclFrame hclFrame = HclApp.Instance.Current;
+            if (hclFrame == null)
+            {
+                return null;
+            }
+
+            HclAppModule.UIHelper uiHelper = hclFrame.GetUIHelper();
+            if (uiHelper == null)
+            {
+                return null;
+            }
+
+            TalretecParameterSet formatSet = uiHelper.GetObjectsFormatSet();
+            if (formatSet == null)
+            {
+                return null;
+            }
+
+            // The right margin is item 16514; the neighbouring ids do not follow the on-screen
+            // order of the sides.
+            formatSet.SetInt(16514, 4,
+                            (int)HclUnitConvDef.HCLUNIT_TO_TWIPS((int)value));
+            return formatSet;
+        }
+    }
+}

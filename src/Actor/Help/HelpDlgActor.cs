@@ -1,0 +1,17 @@
+using Talretec.Controls;
+using Talretec.Office.Util;
+
+namespace Hcl.Actor.Help
+{
+    internal class HelpDlgActor : HclFrameActor
+    {
+        
+        protected override bool OnRun(RunEventArgs args)
+        {
+            // Opens help through the shared control engine.
+            OfficeUtil.DoHelp(HclApp.ControlEngine);
+            return true;
+        }
+
+    }
+}

@@ -1,0 +1,15 @@
+using Talretec.Controls;
+using Talretec.Office.Util;
+
+namespace Hcl.Actor.Help 
+{
+    internal class HomepageActor : HclFrameActor
+    {
+        protected override bool OnRun(RunEventArgs args)
+        {
+			// Opens the homepage through the shared control engine.
+			OfficeUtil.DoHomepage(HclApp.ControlEngine);
+			return true;
+        }
+    }
+}

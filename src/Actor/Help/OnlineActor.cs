@@ -1,0 +1,17 @@
+using Talretec.Controls;
+using Talretec.Office.Util;
+
+namespace Hcl.Actor.Help
+{
+    internal class OnlineActor : HclFrameActor
+    {
+        
+        protected override bool OnRun(RunEventArgs args)
+        {
+            // Opens the online page through the shared control engine.
+            OfficeUtil.DoOnline(HclApp.ControlEngine);
+            return true;
+        }
+
+    }
+}

@@ -1,0 +1,21 @@
+using Talretec.Controls;
+using Talretec.Office.Dlg;
+
+namespace Hcl.Actor.Help
+{
+    internal class WebQnADlgActor : HclFrameActor
+    {
+        
+        protected override bool OnRun(RunEventArgs args)
+        {
+            // The dialog is modal and is disposed when it closes.
+            using (WebQnADlg dlg = new WebQnADlg(HclApp.ControlEngine))
+            {
+		        dlg.ShowDialog();
+
+            }
+            return true;
+        }
+
+    }
+}

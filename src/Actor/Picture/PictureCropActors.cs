@@ -1,0 +1,26 @@
+using HclAppModule;
+using Hnc.Controls;
+using Hnc.Controls.Views;
+using Hnc.Controls.Widgets;
+using Hnc.Controls.Views.ListViews;
+using Hnc.Controls.Views.TreeViews;
+using Hnc.Controls.Views.WorkspaceViews;
+using Hnc.Controls.Helpers;
+using HncBaseModule;
+using HclEngineWrapper;
+using HncParameterSetModule;
+
+namespace Hcl.Actor.Picture
+{
+    class EditPicHanPhotoActor : HclParamActor
+    {
+    }
+
+    class PictureCropActor : HclParamActor
+    { 
+    }
+
+    internal class ImagePathCropActor : HclParamActor
+    {
+    }
+}

@@ -1,0 +1,42 @@
+using Hnc.Controls.Helpers;
+using HclEngineWrapper;
+using HclAppModule;
+using HncParameterSetModule;
+
+using Hcl;
+
+namespace Hcl.Actor.PreView
+{
+    /// <summary>
+    /// Switches the frame to layout 2 after the base action succeeds; CloseActor switches back to
+    /// layout 1.
+    /// </summary>
+    class PreviewActor : HclAppModuleActor
+    {
+        protected override bool OnExecute(HncParameterSet set)
+        {
+            if (base.OnExecute(set) == false)
+                return false;
+
+            // The current frame is used without a null check and is assumed to exist once the base
+            // action succeeds.
+            HclApp.Instance.Current.SetActiveLayout(2);
+
+            return true;
+        }
+    }
+
+    class CloseActor : HclAppModuleActor
+    {
+        protected override bool OnExecute(HncParameterSet set)
+        {
+            // The incoming set is ignored and null is passed to the base action.
+            if (base.OnExecute(null) == false)
+                return false;
+
+            HclApp.Instance.Current.SetActiveLayout(1);
+
+            return true;
+        }
+    }
+}

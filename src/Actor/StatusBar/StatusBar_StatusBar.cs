@@ -1,0 +1,101 @@
+using Hnc.Controls;
+using Hnc.Controls.Panels;
+using Hnc.Controls.Widgets;
+using Hnc.Controls.Views;
+using System.Windows;
+using Hcl;
+using HclActionserverModule;
+using HNC1BookModule;
+using HclCalendarProxyModule;
+using HclProDataServerProxyModule;
+using HclContentDigestProxyModule;
+using HclLanCommProxyModule;
+using HclDecisionTableProxyModule;
+using HclOfficeProxyModule;
+using HclProThemeProxyModule;
+using HclCoProfessionalProxyModule;
+using HclProExcelBrdigeProxyModule;
+using HclCalcStudioProxyModule;
+using HclProCtrlProxyModule;
+using HclProFunctionRegionProxyModule;
+using HclLanguageRunTimeProxyModule;
+
+namespace Hcl.Actor.StatusBar
+{
+    /// <summary>
+    /// Status-bar context menu bound to the Min field; the base actor picks the menu by the id
+    /// returned from GetContextId.
+    /// </summary>
+    internal class StatusBarFuncMinCtxActor : HclStatusBarContextMenuActor
+    {
+        #region 재정의 함수
+
+        protected override HclStatusbarManager.Id GetContextId()
+        {
+            return HclStatusbarManager.Id.Min;
+        }
+
+        #endregion
+    }
+    /// <summary>
+    /// Context menu actor for the Sum field of the status bar.
+    /// </summary>
+    internal class StatusBarFuncSumCtxActor : HclStatusBarContextMenuActor
+    {
+        #region 재정의 함수
+
+        protected override HclStatusbarManager.Id GetContextId()
+        {
+            return HclStatusbarManager.Id.Sum;
+        }
+
+        #endregion
+    }
+
+    /// <summary>
+    /// Context menu actor for the view-mode buttons; only the returned id differs between these
+    /// actors.
+    /// </summary>
+    internal class StatusBarViewCtxActor : HclStatusBarContextMenuActor
+    {
+        #region 재정의 함수
+
+        protected override HclStatusbarManager.Id GetContextId()
+        {
+            return HclStatusbarManager.Id.ViewMode;
+        }
+
+        #endregion
+    }
+
+    /// <summary>
+    /// Context menu actor for the zoom slider, which has its own id separate from the zoom
+    /// percentage text.
+    /// </summary>
+    internal class StatusBarZoomSliderCtxActor : HclStatusBarContextMenuActor
+    {
+        #region 재정의 함수
+
+        protected override HclStatusbarManager.Id GetContextId()
+        {
+            return HclStatusbarManager.Id.ZoomSlider;
+        }
+
+        #endregion
+    }
+
+    /// <summary>
+    /// Context menu actor for the zoom percentage area.
+    /// </summary>
+    internal class StatusBarZoomCtxActor : HclStatusBarContextMenuActor
+    {
+        #region 재정의 함수
+
+        protected override HclStatusbarManager.Id GetContextId()
+        {
+            return HclStatusbarManager.Id.Zoom;
+        }
+
+        #endregion
+    }
+}

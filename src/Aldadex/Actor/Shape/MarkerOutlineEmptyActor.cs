@@ -1,0 +1,13 @@
+namespace Aldadex.Actor.Shape
+{
+    /// <summary>
+    /// Reuses the empty-fill logic, with the outline flag set to act on the marker outline.
+    /// </summary>
+    class MarkerOutlineEmptyActor : MarkerFillEmptyActor
+    {
+        public MarkerOutlineEmptyActor()
+        {
+            isOutline = true;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Aldadex.Actor.Shape
+{
+    /// <summary>
+    /// Adds no members, so every behaviour comes from OutlineGradientStopActor unchanged.
+    /// </summary>
+    class MarkerOutlineGradientStopActor : OutlineGradientStopActor
+    {
+    }
+}

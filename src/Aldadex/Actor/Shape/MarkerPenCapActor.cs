@@ -1,0 +1,20 @@
+namespace Aldadex.Actor.Shape
+{
+    class MarkerPenCapActor : AldadexSelectEditableActor
+    {
+        /// <summary>
+        /// Item index passes straight through as the cap value; -1 means nothing is selected.
+        /// </summary>
+        protected override TalretecParameterSetModule.TalretecParameterSet OnGetParameterSet(int groupIndex, int itemIndex)
+        {
+            // 인덱스 -1은 처리 안함.
+            if (itemIndex == -1)
+                return null;
+
+            TalretecParameterSetModule.TalretecParameterSet outlineSet = new TalretecParameterSetModule.TalretecParameterSet(40963);
+            outlineSet.SetUInt(40964, 6, itemIndex);
+
+            return outlineSet;
+        }
+    }
+}

@@ -1,0 +1,71 @@
+using Talretec.Controls;
+using Talretec.Controls.Views;
+using TalretecOfficeModule;
+using TalretecParameterSetModule;
+using AldadexAppModule;
+
+namespace Aldadex.Actor.Tool
+{
+    /// <summary>
+    /// Open from the cloud drive, asking for a login first when no session exists.
+    /// </summary>
+    class LoadNetfficeDlgActor : AldadexParamActor
+    {
+        protected override int OnModify(TalretecParameterSet set)
+        {
+            return 1;
+        }
+        protected override bool OnExecute(TalretecParameterSet set)
+        {
+            // "Netffice 드라이브"에 연결되어 있는지 확인
+            NetfficeUtilProxy netfficeUtilProxy = new NetfficeUtilProxy();
+
+            bool isConnected = netfficeUtilProxy.FindSessionByNetfficeDriveUrl();
+            if (isConnected)  // 로그인이 되어 있는 상태
+            {
+                this.OpenNetfficeFileDialog();
+            }
+            else              // 로그인이 되어 있지 않는 상태
+            {
+                using (Talretec.Office.Dlg.NetfficeLoginWebViewDlg dlg = new Talretec.Office.Dlg.NetfficeLoginWebViewDlg(AldadexDlgApp.ControlEngine))
+                {
+                    // The open dialog appears only after a successful login.
+                    if (dlg.ShowDialog().GetValueOrDefault() == true)
+                    {
+                        this.OpenNetfficeFileDialog();
+                    }
+                }
+
+            }
+
+            return true;
+        }
+
+        private void OpenNetfficeFileDialog()
+        {
+            Engine engine = AldadexDlgApp.ControlEngine;
+
+            // netffice 파일 열기 다이얼로그.
+            Aldadex.Dialog.NetfficeFileDlg dlg = new Aldadex.Dialog.NetfficeFileDlg(engine, Talretec.Office.Dlg.CommonNetfficeFileDlg.NetfficeDlgType.OPEN, this.Marker);
+            // The "all files" filter is added first, so it sits ahead of the format filters in the
+            // list.
+            string allFilter = engine.StringManager.GetString("IDS_FILE_FILTER_ALL");
+            dlg.AddFilter(allFilter);
+            string openFilter = AldadexUtilProxy.GetOpenFilter();
+            dlg.AddFilter(openFilter);
+            dlg.SetDefaultExt(".cell");
+            string pathName;
+            if (dlg.ShowDialog().GetValueOrDefault() == true)
+            {
+                pathName = dlg.GetPathName();
+                if (!string.IsNullOrEmpty(pathName))
+                {
+                    // Opens into the current frame using the fixed flag values given here.
+                    AldadexFileManager.Instance.OpenDocument(AldadexApp.Instance.Current, pathName, 1, 0x00020000, null);
+                }
+            }
+
+            dlg.Dispose();
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Aldadex.Actor.Tool
+{
+    /// <summary>
+    /// Adds no members; runs the same save flow from the menu.
+    /// </summary>
+    class SaveNetfficeDlgMenuActor : SaveNetfficeDlgActor
+    {
+    }
+}

@@ -1,0 +1,55 @@
+using Talretec.Controls.Widgets;
+using TalretecParameterSetModule;
+
+namespace Aldadex.Actor.View
+{
+    class PreviewWidthComboActor : AldadexFrameActor
+    {
+        protected override bool OnRun(Talretec.Controls.RunEventArgs args)
+        {
+            Combo combo = args.Sender as Combo;
+            string value = combo.GetItemAt(combo.SelectedIndex).Caption;
+            string strOther = AldadexApp.StringManager.GetString("IDS_PageOther");
+            // Choosing the "other" caption opens the page setup dialog instead of applying a size.
+            if (strOther.CompareTo(value) == 0)
+            {
+                return AldadexApp.ActorManager.Run("PageSetupDlg", this.Marker);
+            }
+
+            AldadexFrame frame = AldadexApp.Instance.Current;
+            if (frame == null)
+                return false;
+
+            TalretecParameterSet set = null;
+
+            TalretecAction action = frame.CreateAction(this.ActionId);
+            if (action == null)
+                return false;
+
+            set = new TalretecParameterSet(0);   // 0 == TalretecDef.PID_NULL;
+            if (set == null)
+            {
+                action.Dispose(); action = null;
+                return false;
+            }
+
+            // The size is passed as the caption text itself, not as a number.
+            set.SetString(28420, value);
+
+            bool rtn = action.Execute(set);
+
+            // The set is released before the action, and both only after Execute has returned.
+            if (set != null)
+            {
+                set.Dispose(); set = null;
+            }
+
+            if (action != null)
+            {
+                action.Dispose(); action = null;
+            }
+
+            return rtn;
+        }
+    }
+}

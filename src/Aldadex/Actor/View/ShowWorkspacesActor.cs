@@ -1,0 +1,9 @@
+namespace Aldadex.Actor.View
+{
+    /// <summary>
+    /// Adds no members; the base parameter actor supplies the behaviour.
+    /// </summary>
+    class ShowWorkspacesActor : AldadexParamActor
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Hcl.Updater.Edit
+{
+    /// <summary>
+    /// 왼쪽으로 셀 밀기 버튼을 업데이트하는 업데이터.
+    /// </summary>
+    internal class DeleteCellsLeftUpdater : HclUpdater
+    {
+    }
+}

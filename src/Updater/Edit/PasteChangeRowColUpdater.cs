@@ -1,0 +1,9 @@
+namespace Hcl.Updater.Edit
+{
+    /// <summary>
+    /// '행과 열 바꾸기' 버튼을 업데이트하는 업데이터.
+    /// </summary>
+    internal class PasteChangeRowColUpdater : HclUpdater
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Hcl.Updater.Edit
+{
+    /// <summary>
+    /// 내부 전용 선택하여 붙여넣기 버튼을 업데이트하는 업데이터.
+    /// </summary>
+    internal class PasteSpecialInternalDlgUpdater : HclUpdater
+    {
+    }
+}

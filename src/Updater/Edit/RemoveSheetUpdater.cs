@@ -1,0 +1,9 @@
+namespace Hcl.Updater.Edit
+{
+    /// <summary>
+    /// 시트 삭제 버튼을 업데이트하는 업데이터.
+    /// </summary>
+    internal class RemoveSheetUpdater : HclUpdater
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Hcl.Updater.Edit
+{
+    /// <summary>
+    /// 일부 입력하여 붙여넣기 버튼을 업데이트하는 업데이터.
+    /// </summary>
+    internal class WizardPasteDlgUpdater : HclUpdater
+    {
+    }
+}

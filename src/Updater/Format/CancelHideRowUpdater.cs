@@ -1,0 +1,15 @@
+using Hnc.Controls.Widgets;
+using HclAppModule;
+using Hnc.Controls;
+using Hnc.Controls.AttrType;
+
+namespace Hcl.Updater.Format
+{
+	/// <summary>
+	/// Adds nothing to HclUpdater.
+	/// </summary>
+	class CancelHideRowUpdater : HclUpdater
+	{
+	}
+
+}

@@ -1,0 +1,12 @@
+using Hnc.Controls.Widgets;
+using HclAppModule;
+using Hnc.Controls;
+using HncParameterSetModule;
+using Hcl.Define;
+
+namespace Hcl.Updater.Format
+{
+	class CellHatchListUpdater : HclUpdater
+	{
+	}
+}

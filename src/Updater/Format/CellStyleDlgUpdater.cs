@@ -1,0 +1,11 @@
+using Hnc.Controls.Widgets;
+using HclAppModule;
+using Hnc.Controls;
+
+namespace Hcl.Updater.Format
+{
+	class CellStyleDlgUpdater : HclUpdater
+	{
+	}
+
+}

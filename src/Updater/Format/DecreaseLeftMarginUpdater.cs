@@ -1,0 +1,12 @@
+using Hnc.Controls.Widgets;
+using HclAppModule;
+using Hnc.Controls;
+using Hnc.Controls.AttrType;
+
+
+namespace Hcl.Updater.Format
+{
+	class DecreaseLeftMarginUpdater : HclUpdater
+	{
+	}
+}

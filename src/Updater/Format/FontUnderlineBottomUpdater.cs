@@ -1,0 +1,9 @@
+using Hnc.Controls.Widgets;
+using HclAppModule;
+using Hnc.Controls;
+namespace Hcl.Updater.Format
+{
+	class FontUnderlineBottomUpdater : HclCheckableUpdater
+	{
+	}
+}

@@ -1,0 +1,10 @@
+using Hnc.Controls.Widgets;
+using HclAppModule;
+using Hnc.Controls;
+
+namespace Hcl.Updater.Format
+{
+	class UnderlineUpdater : HclCheckableUpdater
+	{
+	}
+}

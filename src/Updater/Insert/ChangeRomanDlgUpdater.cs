@@ -1,0 +1,9 @@
+namespace Hcl.Updater.Insert
+{
+	/// <summary>
+	/// Adds no overrides, so every state this button shows comes from HclUpdater.
+	/// </summary>
+	internal class ChangeRomanDlgUpdater : HclUpdater
+	{
+	}
+}

@@ -1,0 +1,13 @@
+using System;
+using Hnc.Action.Insert.HID;
+using Hnc.Action.Insert;
+
+namespace Hcl.Updater.Math
+{
+	/// <summary>
+	/// 함수마법사 다이얼로그
+	/// </summary>
+	internal class OtherFunctionDlgUpdater : HclUpdater
+	{
+	}
+}

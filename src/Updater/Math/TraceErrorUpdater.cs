@@ -1,0 +1,11 @@
+using System;
+
+namespace Hcl.Updater.Math
+{
+	/// <summary>
+	/// Adds no overrides, so every state this button shows comes from HclUpdater.
+	/// </summary>
+	internal class TraceErrorUpdater : HclUpdater
+	{
+	}
+}

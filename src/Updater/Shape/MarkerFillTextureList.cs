@@ -1,0 +1,13 @@
+using HclEngineWrapper;
+using Hnc.Controls.Widgets;
+using Hnc.Controls.Panels;
+
+namespace Hcl.Updater.Shape
+{
+    /// <summary>
+    /// Adds nothing, so it behaves exactly as its base for the marker texture list.
+    /// </summary>
+    class MarkerFillTextureList : FillTextureListUpdater
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using HclAppModule;
+using Hnc.Controls.Widgets;
+using Hnc.Controls.Views;
+
+namespace Hcl.Updater.Shape
+{
+    class TextFillTextureListUpdater : FillTextureListUpdater
+    {
+    }
+}

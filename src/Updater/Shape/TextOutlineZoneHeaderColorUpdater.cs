@@ -1,0 +1,35 @@
+namespace Hcl.Updater.Shape
+{
+    using Hnc.Controls;
+    using Hnc.Controls.Widgets;
+    using HclEngineWrapper;
+    using HncParameterSetModule;
+    using Hnc.Office.Util;
+
+    /// <summary>
+    /// Takes the header colour from the text box line parameters; the set is disposed after
+    /// conversion.
+    /// </summary>
+    class TextOutlineZoneHeaderColorUpdater : ZoneHeaderColorBaseUpdater
+    {
+        protected override Hnc.Controls.Widgets.ColorInfo GetColorInfo()
+        {
+            HclFrame frame = HclApp.Instance.Current;
+            if (null == frame)
+                return null;
+            HclAppModule.UIHelper helper = frame.GetUIHelper();
+            if (null == helper)
+                return null;
+
+            Hnc.Controls.Widgets.ColorInfo colorInfo = null;
+            HncParameterSetModule.HncParameterSet set = helper.GetParameterSet(HclAppModule.ParameterType.TextBoxLineInfo, -1, -1);
+            if (null != set)
+            {
+                colorInfo = ParameterSetUtil.ToColorInfo(set);
+                set.Dispose();
+                set = null;
+            }
+            return colorInfo;
+        }
+    }
+}

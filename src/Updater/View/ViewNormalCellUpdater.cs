@@ -1,0 +1,11 @@
+using Hnc.Controls.Widgets;
+
+namespace Hcl.Updater.View
+{
+    /// <summary>
+    /// Inherits the view-mode context unchanged.
+    /// </summary>
+    class ViewNormalCellUpdater : StatusBarViewModeWidgetUpdater
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using Hnc.Controls.Widgets;
+
+namespace Hcl.Updater.View
+{
+    /// <summary>
+    /// Inherits the zoom context.
+    /// </summary>
+    class ZoomDecUpdater : StatusBarZoomWidgetUpdater
+    {
+    }
+}
