@@ -7,16 +7,15 @@ using System.Windows.Interop;
 using System.Windows.Threading;
 
 
-using Hncd = Talretec.Controls.Data;
-using Hncn = Talretec.Controls.Native;
-using Hncat = Talretec.Controls.AttrType;
-using Hncv = Talretec.Controls.Views;
-using Hncw = Talretec.Controls.Widgets;
-using Hncm = Talretec.Controls.Manager;
-using Talretec.Frame;
+using Hncd = Hnc.Controls.Data;
+using Hncn = Hnc.Controls.Native;
+using Hncat = Hnc.Controls.AttrType;
+using Hncv = Hnc.Controls.Views;
+using Hncw = Hnc.Controls.Widgets;
+using Hncm = Hnc.Controls.Manager;
+using Hnc.Frame;
 
-using TalretecBase.IO;
-using Talretec.Office.Util;
+using Hnc.Office.Util;
 namespace Hcl
 {
 	/// <summary>
@@ -31,6 +30,8 @@ namespace Hcl
 		private List<HclFrame> hclFrames;
 		// OnIdle
 		private static int MAX_IDLE_COUNT = 2;
+		// Pivot layout changes wait for the update button
+		public const int DELAYED_OPERATION = 1;
 		private bool isIdle;
 		private int idleCount;
 		private MSG tempMsg = new MSG();
@@ -61,7 +62,7 @@ namespace Hcl
 			get { return HclDlgApp.Instance.AppProperty; }
 		}
 		// FrameEngine
-		public Talretec.Frame.FrameEngine FrameEngine
+		public Hnc.Frame.FrameEngine FrameEngine
 		{
 			get { return HclDlgApp.Instance.FrameEngine; }
 			private set { HclDlgApp.Instance.FrameEngine = value; }
@@ -83,12 +84,12 @@ namespace Hcl
 		}
 
 		// Framework
-		public static Talretec.Frame.CommandManager CommandManager { get { return HclDlgApp.CommandManager; } }
-		public static Talretec.Frame.Loader.UxXmlLoader UxXmlLoader { get { return HclDlgApp.UxXmlLoader; } }
+		public static Hnc.Frame.CommandManager CommandManager { get { return HclDlgApp.CommandManager; } }
+		public static Hnc.Frame.Loader.UxXmlLoader UxXmlLoader { get { return HclDlgApp.UxXmlLoader; } }
 		public static FrameManager FrameManager { get { return HclDlgApp.FrameManager; } }
 		public static DataSourceManager DataSourceManager { get { return HclDlgApp.DataSourceManager; } }
-		public static Talretec.Controls.Engine ControlEngine { get { return HclDlgApp.ControlEngine; } }
-		public static Talretec.Office.Dlg.OfficeFramework Framework { get { return HclDlgApp.Framework; } }
+		public static Hnc.Controls.Engine ControlEngine { get { return HclDlgApp.ControlEngine; } }
+		public static Hnc.Office.Dlg.OfficeFramework Framework { get { return HclDlgApp.Framework; } }
 		// PIAF
 		public static Hncm.ContextMenuManager ContextMenuManager { get { return HclDlgApp.ContextMenuManager; } }
 		public static Hncm.ActorManager ActorManager { get { return HclDlgApp.ActorManager; } }
@@ -99,12 +100,12 @@ namespace Hcl
 		public static Hncm.SkinManager SkinManager { get { return HclDlgApp.SkinManager; } }
 		public static HclRecentManager RecentManager { get { return HclDlgApp.RecentManager as HclRecentManager; } }
 		// Resource Site
-		public Talretec.Office.Util.ShapeEngineResSite ShapeEngineResSite { get; set; }
-		public Talretec.Office.Util.UIEngineResSite UIEngineResSite { get; set; }
-		public Talretec.Office.Util.EditorResSite EditorResSite { get; set; }
-		public Talretec.Office.Util.TableResSite TableResSite { get; set; }
-		public Talretec.Office.Util.ChartResSite ChartResSite { get; set; }
-		public Talretec.Office.Util.DiagramEngineResSite DiagramEngineResSite { get; set; }
+		public Hnc.Office.Util.ShapeEngineResSite ShapeEngineResSite { get; set; }
+		public Hnc.Office.Util.UIEngineResSite UIEngineResSite { get; set; }
+		public Hnc.Office.Util.EditorResSite EditorResSite { get; set; }
+		public Hnc.Office.Util.TableResSite TableResSite { get; set; }
+		public Hnc.Office.Util.ChartResSite ChartResSite { get; set; }
+		public Hnc.Office.Util.DiagramEngineResSite DiagramEngineResSite { get; set; }
 
 		#endregion
 
@@ -168,12 +169,12 @@ namespace Hcl
 		// App Engine Group
 		public bool CreateAppEngine()
 		{
-            ShapeEngineResSite = new Talretec.Office.Util.ShapeEngineResSite(ControlEngine);
-            UIEngineResSite = new Talretec.Office.Util.UIEngineResSite(ControlEngine);
-            EditorResSite = new Talretec.Office.Util.EditorResSite(ControlEngine);
-            TableResSite = new Talretec.Office.Util.TableResSite(ControlEngine);
-            ChartResSite = new Talretec.Office.Util.ChartResSite(ControlEngine);
-            DiagramEngineResSite = new Talretec.Office.Util.DiagramEngineResSite(ControlEngine);
+            ShapeEngineResSite = new Hnc.Office.Util.ShapeEngineResSite(ControlEngine);
+            UIEngineResSite = new Hnc.Office.Util.UIEngineResSite(ControlEngine);
+            EditorResSite = new Hnc.Office.Util.EditorResSite(ControlEngine);
+            TableResSite = new Hnc.Office.Util.TableResSite(ControlEngine);
+            ChartResSite = new Hnc.Office.Util.ChartResSite(ControlEngine);
+            DiagramEngineResSite = new Hnc.Office.Util.DiagramEngineResSite(ControlEngine);
 
 			// `People Use Native APP
 			if (AppProxy == null)
@@ -181,13 +182,13 @@ namespace Hcl
 
 			// The Framework is passed with an "as" cast, so a Framework of another type arrives as
 			// null rather than throwing.
-			AppProxy.CreateInstance(FrameEngine.ControlEngine.Framework as TalretecOfficeModule.IOfficeFrameworkSiteCli,
-			    (TalretecOfficeModule.IShapeEngineResSiteCli)ShapeEngineResSite,
-			    (TalretecOfficeModule.IUIEngineResSiteCli)UIEngineResSite,
-			    (TalretecOfficeModule.IEditorResSiteCli)EditorResSite,
-			    (TalretecOfficeModule.ITableResSiteCli)TableResSite,
-			    (TalretecOfficeModule.IChartResSiteCli)ChartResSite,
-				(TalretecOfficeModule.IDiagramEngineResSiteCli)DiagramEngineResSite);
+			AppProxy.CreateInstance(FrameEngine.ControlEngine.Framework as HncOfficeModule.IOfficeFrameworkSiteCli,
+			    (HncOfficeModule.IShapeEngineResSiteCli)ShapeEngineResSite,
+			    (HncOfficeModule.IUIEngineResSiteCli)UIEngineResSite,
+			    (HncOfficeModule.IEditorResSiteCli)EditorResSite,
+			    (HncOfficeModule.ITableResSiteCli)TableResSite,
+			    (HncOfficeModule.IChartResSiteCli)ChartResSite,
+				(HncOfficeModule.IDiagramEngineResSiteCli)DiagramEngineResSite);
 			// On failure AppProxy stays assigned but SetSite is never called.
 			if (!AppProxy.IsValidNativeInstance())
 				return false;
@@ -222,7 +223,7 @@ namespace Hcl
 			if (AppProxy != null)
 				AppProxy.Dispose();
 
-            TalretecOfficeModule.WebBrowserUtil.Shutdown();
+            HncOfficeModule.WebBrowserUtil.Shutdown();
 		}
 		// Shell Command Process
 		public bool ProcessShellCommand(CommandParser commandParser)

@@ -13,7 +13,6 @@ using Hnc.Controls.Native;
 using Hnc.Controls.Manager;
 using Hnc.Controls.Widgets;
 using Hnc.Controls.Views;
-using HNCCommonControls;
 using System.ComponentModel;
 
 using System.Threading;
@@ -22,8 +21,6 @@ using Hnc.Util;
 using HncBaseModule;
 using HncOfficeModule;
 using HncAppModule;
-using HncDocumentModule;
-using HncDrawModule;
 
 using System.Windows.Interop;
 
@@ -662,7 +659,7 @@ namespace Hcl
 
             // Answering Yes leaves the exception unhandled so the process terminates. Any other
             // answer marks it handled and keeps running.
-            MessageBoxResult mbResult = MessageBox.Show(this.unhandledExceptionMessage + "\n\n" + e.Exception.Message, HclApp.PathManager.AppName, MessageBoxButton.YesNo, MessageBoxImage.Stop);
+            MessageBoxResult mbResult = System.Windows.MessageBox.Show(this.unhandledExceptionMessage + "\n\n" + e.Exception.Message, HclApp.PathManager.AppName, MessageBoxButton.YesNo, MessageBoxImage.Stop);
             if (mbResult != MessageBoxResult.Yes)
             {
                 e.Handled = true;

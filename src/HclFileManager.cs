@@ -50,18 +50,18 @@ namespace Hcl
         /// </summary>
         /// <param name="mode"></param>
         /// <returns></returns>
-        public bool NewDocument(Define.FrameMode mode)
+        public bool NewDocument(Define.HclDef.FrameMode mode)
         {
             // StartUp and NoFrame reuse the current frame. MultiDocuments always gets a new frame,
             // and SingleDocument gets one only when the current document is not empty.
             HclFrame frame = HclApp.Instance.Current;
 
-            if (mode == Define.FrameMode.MultiDocuments)
+            if (mode == Define.HclDef.FrameMode.MultiDocuments)
             {
                 frame = HclApp.Instance.CreateFrame();
             }
 
-            if (mode == Define.FrameMode.SingleDocument && frame != null && frame.DocProxy != null && !frame.DocProxy.CheckDocumentEmpty())
+            if (mode == Define.HclDef.FrameMode.SingleDocument && frame != null && frame.DocProxy != null && !frame.DocProxy.CheckDocumentEmpty())
             {
                 frame = HclApp.Instance.CreateFrame();
             }
@@ -87,9 +87,9 @@ namespace Hcl
                 bool updateLauncher = false;
                 // The launcher shows only at start-up, only for the first frame, and only when the
                 // user has not asked to hide it for this application.
-                if (mode == Define.FrameMode.StartUp && 
+                if (mode == Define.HclDef.FrameMode.StartUp && 
                     HclApp.FrameManager.GetFrames().Count == 1 && 
-                    !((Talretec.Controls.Manager.RecentManager)HclApp.RecentManager).GetLauncherDontShowAgain(HclApp.PathManager.AppName))
+                    !((Hnc.Controls.Manager.RecentManager)HclApp.RecentManager).GetLauncherDontShowAgain(HclApp.PathManager.AppName))
                 {
                     updateLauncher = true;
                     frame.FrameWindow.Launcher.Show();
@@ -97,7 +97,7 @@ namespace Hcl
 
                 frame.UpdateCaption();
                 // NoFrame still creates the document but keeps the frame hidden.
-                if (mode != Define.FrameMode.NoFrame)
+                if (mode != Define.HclDef.FrameMode.NoFrame)
                 {
                     frame.ShowFrame(true);
                 }
@@ -123,7 +123,7 @@ namespace Hcl
             }
             else
             {
-                frame.CloseFrame(Define.FrameSaveOption.NotSave);
+                frame.CloseFrame(Define.HclDef.FrameSaveOption.NotSave);
             }
 
             // This runs on both paths and returns true even when the frame was closed because
@@ -159,15 +159,15 @@ namespace Hcl
                 // bits.
                 if (fileDlgInfo.ReadOnlyChecked)
                 {
-                    openattr |= (uint)Define.FrameOpenOption.ReadOnly;
+                    openattr |= (uint)Define.HclDef.FrameOpenOption.ReadOnly;
                 }
 
                 if (fileDlgInfo.CopyOpenChecked)
                 {
-                    openattr |= (uint)Define.FrameOpenOption.OpenAsCopy;
+                    openattr |= (uint)Define.HclDef.FrameOpenOption.OpenAsCopy;
                 }
 
-                uint opentype = (uint)Define.OpenType.New;
+                uint opentype = (uint)Define.HclDef.OpenType.New;
                 // Each selected file is opened separately with the same options. The result of
                 // each open is ignored, so this returns true even if every open fails.
                 foreach (string path in fileDlgInfo.FileNames)
@@ -190,9 +190,9 @@ namespace Hcl
         /// <returns></returns>
         public bool OpenDocument(HclFrame frame, string path, bool readOnly)
         {
-            uint opentype = (uint)Define.OpenType.New;
+            uint opentype = (uint)Define.HclDef.OpenType.New;
             // Zero means no open attributes are set.
-            uint openattr = readOnly ? (uint)Define.FrameOpenOption.ReadOnly : 0;
+            uint openattr = readOnly ? (uint)Define.HclDef.FrameOpenOption.ReadOnly : 0;
                 
             return OpenDocument(frame, path, opentype, openattr);
         }
@@ -210,7 +210,7 @@ namespace Hcl
         {
             // The office utility gets the path first. When it handles the file, this method
             // returns true and does none of its own opening.
-            if (Talretec.Office.Util.OfficeUtil.OpenOfficeFile(HclApp.ControlEngine, path, 2))
+            if (Hnc.Office.Util.OfficeUtil.OpenOfficeFile(HclApp.ControlEngine, path, 2))
             {
                 return true;
             }
@@ -236,7 +236,7 @@ namespace Hcl
                 // Import always opens into a new frame. A frame that already holds a document is
                 // reused only when that document is empty or the path is a supported image type. A
                 // frame with no document gets an empty one and is reused.
-                if (opentype == (uint)Define.OpenType.Import)
+                if (opentype == (uint)Define.HclDef.OpenType.Import)
                 {
                     useExist = false;
                 }
@@ -287,7 +287,7 @@ namespace Hcl
 
                 // The new frame copies the maximized state of the source frame unless the Hidden
                 // option is set. In that case it stays hidden.
-                if ((openattr & (uint)Define.FrameOpenOption.Hidden) == 0)
+                if ((openattr & (uint)Define.HclDef.FrameOpenOption.Hidden) == 0)
                 {
                     if (frame != null && frame.FrameWindow.GetWindowState() == System.Windows.WindowState.Maximized)
                     {
@@ -321,7 +321,7 @@ namespace Hcl
                     // The failed frame is marked invalid before it is closed, and it is closed
                     // without asking to save.
                     openFrame.DocProxy.SetValid(false);
-                    openFrame.CloseFrame(Define.FrameSaveOption.NotSave);
+                    openFrame.CloseFrame(Define.HclDef.FrameSaveOption.NotSave);
                 }
             }
 
@@ -359,7 +359,7 @@ namespace Hcl
             if (!string.IsNullOrEmpty(openFilePath))
             {
                 // The shell-open key is passed as arg so the open can tell where it came from.
-                if (OpenDocument(null, openFilePath, (uint)Define.OpenType.New, (uint)Define.FrameOpenOption.Default, FILEARG_KEY_SHELLOPEN))
+                if (OpenDocument(null, openFilePath, (uint)Define.HclDef.OpenType.New, (uint)Define.HclDef.FrameOpenOption.Default, FILEARG_KEY_SHELLOPEN))
                 {
                     result = true; ;
                 }
@@ -377,7 +377,7 @@ namespace Hcl
         public bool OpenDocumentByDrop(HclFrame frame, string path)
         {
             // Same as a normal open, except that it passes the drop-file key as arg.
-            return OpenDocument(frame, path, (uint)Define.OpenType.New, (uint)Define.FrameOpenOption.Default, FILEARG_KEY_DROPFILE);
+            return OpenDocument(frame, path, (uint)Define.HclDef.OpenType.New, (uint)Define.HclDef.FrameOpenOption.Default, FILEARG_KEY_DROPFILE);
         }
 
         /// <summary>
@@ -402,19 +402,19 @@ namespace Hcl
 
                 // Every file chosen in this dialog is opened with the PDF-conversion option, in
                 // addition to the caller's bits.
-                openattr |= (uint)Define.FrameOpenOption.SaveAsConvPdf;
+                openattr |= (uint)Define.HclDef.FrameOpenOption.SaveAsConvPdf;
 
                 if (fileDlgInfo.ReadOnlyChecked)
                 {
-                    openattr |= (uint)Define.FrameOpenOption.ReadOnly; // 문구: 읽기 전용으로 열기
+                    openattr |= (uint)Define.HclDef.FrameOpenOption.ReadOnly; // 문구: 읽기 전용으로 열기
                 }
 
                 if (fileDlgInfo.CopyOpenChecked)
                 {
-                    openattr |= (uint)Define.FrameOpenOption.OpenAsCopy; // 문구: 복사본으로 열기
+                    openattr |= (uint)Define.HclDef.FrameOpenOption.OpenAsCopy; // 문구: 복사본으로 열기
                 }
 
-                uint opentype = (uint)Define.OpenType.New;
+                uint opentype = (uint)Define.HclDef.OpenType.New;
                 foreach (string path in fileDlgInfo.FileNames)
                 {
                     OpenDocument(frame, path, opentype, openattr);

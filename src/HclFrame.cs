@@ -6,7 +6,6 @@ using System.Windows;
 using Hnc.Controls;
 using Hnc.Controls.Native;
 using Hnc.Controls.Views;
-using Hnc.Controls.Views.Help;
 using Hnc.Controls.Widgets;
 using Hnc.Frame;
 using Hnc.Office.Controls.Widgets;

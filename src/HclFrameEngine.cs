@@ -1,6 +1,6 @@
 using HclLoader = Hcl.Widgets;
 
-using Talretec.Controls.Manager;
+using Hnc.Controls.Manager;
 
 namespace Hcl
 {
@@ -27,7 +27,7 @@ namespace Hcl
         /// Hcl FramwEngine을 하나 줍니다.
         /// </summary>
         /// <returns></returns>
-        public override Talretec.Frame.FrameEngine Create()
+        public override Hnc.Frame.FrameEngine Create()
         {
             return new HclFrameEngine();
         }
@@ -51,27 +51,27 @@ namespace Hcl
             base.Init(productName, versionName, appName, uxXmlName, skinName, cultureName, helpMainUrl);
 
             UxXmlLoader.Register(
-                Talretec.Frame.Loader.UxXmlLoader.NodeType.Widget, "DefinedNameList",
+                Hnc.Frame.Loader.UxXmlLoader.NodeType.Widget, "DefinedNameList",
                 new HclLoader.DefinedNameListLoader(this));
             
             UxXmlLoader.Register(
-                Talretec.Frame.Loader.UxXmlLoader.NodeType.Widget, "FunctionList",
+                Hnc.Frame.Loader.UxXmlLoader.NodeType.Widget, "FunctionList",
                 new HclLoader.FunctionListLoader(this));
             
             UxXmlLoader.Register(
-                Talretec.Frame.Loader.UxXmlLoader.NodeType.Widget, "TextToColumns",
+                Hnc.Frame.Loader.UxXmlLoader.NodeType.Widget, "TextToColumns",
                 new HclLoader.TextToColumnsLoader(this));
             
             UxXmlLoader.Register(
-                Talretec.Frame.Loader.UxXmlLoader.NodeType.Widget, "PivotList",
+                Hnc.Frame.Loader.UxXmlLoader.NodeType.Widget, "PivotList",
                 new HclLoader.PivotListLoader(this));
             
             UxXmlLoader.Register(
-                Talretec.Frame.Loader.UxXmlLoader.NodeType.Widget, "PivotTree",
+                Hnc.Frame.Loader.UxXmlLoader.NodeType.Widget, "PivotTree",
                 new HclLoader.PivotTreeLoader(this));
             
             UxXmlLoader.Register(
-                Talretec.Frame.Loader.UxXmlLoader.NodeType.Widget, "HclRichEdit",
+                Hnc.Frame.Loader.UxXmlLoader.NodeType.Widget, "HclRichEdit",
                 new HclLoader.HclRichEditLoader(this));
 
             // The factory builds the side panels, matching them by workspace id.
@@ -80,22 +80,22 @@ namespace Hcl
             FrameManager.RegisterEventHandler(
                 "IDC_Clipboard",
                 "Initialized",
-                new Talretec.Controls.Views.ViewEventHandler(clipboard_Initialized));
+                new Hnc.Controls.Views.ViewEventHandler(clipboard_Initialized));
             
             FrameManager.RegisterEventHandler(
                 "IDC_Clipboard",
                 "Uninitialized",
-                new Talretec.Controls.Views.ViewEventHandler(clipboard_Uninitialized));
+                new Hnc.Controls.Views.ViewEventHandler(clipboard_Uninitialized));
 
             FrameManager.RegisterEventHandler(
                 "IDC_InsertShapeToolBoxGallery",
                 "ExecuteContextMenu",
-                new Talretec.Controls.Views.ViewEventHandler(InsertShapeToolBoxGallery_ExecuteContextMenu));
+                new Hnc.Controls.Views.ViewEventHandler(InsertShapeToolBoxGallery_ExecuteContextMenu));
 
             FrameManager.RegisterEventHandler(
                 "IDC_FontNameCombo",
                 "DropDownOpened",
-                new Talretec.Controls.Views.ViewEventHandler(fontNameCombo_DropdownOpened));
+                new Hnc.Controls.Views.ViewEventHandler(fontNameCombo_DropdownOpened));
 
             return true;
         }
@@ -109,12 +109,12 @@ namespace Hcl
             // of this method throws. The font list comes from the current frame's marker, and the
             // manager is reinitialised each time the list opens, so it shows the current
             // document's fonts.
-            Talretec.Office.Controls.Widgets.FontNameCombo fontNameCombo = sender as Talretec.Office.Controls.Widgets.FontNameCombo;
+            Hnc.Office.Controls.Widgets.FontNameCombo fontNameCombo = sender as Hnc.Office.Controls.Widgets.FontNameCombo;
             HclFrame frame = HclApp.Instance.Current;
             if (frame == null) return;
 
-            (HclApp.ControlEngine as Talretec.Office.Controls.OfficeControlEngine).FontListInfoManager.SetFontListInfo(frame.FrameProxy.GetMarker().GetFontListInfo());
-            (HclApp.ControlEngine as Talretec.Office.Controls.OfficeControlEngine).FontListInfoManager.Init();
+            (HclApp.ControlEngine as Hnc.Office.Controls.OfficeControlEngine).FontListInfoManager.SetFontListInfo(frame.FrameProxy.GetMarker().GetFontListInfo());
+            (HclApp.ControlEngine as Hnc.Office.Controls.OfficeControlEngine).FontListInfoManager.Init();
             fontNameCombo.CreateCategories();
         }
 
@@ -123,14 +123,14 @@ namespace Hcl
         /// </summary>
         private static void InsertShapeToolBoxGallery_ExecuteContextMenu(object sender, System.EventArgs eventArgs)
         {
-            Talretec.Controls.Widgets.Widget control = sender as Talretec.Controls.Widgets.Widget;
-            Talretec.Controls.Views.ViewEventArgs args = eventArgs as Talretec.Controls.Views.ViewEventArgs;
+            Hnc.Controls.Widgets.Widget control = sender as Hnc.Controls.Widgets.Widget;
+            Hnc.Controls.Views.ViewEventArgs args = eventArgs as Hnc.Controls.Views.ViewEventArgs;
 
             // Reads AddedDatas[0] without checking it, so the event must carry at least one item.
             if (null != args)
             {
                 HclApp.ContextMenuManager.Open("IDC_InsertShapeMenu", control,
-                                               args.AddedDatas[0] as Talretec.Controls.Widgets.Widget, false);
+                                               args.AddedDatas[0] as Hnc.Controls.Widgets.Widget, false);
             }
         }
         #endregion

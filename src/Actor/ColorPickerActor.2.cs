@@ -1,5 +1,5 @@
-using Talretec.Controls;
-using Talretec.Controls.Widgets;
+using Hnc.Controls;
+using Hnc.Controls.Widgets;
 
 namespace Hcl.Actor
 {

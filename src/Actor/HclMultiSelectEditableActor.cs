@@ -1,12 +1,12 @@
 using System.Collections.Generic;
 
-using Talretec.Controls;
-using Talretec.Controls.Widgets;
-using Talretec.Controls.Native;
+using Hnc.Controls;
+using Hnc.Controls.Widgets;
+using Hnc.Controls.Native;
 
 using HclAppModule;
 using HclEngineWrapperModule.BaseType;
-using TalretecParameterSetModule;
+using HncParameterSetModule;
 
 namespace Hcl.Actor
 {
@@ -50,7 +50,7 @@ namespace Hcl.Actor
 
             // A null set means the action runs without parameters; a set that is not null is
             // disposed once the action has run.
-            TalretecParameterSet set = OnGetParameterSet(groupIndex, itemIndex);
+            HncParameterSet set = OnGetParameterSet(groupIndex, itemIndex);
             int actionId = OnGetActionId(groupIndex, itemIndex);
             if (set == null)
             {
@@ -77,7 +77,7 @@ namespace Hcl.Actor
             return 0;
         }
 
-        protected virtual TalretecParameterSet OnGetParameterSet(int groupIndex, int itemIndex)
+        protected virtual HncParameterSet OnGetParameterSet(int groupIndex, int itemIndex)
         {
             HclFrame hclFrame = HclApp.Instance.Current;
             if (hclFrame == null)

@@ -1,6 +1,6 @@
-using Talretec.Controls;
+using Hnc.Controls;
 
-using TalretecParameterSetModule;
+using HncParameterSetModule;
 
 using HclAppModule;
 using HclEngineWrapperModule;
@@ -34,13 +34,13 @@ namespace Hcl.Actor
             return true;
         }
 
-        protected override int OnModify(TalretecParameterSet set)
+        protected override int OnModify(HncParameterSet set)
         {
             // Always reports the set as modified.
             return 1;
         }
 
-        protected override bool OnExecute(TalretecParameterSet set)
+        protected override bool OnExecute(HncParameterSet set)
         {
             HclFrame hclFrame = HclApp.Instance.Current;
             if(hclFrame == null)

@@ -1,8 +1,8 @@
 using System;
 
-using Talretec.Controls;
+using Hnc.Controls;
 
-using Talretec.Frame.Dlg;
+using Hnc.Frame.Dlg;
 
 namespace Hcl.Actor
 {

@@ -1,13 +1,12 @@
-using Talretec.Controls.Views;
-using Talretec.Office.Dlg;
-using Talretec.Office.Dlg.Define;
+using Hnc.Controls.Views;
+using Hnc.Office.Dlg;
 
 using HclDlg = Hcl.Dlg;
 
 
 namespace Hcl.Controls
 {
-    public class HclWorkspaceItemFactory : Talretec.Frame.Loader.IWorkspaceItemFactory
+    public class HclWorkspaceItemFactory : Hnc.Frame.Loader.IWorkspaceItemFactory
     {
         /// <summary>
         /// An unknown id falls back to a plain WorkspaceItem, so this never returns null.

@@ -1,14 +1,14 @@
 using HclAppModule;
 using HclEngineWrapper;
-using Talretec.Office.Util;
-using TalretecParameterSetModule;
+using Hnc.Office.Util;
+using HncParameterSetModule;
 using System;
 using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
-using Talretec.Controls;
+using Hnc.Controls;
 
 namespace Hcl.Layout
 {
@@ -538,14 +538,14 @@ namespace Hcl.Layout
         public void UpdateFuncList()
         {
             RecentFuncCombo.Items.Clear();
-            TalretecParameterSet paramSet = new TalretecParameterSet((int)GSM.EQ_RECENT_FUNCLIST);
+            HncParameterSet paramSet = new HncParameterSet((int)GSM.EQ_RECENT_FUNCLIST);
             paramSet = DocProxy.LoadRecentFuncList(paramSet);
 
             // Without a PS_FUNCLIST item the combo stays empty, and the add-function entry is left
             // out as well.
             if (paramSet.ItemExist((uint)PsetItem.PS_FUNCLIST))
             {
-                TalretecParameterArray paramArray = paramSet.GetItemArray((uint)PsetItem.PS_FUNCLIST);
+                HncParameterArray paramArray = paramSet.GetItemArray((uint)PsetItem.PS_FUNCLIST);
                 int count = paramArray.GetCount();
                 for (int i = 0; i < count; i++)
                 {

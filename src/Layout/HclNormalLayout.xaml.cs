@@ -6,8 +6,7 @@ using System.Windows.Input;
 
 using System.Windows.Interop;
 
-using Talretec.Controls.Manager;
-using Hcl.Dialog;
+using Hnc.Controls.Manager;
 
 
 namespace Hcl.Layout

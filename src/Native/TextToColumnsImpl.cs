@@ -7,8 +7,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using Hcl.Widgets;
-using Talretec.Controls;
-using Talretec.Controls.Native;
+using Hnc.Controls;
+using Hnc.Controls.Native;
 using System.Windows.Media;
 
 namespace Hcl.Native
@@ -18,7 +18,7 @@ namespace Hcl.Native
     /// fixed-width break lines. ViewMode decides which split is shown, and each column header shows
     /// that column's data format.
     /// </summary>
-    public sealed class TextToColumnsImpl : DataGrid, IDisposable, Talretec.Controls.Widgets.IEventLocker
+    public sealed class TextToColumnsImpl : DataGrid, IDisposable, Hnc.Controls.Widgets.IEventLocker
     {
         #region 전역변수 -----
 
@@ -1128,22 +1128,22 @@ namespace Hcl.Native
             {
                 case DataFormatType.Standard:
                     {
-                        displayString = this.Engine.StringManager.GetString("IDS_General", Talretec.Controls.ContainerType.Ranges, false);
+                        displayString = this.Engine.StringManager.GetString("IDS_General", Hnc.Controls.ContainerType.Ranges, false);
                     }
                     break;
                 case DataFormatType.String:
                     {
-                        displayString = this.Engine.StringManager.GetString("IDS_StringFunctionList", Talretec.Controls.ContainerType.Ranges, false);
+                        displayString = this.Engine.StringManager.GetString("IDS_StringFunctionList", Hnc.Controls.ContainerType.Ranges, false);
                     }
                     break;
                 case DataFormatType.Date:
                     {
-                        displayString = this.Engine.StringManager.GetString("IDS_Date", Talretec.Controls.ContainerType.Ranges, false);
+                        displayString = this.Engine.StringManager.GetString("IDS_Date", Hnc.Controls.ContainerType.Ranges, false);
                     }
                     break;
                 case DataFormatType.Except:
                     {
-                        displayString = this.Engine.StringManager.GetString("IDS_IncludeNone", Talretec.Controls.ContainerType.Ranges, false);
+                        displayString = this.Engine.StringManager.GetString("IDS_IncludeNone", Hnc.Controls.ContainerType.Ranges, false);
                     }
                     break;
             }

@@ -1,11 +1,11 @@
 using System;
-using Talretec.Controls;
-using Talretec.Controls.Widgets;
+using Hnc.Controls;
+using Hnc.Controls.Widgets;
 using System.Collections.Generic;
-using Talretec.Controls.Manager;
+using Hnc.Controls.Manager;
 using System.Windows;
 using System.Windows.Shell;
-using Talretec.Controls.Effect;
+using Hnc.Controls.Effect;
 
 namespace Hcl.Updater
 {
@@ -19,23 +19,23 @@ namespace Hcl.Updater
         {
             if (!OnIsEnabled())
             {
-                ((Talretec.Controls.Views.View)widget).IsEnabled = false;
+                ((Hnc.Controls.Views.View)widget).IsEnabled = false;
                 return;
             }
             HclFrame Current = HclApp.Instance.Current;
             if (Current == null)
             {
-                ((Talretec.Controls.Views.View)widget).IsEnabled = false;
+                ((Hnc.Controls.Views.View)widget).IsEnabled = false;
                 return;
             }
 
             HclAppModule.UIHelper helper = Current.GetUIHelper();
             if (helper == null)
             {
-                ((Talretec.Controls.Views.View)widget).IsEnabled = false;
+                ((Hnc.Controls.Views.View)widget).IsEnabled = false;
                 return;
             }
-            ((Talretec.Controls.Views.View)widget).IsEnabled = true;
+            ((Hnc.Controls.Views.View)widget).IsEnabled = true;
             // ActionId -1 means no preview action, so only OnUpdate runs.
             if (ActionId != -1)
             {
@@ -43,7 +43,7 @@ namespace Hcl.Updater
             }
             // UpdatePreviewAction receives the widget and may disable it, so the flag is read
             // again here.
-            if (((Talretec.Controls.Views.View)widget).IsEnabled)
+            if (((Hnc.Controls.Views.View)widget).IsEnabled)
             {
                 OnUpdate(widget, flag);
             }
@@ -69,14 +69,14 @@ namespace Hcl.Updater
             HclFrame frame = HclApp.Instance.Current;
             if (frame == null)
             {
-                ((Talretec.Controls.Views.View)widget).IsEnabled = false;
+                ((Hnc.Controls.Views.View)widget).IsEnabled = false;
                 return;
             }
 
             HclAppModule.UIHelper helper = frame.GetUIHelper();
             if (helper == null)
             {
-                ((Talretec.Controls.Views.View)widget).IsEnabled = false;
+                ((Hnc.Controls.Views.View)widget).IsEnabled = false;
                 return;
             }
 
@@ -94,12 +94,12 @@ namespace Hcl.Updater
             #region Sets ColorScheme
             // The scheme and default palette are rebuilt only when the frame reports a change,
             // which avoids rebuilding the palette on every update.
-            if (frame.IsChangedColorScheme(Talretec.Office.Util.ParameterSetUtil.ToColorSchemeParameterSet(colorPicker.ColorScheme)))
+            if (frame.IsChangedColorScheme(Hnc.Office.Util.ParameterSetUtil.ToColorSchemeParameterSet(colorPicker.ColorScheme)))
             {
                 var colorSchemePSet = helper.GetParameterSet(HclAppModule.ParameterType.ColorScheme, -1, -1);
                 if (colorSchemePSet != null)
                 {
-                    var colorSchem = Talretec.Office.Util.ParameterSetUtil.ToColorScheme(colorSchemePSet);
+                    var colorSchem = Hnc.Office.Util.ParameterSetUtil.ToColorScheme(colorSchemePSet);
                     colorPicker.ColorScheme = colorSchem;
 
                     var colorElement0 = new ColorInfo(ColorSchemeStyle.DarkBackground);
@@ -164,7 +164,7 @@ namespace Hcl.Updater
             var pSet = helper.GetParameterSet(parameterType, -1, -1);
             if (pSet != null)
             {
-                clrInfo = Talretec.Office.Util.ParameterSetUtil.ToColorInfo(pSet);
+                clrInfo = Hnc.Office.Util.ParameterSetUtil.ToColorInfo(pSet);
                 pSet.Dispose();
             }
             return clrInfo;
@@ -220,10 +220,10 @@ namespace Hcl.Updater
         {
             base.OnVisible(widget);
             // The item is hidden when the framework has the "TFOffice" option and shown otherwise.
-            if (((Talretec.Controls.Views.View)widget).Engine.Framework.IsOption("TFOffice"))
-                ((Talretec.Controls.Views.View)widget).Visibility = Talretec.Controls.AttrType.Visibility.Collapsed;
+            if (((Hnc.Controls.Views.View)widget).Engine.Framework.IsOption("TFOffice"))
+                ((Hnc.Controls.Views.View)widget).Visibility = Hnc.Controls.AttrType.Visibility.Collapsed;
             else
-                ((Talretec.Controls.Views.View)widget).Visibility = Talretec.Controls.AttrType.Visibility.Visible;
+                ((Hnc.Controls.Views.View)widget).Visibility = Hnc.Controls.AttrType.Visibility.Visible;
         }
     }
 
@@ -245,10 +245,10 @@ namespace Hcl.Updater
             var win = Current.FrameWindow;
             if (win == null) return false;
 
-            var item = win.WorkspaceManager.Find(WorkspaceId) as Talretec.Controls.Views.WorkspaceItem;
+            var item = win.WorkspaceManager.Find(WorkspaceId) as Hnc.Controls.Views.WorkspaceItem;
             if (item == null) return false;
 
-            if (item.VisibilityStatus != Talretec.Controls.AttrType.Visibility.Visible)
+            if (item.VisibilityStatus != Hnc.Controls.AttrType.Visibility.Visible)
                 return false;
 
             return true;

@@ -31,7 +31,7 @@ namespace Hcl.Widgets
         /// <param name="containerType">상위 Container에서 구성된 styleType.</param>
         /// <param name="args">추가 인수</param>
         /// <returns>View 객체.</returns>
-        public override View Load(System.Xml.XmlNode node, ContainerType containerType = ContainerType.Ignore,
+        public override Hnc.Controls.Views.View Load(System.Xml.XmlNode node, ContainerType containerType = ContainerType.Ignore,
             params object[] args)
         {
             // Declines any node other than FunctionList by returning null.
@@ -117,7 +117,7 @@ namespace Hcl.Widgets
         /// <param name="id">찾고자 하는 View의 id.</param>
         /// <param name="descendant">FunctionList의 하위 View까지 찾을지 유무.</param>
         /// <returns>찾은 FunctionList 객체 혹은 null.</returns>
-        public override View Find(string id, bool descendant)
+        public override Hnc.Controls.Views.View Find(string id, bool descendant)
         {
             // Always returns null, even for this widget's own id.
             return null;

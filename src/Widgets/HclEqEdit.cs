@@ -7,18 +7,15 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 
-using Talretec.Controls.Native;
+using Hnc.Controls.Native;
 
-using Hcl.Frame;
 using HclAppModule;
-using TalretecParameterSetModule;
-using HclParameterSetModule;
-using HclHanShowModule;
+using HncParameterSetModule;
 
 namespace Hcl.Widgets
 {
-    internal class HclEqEdit : Talretec.Controls.Native.EditImplBase,
-        Talretec.Controls.Widgets.IEventLocker, HclAppModule.IHclEqEditSiteCli, Talretec.Controls.Widgets.IContextMenuable
+    internal class HclEqEdit : Hnc.Controls.Native.EditImplBase,
+        Hnc.Controls.Widgets.IEventLocker, HclAppModule.IHclEqEditSiteCli, Hnc.Controls.Widgets.IContextMenuable
     {
         #region FrameWork
 
@@ -40,7 +37,7 @@ namespace Hcl.Widgets
         protected int mStartPos { get; set; }
         protected int mEndPos { get; set; }
 
-        private Talretec.Controls.Views.ContextMenu menu = null;
+        private Hnc.Controls.Views.ContextMenu menu = null;
 
         protected bool imeProcessed { get; set; }
 
@@ -469,9 +466,9 @@ namespace Hcl.Widgets
             if (bCorrectScript == false)
             {
                 string strShowMessageBox = HclApp.StringManager.GetString("IDS_WRONG_SHAPE_FORMULA", false);
-                Talretec.Controls.MessageBox.Show(
+                Hnc.Controls.MessageBox.Show(
                         Hcl.HclApp.ControlEngine,
-                        strShowMessageBox, Hcl.HclApp.ControlEngine.PathManager.AppName, Talretec.Controls.MessageBox.ButtonStyle.OK, Talretec.Controls.MessageBox.IconStyle.Error);
+                        strShowMessageBox, Hcl.HclApp.ControlEngine.PathManager.AppName, Hnc.Controls.MessageBox.ButtonStyle.OK, Hnc.Controls.MessageBox.IconStyle.Error);
 
                 // On a wrong shape formula, focus returns to the box so it can be corrected;
                 // picking ends only when the formula is accepted.
@@ -610,8 +607,8 @@ namespace Hcl.Widgets
         {
             // The menu exists only when the edit extension manager has started; otherwise there is
             // no context menu and its handlers are not attached.
-            menu = Talretec.Controls.Manager.EditExt.Instance.IsStarted
-                    ? Talretec.Controls.Manager.EditExt.Instance.CreateMenu() : null;
+            menu = Hnc.Controls.Manager.EditExt.Instance.IsStarted
+                    ? Hnc.Controls.Manager.EditExt.Instance.CreateMenu() : null;
             if (menu == null)
                 return;
             menu.ContextMenuableTarget = this;
@@ -645,8 +642,8 @@ namespace Hcl.Widgets
 
         void HclEqEdit_ContextMenuOpening(object sender, ContextMenuEventArgs e)
         {
-            Talretec.Controls.Manager.EditExt.Instance.ChangeMenuMode(this, ref menu,
-                    Talretec.Controls.Manager.ContextMenuStyle.Normal);
+            Hnc.Controls.Manager.EditExt.Instance.ChangeMenuMode(this, ref menu,
+                    Hnc.Controls.Manager.ContextMenuStyle.Normal);
         }
 
         void HclEqEdit_HotKeyRun(object sender, EditExtEventArgs e)
@@ -658,16 +655,16 @@ namespace Hcl.Widgets
             switch (e.EventType)
             {
                 case EditExtEventType.Symbol:
-                    Talretec.Controls.Manager.EditExt.Instance.DoSymbolDlg(this);
+                    Hnc.Controls.Manager.EditExt.Instance.DoSymbolDlg(this);
                     break;
                 case EditExtEventType.Hanja:
-                    Talretec.Controls.Manager.EditExt.Instance.DoHanjaDlg(this);
+                    Hnc.Controls.Manager.EditExt.Instance.DoHanjaDlg(this);
                     break;
                 case EditExtEventType.HanjaBusu:
-                    Talretec.Controls.Manager.EditExt.Instance.DoHanjaBusuDlg(this);
+                    Hnc.Controls.Manager.EditExt.Instance.DoHanjaBusuDlg(this);
                     break;
                 case EditExtEventType.HanjaMean:
-                    Talretec.Controls.Manager.EditExt.Instance.DoHanjaMeanDlg(this);
+                    Hnc.Controls.Manager.EditExt.Instance.DoHanjaMeanDlg(this);
                     break;
             }
         }
@@ -676,39 +673,39 @@ namespace Hcl.Widgets
 
         #region IContextMenuable Members
 
-        void Talretec.Controls.Widgets.IContextMenuable.Select(int start, int length)
+        void Hnc.Controls.Widgets.IContextMenuable.Select(int start, int length)
         {
             base.Select(start, length);
         }
 
-        string Talretec.Controls.Widgets.IContextMenuable.Text
+        string Hnc.Controls.Widgets.IContextMenuable.Text
         {
             get { return Text; }
             set { Text = value; }
         }
 
-        string Talretec.Controls.Widgets.IContextMenuable.SelectedText
+        string Hnc.Controls.Widgets.IContextMenuable.SelectedText
         {
             get { return SelectedText; }
             set { SelectedText = value; }
         }
 
-        int Talretec.Controls.Widgets.IContextMenuable.SelectionStart
+        int Hnc.Controls.Widgets.IContextMenuable.SelectionStart
         {
             get { return SelectionStart; }
         }
 
-        int Talretec.Controls.Widgets.IContextMenuable.SelectionLength
+        int Hnc.Controls.Widgets.IContextMenuable.SelectionLength
         {
             get { return SelectionLength; }
         }
 
-        int Talretec.Controls.Widgets.IContextMenuable.MaxLength
+        int Hnc.Controls.Widgets.IContextMenuable.MaxLength
         {
             get { return MaxLength; }
         }
 
-        bool Talretec.Controls.Widgets.IContextMenuable.IsNumeric
+        bool Hnc.Controls.Widgets.IContextMenuable.IsNumeric
         {
             get { return IsNumeric; }
             set { IsNumeric = value; }

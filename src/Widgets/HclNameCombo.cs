@@ -4,11 +4,11 @@ using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Input;
 
-using Talretec.Controls;
-using Talretec.Controls.Views;
-using Talretec.Controls.Manager;
-using Talretec.Controls.Widgets;
-using Talretec.Controls.Native;
+using Hnc.Controls;
+using Hnc.Controls.Views;
+using Hnc.Controls.Manager;
+using Hnc.Controls.Widgets;
+using Hnc.Controls.Native;
 
 namespace Hcl.Widgets
 {
@@ -18,7 +18,7 @@ namespace Hcl.Widgets
 	/// </summary>
 	class HclNameCombo : ComboBox, IDisposable, IContextMenuable
 	{
-		Talretec.Controls.Views.ContextMenu menu = null;
+		Hnc.Controls.Views.ContextMenu menu = null;
 		TextBox textBox = null;
 		bool shiftPressed = false;
 		bool ctrlPressed = false;
@@ -152,10 +152,10 @@ namespace Hcl.Widgets
 				case EditExtEventType.Hanja:
 					EditExt.Instance.DoHanjaDlg(this);
 					break;
-				case EditExtEventType.Busu:
+				case EditExtEventType.HanjaBusu:
 					EditExt.Instance.DoHanjaBusuDlg(this);
 					break;
-				case EditExtEventType.HJMean:
+				case EditExtEventType.HanjaMean:
 					EditExt.Instance.DoHanjaMeanDlg(this);
 					break;
 			}
@@ -281,13 +281,13 @@ namespace Hcl.Widgets
 				{
 					if (shiftPressed)
 					{
-						EditExtEventArgs hmArgs = new EditExtEventArgs(EditExtEventType.HJMean);
+						EditExtEventArgs hmArgs = new EditExtEventArgs(EditExtEventType.HanjaMean);
 						HotKeyRun(this, hmArgs);
 						result = true;
 					}
 					else
 					{
-						EditExtEventArgs hbArgs = new EditExtEventArgs(EditExtEventType.Busu);
+						EditExtEventArgs hbArgs = new EditExtEventArgs(EditExtEventType.HanjaBusu);
 						HotKeyRun(this, hbArgs);
 						result = true;
 					}

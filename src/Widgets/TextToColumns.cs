@@ -201,7 +201,7 @@ namespace Hcl.Widgets
         /// <param name="id">찾고자 하는 View의 id.</param>
         /// <param name="descendant">TextToColumns의 하위 View까지 찾을지 유무.</param>
         /// <returns>찾은 TextToColumns 객체 혹은 null.</returns>
-        public override View Find(string id, bool descendant)
+        public override Hnc.Controls.Views.View Find(string id, bool descendant)
         {
             if (string.IsNullOrEmpty(id))
                 return null;

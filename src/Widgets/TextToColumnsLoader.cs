@@ -28,7 +28,7 @@ namespace Hcl.Widgets
         /// <param name="containerType">상위 Container에서 구성된 styleType.</param>
         /// <param name="args">추가 인수</param>
         /// <returns>View 객체.</returns>
-        public override View Load(XmlNode node, ContainerType containerType = ContainerType.Ignore,
+        public override Hnc.Controls.Views.View Load(XmlNode node, ContainerType containerType = ContainerType.Ignore,
             params object[] args)
         {
             // Any node that is not a TextToColumns element is declined with null, so the caller

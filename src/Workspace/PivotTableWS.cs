@@ -2,16 +2,11 @@ using System;
 using System.Collections.Generic;
 using Hnc.Controls.Widgets;
 using Hnc.Controls.Views;
-using Hnc.Frame.Interface;
-using Hnc.Frame.Notify;
-using HncInterop;
 using Hnc.Controls;
 using Hcl.Native;
 using System.Windows;
 using HclAppModule;
-using Hcl.Actions;
 using Hnc.Frame;
-using HncSpreadSheet;
 
 namespace Hcl.Workspace
 {

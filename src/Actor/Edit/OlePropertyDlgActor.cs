@@ -1,4 +1,4 @@
-using Hcl.Define.HclDef;
+using static Hcl.Define.HclDef;
 using Hcl.Actor;
 
 namespace Hcl.Actor.Edit

@@ -1,5 +1,5 @@
 using Hnc.Office.Dlg;
-using Hcl.Define.HclDef;
+using static Hcl.Define.HclDef;
 using Hcl.Define;
 
 namespace Hcl.Actor.Edit

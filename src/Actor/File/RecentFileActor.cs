@@ -1,4 +1,4 @@
-using Hcl.Define.HclDef;
+using static Hcl.Define.HclDef;
 using Hnc.Controls;
 
 namespace Hcl.Actor.File

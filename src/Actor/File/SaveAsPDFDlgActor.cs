@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Text;
-using Hcl.Define.HclDef;
+using static Hcl.Define.HclDef;
 using Hnc.Controls;
 
 namespace Hcl.Actor.File

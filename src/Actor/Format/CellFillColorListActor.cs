@@ -1,5 +1,5 @@
-using Talretec.Controls;
-using TalretecParameterSetModule;
+using Hnc.Controls;
+using HncParameterSetModule;
 
 using Hcl;
 using Hcl.Define;

@@ -1,8 +1,8 @@
-using Talretec.Controls;
+using Hnc.Controls;
 using HclMessageModule;
 using HclEngineWrapperModule;
 using HclEngineWrapperModule.BaseType;
-using TalretecParameterSetModule;
+using HncParameterSetModule;
 
 using Hcl;
 using Hcl.Define;

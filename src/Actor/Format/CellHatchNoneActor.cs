@@ -1,9 +1,9 @@
 using System.Windows.Controls;
 
-using Talretec.Controls;
+using Hnc.Controls;
 
 using HclEngineWrapperModule;
-using TalretecParameterSetModule;
+using HncParameterSetModule;
 
 using Hcl;
 using Hcl.Define;
@@ -25,7 +25,7 @@ namespace Hcl.Actor.Format
                 return false;
             }
 
-            TalretecAction action = hclFrame.CreateAction(this.ActionId);
+            HncAction action = hclFrame.CreateAction(this.ActionId);
             if (action == null)
             {
                 return false;
@@ -33,7 +33,7 @@ namespace Hcl.Actor.Format
 
             // The set and the action are disposed right after Execute; the result is kept so it
             // can be returned after cleanup.
-            TalretecParameterSet set = new TalretecParameterSet(0);
+            HncParameterSet set = new HncParameterSet(0);
             bool result = action.Execute(set);
 
             set.Dispose();

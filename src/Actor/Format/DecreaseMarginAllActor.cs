@@ -1,6 +1,6 @@
-using Talretec.Controls;
+using Hnc.Controls;
 using HclEngineWrapperModule;
-using TalretecParameterSetModule;
+using HncParameterSetModule;
 
 using Hcl;
 using Hcl.Define;
@@ -27,7 +27,7 @@ namespace Hcl.Actor.Format
                 return false;
             }
 
-            TalretecParameterSet formatSet = uiHelper.GetObjectsFormatSet();
+            HncParameterSet formatSet = uiHelper.GetObjectsFormatSet();
             if (formatSet == null)
             {
                 return false;
@@ -36,9 +36,9 @@ namespace Hcl.Actor.Format
             int MIN_VALUE = 0;
             // The sender must be a View, because the cast throws for any other type; the step size
             // depends on its engine's default unit.
-            var unit = ((Talretec.Controls.Views.View)args.Sender).Engine.Framework.GetDefaultUnit();
+            var unit = ((Hnc.Controls.Views.View)args.Sender).Engine.Framework.GetDefaultUnit();
 
-            int interval = (int)Talretec.Controls.Native.UnitTypeConverter.ToLogical(1, unit, 7200, 1);
+            int interval = (int)Hnc.Controls.Native.UnitTypeConverter.ToLogical(1, unit, 7200, 1);
 
             // Margins are stored in twips; they are converted to the editor unit, the step is
             // subtracted, and the result is converted back.

@@ -1,6 +1,6 @@
-using Talretec.Controls;
+using Hnc.Controls;
 using HclEngineWrapperModule;
-using TalretecParameterSetModule;
+using HncParameterSetModule;
 
 using Hcl;
 using Hcl.Define;
@@ -27,17 +27,17 @@ namespace Hcl.Actor.Format
                 return false;
             }
 
-            TalretecParameterSet formatSet = uiHelper.GetObjectsFormatSet();
+            HncParameterSet formatSet = uiHelper.GetObjectsFormatSet();
             if (formatSet == null)
             {
                 return false;
             }
 
             int MAX_VALUE = 155906;
-            var unit = ((Talretec.Controls.Views.View)args.Sender).Engine.Framework.GetDefaultUnit();
+            var unit = ((Hnc.Controls.Views.View)args.Sender).Engine.Framework.GetDefaultUnit();
             // The step is the logical size of 1 in the default unit, the same amount the decrease
             // actor subtracts.
-            int interval = (int)Talretec.Controls.Native.UnitTypeConverter.ToLogical(1, unit, 7200, 1);
+            int interval = (int)Hnc.Controls.Native.UnitTypeConverter.ToLogical(1, unit, 7200, 1);
 
             // Each margin is converted from twips to the editor unit before the step is added.
             int left = (int)HclUnitConvDef.TWIPS_TO_HCLUNIT(formatSet.GetInt(16513)) + interval;

@@ -1,9 +1,9 @@
 using System.Windows.Controls;
 
-using Talretec.Controls;
+using Hnc.Controls;
 
 using HclEngineWrapperModule;
-using TalretecParameterSetModule;
+using HncParameterSetModule;
 
 using Hcl;
 using Hcl.Define;
@@ -27,7 +27,7 @@ namespace Hcl.Actor.Format
                 return false;
             }
 
-            TalretecParameterSet formatSet = uiHelper.GetObjectsFormatSet();
+            HncParameterSet formatSet = uiHelper.GetObjectsFormatSet();
             if (formatSet == null)
             {
                 return false;
@@ -43,7 +43,7 @@ namespace Hcl.Actor.Format
 
             // The sender is assumed to be an ISelectEditable; any other sender yields null, and
             // reading SelectedIndex then throws.
-            var combo = (args.Sender as Talretec.Controls.Widgets.ISelectEditable);
+            var combo = (args.Sender as Hnc.Controls.Widgets.ISelectEditable);
             int paramValue = 0;
 
             if (chartForm == 1)

@@ -1,7 +1,7 @@
-using Talretec.Controls;
+using Hnc.Controls;
 
 using HclEngineWrapperModule;
-using TalretecParameterSetModule;
+using HncParameterSetModule;
 
 using Hcl;
 using Hcl.Define;
@@ -25,7 +25,7 @@ namespace Hcl.Actor.Format
                 return false;
             }
 
-            TalretecParameterSet formatSet = uiHelper.GetObjectsFormatSet();
+            HncParameterSet formatSet = uiHelper.GetObjectsFormatSet();
             if (formatSet == null)
             {
                 return false;
@@ -39,7 +39,7 @@ namespace Hcl.Actor.Format
                 chartForm = formatSet.GetInt(16517);
             }
 
-            var combo = (args.Sender as Talretec.Controls.Widgets.ISelectEditable);
+            var combo = (args.Sender as Hnc.Controls.Widgets.ISelectEditable);
             int paramValue = 0;
 
             if (chartForm == 1)

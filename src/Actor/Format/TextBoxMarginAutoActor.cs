@@ -1,6 +1,6 @@
-using Talretec.Controls;
-using Talretec.Controls.Widgets;
-using TalretecParameterSetModule;
+using Hnc.Controls;
+using Hnc.Controls.Widgets;
+using HncParameterSetModule;
 
 using Hcl;
 using Hcl.Define;
@@ -24,7 +24,7 @@ namespace Hcl.Actor.Format
                 return false;
             }
 
-            TalretecParameterSet formatSet = uiHelper.GetObjectsFormatSet();
+            HncParameterSet formatSet = uiHelper.GetObjectsFormatSet();
             if (formatSet == null)
             {
                 return false;

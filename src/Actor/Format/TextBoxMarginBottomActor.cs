@@ -1,7 +1,7 @@
-using Talretec.Controls;
+using Hnc.Controls;
 
 using HclEngineWrapperModule;
-using TalretecParameterSetModule;
+using HncParameterSetModule;
 
 using Hcl;
 using Hcl.Define;
@@ -15,7 +15,7 @@ namespace Hcl.Actor.Format
     /// </summary>
     internal class TextBoxMarginBottomActor : HclNumberEditableActor
     {
-        protected override TalretecParameterSet OnGetParameterSet(double value)
+        protected override HncParameterSet OnGetParameterSet(double value)
         {
             HclFrame hclFrame = HclApp.Instance.Current;
             if (hclFrame == null)
@@ -29,7 +29,7 @@ namespace Hcl.Actor.Format
                 return null;
             }
 
-            TalretecParameterSet formatSet = uiHelper.GetObjectsFormatSet();
+            HncParameterSet formatSet = uiHelper.GetObjectsFormatSet();
             if (formatSet == null)
             {
                 return null;

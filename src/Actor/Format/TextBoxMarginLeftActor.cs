@@ -1,5 +1,5 @@
-using Talretec.Controls;
-using TalretecParameterSetModule;
+using Hnc.Controls;
+using HncParameterSetModule;
 
 using Hcl;
 using Hcl.Define;
@@ -13,7 +13,7 @@ namespace Hcl.Actor.Format
     /// </summary>
     internal class TextBoxMarginLeftActor : HclNumberEditableActor
     {
-        protected override TalretecParameterSet OnGetParameterSet(double value)
+        protected override HncParameterSet OnGetParameterSet(double value)
         {
             HclFrame hclFrame = HclApp.Instance.Current;
             if (hclFrame == null)
@@ -27,7 +27,7 @@ namespace Hcl.Actor.Format
                 return null;
             }
 
-            TalretecParameterSet formatSet = uiHelper.GetObjectsFormatSet();
+            HncParameterSet formatSet = uiHelper.GetObjectsFormatSet();
             if (formatSet == null)
             {
                 return null;

@@ -1,9 +1,9 @@
 using System.Windows.Controls;
 
-using Talretec.Controls;
+using Hnc.Controls;
 
 using HclEngineWrapperModule;
-using TalretecParameterSetModule;
+using HncParameterSetModule;
 
 using Hcl;
 using Hcl.Define;
@@ -27,12 +27,12 @@ namespace Hcl.Actor.Format
                 return false;
             }
 
-            TalretecParameterSet formatSet = uiHelper.GetObjectsFormatSet();
+            HncParameterSet formatSet = uiHelper.GetObjectsFormatSet();
             // formatSet is only null-checked when no chart form is selected; the other branch
             // replaces it with a new set.
             int direction = 0;
 
-            var combo = (args.Sender as Talretec.Controls.Widgets.Combo);
+            var combo = (args.Sender as Hnc.Controls.Widgets.Combo);
             // With no chart form selected, the combo index is mapped to the 1, 8 or 16 values that
             // the alignment actors test for.
             if (uiHelper.GetSelectedChartForm() == -1)
@@ -61,7 +61,7 @@ namespace Hcl.Actor.Format
             }
             else
             {
-                formatSet = new TalretecParameterSet(32831);
+                formatSet = new HncParameterSet(32831);
                 // In this branch the raw combo index is written unchanged.
                 direction = combo.SelectedIndex;
             }

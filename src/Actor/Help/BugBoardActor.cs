@@ -1,8 +1,8 @@
 using System;
 using System.Reflection;
 
-using Talretec.Controls;
-using Talretec.Office.Util;
+using Hnc.Controls;
+using Hnc.Office.Util;
 
 namespace Hcl.Actor.Help
 {

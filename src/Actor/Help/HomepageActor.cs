@@ -1,5 +1,5 @@
-using Talretec.Controls;
-using Talretec.Office.Util;
+using Hnc.Controls;
+using Hnc.Office.Util;
 
 namespace Hcl.Actor.Help 
 {

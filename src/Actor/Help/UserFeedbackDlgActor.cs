@@ -1,6 +1,6 @@
-using Talretec.Controls;
-using Talretec.Office.Dlg;
-using TalretecParameterSetModule;
+using Hnc.Controls;
+using Hnc.Office.Dlg;
+using HncParameterSetModule;
 
 namespace Hcl.Actor.Help
 {
@@ -27,7 +27,7 @@ namespace Hcl.Actor.Help
 			using (UserFeedbackDlg dlg = new UserFeedbackDlg(HclApp.ControlEngine))
 			{
                 // The set is created for the dialog and is not disposed here.
-                dlg.Set = new TalretecParameterSet(0);
+                dlg.Set = new HncParameterSet(0);
                 dlg.Set.SetString(0, productInfo[3]);
 				dlg.ShowDialog();
 			}            

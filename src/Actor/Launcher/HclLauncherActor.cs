@@ -1,10 +1,10 @@
-using Talretec.Controls;
-using Talretec.Controls.Native;
+using Hnc.Controls;
+using Hnc.Controls.Native;
 
 using HclAppModule;
 using Hcl.Dialog;
 using Hcl.Define;
-using Talretec.Office.Dlg;
+using Hnc.Office.Dlg;
 
 namespace Hcl.Actor.Launcher
 {

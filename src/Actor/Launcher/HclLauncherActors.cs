@@ -1,11 +1,11 @@
-using Talretec.Controls;
-using Talretec.Controls.Native;
-using Talretec.Controls.Widgets;
+using Hnc.Controls;
+using Hnc.Controls.Native;
+using Hnc.Controls.Widgets;
 
 using HclAppModule;
 using Hcl.Dialog;
 using Hcl.Define;
-using Talretec.Office.Dlg;
+using Hnc.Office.Dlg;
 
 namespace Hcl.Actor.Launcher
 {

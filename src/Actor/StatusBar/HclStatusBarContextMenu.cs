@@ -1,6 +1,6 @@
-using Talretec.Controls;
-using Talretec.Controls.Widgets;
-using Talretec.Controls.Views;
+using Hnc.Controls;
+using Hnc.Controls.Widgets;
+using Hnc.Controls.Views;
 using HclMessageModule;
 using HclEngineWrapperModule;
 using HclEngineWrapperModule.BaseType;

@@ -1,7 +1,7 @@
-using Talretec.Controls;
-using Talretec.Controls.Widgets;
+using Hnc.Controls;
+using Hnc.Controls.Widgets;
 
-using TalretecParameterSetModule;
+using HncParameterSetModule;
 using HclMessageModule;
 using HclEngineWrapperModule;
 using HclEngineWrapperModule.BaseType;
@@ -29,8 +29,8 @@ namespace Hcl.Actor.StatusBar
             }
 
             // The result of CreateAction is not checked for null before use.
-            TalretecAction action = hclFrame.CreateAction(53716);
-            TalretecParameterSet set = new TalretecParameterSet(1081);
+            HncAction action = hclFrame.CreateAction(53716);
+            HncParameterSet set = new HncParameterSet(1081);
             // The defaults are loaded first, so only the two items set below differ from them.
             action.GetDefault(set);
             set.SetUInt(16388, 6, 9);

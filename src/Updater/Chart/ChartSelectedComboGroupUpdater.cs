@@ -1,7 +1,7 @@
 using Hnc.Controls.Widgets;
 using Hnc.Office.Util;
 using Hnc.Controls.Views;
-using Hnc.Controls.AttrType;
+using static Hnc.Controls.AttrType;
 using Hnc.Control.Diagram;
 
 namespace Hcl.Updater.Chart

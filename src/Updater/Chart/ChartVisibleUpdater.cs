@@ -1,6 +1,6 @@
 using Hnc.Controls.Widgets;
 using Hnc.Controls.Views;
-using Hnc.Controls.AttrType;
+using static Hnc.Controls.AttrType;
 using Hnc.Control.Diagram;
 
 namespace Hcl.Updater.Chart

@@ -2,7 +2,7 @@ using Hnc.Controls.Widgets;
 using HclAppModule;
 using Hnc.Controls;
 using Hnc.Controls.Views;
-using Hnc.Controls.AttrType;
+using static Hnc.Controls.AttrType;
 
 namespace Hcl.Updater.File
 {

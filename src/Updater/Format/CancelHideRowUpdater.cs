@@ -1,7 +1,7 @@
 using Hnc.Controls.Widgets;
 using HclAppModule;
 using Hnc.Controls;
-using Hnc.Controls.AttrType;
+using static Hnc.Controls.AttrType;
 
 namespace Hcl.Updater.Format
 {

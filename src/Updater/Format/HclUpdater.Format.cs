@@ -1,8 +1,8 @@
-using Talretec.Controls;
-using Talretec.Controls.Widgets;
+using Hnc.Controls;
+using Hnc.Controls.Widgets;
 using HclAppModule;
-using TalretecParameterSetModule;
-using TalretecBaseModule;
+using HncParameterSetModule;
+using HncBaseModule;
 
 namespace Hcl.Updater.Format
 {
@@ -26,7 +26,7 @@ namespace Hcl.Updater.Format
             UIHelper helper = Current.GetUIHelper();
             if (helper == null) return;
 
-            TalretecParameterSet formatInfo = helper.GetFormatInfoSet();
+            HncParameterSet formatInfo = helper.GetFormatInfoSet();
             if (formatInfo == null) return;
             // The format set is disposed right after reading, so angle is the only value kept.
             angle = formatInfo.GetUInt(16390);
@@ -46,7 +46,7 @@ namespace Hcl.Updater.Format
             // Each rotation button is checked for exactly one angle, and any other angle unchecks
             // it.
             bool bChecked = (angle == 45);
-            (widget as Talretec.Controls.Widgets.ICheckable).IsChecked = bChecked;
+            (widget as Hnc.Controls.Widgets.ICheckable).IsChecked = bChecked;
         }
     }
 
@@ -56,7 +56,7 @@ namespace Hcl.Updater.Format
         {
             base.OnUpdate(widget, flag);
             bool bChecked = (angle == 135);
-            (widget as Talretec.Controls.Widgets.ICheckable).IsChecked = bChecked;
+            (widget as Hnc.Controls.Widgets.ICheckable).IsChecked = bChecked;
         }
     }
 
@@ -66,7 +66,7 @@ namespace Hcl.Updater.Format
         {
             base.OnUpdate(widget, flag);
             bool bChecked = (angle == 255);
-            (widget as Talretec.Controls.Widgets.ICheckable).IsChecked = bChecked;
+            (widget as Hnc.Controls.Widgets.ICheckable).IsChecked = bChecked;
         }
     }
 
@@ -76,7 +76,7 @@ namespace Hcl.Updater.Format
         {
             base.OnUpdate(widget, flag);
             bool bChecked = (angle == 90);
-            (widget as Talretec.Controls.Widgets.ICheckable).IsChecked = bChecked;
+            (widget as Hnc.Controls.Widgets.ICheckable).IsChecked = bChecked;
         }
     }
 
@@ -86,7 +86,7 @@ namespace Hcl.Updater.Format
         {
             base.OnUpdate(widget, flag);
             bool bChecked = (angle == 180);
-            (widget as Talretec.Controls.Widgets.ICheckable).IsChecked = bChecked;
+            (widget as Hnc.Controls.Widgets.ICheckable).IsChecked = bChecked;
         }
     }
 
@@ -112,7 +112,7 @@ namespace Hcl.Updater.Format
             // objects format set; the set is then disposed, as only its presence matters.
             if (doc.IsObjectSelected(-1, false) == true)
             {
-                TalretecParameterSet range = helper.GetObjectsFormatSet();
+                HncParameterSet range = helper.GetObjectsFormatSet();
                 if (range == null) flag_Editable = false;
                 else
                 {
@@ -124,7 +124,7 @@ namespace Hcl.Updater.Format
                     }
                 }
             }
-            ((Talretec.Controls.Views.View)widget).IsEnabled = flag_Editable;
+            ((Hnc.Controls.Views.View)widget).IsEnabled = flag_Editable;
             // The base update runs even when the panel was just disabled.
             base.OnUpdate(widget, flag);
         }
@@ -146,11 +146,11 @@ namespace Hcl.Updater.Format
             if (selectedChart == 2 ||
                 selectedChart == -1)
             {
-                ((Talretec.Controls.Views.View)widget).Visibility = Talretec.Controls.AttrType.Visibility.Visible;
+                ((Hnc.Controls.Views.View)widget).Visibility = Hnc.Controls.AttrType.Visibility.Visible;
             }
             else
             {
-                ((Talretec.Controls.Views.View)widget).Visibility = Talretec.Controls.AttrType.Visibility.Collapsed;
+                ((Hnc.Controls.Views.View)widget).Visibility = Hnc.Controls.AttrType.Visibility.Collapsed;
             }
         }
     }
@@ -168,11 +168,11 @@ namespace Hcl.Updater.Format
             // The text box zone is shown only when no chart is selected (-1).
             if (helper.GetSelectedChartForm() != -1)
             {
-                ((Talretec.Controls.Views.View)widget).Visibility = Talretec.Controls.AttrType.Visibility.Collapsed;
+                ((Hnc.Controls.Views.View)widget).Visibility = Hnc.Controls.AttrType.Visibility.Collapsed;
             }
             else
             {
-                ((Talretec.Controls.Views.View)widget).Visibility = Talretec.Controls.AttrType.Visibility.Visible;
+                ((Hnc.Controls.Views.View)widget).Visibility = Hnc.Controls.AttrType.Visibility.Visible;
             }
         }
     }
@@ -205,15 +205,15 @@ namespace Hcl.Updater.Format
                 selectedChart == 26 ||
                 selectedChart == 27)
             {
-                ((Talretec.Controls.Views.View)widget).Visibility = Talretec.Controls.AttrType.Visibility.Visible;
+                ((Hnc.Controls.Views.View)widget).Visibility = Hnc.Controls.AttrType.Visibility.Visible;
             }
             else if (selectedChart >= 1000)
             {
-                ((Talretec.Controls.Views.View)widget).Visibility = Talretec.Controls.AttrType.Visibility.Visible;
+                ((Hnc.Controls.Views.View)widget).Visibility = Hnc.Controls.AttrType.Visibility.Visible;
             }
             else
             {
-                ((Talretec.Controls.Views.View)widget).Visibility = Talretec.Controls.AttrType.Visibility.Collapsed;
+                ((Hnc.Controls.Views.View)widget).Visibility = Hnc.Controls.AttrType.Visibility.Collapsed;
             }
         }
     }
@@ -233,7 +233,7 @@ namespace Hcl.Updater.Format
             int nFormType = -1;
             // FormInfo 얻기.
             combo.RemoveAll();
-            TalretecParameterSet pset = helper.GetObjectsFormatSet();
+            HncParameterSet pset = helper.GetObjectsFormatSet();
             if (pset == null)
                 return;
 
@@ -269,7 +269,7 @@ namespace Hcl.Updater.Format
             if (helper == null) return -1;
 
             int nHor = -1;
-            TalretecParameterSet pset = helper.GetObjectsFormatSet();
+            HncParameterSet pset = helper.GetObjectsFormatSet();
             if (pset == null) 
                 return -1;
 
@@ -327,7 +327,7 @@ namespace Hcl.Updater.Format
 
             int nFormType = -1;
             combo.RemoveAll();
-            TalretecParameterSet pset = helper.GetObjectsFormatSet();
+            HncParameterSet pset = helper.GetObjectsFormatSet();
             if (pset == null)
                 return;
 
@@ -362,7 +362,7 @@ namespace Hcl.Updater.Format
             UIHelper helper = Current.GetUIHelper();
             if (helper == null) return -1;
 
-            TalretecParameterSet pset = helper.GetObjectsFormatSet();
+            HncParameterSet pset = helper.GetObjectsFormatSet();
             if (pset == null) 
                 return -1;
 
@@ -419,11 +419,11 @@ namespace Hcl.Updater.Format
             // A -1 index greys the combo out rather than leaving a stale entry shown.
             if (select.SelectedIndex == -1)
             {
-                ((Talretec.Controls.Views.View)widget).IsEnabled = false;
+                ((Hnc.Controls.Views.View)widget).IsEnabled = false;
             }
             else
             {
-                ((Talretec.Controls.Views.View)widget).IsEnabled = true;
+                ((Hnc.Controls.Views.View)widget).IsEnabled = true;
             }
         }
 
@@ -441,9 +441,9 @@ namespace Hcl.Updater.Format
             Image image;
             if (nCount == 0)
             {                
-                image = HclApp.ImageManager.GetImage("sm_textdirectionhorizontal.png", Talretec.Controls.Manager.ImageCategory.Button);
+                image = HclApp.ImageManager.GetImage("sm_textdirectionhorizontal.png", Hnc.Controls.Manager.ImageCategory.Button);
                 combo.AddItem(new Data(HclApp.StringManager.GetString("IDS_Horizontal"), image));
-                image = HclApp.ImageManager.GetImage("sm_textdirectioneastasianvertical.png", Talretec.Controls.Manager.ImageCategory.Button);
+                image = HclApp.ImageManager.GetImage("sm_textdirectioneastasianvertical.png", Hnc.Controls.Manager.ImageCategory.Button);
                 // Two-entry list gets the last entry for object text; a four-entry list first
                 // drops its two chart entries, so the list ends with three.
                 combo.AddItem(new Data(HclApp.StringManager.GetString("IDS_Vertical"), image));
@@ -459,7 +459,7 @@ namespace Hcl.Updater.Format
                     combo.RemoveItemAt(3);
                     combo.RemoveItemAt(2);
                 }
-                image = HclApp.ImageManager.GetImage("sm_textdirectionwordartvertical.png", Talretec.Controls.Manager.ImageCategory.Button);
+                image = HclApp.ImageManager.GetImage("sm_textdirectionwordartvertical.png", Hnc.Controls.Manager.ImageCategory.Button);
                 combo.AddItem(new Data(HclApp.StringManager.GetString("IDS_TextDirectionWordArtVertical"), image));
             }
             else if (chart != -1 && nCount != 4)
@@ -470,9 +470,9 @@ namespace Hcl.Updater.Format
                 {
                     combo.RemoveItemAt(2);
                 }
-                image = HclApp.ImageManager.GetImage("sm_textdirectionvertical.png", Talretec.Controls.Manager.ImageCategory.Button);
+                image = HclApp.ImageManager.GetImage("sm_textdirectionvertical.png", Hnc.Controls.Manager.ImageCategory.Button);
                 combo.AddItem(new Data(HclApp.StringManager.GetString("IDS_TextDirectionVertical"), image));
-                image = HclApp.ImageManager.GetImage("sm_textdirectionvertical270.png", Talretec.Controls.Manager.ImageCategory.Button);
+                image = HclApp.ImageManager.GetImage("sm_textdirectionvertical270.png", Hnc.Controls.Manager.ImageCategory.Button);
                 combo.AddItem(new Data(HclApp.StringManager.GetString("IDS_TextDirectionVertical270"), image));
             }
         }
@@ -485,7 +485,7 @@ namespace Hcl.Updater.Format
             UIHelper helper = Current.GetUIHelper();
 
             int sel = -1;
-            TalretecParameterSet pset;
+            HncParameterSet pset;
             int nFormType;
             // Chart form -1 means no chart, so the direction comes from form type 16517: 1 gives
             // 0, 8 gives 1, 16 gives 2, and anything else leaves -1, which disables the combo.
@@ -525,7 +525,7 @@ namespace Hcl.Updater.Format
     {
         protected override void OnUpdate(Widget widget, int flag)
         {
-            Talretec.Controls.Panels.Panel panel = widget as Talretec.Controls.Panels.Panel;
+            Hnc.Controls.Panels.Panel panel = widget as Hnc.Controls.Panels.Panel;
 
             HclFrame Current = HclApp.Instance.Current;
             if (Current == null) return;
@@ -537,11 +537,11 @@ namespace Hcl.Updater.Format
             // they are.
             if (helper.GetSelectedChartForm() != -1)
             {
-                ((Talretec.Controls.Views.View)widget).IsEnabled = false;
+                ((Hnc.Controls.Views.View)widget).IsEnabled = false;
                 return;
             }
 
-            TalretecParameterSet pSet = helper.GetObjectsFormatSet();
+            HncParameterSet pSet = helper.GetObjectsFormatSet();
             if (pSet == null) return;
 
             bool bAutoNum = false;
@@ -550,14 +550,14 @@ namespace Hcl.Updater.Format
             if (pSet.ItemExist(16512))
                 bAutoNum = (pSet.GetInt(16512) == 1) ? true : false;
             // Set check button
-            Talretec.Controls.Views.View view = panel.Find("IDC_TextMarginAuto", true);
-            (view as Talretec.Controls.Widgets.ICheckable).IsChecked = bAutoNum;
+            Hnc.Controls.Views.View view = panel.Find("IDC_TextMarginAuto", true);
+            (view as Hnc.Controls.Widgets.ICheckable).IsChecked = bAutoNum;
 
             string[] IDs = new string[]{ "IDC_LeftSlider", "IDC_TopSlider", "IDC_RightSlider", "IDC_BottomSlider",
                                          "IDC_LeftSpin", "IDC_TopSpin", "IDC_RightSpin", "IDC_BottomSpin", "IDC_Decrease", "IDC_Increase"};
             foreach (string id in IDs)
             {
-                Talretec.Controls.Views.View view2 = panel.Find(id, true) as Talretec.Controls.Widgets.Widget;
+                Hnc.Controls.Views.View view2 = panel.Find(id, true) as Hnc.Controls.Widgets.Widget;
                 view2.IsEnabled = !bAutoNum;
             }
 
@@ -567,7 +567,7 @@ namespace Hcl.Updater.Format
             float top = 0f;
             int right = 0;
             int bottom = 0;
-            Talretec.Office.Util.Unit.Create(Talretec.Office.Util.Emu.Length);
+            Hnc.Office.Util.Unit.Create(Hnc.Office.Util.Emu.Length);
             // Item ids pair as left 16513, top 16515, right 16514, bottom 16516; that order
             // differs from the screen order.
             if (pSet.ItemExist(16513))
@@ -579,15 +579,15 @@ namespace Hcl.Updater.Format
             if (pSet.ItemExist(16516))
                 bottom = Hcl.Define.HclUnitConvDef.TWIPS_TO_HCLUNIT(pSet.GetInt(16516));
 
-            (((Talretec.Controls.Views.View)panel).Find("IDC_LeftSlider", true) as Talretec.Controls.Widgets.INumberEditable).Value = left;
-            (((Talretec.Controls.Views.View)panel).Find("IDC_TopSlider", true) as Talretec.Controls.Widgets.INumberEditable).Value = top;
-            (((Talretec.Controls.Views.View)panel).Find("IDC_RightSlider", true) as Talretec.Controls.Widgets.INumberEditable).Value = right;
-            (((Talretec.Controls.Views.View)panel).Find("IDC_BottomSlider", true) as Talretec.Controls.Widgets.INumberEditable).Value = bottom;
+            (((Hnc.Controls.Views.View)panel).Find("IDC_LeftSlider", true) as Hnc.Controls.Widgets.INumberEditable).Value = left;
+            (((Hnc.Controls.Views.View)panel).Find("IDC_TopSlider", true) as Hnc.Controls.Widgets.INumberEditable).Value = top;
+            (((Hnc.Controls.Views.View)panel).Find("IDC_RightSlider", true) as Hnc.Controls.Widgets.INumberEditable).Value = right;
+            (((Hnc.Controls.Views.View)panel).Find("IDC_BottomSlider", true) as Hnc.Controls.Widgets.INumberEditable).Value = bottom;
 
-            (((Talretec.Controls.Views.View)panel).Find("IDC_LeftSpin", true) as Talretec.Controls.Widgets.INumberEditable).Value = left;
-            (((Talretec.Controls.Views.View)panel).Find("IDC_TopSpin", true) as Talretec.Controls.Widgets.INumberEditable).Value = top;
-            (((Talretec.Controls.Views.View)panel).Find("IDC_RightSpin", true) as Talretec.Controls.Widgets.INumberEditable).Value = right;
-            (((Talretec.Controls.Views.View)panel).Find("IDC_BottomSpin", true) as Talretec.Controls.Widgets.INumberEditable).Value = bottom;
+            (((Hnc.Controls.Views.View)panel).Find("IDC_LeftSpin", true) as Hnc.Controls.Widgets.INumberEditable).Value = left;
+            (((Hnc.Controls.Views.View)panel).Find("IDC_TopSpin", true) as Hnc.Controls.Widgets.INumberEditable).Value = top;
+            (((Hnc.Controls.Views.View)panel).Find("IDC_RightSpin", true) as Hnc.Controls.Widgets.INumberEditable).Value = right;
+            (((Hnc.Controls.Views.View)panel).Find("IDC_BottomSpin", true) as Hnc.Controls.Widgets.INumberEditable).Value = bottom;
             
             if (pSet != null)
             {
@@ -603,7 +603,7 @@ namespace Hcl.Updater.Format
         {
             if (!(widget is ICheckable)) return;
 
-            Talretec.Controls.Widgets.ICheckable checkable = widget as Talretec.Controls.Widgets.ICheckable;
+            Hnc.Controls.Widgets.ICheckable checkable = widget as Hnc.Controls.Widgets.ICheckable;
         
             HclFrame Current = HclApp.Instance.Current;
             if (Current == null) return;
@@ -641,7 +641,7 @@ namespace Hcl.Updater.Format
         {
             if (!(widget is ICheckable)) return;
 
-            Talretec.Controls.Widgets.ICheckable checkable = widget as Talretec.Controls.Widgets.ICheckable;
+            Hnc.Controls.Widgets.ICheckable checkable = widget as Hnc.Controls.Widgets.ICheckable;
 
             HclFrame Current = HclApp.Instance.Current;
             if (Current == null) return;

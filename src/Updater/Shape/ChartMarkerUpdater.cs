@@ -1,7 +1,7 @@
 using System;
 using Hnc.Controls.Widgets;
 using Hnc.Controls.Views;
-using Hnc.Controls.AttrType;
+using static Hnc.Controls.AttrType;
 
 using HncParameterSetModule;
 using HclAppModule;

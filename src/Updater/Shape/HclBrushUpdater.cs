@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Hnc.Controls.Widgets;
 using Hnc.Controls.Views;
 using Hnc.Controls.Panels;
-using Hnc.Controls.AttrType;
+using static Hnc.Controls.AttrType;
 using Hnc.Controls.Manager;
 using Hnc.Office.Controls;
 using Hnc.Frame;

@@ -1,7 +1,7 @@
 using Hnc.Controls.Widgets;
 using Hnc.Office.Util;
 using Hnc.Controls.Views.CustomViews;
-using Hnc.Controls.AttrType;
+using static Hnc.Controls.AttrType;
 
 
 using HclAppModule;

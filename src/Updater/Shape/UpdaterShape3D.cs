@@ -1,11 +1,11 @@
 namespace Hcl.Updater.Shape
 {
     using Hcl.Module;
-    using Talretec.Controls;
-    using Talretec.Controls.AttrType;
-    using Talretec.Controls.Panels;
-    using Talretec.Controls.Views;
-    using Talretec.Controls.Widgets;
+    using Hnc.Controls;
+    using Hnc.Controls.AttrType;
+    using Hnc.Controls.Panels;
+    using Hnc.Controls.Views;
+    using Hnc.Controls.Widgets;
     using System;
     using HclAppModule;
 
@@ -257,7 +257,7 @@ namespace Hcl.Updater.Shape
         /// A fresh list starts with no selection; the real selection comes later from
         /// OnGetSelectedIndex.
         /// </summary>
-        protected override void OnInitList(Talretec.Controls.Widgets.List list)
+        protected override void OnInitList(Hnc.Controls.Widgets.List list)
         {
             if (list != null)
             {

@@ -1,12 +1,12 @@
-using Talretec.Controls;
+using Hnc.Controls;
 using HclAppModule;
-using Talretec.Controls.Widgets;
+using Hnc.Controls.Widgets;
 
 namespace Hcl.Updater.UserCatalog
 {
 	class ManageUsertCatalogUpdater : HclUpdater
 	{
-		protected override void OnVisible(Talretec.Controls.Widgets.Widget widget)
+		protected override void OnVisible(Hnc.Controls.Widgets.Widget widget)
 		{
 			// Keeps this catalog command hidden whenever its visibility is updated.
 			widget.Visibility = AttrType.Visibility.Collapsed;

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 
-using Talretec.Controls;
+using Hnc.Controls;
 using HclAppModule;
-using Talretec.Controls.Widgets;
+using Hnc.Controls.Widgets;
 using System.Windows;
-using Talretec.Controls.Panels;
+using Hnc.Controls.Panels;
 
 namespace Hcl.Updater.UserCatalog
 {
@@ -34,7 +34,7 @@ namespace Hcl.Updater.UserCatalog
 			ImageHeight = 58;
 		}
 
-		protected override void OnUpdate(Talretec.Controls.Widgets.Widget widget, int flag)
+		protected override void OnUpdate(Hnc.Controls.Widgets.Widget widget, int flag)
 		{
 			if (widget == null)
 				return;
@@ -107,7 +107,7 @@ namespace Hcl.Updater.UserCatalog
 
 							// A blank image of the current size whose source request triggers
 							// owner drawing; the tag carries the group and item for the draw.
-							data.Image = Talretec.Controls.Image.CreateNullImage(HclApp.ControlEngine, ImageWidth, ImageHeight);
+							data.Image = Hnc.Controls.Image.CreateNullImage(HclApp.ControlEngine, ImageWidth, ImageHeight);
 							data.Image.Tag = new OwnerDrawingInfo(groupIndex, data);
 							data.Image.RequestSource += new RoutedEventHandler(Image_RequestSource);
 							++itemIndex;
@@ -184,13 +184,13 @@ namespace Hcl.Updater.UserCatalog
 					{
 						// File number is the group's start number plus the item index, e.g. start
 						// 10 and item 3 give ws_usercatalog_13.png under the shared data folder.
-						string imagePath = string.Format(@"{0}\ShapeCatalog\image\ws_usercatalog_" + Convert.ToString(uiHelper.GetUserCatalogStartImageNo((int)i) + j) + ".png", Talretec.Controls.Manager.PathManager.SharedDataDir);
-						Talretec.Controls.Image image = HclApp.ImageManager.GetFullPathImage(imagePath);
+						string imagePath = string.Format(@"{0}\ShapeCatalog\image\ws_usercatalog_" + Convert.ToString(uiHelper.GetUserCatalogStartImageNo((int)i) + j) + ".png", Hnc.Controls.Manager.PathManager.SharedDataDir);
+						Hnc.Controls.Image image = HclApp.ImageManager.GetFullPathImage(imagePath);
 						if (image == null)
 						{
 							// A missing image file falls back to a blank placeholder, so every
 							// item always has an image to attach the handler to.
-							data.Image = Talretec.Controls.Image.CreateNullImage(HclApp.ControlEngine, ImageWidth, ImageHeight);
+							data.Image = Hnc.Controls.Image.CreateNullImage(HclApp.ControlEngine, ImageWidth, ImageHeight);
 						}
 						else
 						{
@@ -199,7 +199,7 @@ namespace Hcl.Updater.UserCatalog
 					}
 					else
 					{
-						data.Image = Talretec.Controls.Image.CreateNullImage(HclApp.ControlEngine, ImageWidth, ImageHeight);
+						data.Image = Hnc.Controls.Image.CreateNullImage(HclApp.ControlEngine, ImageWidth, ImageHeight);
 					}
 					data.Image.Tag = new OwnerDrawingInfo((int)i, data);
 					data.Image.RequestSource += new RoutedEventHandler(Image_RequestSource);

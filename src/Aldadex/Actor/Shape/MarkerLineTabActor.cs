@@ -1,4 +1,4 @@
-namespace Aldadex.Actor.Shape
+namespace Hcl.Actor.Shape
 {
     /// <summary>
     /// Maps the marker line tab to an outline command: 0 none, 1 recent colour, 2 recent gradient,
@@ -10,20 +10,20 @@ namespace Aldadex.Actor.Shape
         /// Returns false on a missing sender, frame or UI helper, and on any tab index outside 0 to
         /// 3.
         /// </summary>
-        protected override bool OnRun(Talretec.Controls.RunEventArgs args)
+        protected override bool OnRun(Hnc.Controls.RunEventArgs args)
         {
             if (args == null)
                 return false;
 
-            Talretec.Controls.Widgets.Tab tab = args.Sender as Talretec.Controls.Widgets.Tab;
+            Hnc.Controls.Widgets.Tab tab = args.Sender as Hnc.Controls.Widgets.Tab;
             if (tab == null)
                 return false;
 
-            AldadexFrame frame = AldadexApp.Instance.Current;
+            HclFrame frame = HclApp.Instance.Current;
             if (frame == null)
                 return false;
 
-            AldadexAppModule.UIHelper uiHelper = frame.GetUIHelper();
+            HclAppModule.UIHelper uiHelper = frame.GetUIHelper();
             if (uiHelper == null)
                 return false;
 
@@ -31,17 +31,17 @@ namespace Aldadex.Actor.Shape
             switch (index)
             {
                 case 0:     // 선 없음
-                    return Aldadex.AldadexApp.ActorManager.Run("MarkerOutlineEmpty", Marker);
+                    return Hcl.HclApp.ActorManager.Run("MarkerOutlineEmpty", Marker);
 
                 // The tab index itself is passed to GetRecentBrush, so the tab order and the
                 // recent-brush slots must stay aligned.
                 case 1:     // 한 색상(최근 사용)
                     {
-                        TalretecParameterSetModule.TalretecParameterSet set = uiHelper.GetRecentBrush(index, false, false);
+                        HncParameterSetModule.HncParameterSet set = uiHelper.GetRecentBrush(index, false, false);
                         if (set == null)
                             return false;
 
-                        TalretecParameterSetModule.TalretecParameterSet outlineSet = new TalretecParameterSetModule.TalretecParameterSet(32789);
+                        HncParameterSetModule.HncParameterSet outlineSet = new HncParameterSetModule.HncParameterSet(32789);
                         outlineSet.SetItemSet(40971, set);
                         bool rtn = frame.ExecuteSetAction(45821, outlineSet);
 
@@ -56,11 +56,11 @@ namespace Aldadex.Actor.Shape
                 // Same steps as case 1; only the index passed to GetRecentBrush differs.
                 case 2:     // 그라디언트(최근 사용)
                     {
-                        TalretecParameterSetModule.TalretecParameterSet set = uiHelper.GetRecentBrush(index, false, false);
+                        HncParameterSetModule.HncParameterSet set = uiHelper.GetRecentBrush(index, false, false);
                         if (set == null)
                             return false;
 
-                        TalretecParameterSetModule.TalretecParameterSet outlineSet = new TalretecParameterSetModule.TalretecParameterSet(32789);
+                        HncParameterSetModule.HncParameterSet outlineSet = new HncParameterSetModule.HncParameterSet(32789);
                         outlineSet.SetItemSet(40971, set);
                         bool rtn = frame.ExecuteSetAction(45821, outlineSet);
 
@@ -75,7 +75,7 @@ namespace Aldadex.Actor.Shape
                 case 3:
                     if (uiHelper.GetSelectedChartForm() != -1)
                     {
-                        return Aldadex.AldadexApp.ActorManager.Run("MarkerLineAuto", Marker);
+                        return Hcl.HclApp.ActorManager.Run("MarkerLineAuto", Marker);
                     }
                     return false;
             }

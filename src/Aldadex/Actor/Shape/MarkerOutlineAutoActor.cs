@@ -1,4 +1,4 @@
-namespace Aldadex.Actor.Shape
+namespace Hcl.Actor.Shape
 {
     /// <summary>
     /// Reuses the auto-fill logic, with the pen flag set to act on the marker outline.

@@ -1,4 +1,4 @@
-namespace Aldadex.Actor.Shape
+namespace Hcl.Actor.Shape
 {
     /// <summary>
     /// Reuses the empty-fill logic, with the outline flag set to act on the marker outline.

@@ -1,6 +1,6 @@
-using AldadexAppModule;
+using HclAppModule;
 
-namespace Aldadex.Actor.Shape
+namespace Hcl.Actor.Shape
 {
     /// <summary>
     /// Differs from its base only in tagging its parameters as marker smart-palette entries.
@@ -9,7 +9,7 @@ namespace Aldadex.Actor.Shape
     {
         public MarkerOutlineGradationListActor()
         {
-            ParameterType = AldadexAppModule.ParameterType.ALDADEX_SMARTPALETTE_MARKER;
+            ParameterType = HclAppModule.ParameterType.HCL_SMARTPALETTE_MARKER;
         }
     }
 }

@@ -1,4 +1,4 @@
-namespace Aldadex.Actor.Shape
+namespace Hcl.Actor.Shape
 {
     /// <summary>
     /// Adds no members, so every behaviour comes from OutlineGradientBrushAngleActor unchanged.

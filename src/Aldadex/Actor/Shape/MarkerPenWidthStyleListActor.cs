@@ -1,11 +1,11 @@
-namespace Aldadex.Actor.Shape
+namespace Hcl.Actor.Shape
 {
-    class MarkerPenWidthStyleListActor : AldadexNumberEditableActor
+    class MarkerPenWidthStyleListActor : HclNumberEditableActor
     {
-        protected override TalretecParameterSetModule.TalretecParameterSet OnGetParameterSet(double value)
+        protected override HncParameterSetModule.HncParameterSet OnGetParameterSet(double value)
         {
             // The editor's double is narrowed to float, so precision beyond single is dropped.
-            TalretecParameterSetModule.TalretecParameterSet outlineSet = new TalretecParameterSetModule.TalretecParameterSet(40963);
+            HncParameterSetModule.HncParameterSet outlineSet = new HncParameterSetModule.HncParameterSet(40963);
             outlineSet.SetFloat(40961, 10, System.Convert.ToSingle(value));
             return outlineSet;
         }

@@ -1,12 +1,12 @@
-using Aldadex.Controls.Render;
-using Talretec.Controls;
+using Hcl.Controls.Render;
+using Hnc.Controls;
 
-namespace Aldadex.Actor.Shape
+namespace Hcl.Actor.Shape
 {
     /// <summary>
     /// Base for the verb commands; each subclass supplies only which verb index to run.
     /// </summary>
-    abstract class OleVerbActor : Talretec.Controls.IActor
+    abstract class OleVerbActor : Hnc.Controls.IActor
     {
 
         #region IActor 멤버
@@ -18,7 +18,7 @@ namespace Aldadex.Actor.Shape
         /// </summary>
         public bool Run(RunEventArgs args)
         {
-            return Aldadex.AldadexApp.Instance.Current.DoVerbOleClient(GetVerbIndex());
+            return Hcl.HclApp.Instance.Current.DoVerbOleClient(GetVerbIndex());
         }
 
         #endregion
@@ -41,7 +41,7 @@ namespace Aldadex.Actor.Shape
     {
         protected override int GetVerbIndex()
         {
-            return AldadexOleRender.ObjectVerbs.verb00;
+            return HclOleRender.ObjectVerbs.verb00;
         }
     }
 
@@ -50,7 +50,7 @@ namespace Aldadex.Actor.Shape
 
         protected override int GetVerbIndex()
         {
-            return AldadexOleRender.ObjectVerbs.verb01;
+            return HclOleRender.ObjectVerbs.verb01;
         }
     }
 
@@ -59,7 +59,7 @@ namespace Aldadex.Actor.Shape
 
         protected override int GetVerbIndex()
         {
-            return AldadexOleRender.ObjectVerbs.verb02;
+            return HclOleRender.ObjectVerbs.verb02;
         }
     }
 
@@ -67,7 +67,7 @@ namespace Aldadex.Actor.Shape
     {
         protected override int GetVerbIndex()
         {
-            return AldadexOleRender.ObjectVerbs.verb03;
+            return HclOleRender.ObjectVerbs.verb03;
         }
     }
 
@@ -75,7 +75,7 @@ namespace Aldadex.Actor.Shape
     {
         protected override int GetVerbIndex()
         {
-            return AldadexOleRender.ObjectVerbs.verb04;
+            return HclOleRender.ObjectVerbs.verb04;
         }
     }
 
@@ -83,7 +83,7 @@ namespace Aldadex.Actor.Shape
     {
         protected override int GetVerbIndex()
         {
-            return AldadexOleRender.ObjectVerbs.verb05;
+            return HclOleRender.ObjectVerbs.verb05;
         }
     }
 
@@ -91,7 +91,7 @@ namespace Aldadex.Actor.Shape
     {
         protected override int GetVerbIndex()
         {
-            return AldadexOleRender.ObjectVerbs.verb06;
+            return HclOleRender.ObjectVerbs.verb06;
         }
     }
 
@@ -99,7 +99,7 @@ namespace Aldadex.Actor.Shape
     {
         protected override int GetVerbIndex()
         {
-            return AldadexOleRender.ObjectVerbs.verb07;
+            return HclOleRender.ObjectVerbs.verb07;
         }
     }
 
@@ -107,7 +107,7 @@ namespace Aldadex.Actor.Shape
     {
         protected override int GetVerbIndex()
         {
-            return AldadexOleRender.ObjectVerbs.verb08;
+            return HclOleRender.ObjectVerbs.verb08;
         }
     }
 
@@ -115,7 +115,7 @@ namespace Aldadex.Actor.Shape
     {
         protected override int GetVerbIndex()
         {
-            return AldadexOleRender.ObjectVerbs.verb09;
+            return HclOleRender.ObjectVerbs.verb09;
         }
     }
 
@@ -123,7 +123,7 @@ namespace Aldadex.Actor.Shape
     {
         protected override int GetVerbIndex()
         {
-            return AldadexOleRender.ObjectVerbs.verb0A;
+            return HclOleRender.ObjectVerbs.verb0A;
         }
     }
 
@@ -131,7 +131,7 @@ namespace Aldadex.Actor.Shape
     {
         protected override int GetVerbIndex()
         {
-            return AldadexOleRender.ObjectVerbs.verb0B;
+            return HclOleRender.ObjectVerbs.verb0B;
         }
     }
 
@@ -139,7 +139,7 @@ namespace Aldadex.Actor.Shape
     {
         protected override int GetVerbIndex()
         {
-            return AldadexOleRender.ObjectVerbs.verb0C;
+            return HclOleRender.ObjectVerbs.verb0C;
         }
     }
 
@@ -147,7 +147,7 @@ namespace Aldadex.Actor.Shape
     {
         protected override int GetVerbIndex()
         {
-            return AldadexOleRender.ObjectVerbs.verb0D;
+            return HclOleRender.ObjectVerbs.verb0D;
         }
     }
 
@@ -155,7 +155,7 @@ namespace Aldadex.Actor.Shape
     {
         protected override int GetVerbIndex()
         {
-            return AldadexOleRender.ObjectVerbs.verb0E;
+            return HclOleRender.ObjectVerbs.verb0E;
         }
     }
 
@@ -163,7 +163,7 @@ namespace Aldadex.Actor.Shape
     {
         protected override int GetVerbIndex()
         {
-            return AldadexOleRender.ObjectVerbs.verb0F;
+            return HclOleRender.ObjectVerbs.verb0F;
         }
     }
 }

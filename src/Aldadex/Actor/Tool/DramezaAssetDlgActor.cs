@@ -1,20 +1,20 @@
 using System;
-using Aldadex.Dialog;
-using Talretec.Controls;
-using Talretec.Controls.Views;
+using Hcl.Dialog;
+using Hnc.Controls;
+using Hnc.Controls.Views;
 
-namespace Aldadex.Actor.Tool
+namespace Hcl.Actor.Tool
 {
     /// <summary>
     /// Shows the contents download dialog modally, then disposes it.
     /// </summary>
-    class DramezaAssetDlgActor : Talretec.Controls.IActor
+    class DramezaAssetDlgActor : Hnc.Controls.IActor
     {
          #region 멤버 메소드
 
         public bool Run(RunEventArgs args)
         {
-            IxladorContentsDownloadDlg dlg = new IxladorContentsDownloadDlg(AldadexDlgApp.ControlEngine);
+            IxladorContentsDownloadDlg dlg = new IxladorContentsDownloadDlg(HclDlgApp.ControlEngine);
             dlg.ShowDialog();
             dlg.Dispose();
             dlg = null;

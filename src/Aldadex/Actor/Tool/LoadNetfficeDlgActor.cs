@@ -1,21 +1,21 @@
-using Talretec.Controls;
-using Talretec.Controls.Views;
-using TalretecOfficeModule;
-using TalretecParameterSetModule;
-using AldadexAppModule;
+using Hnc.Controls;
+using Hnc.Controls.Views;
+using HncOfficeModule;
+using HncParameterSetModule;
+using HclAppModule;
 
-namespace Aldadex.Actor.Tool
+namespace Hcl.Actor.Tool
 {
     /// <summary>
     /// Open from the cloud drive, asking for a login first when no session exists.
     /// </summary>
-    class LoadNetfficeDlgActor : AldadexParamActor
+    class LoadNetfficeDlgActor : HclParamActor
     {
-        protected override int OnModify(TalretecParameterSet set)
+        protected override int OnModify(HncParameterSet set)
         {
             return 1;
         }
-        protected override bool OnExecute(TalretecParameterSet set)
+        protected override bool OnExecute(HncParameterSet set)
         {
             // "Netffice 드라이브"에 연결되어 있는지 확인
             NetfficeUtilProxy netfficeUtilProxy = new NetfficeUtilProxy();
@@ -27,7 +27,7 @@ namespace Aldadex.Actor.Tool
             }
             else              // 로그인이 되어 있지 않는 상태
             {
-                using (Talretec.Office.Dlg.NetfficeLoginWebViewDlg dlg = new Talretec.Office.Dlg.NetfficeLoginWebViewDlg(AldadexDlgApp.ControlEngine))
+                using (Hnc.Office.Dlg.NetfficeLoginWebViewDlg dlg = new Hnc.Office.Dlg.NetfficeLoginWebViewDlg(HclDlgApp.ControlEngine))
                 {
                     // The open dialog appears only after a successful login.
                     if (dlg.ShowDialog().GetValueOrDefault() == true)
@@ -43,15 +43,15 @@ namespace Aldadex.Actor.Tool
 
         private void OpenNetfficeFileDialog()
         {
-            Engine engine = AldadexDlgApp.ControlEngine;
+            Engine engine = HclDlgApp.ControlEngine;
 
             // netffice 파일 열기 다이얼로그.
-            Aldadex.Dialog.NetfficeFileDlg dlg = new Aldadex.Dialog.NetfficeFileDlg(engine, Talretec.Office.Dlg.CommonNetfficeFileDlg.NetfficeDlgType.OPEN, this.Marker);
+            Hcl.Dialog.NetfficeFileDlg dlg = new Hcl.Dialog.NetfficeFileDlg(engine, Hnc.Office.Dlg.CommonNetfficeFileDlg.NetfficeDlgType.OPEN, this.Marker);
             // The "all files" filter is added first, so it sits ahead of the format filters in the
             // list.
             string allFilter = engine.StringManager.GetString("IDS_FILE_FILTER_ALL");
             dlg.AddFilter(allFilter);
-            string openFilter = AldadexUtilProxy.GetOpenFilter();
+            string openFilter = HclUtilProxy.GetOpenFilter();
             dlg.AddFilter(openFilter);
             dlg.SetDefaultExt(".cell");
             string pathName;
@@ -61,7 +61,7 @@ namespace Aldadex.Actor.Tool
                 if (!string.IsNullOrEmpty(pathName))
                 {
                     // Opens into the current frame using the fixed flag values given here.
-                    AldadexFileManager.Instance.OpenDocument(AldadexApp.Instance.Current, pathName, 1, 0x00020000, null);
+                    HclFileManager.Instance.OpenDocument(HclApp.Instance.Current, pathName, 1, 0x00020000, null);
                 }
             }
 

@@ -1,25 +1,25 @@
-using Talretec.Controls.Views;
-using TalretecOfficeModule;
-using TalretecParameterSetModule;
-using AldadexAppModule;
+using Hnc.Controls.Views;
+using HncOfficeModule;
+using HncParameterSetModule;
+using HclAppModule;
 using System.IO;
-using Aldadex.Define;
+using Hcl.Define;
 
-namespace Aldadex.Actor.Tool
+namespace Hcl.Actor.Tool
 {
     /// <summary>
     /// Save to the cloud drive, asking for a login first when no session exists.
     /// </summary>
-    class SaveNetfficeDlgActor : AldadexParamActor
+    class SaveNetfficeDlgActor : HclParamActor
     {
         /// <summary>
         /// Always reports 1, whatever the parameter set holds.
         /// </summary>
-        protected override int OnModify(TalretecParameterSet set)
+        protected override int OnModify(HncParameterSet set)
         {
             return 1;
         }
-        protected override bool OnExecute(TalretecParameterSet set)
+        protected override bool OnExecute(HncParameterSet set)
         {
             // "Netffice 드라이브"에 연결되어 있는지 확인
             NetfficeUtilProxy netfficeUtilProxy = new NetfficeUtilProxy();
@@ -30,7 +30,7 @@ namespace Aldadex.Actor.Tool
             }
             else
             {
-                using (Talretec.Office.Dlg.NetfficeLoginWebViewDlg dlg = new Talretec.Office.Dlg.NetfficeLoginWebViewDlg(AldadexDlgApp.ControlEngine))
+                using (Hnc.Office.Dlg.NetfficeLoginWebViewDlg dlg = new Hnc.Office.Dlg.NetfficeLoginWebViewDlg(HclDlgApp.ControlEngine))
                 {
                     // The save dialog opens only after a successful login; a cancelled login ends
                     // silently.
@@ -47,9 +47,9 @@ namespace Aldadex.Actor.Tool
 
         private void OpenNetfficeFileDialog()
         {
-            Talretec.Controls.Engine engine = AldadexDlgApp.ControlEngine;
+            Hnc.Controls.Engine engine = HclDlgApp.ControlEngine;
 
-            AldadexFrame aldadexFrame = AldadexApp.Instance.Current;
+            HclFrame aldadexFrame = HclApp.Instance.Current;
             if (aldadexFrame == null)
             {
                 return;
@@ -70,13 +70,13 @@ namespace Aldadex.Actor.Tool
             }
 
             // netffice 파일 저장 다이얼로그
-            Aldadex.Dialog.NetfficeFileDlg dlg = new Aldadex.Dialog.NetfficeFileDlg(engine, Talretec.Office.Dlg.CommonNetfficeFileDlg.NetfficeDlgType.SAVE, this.Marker);
-            string saveFilter = AldadexUtilProxy.GetSaveFilter();
+            Hcl.Dialog.NetfficeFileDlg dlg = new Hcl.Dialog.NetfficeFileDlg(engine, Hnc.Office.Dlg.CommonNetfficeFileDlg.NetfficeDlgType.SAVE, this.Marker);
+            string saveFilter = HclUtilProxy.GetSaveFilter();
             dlg.AddFilter(saveFilter);
             dlg.SetDefaultFileName(filename);
 
             string pathName;
-            AldadexDef.AldadexFileType type;
+            HclDef.HclFileType type;
             if (dlg.ShowDialog().GetValueOrDefault() == true)
             {
                 pathName = dlg.GetPathName();
@@ -84,8 +84,8 @@ namespace Aldadex.Actor.Tool
                 {
                     // The dialog's filter index is zero-based, while GetSaveFileType takes a
                     // one-based index.
-                    type = (AldadexDef.AldadexFileType)AldadexUtilProxy.GetSaveFileType(dlg.GetFileTypeIndex() + 1);
-                    AldadexApp.Instance.Current.SaveDocument(512, pathName, type);
+                    type = (HclDef.HclFileType)HclUtilProxy.GetSaveFileType(dlg.GetFileTypeIndex() + 1);
+                    HclApp.Instance.Current.SaveDocument(512, pathName, type);
                 }
             }
 

@@ -1,4 +1,4 @@
-namespace Aldadex.Actor.Tool
+namespace Hcl.Actor.Tool
 {
     /// <summary>
     /// Adds no members; runs the same save flow from the menu.

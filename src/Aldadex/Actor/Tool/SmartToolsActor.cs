@@ -1,10 +1,10 @@
 using System;
-using Talretec.Controls;
-using Talretec.Controls.Widgets;
+using Hnc.Controls;
+using Hnc.Controls.Widgets;
 
-namespace Aldadex.Actor.Tool
+namespace Hcl.Actor.Tool
 {
-    sealed class SmartToolsActor : Talretec.Controls.IActor
+    sealed class SmartToolsActor : Hnc.Controls.IActor
     {
         private RunEventArgs mArgs;
 
@@ -21,8 +21,8 @@ namespace Aldadex.Actor.Tool
             mArgs = args;
 
             // 스마트툴즈가 비활성화 된 상황에서는 클릭하자마자 화면에 표시가 되어있지는 않아 update가 되지 않음. 사용자가 한번 더 클릭하길 원해서 강제로 업데이트 하도록 추가.
-            AldadexApp.Instance.FrameEngine.SetActorUpdateHandler(SmartToolsActorUpdater);
-            AldadexApp.Instance.InitHNetComServiceManual(); // 스마트툴즈를 클릭한 시점에 새로고침을 수행
+            HclApp.Instance.FrameEngine.SetActorUpdateHandler(SmartToolsActorUpdater);
+            HclApp.Instance.InitHNetComServiceManual(); // 스마트툴즈를 클릭한 시점에 새로고침을 수행
 
             return true;
         }
@@ -43,7 +43,7 @@ namespace Aldadex.Actor.Tool
         private void SmartToolsActorUpdater(object sender)
         {
             // 업데이트 처리후에는 이벤트를 제거한다.
-            AldadexApp.Instance.FrameEngine.actorUpdateHandler -= SmartToolsActorUpdater;
+            HclApp.Instance.FrameEngine.actorUpdateHandler -= SmartToolsActorUpdater;
 
             // Uses the button caption inside the message; a non-button sender shows nothing.
             Button btn = mArgs.Sender as Button;
@@ -51,7 +51,7 @@ namespace Aldadex.Actor.Tool
                 return;
 
             // 스마트툴즈 연결상태를 메시지로 보여준다.
-            bool enableSmartTools = AldadexApp.Instance.FrameEngine.GetEnableSmartTools();
+            bool enableSmartTools = HclApp.Instance.FrameEngine.GetEnableSmartTools();
             String message = "";
             if (!enableSmartTools)
             {   // [단독실행시] 스마트툴즈 연결 상태가 아닙니다.\n함께배우기 > 설치 메뉴보기를 통해 환경구성이 필요함을 알려드립니다.

@@ -1,26 +1,26 @@
-using TalretecParameterSetModule;
+using HncParameterSetModule;
 
-namespace Aldadex.Actor.View
+namespace Hcl.Actor.View
 {
     /// <summary>
     /// Applies the margin preset at the selected index; -1 (no selection) does nothing.
     /// </summary>
-    class PageMarginListActor : AldadexFrameActor
+    class PageMarginListActor : HclFrameActor
     {
-        protected override bool OnRun(Talretec.Controls.RunEventArgs args)
+        protected override bool OnRun(Hnc.Controls.RunEventArgs args)
         {
             if (args == null)
                 return false;
 
-            AldadexFrame frame = AldadexApp.Instance.Current;
+            HclFrame frame = HclApp.Instance.Current;
             if (frame == null)
                 return false;
 
-            AldadexAppModule.UIHelper uiHelper = frame.GetUIHelper();
+            HclAppModule.UIHelper uiHelper = frame.GetUIHelper();
             if (uiHelper == null)
                 return false;
 
-            Talretec.Controls.Widgets.ISelectable sel = args.Sender as Talretec.Controls.Widgets.ISelectable;
+            Hnc.Controls.Widgets.ISelectable sel = args.Sender as Hnc.Controls.Widgets.ISelectable;
             if (sel == null)
                 return false;
 
@@ -28,7 +28,7 @@ namespace Aldadex.Actor.View
             if (index == -1)
                 return false;
 
-            TalretecParameterSet set = uiHelper.GetPageMarginSet(index);
+            HncParameterSet set = uiHelper.GetPageMarginSet(index);
             if(set == null)
                 return false;
 

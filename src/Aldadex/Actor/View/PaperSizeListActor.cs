@@ -1,27 +1,27 @@
-using Aldadex.Define;
-using Talretec.Controls.Widgets;
-using TalretecParameterSetModule;
+using Hcl.Define;
+using Hnc.Controls.Widgets;
+using HncParameterSetModule;
 
-namespace Aldadex.Actor.View
+namespace Hcl.Actor.View
 {
     /// <summary>
     /// Converts the list position into a paper number before applying it.
     /// </summary>
-    class PaperSizeListActor : AldadexSelectEditableActor
+    class PaperSizeListActor : HclSelectEditableActor
     {
-        protected override bool OnRun(Talretec.Controls.RunEventArgs args)
+        protected override bool OnRun(Hnc.Controls.RunEventArgs args)
         {
-            AldadexFrame frame = AldadexApp.Instance.Current;
+            HclFrame frame = HclApp.Instance.Current;
             if (frame == null)
                 return false;
 
-            TalretecParameterSet set = new TalretecParameterSet(1035);
+            HncParameterSet set = new HncParameterSet(1035);
             if (set == null)
                 return false;
 
             // A sender that is not ISelectEditable throws here, because the cast result is
             // dereferenced directly.
-            int paperNumber = AldadexPageDef.PaperNumberList.GetPaperNumber((args.Sender as Talretec.Controls.Widgets.ISelectEditable).SelectedIndex);
+            int paperNumber = HclPageDef.PaperNumberList.GetPaperNumber((args.Sender as Hnc.Controls.Widgets.ISelectEditable).SelectedIndex);
             set.SetUInt(16392, 9, paperNumber);
 
             bool rtn = true;

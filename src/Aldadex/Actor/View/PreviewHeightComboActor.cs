@@ -1,32 +1,32 @@
-using Talretec.Controls.Widgets;
-using TalretecParameterSetModule;
+using Hnc.Controls.Widgets;
+using HncParameterSetModule;
 
-namespace Aldadex.Actor.View
+namespace Hcl.Actor.View
 {
-    class PreviewHeightComboActor : AldadexFrameActor
+    class PreviewHeightComboActor : HclFrameActor
     {
-        protected override bool OnRun(Talretec.Controls.RunEventArgs args)
+        protected override bool OnRun(Hnc.Controls.RunEventArgs args)
         {
             Combo combo = args.Sender as Combo;
             string value = combo.GetItemAt(combo.SelectedIndex).Caption;
-            string strOther = AldadexApp.StringManager.GetString("IDS_PageOther");
+            string strOther = HclApp.StringManager.GetString("IDS_PageOther");
             // Choosing the "other" caption opens the page setup dialog instead of applying a size.
             if (strOther.CompareTo(value) == 0)
             {
-                return AldadexApp.ActorManager.Run("PageSetupDlg", this.Marker);
+                return HclApp.ActorManager.Run("PageSetupDlg", this.Marker);
             }
 
-            AldadexFrame frame = AldadexApp.Instance.Current;
+            HclFrame frame = HclApp.Instance.Current;
             if (frame == null)
                 return false;
 
-            TalretecParameterSet set = null;
+            HncParameterSet set = null;
 
-            TalretecAction action = frame.CreateAction(this.ActionId);
+            HncAction action = frame.CreateAction(this.ActionId);
             if (action == null)
                 return false;
 
-            set = new TalretecParameterSet(0);   // 0 == TalretecDef.PID_NULL;
+            set = new HncParameterSet(0);   // 0 == HncDef.PID_NULL;
             if (set == null)
             {
                 action.Dispose(); action = null;

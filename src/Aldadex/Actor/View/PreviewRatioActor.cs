@@ -1,13 +1,13 @@
-using Aldadex.Define;
-using TalretecParameterSetModule;
+using Hcl.Define;
+using HncParameterSetModule;
 
-namespace Aldadex.Actor.View
+namespace Hcl.Actor.View
 {
-    class PreviewRatioActor : AldadexNumberEditableActor
+    class PreviewRatioActor : HclNumberEditableActor
     {
-        protected override TalretecParameterSet OnGetParameterSet(double value)
+        protected override HncParameterSet OnGetParameterSet(double value)
         {
-            TalretecParameterSet set = new TalretecParameterSet(SetId);
+            HncParameterSet set = new HncParameterSet(SetId);
             // The ratio is truncated toward zero, so 99.9 becomes 99.
             set.SetUInt(16387, 9, (int)value);
 

@@ -1,9 +1,9 @@
-namespace Aldadex.Actor.View
+namespace Hcl.Actor.View
 {
     /// <summary>
     /// Adds no members; the base preview actor supplies the behaviour.
     /// </summary>
-    class PreviewZoom125Actor : AldadexPreviewFrameActor
+    class PreviewZoom125Actor : HclPreviewFrameActor
     {
     }
 }

@@ -1,11 +1,11 @@
-using Talretec.Controls.Widgets;
-using TalretecParameterSetModule;
+using Hnc.Controls.Widgets;
+using HncParameterSetModule;
 
-namespace Aldadex.Actor.View
+namespace Hcl.Actor.View
 {
-    class SelectMultiplePagesActor : AldadexFrameActor
+    class SelectMultiplePagesActor : HclFrameActor
     {
-        protected override bool OnRun(Talretec.Controls.RunEventArgs args)
+        protected override bool OnRun(Hnc.Controls.RunEventArgs args)
         {
             RowCol rowCol = args.Sender as RowCol;
             if (rowCol == null)
@@ -16,15 +16,15 @@ namespace Aldadex.Actor.View
             if (rowCol.RowCount == 0 || rowCol.ColCount == 0)
                 return false;
 
-            AldadexFrame frame = AldadexApp.Instance.Current;
+            HclFrame frame = HclApp.Instance.Current;
             if (frame == null)
                 return false;
 
-            TalretecAction action = frame.CreateAction(ActionId);
+            HncAction action = frame.CreateAction(ActionId);
             if (action == null)
                 return false;
 
-            TalretecParameterSet set = new TalretecParameterSet(2150);
+            HncParameterSet set = new HncParameterSet(2150);
             if (set == null)
             {
                 action.Dispose(); action = null;

@@ -1,9 +1,9 @@
-namespace Aldadex.Actor.View
+namespace Hcl.Actor.View
 {
     /// <summary>
     /// Adds no members; the base parameter actor supplies the behaviour.
     /// </summary>
-    class ShowWorkspacesActor : AldadexParamActor
+    class ShowWorkspacesActor : HclParamActor
     {
     }
 }

@@ -1,12 +1,12 @@
-using Talretec.Controls.Widgets;
+using Hnc.Controls.Widgets;
 
-namespace Aldadex.Actor.View
+namespace Hcl.Actor.View
 {
-    class ToggleEquationActor : AldadexFrameActor
+    class ToggleEquationActor : HclFrameActor
     {
-        protected override bool OnRun(Talretec.Controls.RunEventArgs args)
+        protected override bool OnRun(Hnc.Controls.RunEventArgs args)
         {
-            AldadexFrame f = AldadexApp.Instance.Current;
+            HclFrame f = HclApp.Instance.Current;
             ICheckable checkable = args.Sender as ICheckable;
 
             // A null (indeterminate) check state is treated as unchecked before it is applied.

@@ -1,12 +1,12 @@
-using Talretec.Controls.Widgets;
+using Hnc.Controls.Widgets;
 
-namespace Aldadex.Actor.View
+namespace Hcl.Actor.View
 {
-    class ToggleStatusBarActor : AldadexFrameActor
+    class ToggleStatusBarActor : HclFrameActor
     {
-        protected override bool OnRun(Talretec.Controls.RunEventArgs args)
+        protected override bool OnRun(Hnc.Controls.RunEventArgs args)
         {
-            AldadexFrame f = AldadexApp.Instance.Current;
+            HclFrame f = HclApp.Instance.Current;
             ICheckable checkable = args.Sender as ICheckable;
 
             if (checkable.IsChecked == null)

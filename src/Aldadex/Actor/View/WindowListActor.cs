@@ -1,21 +1,21 @@
-namespace Aldadex.Actor.View
+namespace Hcl.Actor.View
 {
     /// <summary>
     /// Activates the first frame whose document path or title equals the selected id.
     /// </summary>
-    class WindowListActor : AldadexFrameActor
+    class WindowListActor : HclFrameActor
     {
-        protected override bool OnRun(Talretec.Controls.RunEventArgs args)
+        protected override bool OnRun(Hnc.Controls.RunEventArgs args)
         {
-            Talretec.Controls.Widgets.WindowList windowList = args.Sender as Talretec.Controls.Widgets.WindowList;
+            Hnc.Controls.Widgets.WindowList windowList = args.Sender as Hnc.Controls.Widgets.WindowList;
             if (windowList == null)
                 return false;
 
-            AldadexFrame f = null;
+            HclFrame f = null;
 
-            for (int i = 0; i < AldadexApp.Instance.GetFrameCount(); ++i)
+            for (int i = 0; i < HclApp.Instance.GetFrameCount(); ++i)
             {
-                f = AldadexApp.Instance.GetAt(i);
+                f = HclApp.Instance.GetAt(i);
 
                 if (f.GetDocumentPath() == windowList.SelectedId ||
                     f.GetDocumentTitle() == windowList.SelectedId)

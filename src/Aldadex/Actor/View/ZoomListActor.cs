@@ -1,20 +1,20 @@
-using Talretec.Controls.Widgets;
+using Hnc.Controls.Widgets;
 
-namespace Aldadex.Actor.View
+namespace Hcl.Actor.View
 {
-    class ZoomListActor : AldadexFrameActor
+    class ZoomListActor : HclFrameActor
     {
-        protected override bool OnRun(Talretec.Controls.RunEventArgs args)
+        protected override bool OnRun(Hnc.Controls.RunEventArgs args)
         {
             Combo combo = args.Sender as Combo;
             if (combo == null)
                 return false;
 
-            AldadexFrame frame = AldadexApp.Instance.Current;
+            HclFrame frame = HclApp.Instance.Current;
             if (frame == null)
                 return false;
 
-            AldadexAppModule.UIHelper uiHelper = frame.GetUIHelper();
+            HclAppModule.UIHelper uiHelper = frame.GetUIHelper();
             if (uiHelper == null)
                 return false;
 

@@ -1,0 +1,48 @@
+using Hnc.Controls;
+using Hnc.Controls.Views;
+using Hnc.Controls.Manager;
+using HclAppModule;
+
+namespace Hcl.Actor
+{
+    /// <summary>
+    /// The actor of a command that shows or hides a side pane (workspace) of the current frame. A pane that is
+    /// hidden or not open yet is shown, and its tab is selected; a shown pane is hidden.
+    /// </summary>
+    internal class HclWorkspaceViewActor : IHclActor
+    {
+        public HclMarker Marker { get; set; }
+
+        public string WorkspaceId { get; protected set; }
+
+        public bool Run(RunEventArgs args)
+        {
+            HclFrame frame = HclApp.Instance.Current;
+            if (frame == null || frame.FrameWindow == null || string.IsNullOrEmpty(WorkspaceId))
+                return false;
+
+            WorkspaceManager manager = frame.FrameWindow.WorkspaceManager;
+            WorkspaceItem item = manager.Find(WorkspaceId, false) as WorkspaceItem;
+            if (item != null && item.VisibilityStatus == Hnc.Controls.AttrType.Visibility.Visible)
+            {
+                manager.Close(WorkspaceId);
+                return true;
+            }
+
+            item = manager.Open(WorkspaceId);
+            if (item == null)
+                return false;
+
+            OnSelectTab(item);
+            return true;
+        }
+
+        protected virtual void OnSelectTab(WorkspaceItem workspaceitem)
+        {
+        }
+
+        public virtual void Dispose()
+        {
+        }
+    }
+}

@@ -1,0 +1,399 @@
+// Stand-in for the native spreadsheet engine's application module (HclAppModule). No engine is rebuilt: a proxy keeps
+// what it is given and what is set on it, records the actions run, and answers neutral values otherwise.
+using System;
+using System.Collections.Generic;
+using HncParameterSetModule;
+
+namespace HclAppModule
+{
+    public interface IHclAppSiteCli { }
+    public interface IHclFrameSiteCli { }
+    public interface IHclEqEditSiteCli { }
+    public interface IHclPivotLayoutSiteCli { }
+    public interface IHclActionHistorySiteCli { }
+
+    public interface ICurrentMakerGetter
+    {
+        HclMarker GetCurrentMarker();
+    }
+
+    public interface IDocumentsManager
+    {
+        int GetBookList(List<KeyValuePair<string, uint>> books);
+        int GetSheetList(int bookIdx, List<string> sheets);
+    }
+
+    /// <summary>The application object of the engine.</summary>
+    public partial class HclAppProxy : NativeStore, IDisposable
+    {
+        private bool created, initialized;
+
+        public IHclAppSiteCli Site { get; private set; }
+        public int IdleCount { get; private set; }
+        public int ClearMemoryCount { get; private set; }
+        public bool? RegisteredServer { get; private set; }
+
+        public void CreateInstance(HncOfficeModule.IOfficeFrameworkSiteCli framework, HncOfficeModule.IShapeEngineResSiteCli shape,
+            HncOfficeModule.IUIEngineResSiteCli ui, HncOfficeModule.IEditorResSiteCli editor, HncOfficeModule.ITableResSiteCli table,
+            HncOfficeModule.IChartResSiteCli chart, HncOfficeModule.IDiagramEngineResSiteCli diagram)
+        {
+            created = true;
+        }
+
+        public bool IsValidNativeInstance() { return created; }
+        public void SetSite(IHclAppSiteCli site) { Site = site; }
+        public void InitInstance(bool embedded, int automationMode) { initialized = created; }
+        public bool PostInitInstance() { return initialized; }
+        public bool CanCreateNewFrame() { return created; }
+        public bool CloseAllFrames() { return true; }
+        public void OnIdle(int idleCount) { IdleCount++; }
+        public void ClearMemory() { ClearMemoryCount++; }
+        public string GetCaption() { return GetValue<string>("Caption"); }
+        public void SetCaption(string value) { SetValue("Caption", value); }
+        public void RegisterServer(bool v1) { RegisteredServer = v1; }
+        public void RegisterClassObjects() { SetValue("ClassObjects", true); }
+        public void RegisterDocObject() { SetValue("DocObject", true); }
+        public void RegisterDRMModule() { SetValue("DRMModule", true); }
+        public int GetBookList(List<KeyValuePair<string, uint>> books) { return books.Count; }
+        public int GetSheetList(int bookIdx, List<string> sheets) { return sheets.Count; }
+        public string ConvertIfNetfficePath(string path) { return path; }
+        public void Dispose() { created = false; }
+    }
+
+    /// <summary>What the automation interface of a frame is bound to.</summary>
+    public partial class FrameAutomationSite : IDisposable
+    {
+        public Hnc.Controls.Views.FrameWindow FrameWindow { get; set; }
+        public void Dispose() { FrameWindow = null; }
+    }
+
+    /// <summary>A frame of the engine: its document, marker and UI helper.</summary>
+    public partial class HclFrameProxy : NativeStore, IDisposable
+    {
+        private HclDocProxy docProxy;
+
+        public HclFrameProxy(IHclFrameSiteCli site, FrameAutomationSite automationSite)
+        {
+            Site = site;
+            Marker = new HclMarker(this);
+            UIHelper = new UIHelper();
+        }
+
+        public IHclFrameSiteCli Site { get; private set; }
+        public HclMarker Marker { get; private set; }
+        public UIHelper UIHelper { get; private set; }
+
+        public HclMarker GetMarker() { return Marker; }
+        public HclDocProxy GetDocProxy() { return docProxy; }
+        public UIHelper GetUIHelper() { return UIHelper; }
+        public UIImageManager GetUIImageManager() { return null; }
+
+        /// <summary>Makes a new empty document; 0 is success.</summary>
+        public int NewDocument()
+        {
+            docProxy = new HclDocProxy();
+            return 0;
+        }
+
+        public bool OpenDocument(string path, uint openType, uint openAttr, string arg)
+        {
+            if (string.IsNullOrEmpty(path)) return false;
+            docProxy = new HclDocProxy();
+            docProxy.SetValue("DocumentPath", path);
+            docProxy.SetValue("DocumentFullName", path);
+            docProxy.SetValue("DocumentTitle", System.IO.Path.GetFileName(path));
+            docProxy.SetValue("ReadOnlyFile", (openAttr & 1) != 0);
+            return true;
+        }
+
+        public bool SaveDocument(string path, int fileType, uint saveAttr)
+        {
+            if (docProxy == null) return false;
+            if (!string.IsNullOrEmpty(path)) docProxy.SetValue("DocumentPath", path);
+            return true;
+        }
+
+        public bool CloseDocument()
+        {
+            docProxy = null;
+            return true;
+        }
+
+        public SheetTabItem.ViewPos GetActiveViewPane() { return GetValue<SheetTabItem.ViewPos>("ActiveViewPane"); }
+        public bool DoVerbOleClient(int verb) { SetValue("Verb", verb); return true; }
+        public bool GetHScrollBarVisibleFlag() { return GetValue<bool>("HScrollBarVisibleFlag"); }
+        public bool GetVScrollBarVisibleFlag() { return GetValue<bool>("VScrollBarVisibleFlag"); }
+        public bool GetSheetTabsVisibleFlag() { return GetValue<bool>("SheetTabsVisibleFlag"); }
+        public bool GetRunningPickRangeDialog(bool close) { return false; }
+        public bool IsEditingCell() { return GetValue<bool>("EditingCell"); }
+        public bool OleCloseInplaceItem() { return true; }
+        public bool OnClosingFrame(int saveOption) { return true; }
+        public bool PreTranslateMessage(IntPtr hwnd, int msg, IntPtr wParam, IntPtr lParam) { return false; }
+        public string[] GetDropFilesPath(IntPtr hDrop) { return new string[0]; }
+        public void OnCommandAction(int actionId, ref bool isProtected) { HclActionManager.GetInstance().Record(actionId, null); }
+        public void LayoutUpdated() { }
+        public void OnActivate(bool active) { SetValue("Active", active); }
+        public void OnIdle() { }
+        public void OnMenuTabChanged() { }
+        public void OnMergeHorz() { }
+        public void OnMergeVert() { }
+        public void OnSizeChanged(int width, int height) { }
+        public void OnSplitHorz(int pos) { }
+        public void OnScroll(int viewPos, bool vertical, int scrollCode, int pos) { SetValue("Scroll[" + viewPos + "]", pos); }
+        public void OnSplitVert(int pos) { }
+        public void RegisterStartPluginActionModule() { }
+        public void RegisterStartPluginWorkspaceModule() { }
+        public void RegisterXllActionModule() { }
+        public void UnRegisterXllActionModule() { }
+        public void SetEqEditSite(IHclEqEditSiteCli site) { SetValue("EqEditSite", site); }
+        public void SetFocusMainView() { }
+        public void Dispose() { docProxy = null; }
+    }
+
+    /// <summary>Draws the engine's images of list items; the stand-in has none.</summary>
+    public partial class UIImageManager
+    {
+        public IntPtr GetDrawItem(int ctrlId, int groupIndex, int itemIndex, int width, int height) { return IntPtr.Zero; }
+        public bool IsResetOwnerDraw(int ctrlId, int groupIndex, int itemIndex, int width, int height) { return false; }
+        public string GetOwnerDrawItemCaption(int ctrlId, int groupIndex, int itemIndex) { return string.Empty; }
+    }
+
+    /// <summary>The document object that actions run on.</summary>
+    public partial class HclMarker
+    {
+        private readonly HclFrameProxy frame;
+
+        public HclMarker(HclFrameProxy frame) { this.frame = frame; }
+
+        public HclDocProxy GetDocProxy() { return frame == null ? null : frame.GetDocProxy(); }
+        public HclFrameProxy GetFrameProxy() { return frame; }
+        public object GetFontListInfo() { return null; }
+    }
+
+    /// <summary>A workbook of the engine.</summary>
+    public partial class HclDocProxy : NativeStore, IDisposable
+    {
+        public string GetDocumentPath() { return GetValue<string>("DocumentPath"); }
+        public string GetDocumentFullName() { return GetValue<string>("DocumentFullName"); }
+        public string GetDocumentTitle() { return GetValue<string>("DocumentTitle"); }
+        public bool IsReadOnlyFile() { return GetValue<bool>("ReadOnlyFile"); }
+        public bool IsOpenedFile(string path) { return path != null && path == GetDocumentPath(); }
+        /// <summary>A document that was neither opened from a file nor edited is empty.</summary>
+        public bool CheckDocumentEmpty() { return GetDocumentPath() == null && !GetValue<bool>("Modified"); }
+        public void SetValid(bool value) { SetValue("Valid", value); }
+        public bool IsSupportImageType(string path) { return false; }
+        public IntPtr GetNativePointer() { return IntPtr.Zero; }
+
+        public int GetSheets() { return Math.Max(1, GetValue<int>("Sheets")); }
+        public int GetActiveSheet() { return GetValue<int>("ActiveSheet"); }
+        public void SetActiveSheet(int index, bool select, int viewPos) { SetValue("ActiveSheet", index); }
+        public int GetSelectedSheets() { return Math.Max(1, GetValue<int>("SelectedSheets")); }
+        public bool IsSelectedSheet(int index) { return index == GetActiveSheet() || GetValue<bool>("SelectedSheet[" + index + "]"); }
+        public void SetSelectedSheet(int index, bool select) { SetValue("SelectedSheet[" + index + "]", select); }
+        public string GetSheetName(int index) { return GetValue<string>("SheetName[" + index + "]") ?? "Sheet" + (index + 1); }
+        public bool IsVisibleSheet(int index) { return true; }
+        public bool IsSheetAutoColor(int index) { return true; }
+        public int GetSheetColor(int index, bool selected) { return GetValue<int>("SheetColor[" + index + "]"); }
+        public bool IsSheetDirectionRTL(int index) { return false; }
+        public void InsertSheet(int index) { SetValue("Sheets", GetSheets() + 1); }
+        public void CopySelectedSheets(IntPtr target, int index, bool move) { }
+        public int GetSheetTabRatio() { return GetValue<int>("SheetTabRatio"); }
+        public void SetSheetTabRatio(int value) { SetValue("SheetTabRatio", value); }
+        public bool GetEnableBookProtection() { return GetValue<bool>("EnableBookProtection"); }
+        public bool GetEnableSheetProtection(int index) { return GetValue<bool>("EnableSheetProtection[" + index + "]"); }
+
+        public string GetEditText() { return GetValue<string>("EditText") ?? string.Empty; }
+        public void ModifyEditText(int start, int end, string text) { SetValue("EditText", text); SetValue("Modified", true); }
+        public void StartEdit(bool p0, bool p1, bool p2) { SetValue("EditingMode", true); }
+        public void EndEdit(bool commit, bool p1) { SetValue("EditingMode", false); }
+        public bool IsEditingMode() { return GetValue<bool>("EditingMode"); }
+        public bool IsEditingInCell() { return GetValue<bool>("EditingInCell"); }
+        public void SetEditingInCell(bool value) { SetValue("EditingInCell", value); }
+        public void SetEditSel(int start, int end) { }
+        public bool GetSelectRangeWithArrowKey() { return GetValue<bool>("SelectRangeWithArrowKey"); }
+        public void SetSelectRangeWithArrowKey(bool value) { SetValue("SelectRangeWithArrowKey", value); }
+        public bool RelayKeyDownToACList(int key) { return false; }
+        public void MoveActiveCell(int direction) { }
+        public void ChangeAbsRel() { }
+        public void ChangeCalcFormula() { }
+        public bool InsertShapeFomula(string text) { return true; }
+        public bool IsArrayCellsActive() { return false; }
+        public bool IsOpTableCellsActive() { return false; }
+        public bool IsEnableShortCut() { return true; }
+        public bool IsOneEditableShapeSelected(bool p0) { return false; }
+
+        public string[] GetCellNames() { return GetValue<string[]>("CellNames") ?? new string[0]; }
+        public string FindCellName() { return GetValue<string>("CellName") ?? string.Empty; }
+        public void GotoDefinedName(string name) { SetValue("CellName", name); }
+        public bool EnterDefinedName(string name, int p1) { SetValue("CellName", name); return true; }
+        /// <summary>Fills the set with the recently used functions (none in the stand-in) and gives it back.</summary>
+        public HncParameterSet LoadRecentFuncList(HncParameterSet set) { return set; }
+
+        public void InitSelection() { }
+        public bool IsRangeSelected() { return true; }
+        public bool IsObjectSelected(int type, bool p1) { return false; }
+        public bool IsPivotTableSelected() { return false; }
+        public bool IsSmartTableSelected() { return false; }
+        public int GetSelectedObjectType() { return 0; }
+        public bool IsInsertShapeMode() { return false; }
+        public void GetSelectedObjectList(List<int> list) { }
+        public void GetActiveCellScreenRect(ref int left, ref int top, ref int right, ref int bottom) { }
+        public CHclPivotLayoutMgrProxy GetPivotLayoutManager() { return null; }
+        public void Dispose() { }
+    }
+
+    /// <summary>What the engine tells the UI about the state of the current document.</summary>
+    public partial class UIHelper : NativeStore
+    {
+        public bool IsCheckedAction(int actionId) { return GetValue<bool>("CheckedAction[" + actionId + "]"); }
+
+        /// <summary>Every control of the formula bar is usable and shown.</summary>
+        public void GetEqBarControlsState(ref int state, ref int visible)
+        {
+            state = -1;
+            visible = -1;
+        }
+    }
+
+    /// <summary>Runs the engine's actions and records each one run (id and parameter set).</summary>
+    public partial class HclActionManager
+    {
+        private static HclActionManager s_Instance;
+        private readonly List<KeyValuePair<int, HncParameterSet>> actions = new List<KeyValuePair<int, HncParameterSet>>();
+        private readonly HashSet<int> disabled = new HashSet<int>();
+
+        public static HclActionManager GetInstance()
+        {
+            if (s_Instance == null) s_Instance = new HclActionManager();
+            return s_Instance;
+        }
+
+        /// <summary>The actions run so far: id and the parameter set they were run with.</summary>
+        public IList<KeyValuePair<int, HncParameterSet>> Actions { get { return actions; } }
+
+        public void Record(int actionId, HncParameterSet set) { actions.Add(new KeyValuePair<int, HncParameterSet>(actionId, set)); }
+
+        /// <summary>Every action is enabled unless the engine's state was set to disable it.</summary>
+        public bool IsEnabledAction(HclMarker marker, int actionId) { return !disabled.Contains(actionId); }
+
+        public void SetEnabledAction(int actionId, bool enabled)
+        {
+            if (enabled) disabled.Remove(actionId); else disabled.Add(actionId);
+        }
+
+        public bool ExecuteAction(HclMarker marker, int actionId) { return ExecuteAction(marker, actionId, null); }
+
+        public bool ExecuteAction(HclMarker marker, int actionId, HncParameterSet set)
+        {
+            if (!IsEnabledAction(marker, actionId)) return false;
+            Record(actionId, set);
+            return true;
+        }
+
+        public HncAction CreateAction(HclMarker marker, int actionId) { return new HncAction(actionId, marker); }
+
+        public bool HasParam(int actionId) { return false; }
+    }
+
+    public partial class HclEngineProxy
+    {
+        private static HclEngineProxy s_Instance;
+        public static HclEngineProxy GetInstance() { return s_Instance ?? (s_Instance = new HclEngineProxy()); }
+        /// <summary>The function-parameter dialog when it is open; the stand-in opens none.</summary>
+        public HclFuncParamDlg GetFuncParamDlg() { return null; }
+    }
+
+    public partial class HclFuncParamDlg
+    {
+        public void UpdateDialog() { }
+    }
+
+    public static partial class HclUtilProxy
+    {
+        private static readonly NativeStore Store = new NativeStore();
+        public static string GetOpenFilter() { return "All files|*.*"; }
+        public static string GetOpenPdfFilter() { return "PDF|*.pdf"; }
+        public static bool IsChangeActiveSheet() { return Store.GetValue<bool>("ChangeActiveSheet"); }
+        public static bool RelayKeyDownRangePicker(int key) { return false; }
+        public static void ClearPickRange() { }
+        public static void EndPickRange() { }
+    }
+
+    public partial class ActionHistoryUpdateInfo
+    {
+        public uint flag { get; set; }
+        public int added { get; set; }
+    }
+
+    /// <summary>The engine's list of the actions done, with how often and how long each took.</summary>
+    public partial class HclActionHistoryProxy : NativeStore
+    {
+        private static HclActionHistoryProxy s_Instance;
+        private readonly List<int> history = new List<int>();
+
+        public static HclActionHistoryProxy Instance { get { return s_Instance ?? (s_Instance = new HclActionHistoryProxy()); } }
+
+        public void AddSite(IHclActionHistorySiteCli site) { SetValue("Site", site); }
+        public void RemoveAllActions() { history.Clear(); }
+        public void SetSortReverse(bool value) { SetValue("SortReverse", value); }
+        public bool IsSortReverse() { return GetValue<bool>("SortReverse"); }
+        public void SetSortType(int value) { SetValue("SortType", value); }
+        public int GetSortType() { return GetValue<int>("SortType"); }
+        public void Execute(int actionId, HclMarker marker) { HclActionManager.GetInstance().ExecuteAction(marker, actionId); }
+        public void GetActionHistoryInfo(int actionId, ref int time, ref int count) { count = history.FindAll(a => a == actionId).Count; }
+
+        /// <summary>A position in the list: 1 + index, zero at the end.</summary>
+        public IntPtr EnumActionHistory() { return history.Count == 0 ? IntPtr.Zero : new IntPtr(1); }
+
+        public int NextActionHistory(ref IntPtr position)
+        {
+            int index = position.ToInt32() - 1;
+            position = index + 1 < history.Count ? new IntPtr(index + 2) : IntPtr.Zero;
+            return history[index];
+        }
+    }
+
+    public partial class ScrollInfo
+    {
+        public int nMin { get; set; }
+        public int nMax { get; set; }
+        public int nPage { get; set; }
+        public int nPos { get; set; }
+    }
+
+    public partial class SheetTabItem
+    {
+        public enum ViewPos { Main = 0, Left = 1, BottomLeft = 2, BottomRight = 3 }
+    }
+
+    /// <summary>The pivot layout of a pivot table; the stand-in has no pivot table selected.</summary>
+    public partial class CHclPivotLayoutMgrProxy : NativeStore, IDisposable
+    {
+        public void AddSite(IHclPivotLayoutSiteCli site) { SetValue("Site", site); }
+        public void RemoveSite() { SetValue("Site", null); }
+        public bool IsEnableWorkSpace() { return GetValue<bool>("WorkSpace"); }
+        public void SetWorkSpace(bool value) { SetValue("WorkSpace", value); }
+        public CHclPivotObjProxy GetSelectedPivotObj() { return null; }
+        public void Start(int operation) { }
+        public void End(bool commit) { }
+        public void SetSrcPivotField(int area, int index, int p2, int p3) { }
+        public void SetDstPivotField(int area, int index, int p2) { }
+        public void Dispose() { }
+    }
+
+    public partial class CHclPivotObjProxy : IDisposable
+    {
+        public CHclPivotFieldListProxy GetPivotFieldList() { return new CHclPivotFieldListProxy(); }
+        public void MatchedFieldInfo(ref int p0, ref int p1) { }
+        public void Dispose() { }
+    }
+
+    public partial class CHclPivotFieldListProxy : NativeStore
+    {
+        public bool IsDelayedUpdateMode() { return GetValue<bool>("DelayedUpdateMode"); }
+        public void SetDelayedUpdateMode(bool value) { SetValue("DelayedUpdateMode", value); }
+        public void GetList(int area, ref List<int> ids, ref List<int> types, ref List<string> names) { }
+    }
+
+    public partial class HclDocument { }
+}

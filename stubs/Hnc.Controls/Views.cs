@@ -1,0 +1,458 @@
+// Stand-in for the maker's UI framework (Hnc.Controls.Views): views, the document frame window, its panels and its
+// workspaces. Plain classes that keep their state; nothing is drawn.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Hnc.Controls.Widgets;
+
+namespace Hnc.Controls.Views
+{
+    public delegate void ViewEventHandler(object sender, EventArgs e);
+
+    public class ViewEventArgs : EventArgs
+    {
+        public ViewEventArgs() { AddedDatas = new List<object>(); RemovedDatas = new List<object>(); }
+        public ViewEventArgs(IList<object> added) : this() { AddedDatas.AddRange(added); }
+        public List<object> AddedDatas { get; private set; }
+        public List<object> RemovedDatas { get; private set; }
+    }
+
+    /// <summary>A view: an element of the framework's UI, with an id, a caption, a state and children.</summary>
+    public partial class View : IDisposable
+    {
+        protected bool disposed;
+        private readonly List<View> children = new List<View>();
+
+        public View() { }
+
+        public View(Engine engine) { Engine = engine; }
+
+        public Engine Engine { get; protected set; }
+        public string Id { get; set; }
+        public virtual string Caption { get; set; }
+        public virtual bool IsEnabled { get; set; } = true;
+        public virtual AttrType.Visibility Visibility { get; set; } = AttrType.Visibility.Visible;
+        public ContainerType ContainerType { get; set; }
+        public double Width { get; set; }
+        public double Height { get; set; }
+        public View Parent { get; set; }
+        public object Tag { get; set; }
+        public virtual bool IsSupportMnemonic { get { return false; } }
+        public List<View> Children { get { return children; } }
+
+        public event EventHandler Initialized;
+        public event EventHandler Uninitialized;
+
+        public void Add(View child)
+        {
+            child.Parent = this;
+            children.Add(child);
+        }
+
+        public void Remove(View child) { children.Remove(child); }
+
+        /// <summary>This view or the one below it with the id.</summary>
+        public virtual View Find(string id, bool descendant)
+        {
+            if (Id == id) return this;
+            foreach (View child in children)
+            {
+                if (child.Id == id) return child;
+                if (descendant)
+                {
+                    View found = child.Find(id, true);
+                    if (found != null) return found;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>A widget is updated through its command's updater, then the views below it.</summary>
+        public virtual void Update(int flag)
+        {
+            Hnc.Controls.Widgets.Widget widget = this as Hnc.Controls.Widgets.Widget;
+            if (widget != null && Engine != null && Engine.UpdaterManager != null) Engine.UpdaterManager.Update(widget, flag);
+            foreach (View child in children.ToList()) child.Update(flag);
+        }
+
+        public virtual System.Windows.FrameworkElement GetNativeImpl() { return null; }
+
+        protected void OnInitialized() { if (Initialized != null) Initialized(this, EventArgs.Empty); }
+        protected void OnUninitialized() { if (Uninitialized != null) Uninitialized(this, EventArgs.Empty); }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+            Hnc.Controls.Widgets.Widget widget = this as Hnc.Controls.Widgets.Widget;
+            if (disposing && widget != null && Engine != null && Engine.UpdaterManager != null) Engine.UpdaterManager.Unregister(widget);
+            disposed = true;
+        }
+    }
+
+    /// <summary>A context menu loaded by id.</summary>
+    public partial class ContextMenu : View
+    {
+        public ContextMenu(Engine engine) : base(engine) { }
+
+        public Hnc.Controls.Widgets.IContextMenuable ContextMenuableTarget { get; set; }
+        public bool IsOpen { get; set; }
+        private Delegate wpfClosed;
+        public event System.Windows.RoutedEventHandler Closed { add { wpfClosed = Delegate.Combine(wpfClosed, value); } remove { wpfClosed = Delegate.Remove(wpfClosed, value); } }
+
+        /// <summary>The WPF menu that shows it; the stand-in shows none.</summary>
+        public System.Windows.Controls.ContextMenu GetImpl() { return null; }
+
+        /// <summary>The item that runs the command.</summary>
+        public View FindByCommandName(string name, bool descendant)
+        {
+            foreach (View child in Children)
+            {
+                Hnc.Controls.Widgets.Widget widget = child as Hnc.Controls.Widgets.Widget;
+                if (widget != null && widget.CommandRef != null && widget.CommandRef.Name == name) return child;
+            }
+            return null;
+        }
+
+        public void Close()
+        {
+            IsOpen = false;
+            if (wpfClosed != null) ((System.Windows.RoutedEventHandler)wpfClosed)(this, null);
+        }
+    }
+
+    /// <summary>A side pane of the frame, made by the workspace factory.</summary>
+    public partial class WorkspaceItem : View
+    {
+        public WorkspaceItem(Engine engine) : base(engine) { }
+
+        private AttrType.Visibility visibilityStatus = AttrType.Visibility.Collapsed;
+
+        public event EventHandler VisibilityChanged;
+
+        /// <summary>Whether the pane is shown in its frame.</summary>
+        public AttrType.Visibility VisibilityStatus
+        {
+            get { return visibilityStatus; }
+            set
+            {
+                if (visibilityStatus == value) return;
+                visibilityStatus = value;
+                if (VisibilityChanged != null) VisibilityChanged(this, EventArgs.Empty);
+            }
+        }
+    }
+
+}
+
+namespace Hnc.Controls.Views.DocumentTabItem
+{
+    public enum ViewPos { ViewMain, ViewLeft, ViewRight, ViewBottomLeft, ViewBottomRight }
+}
+
+namespace Hnc.Controls.Views
+{
+    public delegate void FrameEventHandler(FrameWindow frame);
+
+    public enum MainMenuItemStyle { NORMAL, OBJECT_TOOL, CHART_EX, VIEW_OBJECT }
+
+    public enum ShortCutMode { EDIT_VIEW, PREVIEW }
+
+    /// <summary>A workspace pane floating in its own window.</summary>
+    public class FloatingWorkspaceImpl : System.Windows.Window
+    {
+        public System.Windows.Rect GetRect() { return new System.Windows.Rect(Left, Top, Width, Height); }
+
+        public void Move(double left, double top)
+        {
+            Left = left;
+            Top = top;
+        }
+    }
+    public delegate void ActiveOleInPlaceEventHandler(bool active);
+    public delegate IntPtr WindowMessageProcHandler(IntPtr hwnd, int msg, IntPtr wParam, IntPtr lParam, ref bool handled);
+
+    public class MenuTabClosingEventArgs : EventArgs
+    {
+        public MenuTabClosingEventArgs(string[] ids) { ClosingMenuTabIds = ids; }
+        public string[] ClosingMenuTabIds { get; private set; }
+    }
+
+    /// <summary>The menu bar: the main menu tabs.</summary>
+    public partial class MenuBar : Hnc.Controls.Panels.Panel
+    {
+        public MenuBar(Engine engine) : base(engine) { }
+        public bool CloseDocVisibility { get; set; } = true;
+        public bool FoldVisibility { get; set; } = true;
+        public bool SearchVisibility { get; set; } = true;
+        public string DefaultToolBoxId { get; set; }
+        public string GetDefaultToolBoxId() { return DefaultToolBoxId; }
+        public void HideObjectMenuItems() { }
+    }
+
+    /// <summary>The launcher (start page) of the frame.</summary>
+    public partial class Launcher : View
+    {
+        private bool shown;
+        public Launcher(Engine engine) : base(engine) { }
+        public event EventHandler Closed;
+        public bool IsShow() { return shown; }
+        public void Show() { shown = true; }
+        public void Close()
+        {
+            shown = false;
+            if (Closed != null) Closed(this, EventArgs.Empty);
+        }
+    }
+
+    /// <summary>
+    /// A document frame window: its menu tabs, panels, workspaces and the view it shows. The window itself is not
+    /// shown by the stand-in; its state is kept.
+    /// </summary>
+    public partial class FrameWindow : View
+    {
+        private readonly List<string> shownMenuTabs = new List<string>();
+        private object view, oleElement;
+
+        public FrameWindow(Engine engine) : base(engine)
+        {
+            MenuBar = new MenuBar(engine);
+            ToolBarPanel = new Hnc.Controls.Panels.Panel(engine);
+            ToolBoxPanel = new Hnc.Controls.Panels.Panel(engine);
+            StatusBarPanel = new Hnc.Controls.Panels.Panel(engine);
+            Launcher = new Launcher(engine);
+            WorkspaceManager = new Hnc.Controls.Manager.WorkspaceManager();
+            ToolAreaExpanded = true;
+        }
+
+        public event FrameEventHandler Loaded;
+        public event FrameEventHandler Activated;
+        public event FrameEventHandler Deactivated;
+        public event FrameEventHandler Closed;
+        public event System.ComponentModel.CancelEventHandler Closing;
+        private Delegate wpfKeyDown;
+        public event System.Windows.Input.KeyEventHandler KeyDown { add { wpfKeyDown = Delegate.Combine(wpfKeyDown, value); } remove { wpfKeyDown = Delegate.Remove(wpfKeyDown, value); } }
+        public event StringEventHandler SearchTextChanged;
+        private Delegate wpfSizeChanged;
+        public event System.Windows.SizeChangedEventHandler SizeChanged { add { wpfSizeChanged = Delegate.Combine(wpfSizeChanged, value); } remove { wpfSizeChanged = Delegate.Remove(wpfSizeChanged, value); } }
+        public event WindowMessageProcHandler WindowMessageProc;
+        public event EventHandler MenuTabChanged;
+        private Delegate wpfFocusedOnEditingView;
+        public event System.Windows.RoutedEventHandler FocusedOnEditingView { add { wpfFocusedOnEditingView = Delegate.Combine(wpfFocusedOnEditingView, value); } remove { wpfFocusedOnEditingView = Delegate.Remove(wpfFocusedOnEditingView, value); } }
+        private Delegate wpfDrop;
+        public event System.Windows.DragEventHandler Drop { add { wpfDrop = Delegate.Combine(wpfDrop, value); } remove { wpfDrop = Delegate.Remove(wpfDrop, value); } }
+        public event EventHandler<MenuTabClosingEventArgs> MenuTabClosed;
+        public event EventHandler UpdateMenuTabRequested;
+        private Delegate wpfDocumentClosing;
+        public event System.Windows.RoutedEventHandler DocumentClosing { add { wpfDocumentClosing = Delegate.Combine(wpfDocumentClosing, value); } remove { wpfDocumentClosing = Delegate.Remove(wpfDocumentClosing, value); } }
+        public event BoolEventHandler MnemonicEnabledChanged;
+        public event ActiveOleInPlaceEventHandler ActiveOleInPlaceChanged;
+
+        public MenuBar MenuBar { get; private set; }
+        public Hnc.Controls.Panels.Panel ToolBarPanel { get; private set; }
+        public Hnc.Controls.Panels.Panel ToolBoxPanel { get; private set; }
+        public Hnc.Controls.Panels.Panel StatusBarPanel { get; private set; }
+        public Launcher Launcher { get; private set; }
+        public Hnc.Controls.Manager.WorkspaceManager WorkspaceManager { get; private set; }
+
+        public string Title { get; set; }
+        public string AppTitle { get; set; }
+        public string OleClientAppIconPath { get; set; }
+        public bool IsUpdateLock { get; set; }
+        public bool ToolAreaExpanded { get; set; }
+        public bool StatusBarVisible { get; private set; } = true;
+        public bool ToolBarVisible { get; private set; } = true;
+        public string SelectedMenuTabId { get; set; } = string.Empty;
+        public string LastMenuTabId { get; set; } = string.Empty;
+        public bool IsOpen { get; private set; } = true;
+        public bool Visible { get; set; }
+        private int windowState;
+
+        /// <summary>Kept as a number, so that the class loads where WPF's assemblies are absent.</summary>
+        public System.Windows.WindowState WindowState
+        {
+            get { return (System.Windows.WindowState)windowState; }
+            set { windowState = (int)value; }
+        }
+        public IList<string> ShownMenuTabs { get { return shownMenuTabs; } }
+
+        public System.Windows.Threading.Dispatcher Dispatcher { get { return System.Windows.Threading.Dispatcher.CurrentDispatcher; } }
+
+        /// <summary>The element the window shows as its document view.</summary>
+        public System.Windows.FrameworkElement View
+        {
+            get { return (System.Windows.FrameworkElement)view; }
+            set { view = value; }
+        }
+
+        public bool IsFullScreen { get; set; }
+
+        /// <summary>Runs the command of a short-cut key: the stand-in binds no keys, so no key is handled.</summary>
+        public bool ProcessShortCut(System.Windows.Input.KeyEventArgs e, ShortCutMode mode, bool runActor) { return false; }
+
+        public void Show() { Visible = true; }
+        public void Hide() { Visible = false; }
+        public void Activate() { if (Activated != null) Activated(this); }
+        public void Close()
+        {
+            System.ComponentModel.CancelEventArgs e = new System.ComponentModel.CancelEventArgs();
+            if (Closing != null) Closing(this, e);
+            if (e.Cancel) return;
+            IsOpen = false;
+            if (Closed != null) Closed(this);
+        }
+        public void RaiseLoaded() { if (Loaded != null) Loaded(this); }
+        public IntPtr GetWindowHandle() { return IntPtr.Zero; }
+        public System.Windows.WindowState GetWindowState() { return WindowState; }
+        public bool IsVisible() { return Visible; }
+        public void Maximize() { WindowState = System.Windows.WindowState.Maximized; }
+        public void Normalize() { WindowState = System.Windows.WindowState.Normal; }
+        public void UpdateLayout() { }
+        public void MoveFocusQuickSearchEdit() { }
+        public void SelectFirstToolBoxTab() { }
+        public void ToggleToolArea() { ToolAreaExpanded = !ToolAreaExpanded; }
+        public void ShowStatusBar(bool show) { StatusBarVisible = show; }
+        public void ShowToolBarPanel(bool show) { ToolBarVisible = show; }
+
+        public void ShowMenuTabs(string[] ids, bool show = true)
+        {
+            foreach (string id in ids)
+            {
+                if (show && !shownMenuTabs.Contains(id)) shownMenuTabs.Add(id);
+                if (!show) shownMenuTabs.Remove(id);
+            }
+        }
+
+        public void SelectMenuTab(string id, bool select, bool keepLast = false)
+        {
+            if (!select) return;
+            if (!keepLast) LastMenuTabId = SelectedMenuTabId;
+            SelectedMenuTabId = id ?? string.Empty;
+            if (MenuTabChanged != null) MenuTabChanged(this, EventArgs.Empty);
+        }
+
+        /// <summary>Selects the tab of the given object style (the tab of the selected object).</summary>
+        public void SelectMenuTab(MainMenuItemStyle style, bool select)
+        {
+            MainMenuItem item = MenuBar.Children.OfType<MainMenuItem>().FirstOrDefault(m => m.ItemStyle == style);
+            if (item != null) SelectMenuTab(item.Id, select, false);
+        }
+
+        public MainMenuItem FindMenuItem(string id) { return MenuBar.Find(id, false) as MainMenuItem; }
+
+        public void AddMenuItem(MainMenuItem item) { MenuBar.Add(item); }
+
+        public bool ContainsObjectMainMenuItem(List<string> ids) { return ids.Any(id => shownMenuTabs.Contains(id)); }
+
+        public System.Windows.FrameworkElement GetOleInPlaceUIElement() { return (System.Windows.FrameworkElement)oleElement; }
+
+        public void SetOleInPlaceUIElement(bool active, System.Windows.FrameworkElement element)
+        {
+            oleElement = element;
+            if (ActiveOleInPlaceChanged != null) ActiveOleInPlaceChanged(active);
+        }
+    }
+
+    /// <summary>A tab of the main menu.</summary>
+    public partial class MainMenuItem : Hnc.Controls.Widgets.MenuItemBase
+    {
+        public MainMenuItem(Engine engine) : base(engine) { }
+        public MainMenuItemStyle ItemStyle { get; set; }
+        public string ToolBoxId { get; set; }
+    }
+}
+
+namespace Hnc.Controls.Panels
+{
+    /// <summary>A panel of the frame (tool bar, tool box, status bar) loaded from the UX file.</summary>
+    public partial class Panel : Hnc.Controls.Views.View
+    {
+        public Panel(Engine engine) : base(engine) { }
+        public bool IsAutoLoad { get; set; } = true;
+        public string CurrentStatusBarId { get; set; }
+        public string LoadedId { get; private set; }
+        public void LoadCurrent(string id = null) { LoadedId = id ?? Id; }
+        public bool ShowContextMenu { get; private set; }
+        public void SetShowContextMenu(bool show) { ShowContextMenu = show; }
+    }
+
+}
+
+namespace Hnc.Controls.Manager
+{
+    using Hnc.Controls.Views;
+
+    public partial class WorkspaceManager
+    {
+        private readonly List<WorkspaceItem> items = new List<WorkspaceItem>();
+
+        public List<WorkspaceItem> Items { get { return items; } }
+
+        private readonly List<string> saved = new List<string>();
+
+        /// <summary>Makes the panes of the frame; the frame engine's UX loader sets it.</summary>
+        public Func<string, WorkspaceItem> Factory { get; set; }
+
+        public View Find(string id, bool descendant = false)
+        {
+            foreach (WorkspaceItem item in items)
+            {
+                View found = item.Id == id ? item : descendant ? item.Find(id, true) : null;
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        public bool IsOpenWorkspaceItem() { return items.Any(i => i.VisibilityStatus == AttrType.Visibility.Visible); }
+
+        /// <summary>Shows the pane, making it first when it is not open yet.</summary>
+        public WorkspaceItem Open(string id)
+        {
+            WorkspaceItem item = Find(id) as WorkspaceItem;
+            if (item == null)
+            {
+                item = Factory == null ? null : Factory(id);
+                if (item == null) return null;
+                item.Id = id;
+                items.Add(item);
+            }
+            item.VisibilityStatus = AttrType.Visibility.Visible;
+            return item;
+        }
+
+        public void Close(string id)
+        {
+            WorkspaceItem item = Find(id) as WorkspaceItem;
+            if (item != null) item.VisibilityStatus = AttrType.Visibility.Collapsed;
+        }
+
+        public void SaveOpeningWorkspacesId()
+        {
+            saved.Clear();
+            saved.AddRange(items.Where(i => i.VisibilityStatus == AttrType.Visibility.Visible).Select(i => i.Id));
+        }
+
+        public void OpenSavedWorkspace()
+        {
+            foreach (string id in saved.ToList()) Open(id);
+        }
+
+        /// <summary>The panes floating in windows of their own; the stand-in docks every pane.</summary>
+        public List<System.Windows.FrameworkElement> GetFloatingWorkspaces() { return new List<System.Windows.FrameworkElement>(); }
+
+        private Delegate wpfEdgeDragStart;
+        public event System.Windows.Input.MouseEventHandler EdgeDragStart { add { wpfEdgeDragStart = Delegate.Combine(wpfEdgeDragStart, value); } remove { wpfEdgeDragStart = Delegate.Remove(wpfEdgeDragStart, value); } }
+        private Delegate wpfEdgeDragEnd;
+        public event System.Windows.Input.MouseEventHandler EdgeDragEnd { add { wpfEdgeDragEnd = Delegate.Combine(wpfEdgeDragEnd, value); } remove { wpfEdgeDragEnd = Delegate.Remove(wpfEdgeDragEnd, value); } }
+
+        public void CloseAllWorkspaces()
+        {
+            foreach (WorkspaceItem item in items.ToList()) item.Dispose();
+            items.Clear();
+        }
+    }
+}

@@ -1,0 +1,166 @@
+// Stand-in for the maker's UI framework (Hnc.Controls.Widgets): widgets keep their state (enabled, checked, items,
+// selection, text) and run their command's actor when used.
+using System;
+using System.Collections.Generic;
+using Hnc.Controls.Views;
+
+namespace Hnc.Controls.Widgets
+{
+    public enum ResizeType { None, WidthFix, HeightFix }
+
+    /// <summary>
+    /// A widget bound to a command. Widgets override nothing of View (View does their update and disposal), so
+    /// that they load where WPF's assemblies are absent.
+    /// </summary>
+    public partial class Widget : View
+    {
+        private Command commandRef;
+
+        public Widget(Engine engine) : base(engine) { }
+
+        public Command CommandRef
+        {
+            get { return commandRef; }
+            set
+            {
+                commandRef = value;
+                if (Engine != null && Engine.UpdaterManager != null) Engine.UpdaterManager.Register(this);
+            }
+        }
+
+        public event EventHandler Commanding;
+
+        /// <summary>Uses the widget: raises Commanding and runs its command's actor.</summary>
+        public virtual bool Execute()
+        {
+            if (Commanding != null) Commanding(this, EventArgs.Empty);
+            if (CommandRef == null || Engine == null) return false;
+            return Engine.ActorManager.Run(CommandRef.Name, null, this);
+        }
+    }
+
+    public partial class MenuItemBase : Widget
+    {
+        public MenuItemBase(Engine engine) : base(engine) { }
+        public bool IsSelected { get; set; }
+        public void UnSelect() { IsSelected = false; }
+    }
+
+    public partial class Button : MenuItemBase
+    {
+        public Button(Engine engine) : base(engine) { }
+        public bool? IsChecked { get; set; }
+    }
+
+    public partial class Label : Widget
+    {
+        public Label(Engine engine) : base(engine) { }
+    }
+
+    public partial class Check : Button
+    {
+        public Check(Engine engine) : base(engine) { }
+    }
+
+    /// <summary>A list of items with one selected.</summary>
+    public partial class List : Widget
+    {
+        public List(Engine engine) : base(engine) { Items = new List<Data>(); }
+        public List<Data> Items { get; private set; }
+        public int SelectedIndex { get; set; } = -1;
+    }
+
+    public interface IEventLocker
+    {
+        bool IsEventLock { get; set; }
+    }
+
+    /// <summary>An editable text that the framework's edit context menu works on.</summary>
+    public interface IContextMenuable
+    {
+        string Text { get; set; }
+        int SelectionStart { get; }
+        int SelectionLength { get; }
+        string SelectedText { get; set; }
+        int MaxLength { get; }
+        bool IsNumeric { get; set; }
+        bool IsEditable { get; set; }
+        void Select(int start, int length);
+        System.Windows.FrameworkElement GetNativeCommandTarget();
+    }
+}
+
+namespace Hnc.Controls.Widgets
+{
+    public partial class Button
+    {
+        public Image Image { get; set; }
+        public string ToolTip { get; set; }
+        public bool IsSubmenuOpen { get; set; }
+        public bool IsClearedForMeasure { get; set; }
+        public ResizeType SubmenuResizeType { get; set; }
+        private Delegate wpfSubmenuOpened;
+        public event System.Windows.RoutedEventHandler SubmenuOpened { add { wpfSubmenuOpened = Delegate.Combine(wpfSubmenuOpened, value); } remove { wpfSubmenuOpened = Delegate.Remove(wpfSubmenuOpened, value); } }
+
+        /// <summary>Removes the items of the button's drop-down.</summary>
+        public void Clear() { Children.Clear(); }
+
+        public void OpenSubmenu()
+        {
+            IsSubmenuOpen = true;
+            if (wpfSubmenuOpened != null) ((System.Windows.RoutedEventHandler)wpfSubmenuOpened)(this, null);
+        }
+    }
+
+    public partial class List
+    {
+        private string noListText;
+
+        public int ItemsCount { get { return Items.Count; } }
+        public Data SelectedItem { get { return SelectedIndex >= 0 && SelectedIndex < Items.Count ? Items[SelectedIndex] : null; } }
+        public string NoListText { get { return Items.Count == 0 ? noListText : null; } }
+
+        public void AddItem(Data item) { Items.Add(item); }
+        public void InsertItem(int index, Data item) { Items.Insert(index, item); }
+
+        public void RemoveAll()
+        {
+            Items.Clear();
+            SelectedIndex = -1;
+        }
+
+        public void SetNoList(string text) { noListText = text; }
+    }
+
+    public enum TreeViewItemStyle { Normal, CheckBox }
+
+    /// <summary>A tree of items.</summary>
+    public partial class TreeView : Widget
+    {
+        public TreeView(Engine engine) : base(engine) { }
+
+        public List<TreeViewItem> TreeItems { get; } = new List<TreeViewItem>();
+
+        public void InsertItem(int index, TreeViewItem item) { TreeItems.Insert(index, item); }
+
+        public void RemoveAllItem() { TreeItems.Clear(); }
+    }
+
+    public partial class TreeViewItem : Button
+    {
+        public TreeViewItem(Engine engine) : base(engine) { }
+        public TreeViewItemStyle Style { get; set; }
+        public object Content { get; set; }
+    }
+
+    /// <summary>A view whose text can be set, such as a status-bar label.</summary>
+    public interface ITextable
+    {
+        string Text { get; set; }
+    }
+
+    public partial class Label : ITextable
+    {
+        public string Text { get { return Caption; } set { Caption = value; } }
+    }
+}
