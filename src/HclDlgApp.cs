@@ -47,6 +47,23 @@ namespace Hcl
         public static Hnc.Controls.Manager.RecentManager RecentManager { get { return ControlEngine.RecentManager; } }
 
         /// <summary>
+        /// Makes the dialog of the program's class with the given name for the marker; null for an unknown name.
+        /// </summary>
+        public static Hcl.Dialog.HclParameterSetDlg CreateDlg(string dlgName, HclMarker marker)
+        {
+            if (string.IsNullOrEmpty(dlgName))
+                return null;
+
+            System.Type type = typeof(HclDlgApp).Assembly.GetType("Hcl.Dialog." + dlgName);
+            if (type == null || !typeof(Hcl.Dialog.HclParameterSetDlg).IsAssignableFrom(type))
+                return null;
+
+            Hcl.Dialog.HclParameterSetDlg dlg = (Hcl.Dialog.HclParameterSetDlg)System.Activator.CreateInstance(type, ControlEngine);
+            dlg.Marker = marker;
+            return dlg;
+        }
+
+        /// <summary>
         /// The current frame's marker, or null when there is none.
         /// </summary>
         public static HclMarker CurrentMarker

@@ -7,6 +7,7 @@ using System.Windows.Input;
 using System.Windows.Interop;
 
 using Hnc.Controls.Manager;
+using Hcl.Dialog;
 
 
 namespace Hcl.Layout

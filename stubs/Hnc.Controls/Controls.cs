@@ -236,7 +236,7 @@ namespace Hnc.Controls
     /// <summary>One item of a data source: a caption and an image.</summary>
     public partial class Data
     {
-        public Data(string caption, Image image) { Caption = caption; Image = image; }
+        public Data(string caption, Image image = null) { Caption = caption; Image = image; }
         public string Caption { get; set; }
         public Image Image { get; set; }
         public object Tag { get; set; }

@@ -36,6 +36,10 @@ namespace HncParameterSetModule
         public HncParameterSet GetItemSet(long id) { return Get(id) as HncParameterSet; }
         public HncParameterArray GetItemArray(long id) { return Get(id) as HncParameterArray; }
 
+        /// <summary>The value as it is kept, for the framework's converter.</summary>
+        internal object GetRaw(long id) { return Get(id); }
+        internal void SetRaw(long id, object value) { items[id] = value; }
+
         private object Get(long id)
         {
             object value;
