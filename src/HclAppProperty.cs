@@ -7,11 +7,23 @@ namespace Hcl
     /// </summary>
     public class HclAppProperty
     {
+        /// <summary>The properties that the actors and updaters keep.</summary>
+        public enum Key : uint
+        {
+            CellBorderColor = 1, CellBorderStyle, FillColor, TextFillColor, LINE_FILL, SHAPE_FILL, PICTURE_FILL,
+            RecentBrushPath, RecentPenPath, FillButton, OutlineButton, PK_TEXT_FILL_COLOR, PK_TEXT_LINE_COLOR
+        }
+
         private readonly Dictionary<uint, object> properties = new Dictionary<uint, object>();
 
         public void SetProperty(uint id, object value)
         {
             properties[id] = value;
+        }
+
+        public void SetProperty(Key id, object value)
+        {
+            SetProperty((uint)id, value);
         }
 
         public object GetProperty(uint id)

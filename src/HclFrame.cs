@@ -1035,7 +1035,7 @@ namespace Hcl
             HclCommand cmd = HclApp.CommandManager.GetCommand(nID) as HclCommand;
             if (cmd != null)
             {
-                HclWorkspaceViewActor actor = HclApp.ActorManager.Create(cmd.Name, FrameProxy.GetMarker()) as HclWorkspaceViewActor;
+                HclActors.HclWorkspaceViewActor actor = HclApp.ActorManager.Create(cmd.Name, FrameProxy.GetMarker()) as HclActors.HclWorkspaceViewActor;
                 if (actor != null)
                 {
                     return FrameWindow.WorkspaceManager.Find(actor.WorkspaceId, false) as WorkspaceItem;

@@ -10,7 +10,7 @@ namespace Hcl.Actor
     /// Stores the picker's colour in a property and runs the action; a real success adds the colour
     /// to the recent list, while failures and previews restore the old value.
     /// </summary>
-    abstract class HclColorPickerActor : HclFrameActor
+    abstract class HclColorPickerActor : HclActors.HclFrameActor
     {
                 
         uint propertyId;
@@ -83,7 +83,32 @@ namespace Hcl.Actor
         }
     }
 
-    
+    internal abstract class ColorPickerActor : ColorButtonActor
+    {
+        /// <summary>
+        /// Passes an empty string as the second argument to the base actor.
+        /// </summary>
+        public ColorPickerActor(HclAppProperty.Key globalColorKey)
+            : base(globalColorKey, "")
+        {
+        }
+
+        /// <summary>
+        /// Returns null when the sender is not a ColorPicker or the picker has no current colour
+        /// yet.
+        /// </summary>
+        protected override ColorInfo OnGetColorInfo(object sender)
+        {
+            ColorPicker picker = sender as ColorPicker;
+
+            if (picker == null || picker.CurrentColor == null)
+            {
+                return null;
+            }
+
+            return picker.CurrentColor;
+        }
+    }
 }
 
 namespace Hcl.Actor.Format

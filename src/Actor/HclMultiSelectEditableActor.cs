@@ -5,7 +5,6 @@ using Hnc.Controls.Widgets;
 using Hnc.Controls.Native;
 
 using HclAppModule;
-using HclEngineWrapperModule.BaseType;
 using HncParameterSetModule;
 
 namespace Hcl.Actor
@@ -14,7 +13,7 @@ namespace Hcl.Actor
     /// Base for multi-group drop-downs; a subclass picks the group, the parameter set and the
     /// action for each item.
     /// </summary>
-    internal abstract class HclMultiSelectEditableActor : HclFrameActor
+    internal abstract class HclMultiSelectEditableActor : HclActors.HclFrameActor
     {
         protected ParameterType ParameterType
         {

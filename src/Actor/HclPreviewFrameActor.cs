@@ -3,8 +3,6 @@ using Hnc.Controls;
 using HncParameterSetModule;
 
 using HclAppModule;
-using HclEngineWrapperModule;
-using HclMessageModule.Native.Resources;
 
 
 namespace Hcl.Actor

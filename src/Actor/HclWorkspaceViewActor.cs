@@ -3,19 +3,17 @@ using Hnc.Controls.Views;
 using Hnc.Controls.Manager;
 using HclAppModule;
 
-namespace Hcl.Actor
+namespace Hcl.HclActors
 {
     /// <summary>
     /// The actor of a command that shows or hides a side pane (workspace) of the current frame. A pane that is
     /// hidden or not open yet is shown, and its tab is selected; a shown pane is hidden.
     /// </summary>
-    internal class HclWorkspaceViewActor : IHclActor
+    internal class HclWorkspaceViewActor : HclFrameActor
     {
-        public HclMarker Marker { get; set; }
-
         public string WorkspaceId { get; protected set; }
 
-        public bool Run(RunEventArgs args)
+        protected override bool OnRun(RunEventArgs args)
         {
             HclFrame frame = HclApp.Instance.Current;
             if (frame == null || frame.FrameWindow == null || string.IsNullOrEmpty(WorkspaceId))
@@ -38,10 +36,6 @@ namespace Hcl.Actor
         }
 
         protected virtual void OnSelectTab(WorkspaceItem workspaceitem)
-        {
-        }
-
-        public virtual void Dispose()
         {
         }
     }

@@ -10,7 +10,7 @@ namespace Hcl.Actor
     /// Resets a colour property to "none" (uint.MaxValue) and runs the action; the previous colour
     /// is restored if the action fails or only previews.
     /// </summary>
-    abstract class HclNoneColorActor : HclFrameActor
+    abstract class HclNoneColorActor : HclActors.HclFrameActor
     {
         uint propertyId;
         uint colorOld = 0;
@@ -67,7 +67,7 @@ namespace Hcl.Actor
         {
             // Walks up from the sender to the nearest ColorButton; nothing changes if there is
             // none.
-            for (View parent = widget.Parent; parent != null; parent = parent.Parent)
+            for (Hnc.Controls.Views.View parent = widget.Parent; parent != null; parent = parent.Parent)
             {
                 if (parent is ColorButton)
                 {

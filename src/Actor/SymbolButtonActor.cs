@@ -10,7 +10,7 @@ namespace Hcl.Actor
     /// Applies a ColorButton's colour; with no colour it runs the named empty command instead, and
     /// a real success saves the colour set globally and adds it to recent colours.
     /// </summary>
-    abstract class ColorButtonActor : HclFrameActor
+    abstract class ColorButtonActor : HclActors.HclFrameActor
     {
         protected HclAppProperty.Key globalColorKey;
         private string emptyCommandName;
@@ -135,7 +135,7 @@ namespace Hcl.Actor.Format
     /// <summary>
     /// Sets line spacing from the spin combo in hundredths of a point, clamped to 0 to 50000.
     /// </summary>
-    class LineSpaceComboActor : HclFrameActor
+    class LineSpaceComboActor : HclActors.HclFrameActor
     {
         protected override bool OnRun(RunEventArgs args)
         {

@@ -3,7 +3,7 @@ namespace Hcl.Define
     /// <summary>
     /// Hcl 정의
     /// </summary>
-    public static class HclDef
+    public static partial class HclDef
     {
         /// <summary>
         /// 프레임에 표시되는 레이아웃. NORMAL and PREVIEW are the names the frame uses for the same two layouts.

@@ -9,18 +9,18 @@ namespace Hnc.Controls
     /// <summary>Where a view is placed; it changes nothing in the stand-in but is kept.</summary>
     public enum ContainerType
     {
-        Ignore, Ranges, TabPane, TabPaneMenu, HorizontalToolBarItem, VerticalToolBarItem, Menu, StatusBar, Dialog
+        Ignore, Ranges, TabPane, TabPaneMenu, HorizontalToolBarItem, VerticalToolBarItem, Menu, StatusBar, Dialog, BigButton, MessageBox
     }
 
     public delegate void BoolEventHandler(object sender, bool value);
     public delegate void StringEventHandler(object sender, string value);
 
     /// <summary>What an actor is run with: the engine and the widget (or other object) that asked for it.</summary>
-    public class RunEventArgs : EventArgs
+    public partial class RunEventArgs : EventArgs
     {
-        public RunEventArgs(Engine engine, object sender) { Engine = engine; Sender = sender; }
+        public RunEventArgs(Engine engine, object sender) { Engine = engine; Sender = sender as Widgets.Widget; }
         public Engine Engine { get; private set; }
-        public object Sender { get; private set; }
+        public Widgets.Widget Sender { get; private set; }
     }
 
     /// <summary>The control engine: it owns every manager of the framework.</summary>

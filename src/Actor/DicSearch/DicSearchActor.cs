@@ -12,7 +12,7 @@ namespace Hcl.Actor.DicSearch
     /// Shared base for the dictionary pane commands; OnInit fails unless the search combo,
     /// dictionary combo and result control are all found in the current workspace.
     /// </summary>
-    class DicSearchActor : HclFrameActor
+    class DicSearchActor : HclActors.HclFrameActor
     {
         /// <summary>
         /// Static, so the last searched word is shared by every dictionary actor instance.

@@ -4,7 +4,7 @@ using HclAppModule;
 
 namespace Hcl.Actor.Edit
 {
-    class RedoListActor : HclFrameActor
+    class RedoListActor : HclActors.HclFrameActor
     {
         /// <summary>
         /// Redoes up to the entry picked in the redo list sender, then returns focus to the main

@@ -18,9 +18,9 @@ namespace Hcl.Actor.Edit
             ParameterSetConverter converter = new ParameterSetConverter(0, 1069);
 
             converter.Add(0, 1, 16385, 1, false, Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.DIALOG_PARAM_TO_UI_PARAM);
-            converter.Add(1, 1, 16386, 1, false, ParameterSetConverter.ConvertDir.DIALOG_PARAM_TO_UI_PARAM);
-            converter.Add(2, 32769, 16387, 32769, false, ParameterSetConverter.ConvertDir.DIALOG_PARAM_TO_UI_PARAM);
-            converter.Add(3, 1, 16386, 1, false, ParameterSetConverter.ConvertDir.DIALOG_PARAM_TO_UI_PARAM);
+            converter.Add(1, 1, 16386, 1, false, Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.DIALOG_PARAM_TO_UI_PARAM);
+            converter.Add(2, 32769, 16387, 32769, false, Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.DIALOG_PARAM_TO_UI_PARAM);
+            converter.Add(3, 1, 16386, 1, false, Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.DIALOG_PARAM_TO_UI_PARAM);
             
            
             return converter;

@@ -3,7 +3,7 @@ using System.Windows;
 
 namespace Hcl.Actor.Edit
 {
-    class ShowClipBoardWSActor : HclWorkspaceViewActor
+    class ShowClipBoardWSActor : HclActors.HclWorkspaceViewActor
     {
         /// <summary>
         /// Shows the clipboard workspace, named by this id.

@@ -4,7 +4,7 @@ using HclAppModule;
 
 namespace Hcl.Actor.Edit
 {
-    class UndoListActor : HclFrameActor
+    class UndoListActor : HclActors.HclFrameActor
     {
         /// <summary>
         /// Undoes up to the entry picked in the undo list sender, then returns focus to the main

@@ -2,7 +2,7 @@ using Hnc.Controls;
 
 namespace Hcl.Actor.File
 {
-    class ConvertPDFToOfficeDlgActor : HclFrameActor
+    class ConvertPDFToOfficeDlgActor : HclActors.HclFrameActor
     {
         /// <summary>
         /// Shows the PDF conversion dialog, since no path is given.

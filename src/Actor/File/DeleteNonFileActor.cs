@@ -9,7 +9,7 @@ using Hnc.Util;
 
 namespace Hcl.Actor.File
 {
-    class DeleteNonFileActor : HclFrameActor
+    class DeleteNonFileActor : HclActors.HclFrameActor
     {
         /// <summary>
         /// Rebuilds the recent list keeping only entries that still exist. The list is cleared

@@ -7,7 +7,7 @@ using Hcl.Define;
 namespace Hcl.Actor.File
 {
 	//파일닫기창 종료
-	class ExitActor : HclFrameActor
+	class ExitActor : HclActors.HclFrameActor
 	{
         /// <summary>
         /// Raises the frame manager's all-close flag only for the length of CloseAllFrames and

@@ -8,7 +8,7 @@ namespace Hcl.Actor.File
     /// Opens an office file of the type set by DocType. An empty DocType makes the run fail, so
     /// subclasses must set it in their constructor.
     /// </summary>
-    class TypeDocumentBaseActor : HclFrameActor
+    class TypeDocumentBaseActor : HclActors.HclFrameActor
     {
         protected string DocType { get; set; }
         private bool disposed = false;

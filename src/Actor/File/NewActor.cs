@@ -3,7 +3,7 @@ using Hnc.Controls;
 
 namespace Hcl.Actor.File
 {
-    class NewActor : HclFrameActor
+    class NewActor : HclActors.HclFrameActor
     {
         /// <summary>
         /// Creates a new document in family office mode.

@@ -2,7 +2,7 @@ using Hnc.Controls;
 
 namespace Hcl.Actor.File
 {
-    class OpenDlgActor : HclFrameActor
+    class OpenDlgActor : HclActors.HclFrameActor
     {
         /// <summary>
         /// Shows the open dialog, since no path is given.

@@ -5,7 +5,7 @@ using System.IO;
 
 namespace Hcl.Actor.File
 {
-    class RecentFileListActor : HclFrameActor
+    class RecentFileListActor : HclActors.HclFrameActor
     {
         /// <summary>
         /// Opens the picked recent entry and returns true when the sender is a recent file list,

@@ -3,7 +3,7 @@ using Hnc.Controls;
 
 namespace Hcl.Actor.File
 {
-    class SaveActor : HclFrameActor
+    class SaveActor : HclActors.HclFrameActor
     {
         /// <summary>
         /// Save with mode 1; fails without a current frame.

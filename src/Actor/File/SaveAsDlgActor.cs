@@ -3,7 +3,7 @@ using Hnc.Controls;
 
 namespace Hcl.Actor.File
 {
-    class SaveAsDlgActor : HclFrameActor
+    class SaveAsDlgActor : HclActors.HclFrameActor
     {
         /// <summary>
         /// Save-as with mode 2; fails without a current frame.

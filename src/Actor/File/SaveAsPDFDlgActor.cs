@@ -6,7 +6,7 @@ using Hnc.Controls;
 
 namespace Hcl.Actor.File
 {
-    class SaveAsPDFDlgActor : HclFrameActor
+    class SaveAsPDFDlgActor : HclActors.HclFrameActor
     {
         /// <summary>
         /// A document whose path lies on the online drive, with a live session, is saved as PDF

@@ -7,7 +7,7 @@ namespace Hcl.Actor.Format
     /// Applies the number format picked in the combo, filling in a cell format set read from the
     /// current selection.
     /// </summary>
-    class CellFormatComboActor : HclFrameActor
+    class CellFormatComboActor : HclActors.HclFrameActor
     {
         protected override bool OnRun(Hnc.Controls.RunEventArgs args)
         {

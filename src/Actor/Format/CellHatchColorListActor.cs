@@ -1,12 +1,8 @@
 using Hnc.Controls;
-using HclMessageModule;
-using HclEngineWrapperModule;
-using HclEngineWrapperModule.BaseType;
 using HncParameterSetModule;
 
 using Hcl;
 using Hcl.Define;
-using HCell.Util;
 
 namespace Hcl.Actor.Format
 {

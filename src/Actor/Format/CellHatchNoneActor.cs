@@ -2,12 +2,10 @@ using System.Windows.Controls;
 
 using Hnc.Controls;
 
-using HclEngineWrapperModule;
 using HncParameterSetModule;
 
 using Hcl;
 using Hcl.Define;
-using HCell.Util;
 
 namespace Hcl.Actor.Format
 {
@@ -15,7 +13,7 @@ namespace Hcl.Actor.Format
     /// Runs this command's own action with an empty parameter set, leaving every option at whatever
     /// the action applies by itself.
     /// </summary>
-    internal class CellHatchNoneActor : HclFrameActor
+    internal class CellHatchNoneActor : HclActors.HclFrameActor
     {
         protected override bool OnRun(RunEventArgs args)
         {

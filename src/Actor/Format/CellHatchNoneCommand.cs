@@ -3,7 +3,6 @@ using HncParameterSetModule;
 
 using Hcl;
 using Hcl.Define;
-using HCell.Util;
 
 namespace Hcl.Actor.Format
 {

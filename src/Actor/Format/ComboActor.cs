@@ -9,7 +9,7 @@ namespace Hcl.Actor.Format
     /// <summary>
     /// Applies the selected font to the selection and records it among recent fonts.
     /// </summary>
-    class FontNameComboActor : HclFrameActor
+    class FontNameComboActor : HclActors.HclFrameActor
     {
         private const int maxCount = 10;
 
@@ -62,7 +62,7 @@ namespace Hcl.Actor.Format
 
 
 
-    class FontSizeComboActor : HclFrameActor
+    class FontSizeComboActor : HclActors.HclFrameActor
     {
         protected override bool OnRun(RunEventArgs args)
         {

@@ -8,7 +8,7 @@ using Hcl.Define;
 namespace Hcl.Actor.Format
 {
     #region CellBorderStyleList
-    class CellBorderStyleListActor : HclFrameActor
+    class CellBorderStyleListActor : HclActors.HclFrameActor
     {
         protected override bool OnRun(RunEventArgs args)
         {

@@ -1,17 +1,15 @@
 using Hnc.Controls;
-using HclEngineWrapperModule;
 using HncParameterSetModule;
 
 using Hcl;
 using Hcl.Define;
-using HCell.Util;
 
 namespace Hcl.Actor.Format
 {
     /// <summary>
     /// Shrinks all four margins by one step of the default unit, and no margin goes below 0.
     /// </summary>
-    internal class DecreaseMarginAllActor : HclFrameActor
+    internal class DecreaseMarginAllActor : HclActors.HclFrameActor
     {
         protected override bool OnRun(RunEventArgs args)
         {

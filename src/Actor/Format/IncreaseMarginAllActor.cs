@@ -1,17 +1,15 @@
 using Hnc.Controls;
-using HclEngineWrapperModule;
 using HncParameterSetModule;
 
 using Hcl;
 using Hcl.Define;
-using HCell.Util;
 
 namespace Hcl.Actor.Format
 {
     /// <summary>
     /// Grows all four margins by one step of the default unit, capped at 155906.
     /// </summary>
-    internal class IncreaseMarginAllActor : HclFrameActor
+    internal class IncreaseMarginAllActor : HclActors.HclFrameActor
     {
         protected override bool OnRun(RunEventArgs args)
         {

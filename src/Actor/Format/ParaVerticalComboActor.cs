@@ -1,11 +1,9 @@
 using Hnc.Controls;
 
-using HclEngineWrapperModule;
 using HncParameterSetModule;
 
 using Hcl;
 using Hcl.Define;
-using HCell.Util;
 
 namespace Hcl.Actor.Format
 {

@@ -1,13 +1,9 @@
 using Hnc.Controls;
 using Hnc.Controls.Widgets;
 using HncParameterSetModule;
-using HclMessageModule;
-using HclEngineWrapperModule;
-using HclEngineWrapperModule.BaseType;
 
 using Hcl;
 using Hcl.Define;
-using HCell.Util;
 
 namespace Hcl.Actor.Format
 {

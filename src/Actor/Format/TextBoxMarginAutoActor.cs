@@ -4,11 +4,10 @@ using HncParameterSetModule;
 
 using Hcl;
 using Hcl.Define;
-using HCell.Util;
 
 namespace Hcl.Actor.Format
 {
-    internal class TextBoxMarginAutoActor : HclFrameActor
+    internal class TextBoxMarginAutoActor : HclActors.HclFrameActor
     {
         protected override bool OnRun(RunEventArgs args)
         {

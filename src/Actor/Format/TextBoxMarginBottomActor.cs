@@ -1,11 +1,9 @@
 using Hnc.Controls;
 
-using HclEngineWrapperModule;
 using HncParameterSetModule;
 
 using Hcl;
 using Hcl.Define;
-using HCell.Util;
 
 namespace Hcl.Actor.Format
 {
@@ -13,7 +11,7 @@ namespace Hcl.Actor.Format
     /// Builds the set for a typed bottom margin; the value is truncated to an int and then
     /// converted to twips.
     /// </summary>
-    internal class TextBoxMarginBottomActor : HclNumberEditableActor
+    internal class TextBoxMarginBottomActor : HclActors.HclNumberEditableActor
     {
         protected override HncParameterSet OnGetParameterSet(double value)
         {

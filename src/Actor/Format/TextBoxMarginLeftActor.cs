@@ -3,7 +3,6 @@ using HncParameterSetModule;
 
 using Hcl;
 using Hcl.Define;
-using HCell.Util;
 
 namespace Hcl.Actor.Format
 {
@@ -11,7 +10,7 @@ namespace Hcl.Actor.Format
     /// Builds the set for a typed left margin; the value is truncated to an int and then converted
     /// to twips.
     /// </summary>
-    internal class TextBoxMarginLeftActor : HclNumberEditableActor
+    internal class TextBoxMarginLeftActor : HclActors.HclNumberEditableActor
     {
         protected override HncParameterSet OnGetParameterSet(double value)
         {

@@ -1,11 +1,9 @@
 using Hnc.Controls;
 
-using HclEngineWrapperModule;
 using HncParameterSetModule;
 
 using Hcl;
 using Hcl.Define;
-using HCell.Util;
 
 namespace Hcl.Actor.Format
 {
@@ -13,7 +11,7 @@ namespace Hcl.Actor.Format
     /// Builds the set for a typed right margin; the value is truncated to an int and then converted
     /// to twips.
     /// </summary>
-    internal class TextBoxMarginRightActor : HclNumberEditableActor
+    internal class TextBoxMarginRightActor : HclActors.HclNumberEditableActor
     {
         protected override HncParameterSet OnGetParameterSet(double value)
         {

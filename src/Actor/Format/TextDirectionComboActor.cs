@@ -2,12 +2,10 @@ using System.Windows.Controls;
 
 using Hnc.Controls;
 
-using HclEngineWrapperModule;
 using HncParameterSetModule;
 
 using Hcl;
 using Hcl.Define;
-using HCell.Util;
 
 namespace Hcl.Actor.Format
 {

@@ -5,11 +5,10 @@ using HncParameterSetModule;
 using HclAppModule;
 using Hcl;
 using Hcl.Define;
-using HCell.Util;
 
 namespace Hcl.Actor.Format
 {
-    internal class TextOverflowActor : HclFrameActor
+    internal class TextOverflowActor : HclActors.HclFrameActor
     {
         protected override bool OnRun(RunEventArgs args)
         {

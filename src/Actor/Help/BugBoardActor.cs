@@ -6,7 +6,7 @@ using Hnc.Office.Util;
 
 namespace Hcl.Actor.Help
 {
-    internal class BugBoardActor : HclFrameActor
+    internal class BugBoardActor : HclActors.HclFrameActor
     {
         
         protected override bool OnRun(RunEventArgs args)

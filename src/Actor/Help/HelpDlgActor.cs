@@ -3,7 +3,7 @@ using Hnc.Office.Util;
 
 namespace Hcl.Actor.Help
 {
-    internal class HelpDlgActor : HclFrameActor
+    internal class HelpDlgActor : HclActors.HclFrameActor
     {
         
         protected override bool OnRun(RunEventArgs args)

@@ -3,7 +3,7 @@ using Hnc.Office.Util;
 
 namespace Hcl.Actor.Help 
 {
-    internal class HomepageActor : HclFrameActor
+    internal class HomepageActor : HclActors.HclFrameActor
     {
         protected override bool OnRun(RunEventArgs args)
         {

@@ -3,7 +3,7 @@ using Hnc.Office.Util;
 
 namespace Hcl.Actor.Help
 {
-    internal class OnlineActor : HclFrameActor
+    internal class OnlineActor : HclActors.HclFrameActor
     {
         
         protected override bool OnRun(RunEventArgs args)

@@ -4,7 +4,7 @@ using HncParameterSetModule;
 
 namespace Hcl.Actor.Help
 {
-    internal class UserFeedbackDlgActor : HclFrameActor
+    internal class UserFeedbackDlgActor : HclActors.HclFrameActor
     {
         
         protected override bool OnRun(RunEventArgs args)

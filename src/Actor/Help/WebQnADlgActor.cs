@@ -3,7 +3,7 @@ using Hnc.Office.Dlg;
 
 namespace Hcl.Actor.Help
 {
-    internal class WebQnADlgActor : HclFrameActor
+    internal class WebQnADlgActor : HclActors.HclFrameActor
     {
         
         protected override bool OnRun(RunEventArgs args)

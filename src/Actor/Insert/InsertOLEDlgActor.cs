@@ -7,7 +7,7 @@ using HncBaseModule;
 
 namespace Hcl.Actor.Insert
 {
-    internal class InsertOLEDlgActor : HclFrameActor
+    internal class InsertOLEDlgActor : HclActors.HclFrameActor
     {
         protected override bool OnRun(Hnc.Controls.RunEventArgs args)
         {

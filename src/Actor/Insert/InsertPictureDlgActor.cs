@@ -13,7 +13,7 @@ namespace Hcl.Actor.Insert
     /// Opens an image file picker and inserts the first selected path through set 2153. It always
     /// returns false, even after a successful insertion.
     /// </summary>
-    internal class InsertPictureDlgActor : HclFrameActor
+    internal class InsertPictureDlgActor : HclActors.HclFrameActor
     {
         protected override bool OnRun(Hnc.Controls.RunEventArgs args)
         {

@@ -15,7 +15,7 @@ namespace Hcl.Actor.Insert
     /// Inserts the most recent symbol. When no recent symbols exist, it opens the symbol dialog and
     /// inserts the chosen character instead. Cancelling or choosing nothing inserts nothing.
     /// </summary>
-    class InsertRecentSymbolActor : HclFrameActor
+    class InsertRecentSymbolActor : HclActors.HclFrameActor
     {
         protected override bool OnRun(RunEventArgs args)
         {
@@ -68,7 +68,7 @@ namespace Hcl.Actor.Insert
     /// Records the picked symbol as recent before inserting it, so the one-click action in
     /// InsertRecentSymbolActor reuses it.
     /// </summary>
-    class InsertRecentSymbolListActor : HclFrameActor
+    class InsertRecentSymbolListActor : HclActors.HclFrameActor
     {
         protected override bool OnRun(RunEventArgs args)
         {

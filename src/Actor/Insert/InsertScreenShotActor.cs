@@ -6,7 +6,7 @@ using Hnc.Controls.Native;
 
 namespace Hcl.Actor.Insert
 {
-    internal class InsertScreenShotActor : HclFrameActor
+    internal class InsertScreenShotActor : HclActors.HclFrameActor
     {
         protected override bool OnRun(Hnc.Controls.RunEventArgs args)
         {

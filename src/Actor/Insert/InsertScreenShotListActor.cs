@@ -9,7 +9,7 @@ using Hnc.Office.Util;
 
 namespace Hcl.Actor.Insert
 {
-    internal class InsertScreenShotListActor : HclFrameActor
+    internal class InsertScreenShotListActor : HclActors.HclFrameActor
     {
         protected override bool OnRun(Hnc.Controls.RunEventArgs args)
         {
@@ -35,7 +35,7 @@ namespace Hcl.Actor.Insert
         /// Writes the image to a temporary PNG, passes that path in set 2153 to the frame action,
         /// then deletes the file. The file is removed only on the success path.
         /// </summary>
-        public static bool InsertImage(Hnc.Controls.Image image, int actionId, int setId)
+        public static bool InsertImage(Hnc.Controls.Image image, int actionId, uint setId)
         {
             if (image == null)
                 return false;

@@ -11,7 +11,7 @@ namespace Hcl.Actor.Launcher
     /// <summary>
     /// Shows a start-screen panel; subclasses choose which one through GetBodyType.
     /// </summary>
-    internal abstract class HclLauncherActor : HclFrameActor
+    internal abstract class HclLauncherActor : HclActors.HclFrameActor
     {
         public abstract LauncherBodyType GetBodyType();
 

@@ -3,10 +3,6 @@ using HclAppModule;
 using Hnc.Controls;
 using Hnc.Controls.Views;
 using Hnc.Controls.Widgets;
-using Hnc.Controls.Views.ListViews;
-using Hnc.Controls.Views.TreeViews;
-using Hnc.Controls.Views.WorkspaceViews;
-using Hnc.Controls.Helpers;
 using HclEngineWrapper;
 using HncParameterSetModule;
 using HncBaseModule;
@@ -15,13 +11,7 @@ using Hnc.Office.Util;
 using Hnc.Office.Dlg;
 using Hnc.Office.Controls;
 using Hnc.Office.Controls.Widgets;
-using Hnc.Office.Controls.Designer;
 
-using Hnc.Office.Dlg.Hwpctrl_3;
-using Hnc.Office.Dlg.Geometry_3;
-using Hnc.Office.Dlg.Parastypes_3;
-using Hnc.Office.Dlg.Result_3;
-using Hnc.Office.Dlg.Result_3.InnerFrame;
 
 using Hcl;
 
@@ -31,7 +21,7 @@ namespace Hcl.Actor.Picture
     /// Asks for an image file and replaces the selected picture with it; it always returns false,
     /// even after the action runs.
     /// </summary>
-    internal class ChangePictureDlgActor : HclFrameActor
+    internal class ChangePictureDlgActor : HclActors.HclFrameActor
     {
         protected override bool OnRun(RunEventArgs args)
         {
@@ -72,7 +62,7 @@ namespace Hcl.Actor.Picture
     /// Opens the object property pane on the picture tab with no zone and no detail tab selected,
     /// where -1 means none.
     /// </summary>
-    class PictureObjectPropertyDlgActor : Hcl.Actor.Shape.ObjectPropertyWorkspaceBaseActor
+    class PictureObjectPropertyDlgActor : Hcl.Actor.Shape.ObjectPropertyActors.ObjectPropertyWorkspaceBaseActor
     {
         public PictureObjectPropertyDlgActor()
         {
@@ -107,23 +97,23 @@ namespace Hcl.Actor.Picture
         {
             ParameterSetConverter converter = new ParameterSetConverter(0, SetId);
             converter.Add((int)Hwp.HWPDLG.COMPRESS_PICTURE__LEFT_PRECEDENT, 6, (int)HwpCtrl.HCPICTURE_PARAMETERSET.HCPICTURE_COMPRESS_LEFT_CLIP, 6, false,
-                ParameterSetConverter.ConvertDir.SetParameterSet);
+                Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.SetParameterSet);
             converter.Add((int)Hwp.HWPDLG.COMPRESS_PICTURE__TOP_PRECEDENT, 6, (int)HwpCtrl.HCPICTURE_PARAMETERSET.HCPICTURE_COMPRESS_TOP_CLIP, 6, false,
-                ParameterSetConverter.ConvertDir.SetParameterSet);
+                Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.SetParameterSet);
             converter.Add((int)Hwp.HWPDLG.COMPRESS_PICTURE__RIGHT_PRECEDENT, 6, (int)HwpCtrl.HCPICTURE_PARAMETERSET.HCPICTURE_COMPRESS_RIGHT_CLIP, 6, false,
-                ParameterSetConverter.ConvertDir.SetParameterSet);
+                Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.SetParameterSet);
             converter.Add((int)Hwp.HWPDLG.COMPRESS_PICTURE__BOTTOM_PRECEDENT, 6, (int)HwpCtrl.HCPICTURE_PARAMETERSET.HCPICTURE_COMPRESS_BOTTOM_CLIP, 6, false,
-                ParameterSetConverter.ConvertDir.SetParameterSet);
+                Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.SetParameterSet);
             converter.Add((int)Hwp.HWPDLG.COMPRESS_PICTURE__LEFT_AFTER, 6, (int)HwpCtrl.HCPICTURE_PARAMETERSET.HCPICTURE_COMPRESS_LEFT_AFTER, 6, false,
-                ParameterSetConverter.ConvertDir.SetParameterSet);
+                Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.SetParameterSet);
             converter.Add((int)Hwp.HWPDLG.COMPRESS_PICTURE__TOP_AFTER, 6, (int)HwpCtrl.HCPICTURE_PARAMETERSET.HCPICTURE_COMPRESS_TOP_AFTER, 6, false,
-                ParameterSetConverter.ConvertDir.SetParameterSet);
+                Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.SetParameterSet);
             converter.Add((int)Hwp.HWPDLG.COMPRESS_PICTURE__RIGHT_AFTER, 6, (int)HwpCtrl.HCPICTURE_PARAMETERSET.HCPICTURE_COMPRESS_RIGHT_AFTER, 6, false,
-                ParameterSetConverter.ConvertDir.SetParameterSet);
+                Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.SetParameterSet);
             converter.Add((int)Hwp.HWPDLG.COMPRESS_PICTURE__BOTTOM_AFTER, 6, (int)HwpCtrl.HCPICTURE_PARAMETERSET.HCPICTURE_COMPRESS_BOTTOM_AFTER, 6, false,
-                ParameterSetConverter.ConvertDir.SetParameterSet);
+                Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.SetParameterSet);
             converter.Add(8, 6, 40969, 6, false,
-                ParameterSetConverter.ConvertDir.SetParameterSet);
+                Hnc.Office.Dlg.ParameterSetConverter.ConvertDir.SetParameterSet);
 
             return converter;
         }

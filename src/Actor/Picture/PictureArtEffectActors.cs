@@ -10,7 +10,7 @@ namespace Hcl.Actor.Picture
     /// <summary>
     /// Applies an art effect group chosen by one of five header buttons.
     /// </summary>
-    class PictureArtEffectZoneHeaderActor : HclFrameActor
+    class PictureArtEffectZoneHeaderActor : HclActors.HclFrameActor
     {
         protected override bool OnRun(RunEventArgs args)
         {
@@ -81,7 +81,7 @@ namespace Hcl.Actor.Picture
     /// <summary>
     /// Opens the property pane on tab 4 at the effect zone with no detail tab.
     /// </summary>
-    class ArtEffectDlgActor : Hcl.Actor.Shape.ObjectPropertyWorkspaceBaseActor
+    class ArtEffectDlgActor : Hcl.Actor.Shape.ObjectPropertyActors.ObjectPropertyWorkspaceBaseActor
     {
         public ArtEffectDlgActor()
         {

@@ -1,4 +1,3 @@
-using Hnc.Controls.Helpers;
 using HclEngineWrapper;
 using HclAppModule;
 using HncParameterSetModule;

@@ -1,8 +1,6 @@
 using Hnc.Controls;
 using Hcl;
 using Hcl.Actor;
-using Hcl.Command;
-using Hcl.Text;
 using HncBaseModule;
 using HncOfficeModule;
 
@@ -84,7 +82,7 @@ namespace Hcl.Actor.Shape
 	/// <summary>
 	/// 艺术字填充——渐变——预设渐变
 	/// </summary>
-	class TextGradientPresetListActor : GradientPresetListActor
+	class TextGradientPresetListActor : ObjectPropertyActors.ZL.GradientPresetListActor
 	{
 		// Nothing.
 	}
@@ -119,7 +117,7 @@ namespace Hcl.Actor.Shape
 	/// <summary>
 	/// 艺术字填充——图片或纹理——透明度
 	/// </summary>
-	class TextFillImageTransparencyActor : FillImageTransparencyActor
+	class TextFillImageTransparencyActor : ObjectPropertyActors.ZL.FillImageTransparencyActor
 	{
 		// Nothing.
 	}

@@ -2,8 +2,6 @@ using Hnc.Controls;
 using Hnc.Controls.Widgets;
 using Hcl;
 using Hcl.Actor;
-using Hcl.Command;
-using Hcl.Text;
 using HncBaseModule;
 using HncOfficeModule;
 
@@ -12,7 +10,7 @@ namespace Hcl.Actor.Shape
 	/// <summary>
 	/// 填充——图片或纹理——平铺设置
 	/// </summary>
-	class SetTileStyleActor : HclFrameActor
+	class SetTileStyleActor : HclActors.HclFrameActor
 	{
 		/// <summary>
 		/// Subclasses overwrite this in their constructors. OnRun sends to this field, not to
@@ -157,7 +155,7 @@ namespace Hcl.Actor.Shape
 	/// <summary>
 	/// 图表类的填充
 	/// </summary>
-	class ChartFillAutoActor : HclFrameActor
+	class ChartFillAutoActor : HclActors.HclFrameActor
 	{
 		protected override bool OnRun(RunEventArgs args)
 		{
@@ -176,7 +174,7 @@ namespace Hcl.Actor.Shape
 	/// <summary>
 	/// 图表类的线条
 	/// </summary>
-	class ChartLineAutoActor : HclFrameActor
+	class ChartLineAutoActor : HclActors.HclFrameActor
 	{
 		protected override bool OnRun(RunEventArgs args)
 		{

@@ -2,8 +2,6 @@ using Hnc.Controls;
 using Hnc.Controls.Widgets;
 using Hcl;
 using Hcl.Actor;
-using Hcl.Command;
-using Hcl.Text;
 using HncBaseModule;
 using HncOfficeModule;
 using System.Windows;
@@ -13,7 +11,7 @@ namespace Hcl.Actor.Shape
 	/// <summary>
 	/// 图表格标记填充——切换选项卡
 	/// </summary>
-	class MarkerFillTabActor : HclFrameActor
+	class MarkerFillTabActor : HclActors.HclFrameActor
 	{
 		/// <summary>
 		/// 实现运行回调

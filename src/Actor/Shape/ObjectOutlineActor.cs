@@ -1,8 +1,6 @@
 using Hnc.Controls;
 using Hcl;
 using Hcl.Actor;
-using Hcl.Command;
-using Hcl.Text;
 using HncBaseModule;
 using HncOfficeModule;
 

@@ -4,15 +4,13 @@ using Hnc.Controls.Views;
 using Hnc.Controls.Widgets;
 using Hcl;
 using Hcl.Actor;
-using Hcl.Command;
-using Hcl.Text;
 
 namespace Hcl.Actor.Shape
 {
 	/// <summary>
 	/// 图片裁剪——左侧——执行器类
 	/// </summary>
-	internal class PictureCropLeftActor : HclNumberEditableActor
+	internal class PictureCropLeftActor : HclActors.HclNumberEditableActor
 	{
 		/// <summary>
 		/// 重载功能函数
@@ -65,7 +63,7 @@ namespace Hcl.Actor.Shape
 	/// <summary>
 	/// 图片裁剪——顶端——执行器类
 	/// </summary>
-	internal class PictureCropTopActor : HclNumberEditableActor
+	internal class PictureCropTopActor : HclActors.HclNumberEditableActor
 	{
 		/// <summary>
 		/// 重载功能函数
@@ -113,7 +111,7 @@ namespace Hcl.Actor.Shape
 	/// <summary>
 	/// 图片裁剪——右侧——执行器类
 	/// </summary>
-	internal class PictureCropRightActor : HclNumberEditableActor
+	internal class PictureCropRightActor : HclActors.HclNumberEditableActor
 	{
 		/// <summary>
 		/// 重载功能函数
@@ -161,7 +159,7 @@ namespace Hcl.Actor.Shape
 	/// <summary>
 	/// 图片裁剪——底部——执行器类
 	/// </summary>
-	internal class PictureCropBottomActor : HclNumberEditableActor
+	internal class PictureCropBottomActor : HclActors.HclNumberEditableActor
 	{
 		/// <summary>
 		/// 重载功能函数

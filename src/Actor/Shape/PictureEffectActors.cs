@@ -10,7 +10,7 @@ namespace Hcl.Actor.Shape
     /// Opens the drawing tab of the object property pane scrolled to the shadow zone; the picture
     /// subclass reuses this.
     /// </summary>
-    class ShapeShadowOptionDlgActor : ObjectPropertyWorkspaceBaseActor
+    class ShapeShadowOptionDlgActor : ObjectPropertyActors.ObjectPropertyWorkspaceBaseActor
     {
         public ShapeShadowOptionDlgActor()
         {
@@ -32,7 +32,7 @@ namespace Hcl.Actor.Shape
     /// <summary>
     /// Same pane and tab as the shadow option, targeting the reflection zone.
     /// </summary>
-    class ShapeReflectionOptionDlgActor : ObjectPropertyWorkspaceBaseActor
+    class ShapeReflectionOptionDlgActor : ObjectPropertyActors.ObjectPropertyWorkspaceBaseActor
     {
         public ShapeReflectionOptionDlgActor()
         {
@@ -54,7 +54,7 @@ namespace Hcl.Actor.Shape
     /// <summary>
     /// Same pane and tab as the shadow option, targeting the glow zone.
     /// </summary>
-    class ShapeGlowOptionDlgActor : ObjectPropertyWorkspaceBaseActor
+    class ShapeGlowOptionDlgActor : ObjectPropertyActors.ObjectPropertyWorkspaceBaseActor
     {
         public ShapeGlowOptionDlgActor()
         {
@@ -76,7 +76,7 @@ namespace Hcl.Actor.Shape
     /// <summary>
     /// Same pane and tab as the shadow option, targeting the soft edge zone.
     /// </summary>
-    class ShapeSoftEdgeOptionDlgActor : ObjectPropertyWorkspaceBaseActor
+    class ShapeSoftEdgeOptionDlgActor : ObjectPropertyActors.ObjectPropertyWorkspaceBaseActor
     {
         public ShapeSoftEdgeOptionDlgActor()
         {
@@ -98,7 +98,7 @@ namespace Hcl.Actor.Shape
     /// <summary>
     /// Same pane and tab as the shadow option, targeting the bevel zone.
     /// </summary>
-    class ShapeBevelOptionDlgActor : ObjectPropertyWorkspaceBaseActor
+    class ShapeBevelOptionDlgActor : ObjectPropertyActors.ObjectPropertyWorkspaceBaseActor
     {
         public ShapeBevelOptionDlgActor()
         {
@@ -120,7 +120,7 @@ namespace Hcl.Actor.Shape
     /// <summary>
     /// Same pane and tab as the shadow option, targeting the 3D rotation zone.
     /// </summary>
-    class ShapeRotation3DOptionDlgActor : ObjectPropertyWorkspaceBaseActor
+    class ShapeRotation3DOptionDlgActor : ObjectPropertyActors.ObjectPropertyWorkspaceBaseActor
     {
         public ShapeRotation3DOptionDlgActor()
         {
@@ -279,7 +279,7 @@ namespace Hcl.Actor.Picture
     /// <summary>
     /// Opens the picture tab of the property pane at the correction zone.
     /// </summary>
-    class PictureEffectOptionDlgActor : Hcl.Actor.Shape.ObjectPropertyWorkspaceBaseActor
+    class PictureEffectOptionDlgActor : Hcl.Actor.Shape.ObjectPropertyActors.ObjectPropertyWorkspaceBaseActor
     {
         public PictureEffectOptionDlgActor()
         {

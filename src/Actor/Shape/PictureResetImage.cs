@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using Hnc.Controls;
 using Hcl;
 using Hcl.Actor;
-using Hcl.Command;
-using Hcl.Text;
 using HncBaseModule;
 using HncOfficeModule;
 

@@ -1,10 +1,6 @@
 using Hnc.Controls;
 using Hnc.Controls.Views;
 using Hnc.Controls.Widgets;
-using Hnc.Controls.Views.ListViews;
-using Hnc.Controls.Views.TreeViews;
-using Hnc.Controls.Views.WorkspaceViews;
-using Hnc.Controls.Helpers;
 using HclEngineWrapper;
 using HncParameterSetModule;
 
@@ -16,7 +12,7 @@ namespace Hcl.Actor.Shape
     /// <summary>
     /// Restores a picture to its original size by sending a scale of 1 for both width and height.
     /// </summary>
-    class PictureSetOriginSizeActor : HclFrameActor
+    class PictureSetOriginSizeActor : HclActors.HclFrameActor
     {
         protected override bool OnRun(RunEventArgs args)
         {

@@ -4,10 +4,6 @@ using HclAppModule;
 using Hnc.Controls;
 using Hnc.Controls.Views;
 using Hnc.Controls.Widgets;
-using Hnc.Controls.Views.ListViews;
-using Hnc.Controls.Views.TreeViews;
-using Hnc.Controls.Views.WorkspaceViews;
-using Hnc.Controls.Helpers;
 using HclEngineWrapper;
 using HncParameterSetModule;
 
@@ -356,7 +352,7 @@ namespace Hcl.Actor.Shape
     /// Opens the object property workspace with the first tab of its shape property tab control
     /// selected.
     /// </summary>
-    class ObjectPropertyDlgActor : HclWorkspaceViewActor
+    class ObjectPropertyDlgActor : HclActors.HclWorkspaceViewActor
     {
         public ObjectPropertyDlgActor()
         {
@@ -366,7 +362,7 @@ namespace Hcl.Actor.Shape
         protected override void OnSelectTab(WorkspaceItem workspaceitem)
         {
             // If the found view is missing or is not a Tab, no tab is changed.
-            View view = workspaceitem.Find("IDC_ShapeProperty", true);
+            Hnc.Controls.Views.View view = workspaceitem.Find("IDC_ShapeProperty", true);
 
             Tab tab = null;
             if (view is Tab)
@@ -527,7 +523,7 @@ namespace Hcl.Actor.Shape
     /// <summary>
     /// Opens the fill zone of tab 0 with the gradation detail tab selected.
     /// </summary>
-    class FillGradationOptionDlgActor : ObjectPropertyWorkspaceBaseActor
+    class FillGradationOptionDlgActor : ObjectPropertyActors.ObjectPropertyWorkspaceBaseActor
     {
         public FillGradationOptionDlgActor()
         {
@@ -549,7 +545,7 @@ namespace Hcl.Actor.Shape
     /// <summary>
     /// Opens the fill zone of tab 0 with the texture detail tab selected.
     /// </summary>
-    class FillTextureOptionDlgActor : ObjectPropertyWorkspaceBaseActor
+    class FillTextureOptionDlgActor : ObjectPropertyActors.ObjectPropertyWorkspaceBaseActor
     { 
         public FillTextureOptionDlgActor()
         {
@@ -571,7 +567,7 @@ namespace Hcl.Actor.Shape
     /// <summary>
     /// Opens the fill zone of tab 0 with the hatch detail tab selected.
     /// </summary>
-    class FillHatchOptionDlgActor : ObjectPropertyWorkspaceBaseActor
+    class FillHatchOptionDlgActor : ObjectPropertyActors.ObjectPropertyWorkspaceBaseActor
     {
         public FillHatchOptionDlgActor()
         {

@@ -3,8 +3,6 @@ using Hnc.Controls.Views;
 using Hnc.Controls.Widgets;
 using Hcl;
 using Hcl.Actor;
-using Hcl.Command;
-using Hcl.Text;
 
 namespace Hcl.Actor.Shape
 {
@@ -20,7 +18,7 @@ namespace Hcl.Actor.Shape
 
 		protected override void OnSelectTab(WorkspaceItem workspaceitem)
 		{
-			View layout = workspaceitem.Find("IDC_ShapeProperty", true);
+			Hnc.Controls.Views.View layout = workspaceitem.Find("IDC_ShapeProperty", true);
 			Tab tab = null;
 			if (layout is Tab)
 				tab = (layout as Tab);

@@ -1,13 +1,9 @@
 using Hnc.Controls;
 using Hnc.Controls.Widgets;
 using Hnc.Controls.Views;
-using HclMessageModule;
-using HclEngineWrapperModule;
-using HclEngineWrapperModule.BaseType;
 
 using Hcl;
 using Hcl.Define;
-using HCell.Util;
 
 namespace Hcl.Actor.StatusBar
 {
@@ -15,7 +11,7 @@ namespace Hcl.Actor.StatusBar
     /// Toggles one status bar item from its context menu entry; a subclass names the item through
     /// GetContextId.
     /// </summary>
-    internal class HclStatusBarContextMenuActor : HclFrameActor
+    internal class HclStatusBarContextMenuActor : HclActors.HclFrameActor
     {
         protected override bool OnRun(RunEventArgs args)
         {

@@ -2,17 +2,13 @@ using Hnc.Controls;
 using Hnc.Controls.Widgets;
 
 using HncParameterSetModule;
-using HclMessageModule;
-using HclEngineWrapperModule;
-using HclEngineWrapperModule.BaseType;
 
 using Hcl;
 using Hcl.Define;
-using HCell.Util;
 
 namespace Hcl.Actor.StatusBar
 {
-    internal class StatusBarSliderActor : HclFrameActor
+    internal class StatusBarSliderActor : HclActors.HclFrameActor
     {
         protected override bool OnRun(RunEventArgs args)
         {

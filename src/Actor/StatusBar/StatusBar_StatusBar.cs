@@ -4,21 +4,6 @@ using Hnc.Controls.Widgets;
 using Hnc.Controls.Views;
 using System.Windows;
 using Hcl;
-using HclActionserverModule;
-using HNC1BookModule;
-using HclCalendarProxyModule;
-using HclProDataServerProxyModule;
-using HclContentDigestProxyModule;
-using HclLanCommProxyModule;
-using HclDecisionTableProxyModule;
-using HclOfficeProxyModule;
-using HclProThemeProxyModule;
-using HclCoProfessionalProxyModule;
-using HclProExcelBrdigeProxyModule;
-using HclCalcStudioProxyModule;
-using HclProCtrlProxyModule;
-using HclProFunctionRegionProxyModule;
-using HclLanguageRunTimeProxyModule;
 
 namespace Hcl.Actor.StatusBar
 {

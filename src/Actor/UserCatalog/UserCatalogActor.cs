@@ -3,23 +3,6 @@ using System.Windows.Forms;
 using Hcl;
 using HclDef = Hcl.Define.HclDef;
 using HclActionserverModule;
-using HNC1BookModule;
-using HclParameterServerModule;
-using HclSelectProtectModule;
-using HclDetailDataManagerModule;
-using HclCalendarProxyModule;
-using HclProDataServerProxyModule;
-using HclContentDigestProxyModule;
-using HclLanCommProxyModule;
-using HclDecisionTableProxyModule;
-using HclOfficeProxyModule;
-using HclProThemeProxyModule;
-using HclCoProfessionalProxyModule;
-using HclDataTableManagerModule;
-using HclProExcelBrdigeProxyModule;
-using HclProCtrlProxyModule;
-using HclProFunctionRegionProxyModule;
-using HclLanguageRunTimeProxyModule;
 
 namespace Hcl.Actor.UserCatalog
 {
@@ -186,7 +169,7 @@ namespace Hcl.Actor.UserCatalog
     /// Records which catalog expanders are open before running the save action, so the saved state
     /// matches what the user sees.
     /// </summary>
-    internal class SaveUsertCatalogActor : HclFrameActor
+    internal class SaveUsertCatalogActor : HclActors.HclFrameActor
     {
         #region 재정의 함수
 

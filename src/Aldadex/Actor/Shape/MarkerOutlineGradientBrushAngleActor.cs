@@ -1,9 +1,9 @@
 namespace Hcl.Actor.Shape
 {
     /// <summary>
-    /// Adds no members, so every behaviour comes from OutlineGradientBrushAngleActor unchanged.
+    /// Adds no members, so every behaviour comes from ObjectPropertyActors.ZL.OutlineGradientBrushAngleActor unchanged.
     /// </summary>
-    class MarkerOutlineGradientBrushAngleActor : OutlineGradientBrushAngleActor
+    class MarkerOutlineGradientBrushAngleActor : ObjectPropertyActors.ZL.OutlineGradientBrushAngleActor
     {
     }
 }

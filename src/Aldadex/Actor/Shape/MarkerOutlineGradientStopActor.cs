@@ -1,9 +1,9 @@
 namespace Hcl.Actor.Shape
 {
     /// <summary>
-    /// Adds no members, so every behaviour comes from OutlineGradientStopActor unchanged.
+    /// Adds no members, so every behaviour comes from ObjectPropertyActors.ZL.OutlineGradientStopActor unchanged.
     /// </summary>
-    class MarkerOutlineGradientStopActor : OutlineGradientStopActor
+    class MarkerOutlineGradientStopActor : ObjectPropertyActors.ZL.OutlineGradientStopActor
     {
     }
 }

@@ -1,6 +1,6 @@
 namespace Hcl.Actor.Shape
 {
-    class MarkerPenWidthStyleListActor : HclNumberEditableActor
+    class MarkerPenWidthStyleListActor : HclActors.HclNumberEditableActor
     {
         protected override HncParameterSetModule.HncParameterSet OnGetParameterSet(double value)
         {

@@ -5,7 +5,7 @@ namespace Hcl.Actor.View
     /// <summary>
     /// Applies the margin preset at the selected index; -1 (no selection) does nothing.
     /// </summary>
-    class PageMarginListActor : HclFrameActor
+    class PageMarginListActor : HclActors.HclFrameActor
     {
         protected override bool OnRun(Hnc.Controls.RunEventArgs args)
         {

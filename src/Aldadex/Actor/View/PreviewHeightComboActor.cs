@@ -3,7 +3,7 @@ using HncParameterSetModule;
 
 namespace Hcl.Actor.View
 {
-    class PreviewHeightComboActor : HclFrameActor
+    class PreviewHeightComboActor : HclActors.HclFrameActor
     {
         protected override bool OnRun(Hnc.Controls.RunEventArgs args)
         {

@@ -3,7 +3,7 @@ using HncParameterSetModule;
 
 namespace Hcl.Actor.View
 {
-    class PreviewRatioActor : HclNumberEditableActor
+    class PreviewRatioActor : HclActors.HclNumberEditableActor
     {
         protected override HncParameterSet OnGetParameterSet(double value)
         {

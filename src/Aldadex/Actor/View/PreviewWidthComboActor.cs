@@ -3,7 +3,7 @@ using HncParameterSetModule;
 
 namespace Hcl.Actor.View
 {
-    class PreviewWidthComboActor : HclFrameActor
+    class PreviewWidthComboActor : HclActors.HclFrameActor
     {
         protected override bool OnRun(Hnc.Controls.RunEventArgs args)
         {

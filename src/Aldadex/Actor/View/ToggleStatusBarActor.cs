@@ -2,7 +2,7 @@ using Hnc.Controls.Widgets;
 
 namespace Hcl.Actor.View
 {
-    class ToggleStatusBarActor : HclFrameActor
+    class ToggleStatusBarActor : HclActors.HclFrameActor
     {
         protected override bool OnRun(Hnc.Controls.RunEventArgs args)
         {

@@ -3,7 +3,7 @@ namespace Hcl.Actor.View
     /// <summary>
     /// Activates the first frame whose document path or title equals the selected id.
     /// </summary>
-    class WindowListActor : HclFrameActor
+    class WindowListActor : HclActors.HclFrameActor
     {
         protected override bool OnRun(Hnc.Controls.RunEventArgs args)
         {

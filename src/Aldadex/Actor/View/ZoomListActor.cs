@@ -2,7 +2,7 @@ using Hnc.Controls.Widgets;
 
 namespace Hcl.Actor.View
 {
-    class ZoomListActor : HclFrameActor
+    class ZoomListActor : HclActors.HclFrameActor
     {
         protected override bool OnRun(Hnc.Controls.RunEventArgs args)
         {

@@ -1,0 +1,70 @@
+// Stand-in for the maker's UI framework (Hnc.Controls.Native): units of measure and their conversion, as the
+// number boxes use them, and the window capture (nothing is drawn: it gives an empty image).
+using System;
+
+namespace Hnc.Controls.Native
+{
+    public enum UnitType { POINT, INCH, MILLIMETER, CENTIMETER, PIXEL, HWPUNIT }
+
+    public static partial class UnitTypeConverter
+    {
+        /// <summary>Units of each type in an inch.</summary>
+        public static double PerInch(UnitType unit)
+        {
+            switch (unit)
+            {
+                case UnitType.INCH: return 1;
+                case UnitType.MILLIMETER: return 25.4;
+                case UnitType.CENTIMETER: return 2.54;
+                case UnitType.PIXEL: return 96;
+                case UnitType.HWPUNIT: return 7200;
+                default: return 72;
+            }
+        }
+
+        /// <summary>A value in a unit as logical units (logicalPerInch in an inch), times the ratio.</summary>
+        public static double ToLogical(double value, UnitType unit, int logicalPerInch, double ratio)
+        {
+            return value / PerInch(unit) * logicalPerInch * ratio;
+        }
+
+        /// <summary>A value kept in baseUnit (divided by the ratio) as text in unit, rounded to precision.</summary>
+        public static string ValueToString(double value, UnitType unit, UnitType baseUnit, int precision, double ratio, bool trimZero)
+        {
+            double converted = Math.Round(value / (ratio == 0 ? 1 : ratio) / PerInch(baseUnit) * PerInch(unit), precision);
+            return converted.ToString(trimZero ? "0.##########" : "F" + precision, System.Globalization.CultureInfo.InvariantCulture);
+        }
+    }
+
+    public static partial class DefaultPrecision
+    {
+        public static int GetDefaultPrecision(UnitType unit) { return unit == UnitType.HWPUNIT || unit == UnitType.PIXEL ? 0 : 1; }
+    }
+
+    public static partial class CaptureWindowImpl
+    {
+        public static Image GetImage(FrameWindowImpl window, Engine engine) { return Image.CreateNullImage(); }
+    }
+
+    public partial class FrameWindowImpl : System.Windows.FrameworkElement { }
+}
+
+namespace Hnc.Controls
+{
+    public partial class Framework
+    {
+        public Native.UnitType DefaultUnit { get; set; }
+        public Native.UnitType GetDefaultUnit() { return DefaultUnit; }
+    }
+}
+
+namespace Hnc.Controls.Widgets
+{
+    public partial class SpinCombo
+    {
+        /// <summary>The unit Cur is kept in, its precision and the ratio it is kept at.</summary>
+        public Native.UnitType BaseUnit { get; set; } = Native.UnitType.POINT;
+        public int Precision { get; set; } = 1;
+        public double Ratio { get; set; } = 1;
+    }
+}

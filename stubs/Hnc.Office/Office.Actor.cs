@@ -1,0 +1,223 @@
+// Stand-in for the maker's office layer (Hnc.Office.*, Hnc.Util): paths, colour sets, fonts, the dictionary control
+// and the office dialogs that ribbon commands open (help, feedback, symbols, cloud-drive sign-in, settings). The
+// dialogs are plain stand-ins: nothing is shown and they answer as a user who cancels; the sign-in always refuses.
+using System;
+using Hnc.Controls;
+using HncParameterSetModule;
+
+namespace Hnc.Util
+{
+    public static partial class PathUtil
+    {
+        public static bool IsWebPath(string path) { return Hnc.Office.Util.PathUtil.IsWebPath(path); }
+
+        public static bool Remove(string path)
+        {
+            if (!System.IO.File.Exists(path)) return false;
+            System.IO.File.Delete(path);
+            return true;
+        }
+    }
+}
+
+namespace Hnc.Office.Util
+{
+    public static partial class PathUtil
+    {
+        public static bool IsWebPath(string path)
+        {
+            return path != null && (path.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || path.StartsWith("https://", StringComparison.OrdinalIgnoreCase));
+        }
+
+        /// <summary>A file name in the temporary folder that no file has, with the extension.</summary>
+        public static string GetTempGuidFileName(string extension)
+        {
+            return System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString("N") + "." + extension);
+        }
+
+        /// <summary>"a.cell" becomes "a (2).cell", "a (3).cell" ... the first that no file has.</summary>
+        public static string AddNumDuplicatedName(string path)
+        {
+            string dir = System.IO.Path.GetDirectoryName(path), name = System.IO.Path.GetFileNameWithoutExtension(path), ext = System.IO.Path.GetExtension(path);
+            string candidate = path;
+            for (int i = 2; System.IO.File.Exists(candidate); i++)
+                candidate = System.IO.Path.Combine(dir, name + " (" + i + ")" + ext);
+            return candidate;
+        }
+
+        /// <summary>Whether the cloud drive holds the file; no one is signed in here, so never.</summary>
+        public static bool NetfficeFileExist(string webPath, HncOfficeModule.NetfficeUtilProxy proxy) { return false; }
+    }
+
+    public static partial class ParameterSetUtil
+    {
+        /// <summary>The colour item (0x4001) of a colour set (0x8001).</summary>
+        public static HncParameterSet ToColorParameterSet(ColorInfo color)
+        {
+            if (color == null) return null;
+            HncParameterSet set = new HncParameterSet(0x8001);
+            set.SetUInt(0x4001, color.Argb);
+            return set;
+        }
+    }
+
+    public partial class FontInfo
+    {
+        public FontInfo(string name, int fontType, int languageIndex) { Name = name; FontType = fontType; LanguageIndex = languageIndex; }
+        public string Name { get; private set; }
+        public int FontType { get; private set; }
+        public int LanguageIndex { get; private set; }
+    }
+
+    public static partial class ImageFilterUtil
+    {
+        public static string GetLoadedImageFilter(Hnc.Controls.Manager.StringManager strings) { return "Images|*.bmp;*.png;*.jpg;*.jpeg;*.gif;*.tif;*.wmf;*.emf"; }
+    }
+
+    public static partial class OfficeUtil
+    {
+        /// <summary>Help, the home page, online services and the bug board open web pages: not here.</summary>
+        public static void DoHelp(Engine engine) { }
+        public static void DoHomepage(Engine engine) { }
+        public static void DoOnline(Engine engine) { }
+        public static void DoBugBoard(Engine engine, string product) { }
+        /// <summary>Starts another office program with a new document of the type: none is installed here.</summary>
+        public static bool OpenOfficeFile(Engine engine, string docType, int appType, bool readOnly) { return false; }
+    }
+}
+
+namespace Hnc.Office.Controls.Native
+{
+    /// <summary>What the dictionary's result view shows.</summary>
+    public enum DicCtrlViewStyle { None, Meaning, ExamSentence, Derivative, DicIdiom, ChangeType, Reference }
+}
+
+namespace Hnc.Office.Controls.Manager
+{
+    public partial class FontData
+    {
+        public string Caption { get; set; }
+        public int FontType { get; set; }
+    }
+}
+
+namespace Hnc.Office.Controls
+{
+    public partial class FontListInfoManager
+    {
+        public int LanguageIndex { get; set; }
+        public bool IsThemeOrUserCategory(string category) { return category == "Theme" || category == "User"; }
+    }
+}
+
+namespace Hnc.Office.Controls.Widgets
+{
+    public partial class FontNameCombo
+    {
+        public Manager.FontData SelectedItem { get; set; }
+        public object BindTag { get; set; }
+    }
+
+    /// <summary>The dictionary's result view.</summary>
+    public partial class DicCtrl : Hnc.Controls.Widgets.Widget
+    {
+        private Delegate doubleClicked;
+        public DicCtrl(Engine engine) : base(engine) { }
+        public HncOfficeModule.DicManagerProxy DicManager { get; set; }
+        private object document;
+        public string WordBreak { get; set; }
+        public System.Windows.Documents.FlowDocument Document { get { return (System.Windows.Documents.FlowDocument)document; } set { document = value; } }
+        public System.Windows.Size RenderSize { get; set; }
+        public bool Copied { get; private set; }
+        public void Copy() { Copied = true; }
+        public void ScrollToHome() { }
+        public event System.Windows.Input.MouseButtonEventHandler DoubleClicked { add { doubleClicked = Delegate.Combine(doubleClicked, value); } remove { doubleClicked = Delegate.Remove(doubleClicked, value); } }
+        public void AddMouseButtonEvent(System.Windows.Input.MouseButtonEventHandler handler) { doubleClicked = Delegate.Combine(doubleClicked, handler); }
+    }
+}
+
+namespace Hnc.Office.Dlg
+{
+    /// <summary>The cloud drive's sign-in page: nobody signs in here.</summary>
+    public partial class NetfficeLoginWebViewDlg : Hnc.Controls.Dialog
+    {
+        public NetfficeLoginWebViewDlg(Engine engine) : base(engine, null) { }
+    }
+
+    public partial class WebQnADlg : Hnc.Controls.Dialog
+    {
+        public WebQnADlg(Engine engine) : base(engine, null) { }
+    }
+
+    public partial class UserFeedbackDlg : Hnc.Controls.Dialog
+    {
+        public UserFeedbackDlg(Engine engine) : base(engine, null) { }
+        public HncParameterSet Set { get; set; }
+    }
+
+    public partial class InsertSymbolDlg : Hnc.Controls.Dialog
+    {
+        public InsertSymbolDlg(Engine engine) : base(engine, null) { }
+        public HncParameterSet Set { get; set; }
+    }
+}
+
+namespace Hnc.Frame.Dlg
+{
+    /// <summary>The program's settings dialog.</summary>
+    public partial class UserConfigDlg : Hnc.Controls.Dialog
+    {
+        public UserConfigDlg(Engine engine, FrameEngine frameEngine) : base(engine, null) { }
+    }
+}
+
+namespace HncOfficeModule
+{
+    /// <summary>The cloud drive's session: never signed in.</summary>
+    public partial class NetfficeUtilProxy
+    {
+        public bool FindSessionByNetfficeDriveUrl() { return false; }
+        public int IsSessionValid() { return 0; }
+        public int FileExists(string project, string file) { return 0; }
+        public string GetNetfficeDriveOriginUrl() { return string.Empty; }
+        public string GetAlias() { return string.Empty; }
+        public NetfficeDriveItem GetNetfficeDriveRootItem() { return new NetfficeDriveItem(); }
+        public void NetfficeLogout() { }
+    }
+
+    public partial class NetfficeDriveItem
+    {
+        public string GetUrlPath() { return string.Empty; }
+    }
+
+    public static partial class DrawUtil
+    {
+        public static bool IsImageFilterEnabled(string path) { return false; }
+    }
+
+    public partial class DicManagerProxy
+    {
+        private static DicManagerProxy instance;
+        public static DicManagerProxy GetInstance() { return instance ?? (instance = new DicManagerProxy()); }
+
+        // No dictionary is installed here: the lists are empty and searches find nothing.
+        private string keyword = string.Empty;
+        private Hnc.Office.Controls.Native.DicCtrlViewStyle checkState;
+        public string[] GetDicList() { return new string[0]; }
+        public int GetDicCount() { return 0; }
+        public string GetDicPath(int index) { return null; }
+        public string GetDicPath(string title) { return null; }
+        public void OpenDIC(string path) { }
+        public void CloseDIC() { }
+        public void SetNearlySearch(bool nearly) { }
+        public bool PreSearchKeyword(string word) { return false; }
+        public bool SearchKeyword(string word) { keyword = word ?? string.Empty; return false; }
+        public void SearchWebDic(string word) { }
+        public void SetKeyword(string word) { keyword = word ?? string.Empty; }
+        public string GetKeyword() { return keyword; }
+        public string GetCurrentKeyword() { return keyword; }
+        public Hnc.Office.Controls.Native.DicCtrlViewStyle GetCheckState() { return checkState; }
+        public void SetCheckState(int state) { checkState = (Hnc.Office.Controls.Native.DicCtrlViewStyle)state; }
+        public System.Windows.Documents.FlowDocument ToFlowDocument(object p0, object p1, object p2, bool p3) { return null; }
+    }
+}
