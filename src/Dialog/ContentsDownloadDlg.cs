@@ -4,7 +4,6 @@ using Hnc.Controls;
 using Hnc.Controls.Views;
 using Hnc.Controls.Widgets;
 using Hnc.Controls.Panels;
-using Hnc.Controls.Parameters;
 using Hnc.Controls.Native;
 using Office = Hnc.Office;
 using Hcl;

@@ -5,11 +5,8 @@ using Hnc.Controls;
 using Hnc.Controls.Widgets;
 using Hnc.Controls.Views;
 using Hnc.Controls.Panels;
-using Hnc.Controls.Parameters;
 using Hcl;
 using HclDef = Hcl.Define.HclDef;
-using HclBigDataProxyModule;
-using HclLanguageRunTimeProxyModule;
 
 namespace Hcl.Dialog
 {

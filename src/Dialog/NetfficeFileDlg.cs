@@ -63,8 +63,8 @@ namespace Hcl.Dialog
             if (netfficeType == NetfficeDlgType.SaveFileDlg)
             {
                 // 显示保存文档时才能显示的控件
-                this.passwordButton.Visibility = HA::Visibility.Visible;
-                this.saveOptionButton.Visibility = HA::Visibility.Visible;
+                this.passwordButton.Visibility = HA.Visibility.Visible;
+                this.saveOptionButton.Visibility = HA.Visibility.Visible;
             }
         }
 

@@ -313,6 +313,10 @@ namespace HclAppModule
         private static readonly NativeStore Store = new NativeStore();
         public static string GetOpenFilter() { return "All files|*.*"; }
         public static string GetOpenPdfFilter() { return "PDF|*.pdf"; }
+        public static string GetSaveFilter() { return "Workbook (*.cell)|*.cell|PDF (*.pdf)|*.pdf"; }
+
+        /// <summary>The file type of the n-th save filter, counted from 1.</summary>
+        public static int GetSaveFileType(int index) { return index == 2 ? 1 : 0; }
         public static bool IsChangeActiveSheet() { return Store.GetValue<bool>("ChangeActiveSheet"); }
         public static bool RelayKeyDownRangePicker(int key) { return false; }
         public static void ClearPickRange() { }
@@ -396,4 +400,82 @@ namespace HclAppModule
     }
 
     public partial class HclDocument { }
+}
+
+namespace HclAppModule.Enum
+{
+    /// <summary>Item ids of the engine's text-to-columns parameter set.</summary>
+    public enum SheetItemIdType
+    {
+        SHEET_ITEM_DATA_TYPE = 16385,
+        SHEET_ITEM_DELIMITER_TYPE = 16386,
+        SHEET_ITEM_DELIMITER_ETC = 16387,
+        SHEET_ITEM_CONNTINE_DELIMITERS_AS_ONE = 16388,
+        SHEET_ITEM_TEXT_BINDING_TYPE = 16389,
+        SHEET_ITEM_TEXT_TO_COLUMNS_VARIABLE_ARRAY_SIZE = 16390,
+        SHEET_ITEM_COLUMN_DATA_FORMAT = 16391,
+        SHEET_ITEM_BREAKLINE_POS = 16392
+    }
+
+    /// <summary>Kinds of parameter-set values.</summary>
+    public enum ArgType { String = 1, Int = 6 }
+
+    /// <summary>What a cell scan reads.</summary>
+    [System.Flags]
+    public enum CellScanFlag { VALUE = 1 }
+}
+
+namespace HclAppModule
+{
+    /// <summary>
+    /// The engine's document templates: the groups and items shipped with it, the launcher's and the downloaded
+    /// ones. The stand-in engine ships none and has downloaded none.
+    /// </summary>
+    public partial class HclDocTempleteManagerProxy : IDisposable
+    {
+        public int GetDocTempleteGroupCount() { return 0; }
+        public string GetDocTempleteGroupName(int group) { return null; }
+        public int GetDocTempleteItemCount(int group) { return 0; }
+        public string GetDocTempleteItemName(int group, int item) { return null; }
+        public string GetDocTemplateItemAuthor(int group, int item) { return null; }
+        public string GetDocTempleteItemDescription(int group, int item) { return null; }
+        public string GetDocTempleteItemPath(int group, int item) { return null; }
+        public void LoadDownloadTemplete() { }
+        public int GetDownloadTempleteCount() { return 0; }
+        public string GetDownloadTempleteItemName(int index) { return null; }
+        public string GetDownloadTempleteItemAuthor(int index) { return null; }
+        public string GetDownloadTempleteItemDescription(int index) { return null; }
+        public string GetDownloadTempleteItemPath(int index) { return null; }
+        public string GetDownloadTempleteItemLauncherImagePath(int index) { return null; }
+        public void LoadLauncherTemplete() { }
+        public int GetLauncherTempleteItemCount() { return 0; }
+        public string GetLauncherTempleteItemName(int index) { return null; }
+        public string GetLauncherTempleteItemDescription(int index) { return null; }
+        public string GetLauncherTempleteItemPath(int index) { return null; }
+        public string GetLauncherTempleteItemImagePath(int index) { return null; }
+        public void Dispose() { }
+    }
+
+    /// <summary>Reads the text of a range of cells of one column; the stand-in's sheets are empty.</summary>
+    public partial class CellScanManagerProxy : IDisposable
+    {
+        private readonly List<string> texts = new List<string>();
+
+        public CellScanManagerProxy(HclDocProxy doc) { Doc = doc; }
+
+        public HclDocProxy Doc { get; private set; }
+
+        /// <summary>Scans rows first..last (0-based) of a column; gives how many cells it read, or -1 without a document.</summary>
+        public int Scan(int firstRow, int lastRow, int column, int flag)
+        {
+            texts.Clear();
+            if (Doc == null) return -1;
+            for (int row = firstRow; row <= lastRow; row++) texts.Add(Doc.GetValue<string>("Cell[" + row + "," + column + "]"));
+            return texts.Count;
+        }
+
+        public string GetScanText(int index) { return index >= 0 && index < texts.Count ? texts[index] : null; }
+
+        public void Dispose() { texts.Clear(); }
+    }
 }

@@ -237,10 +237,19 @@ namespace Hnc.Controls
     public partial class Data
     {
         public Data(string caption, Image image = null) { Caption = caption; Image = image; }
+        public Data(string caption, Image image, ToolTipData toolTip) : this(caption, image) { ToolTip = toolTip; }
+        public ToolTipData ToolTip { get; set; }
         public string Caption { get; set; }
         public Image Image { get; set; }
         public object Tag { get; set; }
         public int DataSourceIndex { get; set; }
+    }
+
+    /// <summary>The tool tip of an item: a title and a description.</summary>
+    public partial class ToolTipData
+    {
+        public string Title { get; set; }
+        public string Description { get; set; }
     }
 
     /// <summary>A named list of items that lists and galleries show.</summary>

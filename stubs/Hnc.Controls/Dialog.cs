@@ -26,53 +26,21 @@ namespace Hnc.Controls
 
         public Engine Engine { get; private set; }
         public string ViewFile { get; private set; }
+        public string Caption { get; set; }
         public bool? DialogResult { get; protected set; }
         public bool IsOpen { get; private set; }
 
-        public string ViewPath { get { return Path.Combine(PathManager.ExeDir, "Dialogs", ViewFile ?? string.Empty); } }
-
-        /// <summary>Makes the widgets that the view file lists; an element names the widget's class.</summary>
         protected void LoadView()
         {
             if (loaded) return;
             loaded = true;
-            if (string.IsNullOrEmpty(ViewFile) || !File.Exists(ViewPath)) return;
-            XmlDocument doc = new XmlDocument();
-            doc.XmlResolver = null;
-            doc.Load(ViewPath);
-            foreach (XmlNode node in doc.DocumentElement.ChildNodes)
-            {
-                View view = MakeView(node);
-                if (view != null) views.Add(view);
-            }
-        }
-
-        private View MakeView(XmlNode node)
-        {
-            if (node.NodeType != XmlNodeType.Element) return null;
-            Type type = ActorManager.FindType(node.Name, typeof(View));
-            if (type == null) return null;
-            View view = (View)Activator.CreateInstance(type, Engine);
-            XmlAttribute id = node.Attributes["id"], caption = node.Attributes["caption"];
-            if (id != null) view.Id = id.Value;
-            if (caption != null) view.Caption = caption.Value;
-            foreach (XmlNode child in node.ChildNodes)
-            {
-                View childView = MakeView(child);
-                if (childView != null) view.Add(childView);
-            }
-            return view;
+            views.AddRange(ViewFileLoader.Load(Engine, ViewFile));
         }
 
         public View Find(string id, bool descendant)
         {
             LoadView();
-            foreach (View view in views)
-            {
-                View found = view.Id == id ? view : descendant ? view.Find(id, true) : null;
-                if (found != null) return found;
-            }
-            return null;
+            return ViewFileLoader.Find(views, id, descendant);
         }
 
         /// <summary>Initialises the dialog, lets its user act, then closes it; true when it closed with OK.</summary>
@@ -128,6 +96,56 @@ namespace Hnc.Controls
             if (!disposing) return;
             foreach (View view in views) view.Dispose();
             views.Clear();
+        }
+    }
+}
+
+namespace Hnc.Controls
+{
+    /// <summary>Reads a view file (Dialogs/ beside the program): each element makes the widget class it names.</summary>
+    public static class ViewFileLoader
+    {
+        public static List<View> Load(Engine engine, string viewFile)
+        {
+            List<View> views = new List<View>();
+            string path = Path.Combine(PathManager.ExeDir, "Dialogs", viewFile ?? string.Empty);
+            if (string.IsNullOrEmpty(viewFile) || !File.Exists(path)) return views;
+            XmlDocument doc = new XmlDocument();
+            doc.XmlResolver = null;
+            doc.Load(path);
+            foreach (XmlNode node in doc.DocumentElement.ChildNodes)
+            {
+                View view = MakeView(engine, node);
+                if (view != null) views.Add(view);
+            }
+            return views;
+        }
+
+        private static View MakeView(Engine engine, XmlNode node)
+        {
+            if (node.NodeType != XmlNodeType.Element) return null;
+            Type type = ActorManager.FindType(node.Name, typeof(View));
+            if (type == null) return null;
+            View view = (View)Activator.CreateInstance(type, engine);
+            XmlAttribute id = node.Attributes["id"], caption = node.Attributes["caption"];
+            if (id != null) view.Id = id.Value;
+            if (caption != null) view.Caption = caption.Value;
+            foreach (XmlNode child in node.ChildNodes)
+            {
+                View childView = MakeView(engine, child);
+                if (childView != null) view.Add(childView);
+            }
+            return view;
+        }
+
+        public static View Find(List<View> views, string id, bool descendant)
+        {
+            foreach (View view in views)
+            {
+                View found = view.Id == id ? view : descendant ? view.Find(id, true) : null;
+                if (found != null) return found;
+            }
+            return null;
         }
     }
 }

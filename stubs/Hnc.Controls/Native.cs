@@ -112,6 +112,12 @@ namespace Hnc.Controls.Native
 
         [DllImport("gdi32.dll")]
         public static extern bool DeleteObject(IntPtr handle);
+
+        [DllImport("kernel32.dll", CharSet = CharSet.Unicode)]
+        public static extern int GetPrivateProfileSection(string section, byte[] buffer, int size, string fileName);
+
+        [DllImport("kernel32.dll", CharSet = CharSet.Unicode)]
+        public static extern bool WritePrivateProfileString(string section, string key, string value, string fileName);
     }
 
     /// <summary>Conversions between device pixels and WPF's device-independent units, and the working area.</summary>
@@ -168,7 +174,8 @@ namespace Hnc.Controls.Native
     }
 }
 
-namespace Hnc.Controls
+// The framework's extension methods stand in namespace System, so that every file that uses System has them.
+namespace System
 {
     using System.Windows.Input;
 

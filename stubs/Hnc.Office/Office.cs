@@ -72,6 +72,52 @@ namespace Hnc.Office.Util
         }
     }
 
+    public partial class OfficeRecentManager
+    {
+        public void SetSaveAsPdfOption(List<KeyValuePair<string, string>> options)
+        {
+            IniManager.Clear(PathManager.AppName, "SaveAsPdf", "Option");
+            foreach (KeyValuePair<string, string> option in options)
+                IniManager.AddData(PathManager.AppName, "SaveAsPdf", "Option", new[] { "name", "value" }, new[] { option.Key, option.Value });
+        }
+    }
+
+    public partial class OfficeRecentManager
+    {
+        private static readonly string[] FileTemplateAttrs = { "value" };
+
+        /// <summary>The recent templates as a flat list: group id, item id, group id, item id...</summary>
+        public List<string> GetFileTemplateRecentInfos()
+        {
+            List<string> infos = new List<string>();
+            int count = IniManager.GetElementCount(PathManager.AppName, "FileTemplate", "Recent");
+            for (int i = 0; i < count; i++)
+            {
+                List<string> values = XmlToData(IniManager.GetElement(PathManager.AppName, "FileTemplate", "Recent", i), FileTemplateAttrs);
+                if (values != null) infos.AddRange(values[0].Split(','));
+            }
+            return infos;
+        }
+
+        public void AddFileTemplateRecentInfo(List<string> infos)
+        {
+            IniManager.Clear(PathManager.AppName, "FileTemplate", "Recent");
+            IniManager.AddData(PathManager.AppName, "FileTemplate", "Recent", FileTemplateAttrs, new[] { string.Join(",", infos) });
+        }
+
+        public int GetFileTemplateTabIndex()
+        {
+            List<string> values = XmlToData(IniManager.GetElement(PathManager.AppName, "FileTemplate", "Tab", 0), FileTemplateAttrs);
+            return values == null ? 0 : int.Parse(values[0]);
+        }
+
+        public void AddFileTemplateTabIndex(int index)
+        {
+            IniManager.Clear(PathManager.AppName, "FileTemplate", "Tab");
+            IniManager.AddData(PathManager.AppName, "FileTemplate", "Tab", FileTemplateAttrs, new[] { index.ToString() });
+        }
+    }
+
     public static partial class OfficeUtil
     {
         /// <summary>

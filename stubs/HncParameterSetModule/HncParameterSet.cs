@@ -29,7 +29,8 @@ namespace HncParameterSetModule
         public void SetItemSet(long id, HncParameterSet set) { items[id] = set; }
         public void SetItemArray(long id, HncParameterArray array) { items[id] = array; }
 
-        public uint GetUInt(long id) { return (uint)Convert.ToInt64(Get(id) ?? 0); }
+        /// <summary>The unsigned item as the engine hands it to .NET: an int.</summary>
+        public int GetUInt(long id) { return (int)Convert.ToInt64(Get(id) ?? 0); }
         public int GetInt(long id) { return (int)Convert.ToInt64(Get(id) ?? 0); }
         public double GetFloat(long id) { return Convert.ToDouble(Get(id) ?? 0); }
         public string GetString(long id) { object value = Get(id); return value == null ? null : value.ToString(); }
@@ -61,7 +62,7 @@ namespace HncParameterSetModule
     {
         private readonly List<object> values = new List<object>();
 
-        public HncParameterArray(long count) { SetCount(count); }
+        public HncParameterArray(long count = 0) { SetCount(count); }
 
         public int GetCount() { return values.Count; }
 
@@ -88,7 +89,7 @@ namespace HncParameterSetModule
         public void SetString(long index, long type, string value) { SetString(index, value); }
         public void SetItemSet(long index, HncParameterSet set) { Put(index, set); }
 
-        public uint GetUInt(long index) { return (uint)Convert.ToInt64(Get(index) ?? 0); }
+        public int GetUInt(long index) { return (int)Convert.ToInt64(Get(index) ?? 0); }
         public int GetInt(long index) { return (int)Convert.ToInt64(Get(index) ?? 0); }
         public double GetFloat(long index) { return Convert.ToDouble(Get(index) ?? 0); }
         public string GetString(long index) { object value = Get(index); return value == null ? null : value.ToString(); }

@@ -47,6 +47,7 @@ namespace Hcl.Tests
         [Fact]
         public void StatusBarItemsAreRememberedForSeededIdsOnly()
         {
+            Assert.NotNull(HclApp.Instance);
             HclRecentManager recent = HclApp.RecentManager;
             recent.SaveStatusbarInfos(new Dictionary<string, bool> { { "Zoom", false }, { "Sum", true }, { "Extra", false } });
 

@@ -1,0 +1,138 @@
+// Stand-in for the maker's UI framework (Hnc.Controls.Widgets): the widgets that dialogs find in their view files.
+// They keep their state (text, rows, selection); using one raises Commanding. No widget overrides View (see Widget).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Hnc.Controls.Widgets
+{
+    /// <summary>A widget with one selected item.</summary>
+    public interface ISelectable
+    {
+        int SelectedIndex { get; set; }
+    }
+
+    /// <summary>A selectable widget that the user can also type into.</summary>
+    public interface ISelectEditable : ISelectable
+    {
+        event EventHandler Commanding;
+    }
+
+    public partial class List : ISelectable { }
+
+    /// <summary>A drop-down list.</summary>
+    public partial class Combo : List, ISelectEditable
+    {
+        public Combo(Engine engine) : base(engine) { }
+    }
+
+    /// <summary>A one-line text box.</summary>
+    public partial class Edit : Widget, ITextable
+    {
+        private string text = string.Empty;
+        private Delegate textChanged;
+
+        public Edit(Engine engine) : base(engine) { }
+
+        public event System.Windows.Controls.TextChangedEventHandler TextChanged
+        {
+            add { textChanged = Delegate.Combine(textChanged, value); }
+            remove { textChanged = Delegate.Remove(textChanged, value); }
+        }
+
+        public string Text
+        {
+            get { return text; }
+            set
+            {
+                string newText = value ?? string.Empty;
+                if (newText == text) return;
+                text = newText;
+                if (textChanged != null) ((System.Windows.Controls.TextChangedEventHandler)textChanged)(this, null);
+            }
+        }
+
+        public string SelectedText { get; set; } = string.Empty;
+        public int CaretIndex { get; set; }
+        public int MaxLength { get; set; }
+    }
+
+    public partial class Radio : Button
+    {
+        public Radio(Engine engine) : base(engine) { }
+    }
+
+    /// <summary>A button of a dialog (OK, Cancel, Next...).</summary>
+    public partial class DialogButton : Button
+    {
+        public DialogButton(Engine engine) : base(engine) { }
+    }
+
+    /// <summary>A list of rows of columns, with one or more rows selected.</summary>
+    public partial class ListView : Widget, ISelectable
+    {
+        private readonly List<object[]> rows = new List<object[]>();
+        private Delegate itemDbClicked;
+
+        public ListView(Engine engine) : base(engine) { SelectedIndex = -1; }
+
+        public event System.Windows.RoutedEventHandler ItemDbClicked
+        {
+            add { itemDbClicked = Delegate.Combine(itemDbClicked, value); }
+            remove { itemDbClicked = Delegate.Remove(itemDbClicked, value); }
+        }
+
+        public int RowCount { get { return rows.Count; } }
+        public int SelectedIndex { get; set; }
+        public List<int> SelectedRows { get; } = new List<int>();
+
+        /// <summary>The selected rows, or the selected row alone when no several rows were selected.</summary>
+        public IList<int> SelectedIndexes
+        {
+            get { return SelectedRows.Count > 0 ? SelectedRows.ToList() : SelectedIndex >= 0 ? new List<int> { SelectedIndex } : new List<int>(); }
+        }
+
+        public void AddRow(object[] row) { rows.Add(row); }
+        public void ReplaceRow(object[] row, int index) { rows[index] = row; }
+
+        public void RemoveRow(int index)
+        {
+            rows.RemoveAt(index);
+            SelectedRows.Remove(index);
+            if (SelectedIndex >= rows.Count) SelectedIndex = rows.Count - 1;
+        }
+
+        public void Clear()
+        {
+            rows.Clear();
+            SelectedRows.Clear();
+            SelectedIndex = -1;
+        }
+
+        public object GetItem(int row, int column, bool display)
+        {
+            return row >= 0 && row < rows.Count && column >= 0 && column < rows[row].Length ? rows[row][column] : null;
+        }
+
+        /// <summary>A double click on the selected row.</summary>
+        public void DoubleClick() { if (itemDbClicked != null) ((System.Windows.RoutedEventHandler)itemDbClicked)(this, null); }
+    }
+
+    /// <summary>Tab pages, one selected.</summary>
+    public partial class Tab : Widget, ISelectable
+    {
+        public Tab(Engine engine) : base(engine) { }
+        public int SelectedIndex { get; set; }
+    }
+}
+
+namespace Hnc.Controls.Panels
+{
+    /// <summary>Panels of which one child is shown.</summary>
+    public partial class TabPanel : Panel
+    {
+        public TabPanel(Engine engine) : base(engine) { }
+        public int SelectedIndex { get; private set; }
+        public void SelectChildPanel(int index) { SelectedIndex = index; }
+    }
+}
