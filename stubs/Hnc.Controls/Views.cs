@@ -75,7 +75,18 @@ namespace Hnc.Controls.Views
             foreach (View child in children.ToList()) child.Update(flag);
         }
 
-        public virtual System.Windows.FrameworkElement GetNativeImpl() { return null; }
+        private object nativeImpl;
+
+        /// <summary>Makes the WPF element that shows the view, on first use; kept as object so the class loads without WPF.</summary>
+        protected Func<object> NativeImplFactory { get; set; }
+
+        public virtual System.Windows.FrameworkElement GetNativeImpl()
+        {
+            if (nativeImpl == null && NativeImplFactory != null) nativeImpl = NativeImplFactory();
+            return (System.Windows.FrameworkElement)nativeImpl;
+        }
+
+        protected bool HasNativeImpl { get { return nativeImpl != null; } }
 
         protected void OnInitialized() { if (Initialized != null) Initialized(this, EventArgs.Empty); }
         protected void OnUninitialized() { if (Uninitialized != null) Uninitialized(this, EventArgs.Empty); }
@@ -218,8 +229,11 @@ namespace Hnc.Controls.Views
         private readonly List<string> shownMenuTabs = new List<string>();
         private object view, oleElement;
 
+        private bool loadedOnce;
+
         public FrameWindow(Engine engine) : base(engine)
         {
+            NativeImplFactory = () => new System.Windows.Window { Title = Title, Content = View };
             MenuBar = new MenuBar(engine);
             ToolBarPanel = new Hnc.Controls.Panels.Panel(engine);
             ToolBoxPanel = new Hnc.Controls.Panels.Panel(engine);
@@ -286,7 +300,11 @@ namespace Hnc.Controls.Views
         public System.Windows.FrameworkElement View
         {
             get { return (System.Windows.FrameworkElement)view; }
-            set { view = value; }
+            set
+            {
+                view = value;
+                if (HasNativeImpl) ((System.Windows.Window)GetNativeImpl()).Content = value;
+            }
         }
 
         public bool IsFullScreen { get; set; }
@@ -294,8 +312,21 @@ namespace Hnc.Controls.Views
         /// <summary>Runs the command of a short-cut key: the stand-in binds no keys, so no key is handled.</summary>
         public bool ProcessShortCut(System.Windows.Input.KeyEventArgs e, ShortCutMode mode, bool runActor) { return false; }
 
-        public void Show() { Visible = true; }
-        public void Hide() { Visible = false; }
+        /// <summary>Shows the window; the first time, the frame is loaded.</summary>
+        public void Show()
+        {
+            Visible = true;
+            ((System.Windows.Window)GetNativeImpl()).Show();
+            if (loadedOnce) return;
+            loadedOnce = true;
+            if (Loaded != null) Loaded(this);
+        }
+
+        public void Hide()
+        {
+            Visible = false;
+            if (HasNativeImpl) ((System.Windows.Window)GetNativeImpl()).Hide();
+        }
         public void Activate() { if (Activated != null) Activated(this); }
         public void Close()
         {
@@ -303,9 +334,9 @@ namespace Hnc.Controls.Views
             if (Closing != null) Closing(this, e);
             if (e.Cancel) return;
             IsOpen = false;
+            if (HasNativeImpl) ((System.Windows.Window)GetNativeImpl()).Close();
             if (Closed != null) Closed(this);
         }
-        public void RaiseLoaded() { if (Loaded != null) Loaded(this); }
         public IntPtr GetWindowHandle() { return IntPtr.Zero; }
         public System.Windows.WindowState GetWindowState() { return WindowState; }
         public bool IsVisible() { return Visible; }
