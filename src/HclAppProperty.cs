@@ -7,6 +7,9 @@ namespace Hcl
     /// </summary>
     public class HclAppProperty
     {
+        /// <summary>The properties kept by name; each is the id of its value.</summary>
+        public enum Key : uint { FillButton = 104, OutlineButton = 105, PK_TEXT_FILL_COLOR = 106, PK_TEXT_LINE_COLOR = 108 }
+
         private readonly Dictionary<uint, object> properties = new Dictionary<uint, object>();
 
         public void SetProperty(uint id, object value)
@@ -18,6 +21,23 @@ namespace Hcl
         {
             object value;
             return properties.TryGetValue(id, out value) ? value : null;
+        }
+
+        public object GetProperty(Key key)
+        {
+            return GetProperty((uint)key);
+        }
+
+        public bool GetProperty(uint id, out int value)
+        {
+            value = 0;
+            return GetProperty(id, ref value);
+        }
+
+        public bool GetProperty(uint id, out uint value)
+        {
+            value = 0;
+            return GetProperty(id, ref value);
         }
 
         /// <summary>

@@ -20,7 +20,7 @@ namespace Hcl
             SmallImage = node.GetAttribute("image");
         }
 
-        public int ActionId { get; private set; }
+        public int ActionId { get; set; }
         public uint ParameterSetId { get; private set; }
         public int UpdateFlag { get; private set; }
         public string DlgName { get; private set; }

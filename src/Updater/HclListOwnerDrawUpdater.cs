@@ -1,7 +1,6 @@
 using System.Collections;
 using Hnc.Controls;
 using Hnc.Controls.Widgets;
-using Hnc.Frame.Support;
 using Hnc.Office.Util;
 
 namespace Hcl.Updater
@@ -25,7 +24,7 @@ namespace Hcl.Updater
 
             for (int i = 0; i < itemCount; i++)
             {
-                Data data = new Data(null, null, null);
+                Hnc.Controls.Data data = new Hnc.Controls.Data(null, null, null);
                 data.Image = Image.CreateNullImage(HclApp.ControlEngine, this.ImageWidth, this.ImageHeight);
                 data.Image.Tag = new OwnerDrawingInfo(this.OnGetGroupIndex(list.Id), data);
                 data.Image.RequestSource += new System.Windows.RoutedEventHandler(Image_RequestSource);
@@ -83,7 +82,7 @@ namespace Hcl.Updater
 
                 // Indices are collected first and the list changed in a second pass, so items are
                 // not replaced while the source is being enumerated.
-                foreach (Data data in list.ItemsSource)
+                foreach (Hnc.Controls.Data data in list.ItemsSource)
                 {
                     if (frame.IsResetOwnerDraw(this.OnGetActionId(),
                         this.OnGetGroupIndex(list.Id), itemIndex,
@@ -107,7 +106,7 @@ namespace Hcl.Updater
 
                 foreach (int i in reOwnerDrawItemIndices)
                 {
-                    Data data = list.ItemsSource.GetAt(i);
+                    Hnc.Controls.Data data = list.ItemsSource.GetAt(i);
                     if (data != null)
                     {
                         // Clearing shows a blank placeholder that redraws on demand; otherwise the

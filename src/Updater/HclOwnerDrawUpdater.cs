@@ -23,13 +23,13 @@ namespace Hcl.Updater
                 private set;
             }
 
-            public Data Data 
+            public Hnc.Controls.Data Data 
             { 
                 get; 
                 private set;
             }
 
-            public OwnerDrawingInfo(int groupIndex, Data data)
+            public OwnerDrawingInfo(int groupIndex, Hnc.Controls.Data data)
             {
                 this.GroupIndex = groupIndex;
                 this.Data = data;

@@ -9,7 +9,8 @@ namespace Hnc.Controls
     /// <summary>Where a view is placed; it changes nothing in the stand-in but is kept.</summary>
     public enum ContainerType
     {
-        Ignore, Ranges, TabPane, TabPaneMenu, HorizontalToolBarItem, VerticalToolBarItem, Menu, StatusBar, Dialog
+        Ignore, Ranges, TabPane, TabPaneMenu, HorizontalToolBarItem, VerticalToolBarItem, Menu, StatusBar, Dialog,
+        MenuButton, MenuItem, Toolbar, Tile, Statusbar = StatusBar
     }
 
     public delegate void BoolEventHandler(object sender, bool value);
@@ -225,9 +226,14 @@ namespace Hnc.Controls
 namespace Hnc.Controls
 {
     /// <summary>The attribute types of views.</summary>
-    public static class AttrType
+    public static partial class AttrType
     {
-        public enum Visibility { Visible, Hidden, Collapsed, Invisible = Hidden }
+        /// <summary>None is the visibility a view has when none is set: it is shown.</summary>
+        public enum Visibility
+        {
+            Visible, Hidden, Collapsed, Invisible = Hidden, None = Visible, Show = Visible, Enable = Visible, Hide = Hidden,
+            Disable = Hidden, Gone = Collapsed, Visibility_Visible = Visible, Visibility_Collapse = Collapsed
+        }
     }
 }
 
@@ -269,7 +275,7 @@ namespace Hnc.Controls
 namespace Hnc.Controls
 {
     /// <summary>Visual-tree helpers.</summary>
-    public static class Util
+    public static partial class Util
     {
         public static T FindChild<T>(System.Windows.DependencyObject parent) where T : System.Windows.DependencyObject
         {

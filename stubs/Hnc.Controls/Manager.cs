@@ -12,7 +12,7 @@ using Hnc.Controls.Widgets;
 
 namespace Hnc.Controls.Manager
 {
-    public enum ImageCategory { Button, Menu, Large, Small }
+    public enum ImageCategory { Button, Menu, Large, Small, Normal }
     public enum ContextMenuStyle { Normal, ContextName }
 
     /// <summary>Paths of the product: where the program, its data and its settings are.</summary>
@@ -46,7 +46,7 @@ namespace Hnc.Controls.Manager
                 return dir.EndsWith(Path.DirectorySeparatorChar.ToString()) ? dir : dir + Path.DirectorySeparatorChar;
             }
         }
-        public string SharedDataDir { get { return ExeDir; } }
+        public static string SharedDataDir { get { return ExeDir; } }
         public string SkinCursorPath { get { return Path.Combine(ExeDir, "Cursors") + Path.DirectorySeparatorChar; } }
         public string AppDataRecentDir
         {
@@ -356,12 +356,6 @@ namespace Hnc.Controls.Manager
                 return actor.Run(new RunEventArgs(engine, sender));
             }
         }
-    }
-
-    /// <summary>Sets a command's widgets' state.</summary>
-    public interface IUpdater
-    {
-        void Update(Widget widget, int flag);
     }
 
     /// <summary>

@@ -369,7 +369,7 @@ namespace Hnc.Controls.Views
 namespace Hnc.Controls.Panels
 {
     /// <summary>A panel of the frame (tool bar, tool box, status bar) loaded from the UX file.</summary>
-    public partial class Panel : Hnc.Controls.Views.View
+    public partial class Panel : Hnc.Controls.Widgets.Widget
     {
         public Panel(Engine engine) : base(engine) { }
         public bool IsAutoLoad { get; set; } = true;

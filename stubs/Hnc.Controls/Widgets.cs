@@ -132,7 +132,7 @@ namespace Hnc.Controls.Widgets
         public void SetNoList(string text) { noListText = text; }
     }
 
-    public enum TreeViewItemStyle { Normal, CheckBox }
+    public enum TreeViewItemStyle { Normal, CheckBox, TreeViewItemStyle_Field }
 
     /// <summary>A tree of items.</summary>
     public partial class TreeView : Widget

@@ -29,9 +29,9 @@ namespace HncParameterSetModule
         public void SetItemSet(long id, HncParameterSet set) { items[id] = set; }
         public void SetItemArray(long id, HncParameterArray array) { items[id] = array; }
 
-        public uint GetUInt(long id) { return (uint)Convert.ToInt64(Get(id) ?? 0); }
+        public int GetUInt(long id) { return (int)Convert.ToInt64(Get(id) ?? 0); }
         public int GetInt(long id) { return (int)Convert.ToInt64(Get(id) ?? 0); }
-        public double GetFloat(long id) { return Convert.ToDouble(Get(id) ?? 0); }
+        public float GetFloat(long id) { return Convert.ToSingle(Get(id) ?? 0); }
         public string GetString(long id) { object value = Get(id); return value == null ? null : value.ToString(); }
         public HncParameterSet GetItemSet(long id) { return Get(id) as HncParameterSet; }
         public HncParameterArray GetItemArray(long id) { return Get(id) as HncParameterArray; }

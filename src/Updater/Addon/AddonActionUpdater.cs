@@ -2,14 +2,10 @@ using Hnc.Controls;
 using Hnc.Controls.Widgets;
 using Hnc.Controls.Views;
 
-using Hnc.Controls.Widgets.Menu;
-using Hnc.Controls.Factory;
 
 using System.Windows.Threading;
 
-using Hnc.Control.Text2;
 
-using Hnc.Office.PrintInfo;
 using Hnc.Office.Util;
 
 namespace Hcl.Updater.Addon {

@@ -19,7 +19,7 @@ namespace Hcl.Updater.Chart
                         return;
                   }
 
-                  HclAppModule.HclFrame frame = HclApp.Instance.Current;
+                  Hcl.HclFrame frame = HclApp.Instance.Current;
                   if (frame == null)
                   {
                         return;

@@ -2,7 +2,6 @@ using Hnc.Controls.Widgets;
 using Hnc.Office.Util;
 using Hnc.Controls.Views;
 using static Hnc.Controls.AttrType;
-using Hnc.Control.Diagram;
 
 namespace Hcl.Updater.Chart
 {

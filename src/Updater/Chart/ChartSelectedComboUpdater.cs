@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Hnc.Controls.Widgets;
 using Hnc.Office.Util;
-using Hnc.Control.Diagram;
 
 namespace Hcl.Updater.Chart
 {
@@ -42,7 +41,7 @@ namespace Hcl.Updater.Chart
 				{
 					// The form index is stored as item data; the selection loop below casts it
 					// back to int.
-					combo.AddItem(new Data(GetChartFormString(pair.Key, pair.Value), null, pair.Key));
+					combo.AddItem(new Hnc.Controls.Data(GetChartFormString(pair.Key, pair.Value), null, pair.Key));
 				}
 			}
 

@@ -4,7 +4,6 @@ using Hnc.Controls;
 using Hnc.Controls.Widgets;
 using Hcl.Updater;
 using Hnc.Controls.Views;
-using Hnc.Control.Diagram;
 
 namespace Hcl.Updater.Chart
 {
@@ -68,7 +67,7 @@ namespace Hcl.Updater.Chart
 				int iCnt = OnGetItemCount(list.Id);
 				for (int i = 0; i < iCnt; ++i)
 				{
-					Data data = new Data((string)null, null, null);
+					Hnc.Controls.Data data = new Hnc.Controls.Data((string)null, null, null);
 					data.Image = Image.CreateNullImage(HclApp.ControlEngine, ImageWidth, ImageHeight);
 					data.Image.Tag = new OwnerDrawingInfo(OnGetGroupIndex(list.Id), data);//오너드로잉을 위해 넘김
 					data.Image.RequestSource += Image_RequestSource;
@@ -82,7 +81,7 @@ namespace Hcl.Updater.Chart
 				// Indexes are collected first and changed afterwards, so images are not replaced
 				// while ItemsSource is being enumerated.
 				ArrayList resetList = new ArrayList();
-				foreach (Data data in list.ItemsSource)
+				foreach (Hnc.Controls.Data data in list.ItemsSource)
 				{
 					if (!frame.IsResetOwnerDraw(OnGetActionId(), OnGetGroupIndex(list.Id), index, ImageWidth, ImageHeight))
 					{
@@ -103,7 +102,7 @@ namespace Hcl.Updater.Chart
 				}
 				foreach (int reset_index in resetList)
 				{
-					Data data = list.ItemsSource.GetAt(reset_index);
+					Hnc.Controls.Data data = list.ItemsSource.GetAt(reset_index);
 					if (data == null)
 						continue;
 

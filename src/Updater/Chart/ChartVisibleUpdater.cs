@@ -1,7 +1,6 @@
 using Hnc.Controls.Widgets;
 using Hnc.Controls.Views;
 using static Hnc.Controls.AttrType;
-using Hnc.Control.Diagram;
 
 namespace Hcl.Updater.Chart
 {

@@ -11,7 +11,7 @@ namespace Hcl.Updater.Chart
           /// </summary>
           protected override int OnGetSelectedIndex(string id)
           {
-            HclAppModule.HclFrame frame = HclApp.Instance.Current;
+            Hcl.HclFrame frame = HclApp.Instance.Current;
             if (frame == null)
             {
                 return -1;

@@ -1,5 +1,4 @@
 using Hnc.Controls.Widgets;
-using Hnc.Control.Diagram;
 
 namespace Hcl.Updater.Chart
 {

@@ -2,7 +2,6 @@ using Hnc.Controls.Widgets;
 using Hcl.Updater;
 
 using HncParameterSetModule;
-using Hnc.Control.Diagram;
 
 namespace Hcl.Updater.Chart
 {

@@ -8,7 +8,7 @@ namespace Hcl.Updater.Data
         /// </summary>
         protected override bool OnIsEnabled()
         {
-            HclAppModule.HclFrame frame = HclApp.Instance.Current;
+            Hcl.HclFrame frame = HclApp.Instance.Current;
             if (frame == null)
             {
                 return false;

@@ -7,7 +7,7 @@ namespace Hcl.Updater.Data
         /// </summary>
         protected override void OnUpdate(Hnc.Controls.Widgets.Widget widget, int flag)
         {
-            HclAppModule.HclFrame frame = HclApp.Instance.Current;
+            Hcl.HclFrame frame = HclApp.Instance.Current;
             if (frame == null)
             {
                 return;

@@ -10,7 +10,7 @@ namespace Hcl.Updater.Data
         /// </summary>
         protected override void OnUpdate(Hnc.Controls.Widgets.Widget widget, int flag)
         {
-            HclAppModule.HclFrame frame = HclApp.Instance.Current;
+            Hcl.HclFrame frame = HclApp.Instance.Current;
             if (frame == null)
             {
                 return;
@@ -22,7 +22,7 @@ namespace Hcl.Updater.Data
                 return;
             }
 
-            Edit edit = widget as Edit;
+            Hnc.Controls.Widgets.Edit edit = widget as Hnc.Controls.Widgets.Edit;
             if (edit == null)
             {
                 return;

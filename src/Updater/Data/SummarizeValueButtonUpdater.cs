@@ -17,7 +17,7 @@ namespace Hcl.Updater.Data
     {
         public static void SetCheck(Hnc.Controls.Widgets.Widget widget, int type)
         {
-            HclAppModule.HclFrame frame = HclApp.Instance.Current;
+            Hcl.HclFrame frame = HclApp.Instance.Current;
             if (frame == null)
             {
                 return;

@@ -2,14 +2,10 @@ namespace Hcl.Updater.DicSearch
 {
     using System;
     using System.Windows;
-    using Hnc.Controls.AttrType;
-    using Hnc.Controls.Presentation;
+    using static Hnc.Controls.AttrType;
     using Hnc.Controls.Native;
-    using Hnc.Controls.Media;
     using Hnc.Controls.Views;
     using Hnc.Controls.Widgets;
-    using Hnc.Controls.Widgets.IHTMLHandler;
-    using Hnc.Office.Controls.Native;
     using Hnc.Office.Controls.Widgets;
 
     /// <summary>

@@ -3,7 +3,7 @@ namespace Hcl.Updater.DicSearch
     using Hnc.Controls.Widgets;
     using Hnc.Controls.Native;
     using Hnc.Controls.Views;
-    using Hnc.Controls.AttrType;
+    using static Hnc.Controls.AttrType;
     using Hnc.Office.Controls.Widgets;
 
     /// <summary>

@@ -6,7 +6,7 @@ namespace Hcl.Updater.DicSearch
     using Hnc.Controls.Native;
     using Hnc.Controls.Views;
     using System.Windows.Media;
-    using Hnc.Controls.AttrType;
+    using static Hnc.Controls.AttrType;
     using Hnc.Office.Controls.Widgets;
 
     /// <summary>

@@ -1,7 +1,7 @@
 namespace Hcl.Updater.File
 {
     using System.IO;
-    using Hnc.Controls.AttrType;
+    using static Hnc.Controls.AttrType;
     using Hnc.Controls.Widgets;
 
     /// <summary>

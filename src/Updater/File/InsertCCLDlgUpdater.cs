@@ -1,9 +1,8 @@
 namespace Hcl.Updater.File
 {
     using System.Windows;
-    using Hnc.Controls.AttrType;
+    using static Hnc.Controls.AttrType;
     using Hnc.Controls.Native;
-    using Hnc.Controls.Presentation;
     using Hnc.Controls.Widgets;
 
     /// <summary>

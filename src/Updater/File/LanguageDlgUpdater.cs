@@ -1,6 +1,6 @@
 namespace Hcl.Updater.File
 {
-    using Hnc.Controls.AttrType;
+    using static Hnc.Controls.AttrType;
     using Hnc.Controls.Views;
     using Hnc.Controls.Widgets;
 

@@ -245,17 +245,17 @@ namespace Hcl.Updater.Format
             if (nFormType == 1)
             {
                 DataSource datasourceHor = HclDlgApp.DataSourceManager.GetAt("IDD_OBJ_H_Alignment");
-                foreach (Data res in datasourceHor)
+                foreach (Hnc.Controls.Data res in datasourceHor)
                 {                 
-                    combo.AddItem(new Data(res.Caption, null, null));
+                    combo.AddItem(new Hnc.Controls.Data(res.Caption, null, null));
                 }
             }
             else if (nFormType == 8 || nFormType == 16)
             {
                 DataSource datasourceVer = HclDlgApp.DataSourceManager.GetAt("IDD_OBJ_H_Alignment2");
-                foreach (Data res in datasourceVer)
+                foreach (Hnc.Controls.Data res in datasourceVer)
                 {
-                    combo.AddItem(new Data(res.Caption, null, null));
+                    combo.AddItem(new Hnc.Controls.Data(res.Caption, null, null));
                 }
             }
         }
@@ -339,17 +339,17 @@ namespace Hcl.Updater.Format
             if (nFormType == 1)
             {
                 DataSource datasourceHor = HclDlgApp.DataSourceManager.GetAt("IDD_OBJ_V_Alignment2");
-                foreach (Data res in datasourceHor)
+                foreach (Hnc.Controls.Data res in datasourceHor)
                 {
-                    combo.AddItem(new Data(res.Caption, null, null));
+                    combo.AddItem(new Hnc.Controls.Data(res.Caption, null, null));
                 }
             }
             else if (nFormType == 8 || nFormType == 16)
             {
                 DataSource datasourceVer = HclDlgApp.DataSourceManager.GetAt("IDD_OBJ_V_Alignment");
-                foreach (Data res in datasourceVer)
+                foreach (Hnc.Controls.Data res in datasourceVer)
                 {
-                    combo.AddItem(new Data(res.Caption, null, null));
+                    combo.AddItem(new Hnc.Controls.Data(res.Caption, null, null));
                 }
             }
         }
@@ -442,11 +442,11 @@ namespace Hcl.Updater.Format
             if (nCount == 0)
             {                
                 image = HclApp.ImageManager.GetImage("sm_textdirectionhorizontal.png", Hnc.Controls.Manager.ImageCategory.Button);
-                combo.AddItem(new Data(HclApp.StringManager.GetString("IDS_Horizontal"), image));
+                combo.AddItem(new Hnc.Controls.Data(HclApp.StringManager.GetString("IDS_Horizontal"), image));
                 image = HclApp.ImageManager.GetImage("sm_textdirectioneastasianvertical.png", Hnc.Controls.Manager.ImageCategory.Button);
                 // Two-entry list gets the last entry for object text; a four-entry list first
                 // drops its two chart entries, so the list ends with three.
-                combo.AddItem(new Data(HclApp.StringManager.GetString("IDS_Vertical"), image));
+                combo.AddItem(new Hnc.Controls.Data(HclApp.StringManager.GetString("IDS_Vertical"), image));
             }
 
             int chart = helper.GetSelectedChartForm();
@@ -460,7 +460,7 @@ namespace Hcl.Updater.Format
                     combo.RemoveItemAt(2);
                 }
                 image = HclApp.ImageManager.GetImage("sm_textdirectionwordartvertical.png", Hnc.Controls.Manager.ImageCategory.Button);
-                combo.AddItem(new Data(HclApp.StringManager.GetString("IDS_TextDirectionWordArtVertical"), image));
+                combo.AddItem(new Hnc.Controls.Data(HclApp.StringManager.GetString("IDS_TextDirectionWordArtVertical"), image));
             }
             else if (chart != -1 && nCount != 4)
             {
@@ -471,9 +471,9 @@ namespace Hcl.Updater.Format
                     combo.RemoveItemAt(2);
                 }
                 image = HclApp.ImageManager.GetImage("sm_textdirectionvertical.png", Hnc.Controls.Manager.ImageCategory.Button);
-                combo.AddItem(new Data(HclApp.StringManager.GetString("IDS_TextDirectionVertical"), image));
+                combo.AddItem(new Hnc.Controls.Data(HclApp.StringManager.GetString("IDS_TextDirectionVertical"), image));
                 image = HclApp.ImageManager.GetImage("sm_textdirectionvertical270.png", Hnc.Controls.Manager.ImageCategory.Button);
-                combo.AddItem(new Data(HclApp.StringManager.GetString("IDS_TextDirectionVertical270"), image));
+                combo.AddItem(new Hnc.Controls.Data(HclApp.StringManager.GetString("IDS_TextDirectionVertical270"), image));
             }
         }
 

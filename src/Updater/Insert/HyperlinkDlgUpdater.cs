@@ -1,5 +1,3 @@
-using Hnc.Action.Insert.HID;
-using Hnc.Action.Insert;
 
 namespace Hcl.Updater.Insert
 {

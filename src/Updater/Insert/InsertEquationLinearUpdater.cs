@@ -87,7 +87,7 @@ namespace Hcl.Updater.Insert
 			{
 				int itemIndex = 0;
 				{
-					foreach (Data data in list.ItemsSource)
+					foreach (Hnc.Controls.Data data in list.ItemsSource)
 					{
 						// An image is replaced only when the frame says its owner-drawn cache for
 						// this group and item is no longer valid.
@@ -157,7 +157,7 @@ namespace Hcl.Updater.Insert
 			// Builds 9 blank items whose images are drawn later on request.
 			for (int j = 0; j < m_ColCount; j++)
 			{
-				Data data = new Data(null, null, null);
+				Hnc.Controls.Data data = new Hnc.Controls.Data(null, null, null);
 				data.Caption = "";
 
 				// Image.CreateNullImage() 에서 HclApp.ControlEngine.AddImageBinary() 을 호출한다.

@@ -1,4 +1,3 @@
-using Hnc.Action.Insert.HID;
 
 namespace Hcl.Updater.Insert
 {

@@ -1,6 +1,4 @@
 using System;
-using Hnc.Action.Insert.HID;
-using Hnc.Action.Insert;
 
 namespace Hcl.Updater.Math
 {

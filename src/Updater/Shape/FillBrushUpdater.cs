@@ -495,7 +495,7 @@ namespace Hcl.Updater.Shape
                 // from 0.
                 for (int j = 0; j < arrayCount; j++)
                 {
-                    gradationStopsCombo.AddItem(new Data(strGrdientStop + (j + 1), null, j));
+                    gradationStopsCombo.AddItem(new Hnc.Controls.Data(strGrdientStop + (j + 1), null, j));
                 }
                 if (selectedIndex >= 0 && selectedIndex < arrayCount)
                     gradationStopsCombo.SelectedIndex = selectedIndex;

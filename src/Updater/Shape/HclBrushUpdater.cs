@@ -8,8 +8,6 @@ using Hnc.Controls.Manager;
 using Hnc.Office.Controls;
 using Hnc.Frame;
 using Hnc.Frame.Action;
-using Hnc.Frame.Menu;
-using Hnc.Controls.Lists;
 using Hnc.Office.Util;
 using Hnc.Controls;
 using Hcl;
@@ -803,6 +801,20 @@ namespace Hcl.Updater.Shape
    #region 간격 채움
    internal class DonCareMaker
    {
+      /// <summary>
+      /// Marks every number field of the view and of the views below it as don't-care, so a mixed
+      /// or missing value shows no number.
+      /// </summary>
+      public static void Set(Hnc.Controls.Views.View view)
+      {
+         if (view == null)
+            return;
+         INumberEditable number = view as INumberEditable;
+         if (number != null)
+            number.IsDontCare = true;
+         foreach (Hnc.Controls.Views.View child in view.Children)
+            Set(child);
+      }
    }
    #endregion
 

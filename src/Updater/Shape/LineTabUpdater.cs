@@ -1,6 +1,6 @@
 namespace Hcl.Updater.Shape
 {
-    using Hnc.Controls.AttrType;
+    using static Hnc.Controls.AttrType;
     using Hnc.Controls.Widgets;
     using Hnc.Controls.Views;
 

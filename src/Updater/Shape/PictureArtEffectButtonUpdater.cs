@@ -1,11 +1,8 @@
 using Hnc.Controls;
 using Hnc.Controls.Panels;
-using Hnc.Controls.Int;
 using Hnc.Controls.Widgets;
 using HclAppModule;
 using HclEngineWrapper;
-using Hnc.Controls.Graphics;
-using Hnc.Office.Interfaces;
 using Hnc.Controls.Views;
 
 namespace Hcl.Updater.Shape

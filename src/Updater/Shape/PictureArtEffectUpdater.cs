@@ -1,11 +1,9 @@
 using System;
 using Hnc.Controls;
-using Hnc.Frame.Skin;
 using HncBaseModule;
 using Microsoft.Win32;
 using Hnc.Controls.Widgets;
 using Hnc.Controls.Views;
-using Hnc.Controls.Databind;
 using Hnc.Controls.Panels;
 using HclEngineWrapper;
 using HclAppModule;

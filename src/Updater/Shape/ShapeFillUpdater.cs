@@ -5,16 +5,12 @@ using HclAppModule;
 using Hnc;
 using Hnc.Controls;
 using Hnc.Controls.Native;
-using Hnc.Controls.IO;
 using Hnc.Controls.Views;
 using Hnc.Controls.Widgets;
 using Hnc.Controls.Panels;
-using Hnc.Office.Controls.Picture;
 
 using Hcl;
 using Hcl.Actor;
-using Hcl.Actor.Sheet;
-using Hcl.Actor.Shape;
 using Hcl.Updater;
 
 using Visibility = Hnc.Controls.AttrType.Visibility;

@@ -33,7 +33,7 @@ namespace Hcl.Updater.Shape
             {
                 float shapeHeight = uiHelper.GetFirstShapeHeight();
                 // Truncated 36001756 / height * 100. For a height of 7200351.2 the maximum is 500.
-                spin.Max = Math.Truncate((36001756.0f / shapeHeight * 100f));
+                spin.Max = System.Math.Truncate((36001756.0f / shapeHeight * 100f));
             }
         }
     }

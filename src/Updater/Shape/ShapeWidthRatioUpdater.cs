@@ -37,7 +37,7 @@ namespace Hcl.Updater.Shape
                 float shapeWidth = uiHelper.GetFirstShapeWidth();
                 // Maximum percent is 36001756 / width * 100, truncated. For a width of 3600175.6
                 // this gives 1000. A zero width yields infinity under float division.
-                spin.Max = Math.Truncate((36001756.0f / shapeWidth * 100f));
+                spin.Max = System.Math.Truncate((36001756.0f / shapeWidth * 100f));
             }
         }
     }

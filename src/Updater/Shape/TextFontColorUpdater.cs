@@ -1,6 +1,5 @@
 using Hnc.Controls.Widgets;
 using Hnc.Office.Util;
-using Hnc.Controls.Views.CustomViews;
 using static Hnc.Controls.AttrType;
 
 

@@ -1,8 +1,7 @@
 namespace Hcl.Updater.Shape
 {
-    using Hcl.Module;
     using Hnc.Controls;
-    using Hnc.Controls.AttrType;
+    using static Hnc.Controls.AttrType;
     using Hnc.Controls.Panels;
     using Hnc.Controls.Views;
     using Hnc.Controls.Widgets;

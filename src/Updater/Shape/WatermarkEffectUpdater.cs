@@ -82,7 +82,7 @@ namespace Hcl.Updater.Shape
 
             // The match uses small tolerances because the values are floats. Brightness 0.7 and
             // contrast -0.5 tick the box, while 0.69 for example does not.
-            if (Math.Abs(fThreshold - 0.7) < 0.0001 && Math.Abs(fLumLevel - -0.5) < 0.001)
+            if (System.Math.Abs(fThreshold - 0.7) < 0.0001 && System.Math.Abs(fLumLevel - -0.5) < 0.001)
             {
                 checkButton.IsChecked = true;
                 paraSetSubEffect.Dispose();

@@ -89,7 +89,7 @@ namespace Hcl.Updater.UserCatalog
 					if (list != null)
 					{
 						int itemIndex = 0;
-						foreach (Data data in list.ItemsSource)
+						foreach (Hnc.Controls.Data data in list.ItemsSource)
 						{
 							// File-backed thumbnails are never owner-drawn, so they are left
 							// alone, but the index still advances to stay aligned.
@@ -178,7 +178,7 @@ namespace Hcl.Updater.UserCatalog
 
 				for (uint j = 0; j < uiHelper.GetUserCatalogCount((int)i); ++j)
 				{
-					Data data = new Data();
+					Hnc.Controls.Data data = new Hnc.Controls.Data();
 					data.Caption = uiHelper.GetUserCatalogItemName((int)i, (int)j);
 					if (thumb_type == Thumb_Type.ImageType)
 					{

@@ -1,11 +1,8 @@
 using HclEngineWrapper;
 
 using Hnc.Controls.Widgets;
-using Hnc.Controls.Windows;
 using Hnc.Controls.Panels;
-using Hnc.Controls.Int;
 using HclAppModule;
-using Hnc.Office.Controls.Interop;
 using Hnc.Controls.Views;
 
 namespace Hcl.Updater.View

@@ -1,7 +1,6 @@
 using Hnc.Controls.Widgets;
 using Hnc.Controls.Views;
 using Hnc.Controls;
-using Hnc.Controls.Int;
 using HclAppModule;
 using HclEngineWrapper;
 

@@ -1,0 +1,162 @@
+// Stand-in for the native engine (HclAppModule): what the UI helper, the workbook and the pivot proxies tell the updaters
+// about the selection. A value set on the proxy (SetValue) is answered; anything else answers a neutral value (nothing
+// selected, no parameter set, index 0, empty lists).
+using System.Collections.Generic;
+using HncParameterSetModule;
+
+namespace HclAppModule
+{
+    public partial class UIHelper
+    {
+        public int GetSelectedChartForm() { return GetValue<int>("SelectedChartForm"); }
+        public double GetCurrentFontSize() { return GetValue<double>("CurrentFontSize"); }
+        public uint GetUserCatalogStartImageNo(int p0) { return GetValue<uint>("UserCatalogStartImageNo[" + p0 + "]"); }
+        public uint GetUserCatalogCount(int p0) { return GetValue<uint>("UserCatalogCount[" + p0 + "]"); }
+        public bool IsEnableMathEditor() { return GetValue<bool>("EnableMathEditor"); }
+        public bool IsVtChart() { return GetValue<bool>("VtChart"); }
+        public int APivotDataFuncUpdateUI() { return default(int); }
+        public int GetCameraType() { return GetValue<int>("CameraType"); }
+        public int GetBrushType() { return GetValue<int>("BrushType"); }
+        public int GetPenBrushType() { return GetValue<int>("PenBrushType"); }
+        public int GetShapeEffectUIIndex(int p0) { return GetValue<int>("ShapeEffectUIIndex[" + p0 + "]"); }
+        public KeyValuePair<int, int> GetShapeShadowIndex() { return GetValue<KeyValuePair<int, int>>("ShapeShadowIndex"); }
+        public int GetTextBrushType(bool p0) { return GetValue<int>("TextBrushType"); }
+        public int GetTextEffectUIIndex(int p0) { return GetValue<int>("TextEffectUIIndex[" + p0 + "]"); }
+        public KeyValuePair<int, int> GetTextShadowIndex() { return GetValue<KeyValuePair<int, int>>("TextShadowIndex"); }
+        public Hnc.Controls.Widgets.TriState IsCustomTextObject() { return GetValue<Hnc.Controls.Widgets.TriState>("CustomTextObject"); }
+        public Hnc.Controls.Widgets.TriState IsOverflowTextObject() { return GetValue<Hnc.Controls.Widgets.TriState>("OverflowTextObject"); }
+        public KeyValuePair<int, bool> GetGradientBrushIndex(ParameterType p0) { return default(KeyValuePair<int, bool>); }
+        public KeyValuePair<int, int> GetShape3DRoationIndex() { return GetValue<KeyValuePair<int, int>>("Shape3DRoationIndex"); }
+        public HncParameterSet GetParameterSet(ParameterType p0, int p1, int p2) { return GetParameterSet(p0); }
+        public bool GetChartSeriesColorIndex(out int p0, out int p1) { p0 = default(int); p1 = default(int); return default(bool); }
+        public bool GetColorRef(int actionId, out uint colorRef) { colorRef = GetValue<uint>("ColorRef[" + actionId + "]"); return GetValue<bool>("HasColorRef[" + actionId + "]"); }
+        public bool GetUserCatalogOpenStatus(int p0) { return GetValue<bool>("UserCatalogOpenStatus[" + p0 + "]"); }
+        public bool Is3DChart() { return default(bool); }
+        public bool IsChartTextEnable() { return GetValue<bool>("ChartTextEnable"); }
+        public bool IsEmptyShape3DSet() { return GetValue<bool>("EmptyShape3DSet"); }
+        public bool IsEnable3DEngine() { return GetValue<bool>("Enable3DEngine"); }
+        public bool IsEnableSp3D() { return GetValue<bool>("EnableSp3D"); }
+        public bool IsPrintObjectMode() { return GetValue<bool>("PrintObjectMode"); }
+        public bool IsReloadUserCatalog() { return GetValue<bool>("ReloadUserCatalog"); }
+        public bool IsSepia(HncParameterSet p0) { return default(bool); }
+        public bool IsSupportedBevel() { return GetValue<bool>("SupportedBevel"); }
+        public double GetCurrentLineSpacing() { return GetValue<double>("CurrentLineSpacing"); }
+        public float GetFirstShapeHeight() { return GetValue<float>("FirstShapeHeight"); }
+        public float GetFirstShapeWidth() { return GetValue<float>("FirstShapeWidth"); }
+        public int GetUserCatalogThumbType(int p0) { return GetValue<int>("UserCatalogThumbType[" + p0 + "]"); }
+        public HncParameterSet GetBevelSet(ParameterType p0) { return default(HncParameterSet); }
+        public HncParameterSet GetBrushSet(bool p0) { return default(HncParameterSet); }
+        public HncParameterSet GetEffectSet(ParameterType p0) { return default(HncParameterSet); }
+        public HncParameterSet GetFormatInfoSet() { return GetValue<HncParameterSet>("FormatInfoSet"); }
+        public HncParameterSet GetImageEffectSet() { return GetValue<HncParameterSet>("ImageEffectSet"); }
+        public HncParameterSet GetNvPrSet() { return GetValue<HncParameterSet>("NvPrSet"); }
+        public HncParameterSet GetObjectsFormatSet() { return GetValue<HncParameterSet>("ObjectsFormatSet"); }
+        public HncParameterSet GetParameterSet(ParameterType p0) { return GetValue<HncParameterSet>("ParameterSet[" + p0 + "]"); }
+        public HncParameterSet GetParameterSet(int p0, int p1, int p2) { return GetValue<HncParameterSet>("ParameterSet[" + p0 + "]"); }
+        public HncParameterSet GetScene3DSet(ParameterType p0) { return default(HncParameterSet); }
+        public HncParameterSet GetSp3DSet(ParameterType p0) { return default(HncParameterSet); }
+        public HncParameterSet GetTextBrushSet() { return GetValue<HncParameterSet>("TextBrushSet"); }
+        public HncParameterSet GetTextBrushSet(bool p0) { return default(HncParameterSet); }
+        public HncParameterSet GetTransformationSet() { return GetValue<HncParameterSet>("TransformationSet"); }
+        public int ACellTypeUpdateUI() { return default(int); }
+        public int GetArrowInfoIndex() { return GetValue<int>("ArrowInfoIndex"); }
+        public int GetChartLayoutCount() { return GetValue<int>("ChartLayoutCount"); }
+        public int GetChartLayoutGroupIndex() { return GetValue<int>("ChartLayoutGroupIndex"); }
+        public int GetChartMarkerGradientStyle(bool p0) { return default(int); }
+        public int GetChartRecommendationCount() { return GetValue<int>("ChartRecommendationCount"); }
+        public int GetChartStyleCount() { return GetValue<int>("ChartStyleCount"); }
+        public int GetChartStyleIndex() { return GetValue<int>("ChartStyleIndex"); }
+        public int GetCurrentPageMarginIndex() { return GetValue<int>("CurrentPageMarginIndex"); }
+        public int GetDashStyleIndex() { return GetValue<int>("DashStyleIndex"); }
+        public int GetFillOverlayCount(int p0) { return GetValue<int>("FillOverlayCount[" + p0 + "]"); }
+        public int GetGradientBrushCount() { return GetValue<int>("GradientBrushCount"); }
+        public int GetGradientGroupType() { return GetValue<int>("GradientGroupType"); }
+        public int GetGradientStyle(bool p0) { return default(int); }
+        public int GetHatchBrushIndex() { return GetValue<int>("HatchBrushIndex"); }
+        public int GetHorizontalAlign() { return GetValue<int>("HorizontalAlign"); }
+        public int GetMarkerHatchBrushIndex() { return GetValue<int>("MarkerHatchBrushIndex"); }
+        public int GetObjectPosMode() { return GetValue<int>("ObjectPosMode"); }
+        public int GetPictrueArtEffectIndex() { return GetValue<int>("PictrueArtEffectIndex"); }
+        public int GetShapeStyleIndex() { return GetValue<int>("ShapeStyleIndex"); }
+        public int GetTextDashStyleIndex() { return GetValue<int>("TextDashStyleIndex"); }
+        public int GetTextDirection() { return GetValue<int>("TextDirection"); }
+        public int GetTextGradientGroupType() { return GetValue<int>("TextGradientGroupType"); }
+        public int GetTextGradientStyle(bool p0) { return default(int); }
+        public int GetTextHatchBrushIndex() { return GetValue<int>("TextHatchBrushIndex"); }
+        public int GetTextStyleIndex() { return GetValue<int>("TextStyleIndex"); }
+        public int GetTextThicknessIndex() { return GetValue<int>("TextThicknessIndex"); }
+        public int GetThicknessIndex() { return GetValue<int>("ThicknessIndex"); }
+        public int GetVerticalAlign() { return GetValue<int>("VerticalAlign"); }
+        public string APivotTableFieldUpdateUI() { return default(string); }
+        public string APivotTableNameUpdateUI() { return default(string); }
+        public string ASmartTableNameUpdateUI() { return default(string); }
+        public string GetCurrentFont() { return GetValue<string>("CurrentFont"); }
+        public string GetPageMarginDesc(int p0) { return GetValue<string>("PageMarginDesc[" + p0 + "]"); }
+        public string GetUserCatalogGroupName(int p0) { return GetValue<string>("UserCatalogGroupName[" + p0 + "]"); }
+        public string GetUserCatalogItemName(int p0, int p1) { return default(string); }
+        public Dictionary<int, string> GetChartFormsIndex() { return GetValue<Dictionary<int, string>>("ChartFormsIndex") ?? new Dictionary<int, string>(); }
+        public KeyValuePair<int, int> GetChangeChartIndex() { return GetValue<KeyValuePair<int, int>>("ChangeChartIndex"); }
+        public KeyValuePair<int, int> GetImageEffectIndex() { return GetValue<KeyValuePair<int, int>>("ImageEffectIndex"); }
+        public KeyValuePair<int, int> GetPictrueBrightnessIndex() { return GetValue<KeyValuePair<int, int>>("PictrueBrightnessIndex"); }
+        public KeyValuePair<int, int> GetPictrueContrastIndex() { return GetValue<KeyValuePair<int, int>>("PictrueContrastIndex"); }
+        public KeyValuePair<int, int> GetShape3DLightIndex() { return GetValue<KeyValuePair<int, int>>("Shape3DLightIndex"); }
+        public KeyValuePair<int, int> GetShape3DMaterialIndex() { return GetValue<KeyValuePair<int, int>>("Shape3DMaterialIndex"); }
+        public List<PaperInfo> GetPaperInfos(ref bool p0, ref int p1) { return default(List<PaperInfo>); }
+        public List<string> GetUndoRedoItems(bool undo) { return GetValue<List<string>>(undo ? "UndoItems" : "RedoItems") ?? new List<string>(); }
+        public System.Windows.Size GetOriginalSize(HncParameterSet p0) { return default(System.Windows.Size); }
+        public uint GetUserCatalogGroupCount() { return GetValue<uint>("UserCatalogGroupCount"); }
+        public void ReloadUserCatalogComplete() { }
+        public void SetRecentBrush(HncParameterSet p0, bool p1) { SetValue("RecentBrush", p0); }
+        public void UpdateAction(int p0, Hnc.Controls.Widgets.Widget p1) { }
+        public void UpdatePreviewAction(int p0, Hnc.Controls.Widgets.Widget p1) { }
+        /// <summary>The number field of an action: the key tells whether the selection has one value.</summary>
+        public KeyValuePair<bool, float> GetValue(int actionId) { return GetValue<KeyValuePair<bool, float>>("Value[" + actionId + "]"); }
+    }
+
+    public partial class HclDocProxy
+    {
+        public bool IsSelectionHasMemo() { return GetValue<bool>("SelectionHasMemo"); }
+        public bool IsMacroRecord() { return GetValue<bool>("MacroRecord"); }
+        public bool IsSetSheetPicture() { return GetValue<bool>("SetSheetPicture"); }
+    }
+
+    public partial class CHclPivotLayoutMgrProxy
+    {
+        public void ClearFieldAxis(int p0) { }
+        public void GetCurrentItemInfo(ref int p0, ref int p1, ref int p2) { }
+    }
+
+    public partial class CHclPivotObjProxy
+    {
+        public bool GetFieldNames(ref List<string> p0, bool p1) { return default(bool); }
+        public bool GetUsedFieldIndexes(ref List<int> p0) { return default(bool); }
+        public bool IsOLAPPivotTable() { return false; }
+    }
+
+    public partial class HclEngineProxy
+    {
+        private readonly AppPropertyProxy appProperty = new AppPropertyProxy();
+        public AppPropertyProxy GetAppProperty() { return appProperty; }
+    }
+
+    /// <summary>The engine's application properties by id.</summary>
+    public partial class AppPropertyProxy : NativeStore
+    {
+        public bool GetProperty(int id, out uint value) { value = GetValue<uint>(id.ToString()); return true; }
+        public bool GetProperty(int id, out int value) { value = GetValue<int>(id.ToString()); return true; }
+    }
+
+    /// <summary>A paper size of the printer: its name, size (logical units, 7200 an inch) and paper number.</summary>
+    public partial class PaperInfo
+    {
+        public string name;
+        public System.Windows.Size size;
+        public int number;
+    }
+
+    /// <summary>The actions that add-ons register: the action id of an add-on's widget.</summary>
+    public static partial class HclAddonActionManagerProxy
+    {
+        public static int GetActionId(string widgetId) { return 0; }
+    }
+}

@@ -1,0 +1,267 @@
+// Stand-in for the maker's UI framework (Hnc.Controls.Widgets, Hnc.Controls.Panels): the widgets and panels that the
+// updaters set (checks, spins, sliders, combos, colour buttons and pickers, tabs, grouping panels). They keep their state.
+using System;
+using System.Collections.Generic;
+using Hnc.Controls.Views;
+
+namespace Hnc.Controls.Widgets
+{
+    public interface ICheckable
+    {
+        bool? IsChecked { get; set; }
+        bool IsEnabled { get; set; }
+    }
+
+    public interface ISelectable
+    {
+        string Id { get; }
+    }
+
+    public interface ISelectEditable : ISelectable
+    {
+        int SelectedIndex { get; set; }
+    }
+
+    /// <summary>A number field; don't-care shows no number (a mixed selection).</summary>
+    public interface INumberEditable
+    {
+        double Value { get; set; }
+        bool IsDontCare { get; set; }
+    }
+
+    public interface IMultiSelectEditable
+    {
+        IList<int> SelectedIndexes { get; set; }
+    }
+
+    public enum TriState { False, True, Null }
+    public enum ColorSchemeStyle { DarkBackground, LightText, LightBackground, DarkText, Accent1, Accent2, Accent3, Accent4, Accent5, Accent6 }
+    public enum ColorInfoType { Argb, Scheme, PresetColor }
+    public enum ColorEffectType { ColorClick }
+    public enum ListItemStyle { TextStyle, ImageStyle }
+    public enum ItemsAlignType { Row, Column }
+
+    /// <summary>A colour: an ARGB value or an entry of a colour scheme, with its effects.</summary>
+    public partial class ColorInfo
+    {
+        public ColorInfo(System.Windows.Media.Color color)
+        {
+            Argb = (uint)(color.A << 24 | color.R << 16 | color.G << 8 | color.B);
+        }
+
+        public ColorInfo(ColorSchemeStyle style) { Type = ColorInfoType.Scheme; SchemeStyle = style; }
+
+        public ColorInfo(ColorInfo other)
+        {
+            Argb = other.Argb;
+            Type = other.Type;
+            SchemeStyle = other.SchemeStyle;
+            ColorSchemeRef = other.ColorSchemeRef;
+            if (other.ColorEffect != null) ColorEffect = new List<ColorEffectType>(other.ColorEffect);
+        }
+
+        public uint Argb { get; set; }
+        public ColorInfoType Type { get; set; }
+        public ColorSchemeStyle SchemeStyle { get; set; }
+        public ColorScheme ColorSchemeRef { get; set; }
+        public List<ColorEffectType> ColorEffect { get; set; }
+    }
+
+    public partial class ColorScheme { }
+
+    public partial class GradientStopData
+    {
+        public GradientStopData(ColorInfo colorInfo, double offset) { ColorInfo = colorInfo; Offset = offset; }
+        public ColorInfo ColorInfo { get; set; }
+        public double Offset { get; set; }
+        public float Alpha { get; set; }
+    }
+
+    public partial class Button : ICheckable
+    {
+        public bool IsElipsis { get; set; }
+        public int HeightMeasureResets { get; private set; }
+        public void ResetHeightMeasure() { HeightMeasureResets++; }
+    }
+
+    public partial class ColorButton : Button, IEventLocker
+    {
+        public ColorButton(Engine engine) : base(engine) { }
+        public ColorInfo ColorInfo { get; set; }
+        public bool IsEventLock { get; set; }
+    }
+
+    public partial class ColorPicker : Widget
+    {
+        public ColorPicker(Engine engine) : base(engine) { }
+        public ColorScheme ColorScheme { get; set; }
+        public ColorInfo CurrentColor { get; set; }
+        public List<ColorInfo> RecentColors { get; set; }
+        public ColorInfo[] DefaultPaletteColors { get; private set; }
+        public void SetDefaultPaletteColors(ColorInfo[] colors) { DefaultPaletteColors = colors; }
+    }
+
+    public partial class Spin : Widget, INumberEditable
+    {
+        public Spin(Engine engine) : base(engine) { }
+        private double value;
+        public double Value { get { return value; } set { this.value = value; IsDontCare = false; } }
+        public bool IsDontCare { get; set; }
+        public double Max { get; set; } = double.MaxValue;
+    }
+
+    public partial class Slider : Widget, INumberEditable
+    {
+        public Slider(Engine engine) : base(engine) { }
+        private double value;
+        public double Value { get { return value; } set { this.value = value; IsDontCare = false; } }
+        public bool IsDontCare { get; set; }
+    }
+
+    public partial class GradationSlider : Widget
+    {
+        public GradationSlider(Engine engine) : base(engine) { }
+        public GradientStopData[] GradientStops { get; private set; }
+        public int SelectedGradientStopIndex { get; set; }
+        public int MaxGradientStops { get; set; } = 10;
+        public int MinGradientStops { get; set; } = 2;
+        public int GetSelectedGradientStopIndex() { return SelectedGradientStopIndex; }
+        public void SetGradientStopsData(GradientStopData[] stops) { GradientStops = stops; }
+    }
+
+    public partial class List : ISelectEditable
+    {
+        public DataSource ItemsSource { get; set; }
+        public ItemsAlignType ItemsAlign { get; set; }
+        public ListItemStyle Style { get; set; }
+        public int ColCount { get; set; }
+        public int RowCount { get; set; }
+        public event EventHandler ExecuteContextMenu;
+        public Data GetItemAt(int index) { return index >= 0 && index < Items.Count ? Items[index] : null; }
+        public void RemoveItemAt(int index) { Items.RemoveAt(index); }
+    }
+
+    public partial class Combo : List, IEventLocker
+    {
+        public Combo(Engine engine) : base(engine) { }
+        public bool IsEventLock { get; set; }
+        /// <summary>The text shown when no item is selected.</summary>
+        public Data NoneEditableText { get; private set; }
+        public void SetNoneEditableText(Data data) { NoneEditableText = data; }
+        public int GetItemData(int index) { Data data = GetItemAt(index); return data != null && data.Tag is int ? (int)data.Tag : -1; }
+    }
+
+    public partial class SpinCombo : Combo, INumberEditable
+    {
+        public SpinCombo(Engine engine) : base(engine) { }
+        private double value;
+        public double Value { get { return value; } set { this.value = value; IsDontCare = false; } }
+        public bool IsDontCare { get; set; }
+        public double Cur { get { return Value; } set { Value = value; } }
+        public Hnc.Controls.Native.UnitType BaseUnit { get; set; }
+        public double Ratio { get; set; } = 1;
+    }
+
+    public partial class Edit : Widget
+    {
+        public Edit(Engine engine) : base(engine) { }
+        public string Text { get; set; }
+    }
+
+    public partial class Tab : Widget
+    {
+        public Tab(Engine engine) : base(engine) { }
+        public int SelectedIndex { get; set; }
+    }
+
+    public partial class TabItem : Button { public TabItem(Engine engine) : base(engine) { } }
+
+    public partial class Separator : Widget { public Separator(Engine engine) : base(engine) { } }
+
+    /// <summary>The recently used symbols.</summary>
+    public partial class SymbolItems : IDisposable
+    {
+        private readonly List<string> symbols;
+        public SymbolItems(Engine engine, List<string> symbols) { this.symbols = symbols; }
+        public int Count { get { return symbols.Count; } }
+        public void Dispose() { }
+    }
+
+    public partial class Symbol : Widget
+    {
+        public Symbol(Engine engine) : base(engine) { }
+        public SymbolItems Items { get; set; }
+        public int SelectedIndex { get; set; }
+    }
+
+    /// <summary>The list of the open document windows, by title.</summary>
+    public partial class WindowList : List
+    {
+        public WindowList(Engine engine) : base(engine) { }
+        public Dictionary<string, FrameWindow> Windows { get; private set; }
+        public void SetWindowList(Dictionary<string, FrameWindow> windows) { Windows = windows; }
+    }
+
+    public partial class Widget
+    {
+        public bool IsVisible { get { return Visibility == AttrType.Visibility.Visible; } }
+    }
+
+    public partial class TreeViewItem
+    {
+        public TreeView TreeView { get; set; }
+    }
+
+    public partial class TreeView
+    {
+        public int GetItemIndex(TreeViewItem item) { return TreeItems.IndexOf(item); }
+    }
+}
+
+namespace Hnc.Controls.Panels
+{
+    using Hnc.Controls.Widgets;
+
+    public partial class Linear : Panel
+    {
+        public Linear(Engine engine) : base(engine) { }
+        public int Count { get { return Children.Count; } }
+        public void Clear() { Children.Clear(); }
+    }
+
+    public partial class Grid : Panel { public Grid(Engine engine) : base(engine) { } }
+
+    public partial class GroupBox : Panel { public GroupBox(Engine engine) : base(engine) { } }
+
+    public partial class Expander : Panel
+    {
+        public Expander(Engine engine) : base(engine) { }
+        public List Child { get; set; }
+        public bool IsExpand { get; set; }
+    }
+
+    public partial class Scroll : Panel
+    {
+        public Scroll(Engine engine) : base(engine) { }
+        public int? DefaultHeight { get; set; }
+    }
+}
+
+namespace Hnc.Controls.Widgets
+{
+    /// <summary>The undo or redo drop-down: the actions that can be undone or redone.</summary>
+    public partial class UndoRedo : Widget
+    {
+        private readonly List<string> items = new List<string>();
+        public UndoRedo(Engine engine) : base(engine) { }
+        public List<string> GetImpl() { return items; }
+        public void AddItem(string item) { items.Add(item); }
+    }
+
+    public partial class Progress : Widget { public Progress(Engine engine) : base(engine) { } }
+
+    public partial class List
+    {
+        public List(Engine engine, DataSource source) : this(engine) { ItemsSource = source; }
+    }
+}

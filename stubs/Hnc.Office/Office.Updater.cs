@@ -1,0 +1,90 @@
+// Stand-in for the maker's office layer (Hnc.Office): the dictionary view of the search pane, and the unit and
+// parameter-set conversions that the updaters use.
+using System;
+using Hnc.Controls;
+
+namespace Hnc.Office.Controls.Widgets
+{
+    [Flags]
+    public enum DicCtrlViewStyle { None = 0, ChangeType = 1, Meaning = 2, DicIdiom = 4, ExamSentence = 8, Derivative = 16, Reference = 32 }
+
+    public partial class DicCtrl : Hnc.Controls.Widgets.Widget
+    {
+        public DicCtrl(Engine engine) : base(engine) { }
+    }
+}
+
+namespace Hnc.Office.Controls.Widgets
+{
+    public partial class DicCtrl
+    {
+        public HncOfficeModule.DicManagerProxy DicManager { get; set; }
+        public event EventHandler ExecuteContextMenu;
+        /// <summary>The selected text of the result; the stand-in shows none.</summary>
+        public System.Windows.Documents.TextSelection Selection { get { return null; } }
+    }
+
+    public partial class FontNameCombo
+    {
+        public bool IsDropDownOpen { get; set; }
+        public string Text { get; set; }
+        public int TypeIcon { get; private set; }
+        public void SetTypeIcon(int type) { TypeIcon = type; }
+    }
+}
+
+namespace Hnc.Office.Controls
+{
+    public partial class CultureFontManager
+    {
+        public System.Windows.Media.FontFamily GetFontFamily(string name) { return new System.Windows.Media.FontFamily(name); }
+    }
+}
+
+namespace Hnc.Office.Util
+{
+    using System.Linq;
+    using HncParameterSetModule;
+    using Hnc.Controls.Widgets;
+
+    /// <summary>Colours to and from the engine's colour sets (item 1: the ARGB value).</summary>
+    public static partial class ParameterSetUtil
+    {
+        public static ColorInfo ToColorInfo(this HncParameterSet set)
+        {
+            return set == null ? null : new ColorInfo(System.Windows.Media.Color.FromArgb(0, 0, 0, 0)) { Argb = (uint)set.GetUInt(1) };
+        }
+
+        public static ColorScheme ToColorScheme(this HncParameterSet set) { return set == null ? null : new ColorScheme(); }
+
+        public static HncParameterSet ToColorSchemeParameterSet(ColorScheme scheme) { return scheme == null ? null : new HncParameterSet(0); }
+    }
+
+    public enum Emu { Length }
+
+    /// <summary>A unit of the engine's lengths: EMU have 914400 to the inch.</summary>
+    public partial class Unit
+    {
+        public int Dpi { get; private set; }
+        public static Unit Create(Emu kind) { return new Unit { Dpi = 914400 }; }
+    }
+
+    public static partial class UnitConverter
+    {
+        public static float LogicalToCm(float value, float dpi) { return value / dpi * 2.54f; }
+    }
+
+    public static partial class NvPrUtil
+    {
+        /// <summary>Whether the flag item of the non-visual property set is on.</summary>
+        public static bool GetCheck(HncParameterSet set, int id) { return set != null && set.GetInt(id) != 0; }
+    }
+
+    /// <summary>The widgets that add-ons put on the ribbon: updated from their add-on action.</summary>
+    public static partial class FrameAutomationUtil
+    {
+        public static bool IsUpdateWiget(Hnc.Controls.Widgets.Widget widget) { return widget != null; }
+        public static void SetImage(Hnc.Controls.Widgets.Widget widget, int actionId) { }
+        public static void UpdateUI(Hnc.Controls.Widgets.Widget widget, int actionId) { }
+    }
+}
