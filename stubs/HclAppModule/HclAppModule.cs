@@ -446,13 +446,13 @@ namespace HclAppModule
         public string GetDownloadTempleteItemAuthor(int index) { return null; }
         public string GetDownloadTempleteItemDescription(int index) { return null; }
         public string GetDownloadTempleteItemPath(int index) { return null; }
-        public string GetDownloadTempleteItemLauncherImagePath(int index) { return null; }
+        public string GetDownloadTempleteItemLauncherImagePath(int index, int width, int height) { return null; }
         public void LoadLauncherTemplete() { }
         public int GetLauncherTempleteItemCount() { return 0; }
         public string GetLauncherTempleteItemName(int index) { return null; }
         public string GetLauncherTempleteItemDescription(int index) { return null; }
         public string GetLauncherTempleteItemPath(int index) { return null; }
-        public string GetLauncherTempleteItemImagePath(int index) { return null; }
+        public string GetLauncherTempleteItemImagePath(int index, int width, int height) { return null; }
         public void Dispose() { }
     }
 

@@ -9,7 +9,8 @@ namespace Hnc.Controls
     /// <summary>Where a view is placed; it changes nothing in the stand-in but is kept.</summary>
     public enum ContainerType
     {
-        Ignore, Ranges, TabPane, TabPaneMenu, HorizontalToolBarItem, VerticalToolBarItem, Menu, StatusBar, Dialog
+        Ignore, Ranges, vscrollTileGrid, TabPane, TabPaneMenu, HorizontalToolBarItem, VerticalToolBarItem, Menu, StatusBar, Dialog,
+        MenuButton, MenuItem, Toolbar, Tile, Statusbar = StatusBar
     }
 
     public delegate void BoolEventHandler(object sender, bool value);
@@ -225,9 +226,14 @@ namespace Hnc.Controls
 namespace Hnc.Controls
 {
     /// <summary>The attribute types of views.</summary>
-    public static class AttrType
+    public static partial class AttrType
     {
-        public enum Visibility { Visible, Hidden, Collapsed, Invisible = Hidden }
+        /// <summary>None is the visibility a view has when none is set: it is shown.</summary>
+        public enum Visibility
+        {
+            Visible, Hidden, Collapsed, Invisible = Hidden, None = Visible, Show = Visible, Enable = Visible, Hide = Hidden,
+            Disable = Hidden, Gone = Collapsed, Visibility_Visible = Visible, Visibility_Collapse = Collapsed
+        }
     }
 }
 
@@ -237,23 +243,21 @@ namespace Hnc.Controls
     public partial class Data
     {
         public Data(string caption, Image image = null) { Caption = caption; Image = image; }
-        public Data(string caption, Image image, ToolTipData toolTip) : this(caption, image) { ToolTip = toolTip; }
-        public ToolTipData ToolTip { get; set; }
         public string Caption { get; set; }
         public Image Image { get; set; }
         public object Tag { get; set; }
         public int DataSourceIndex { get; set; }
     }
 
-    /// <summary>The tool tip of an item: a title and a description.</summary>
-    public partial class ToolTipData
+    /// <summary>An item with a tool tip and a small label picture, as tiles show it.</summary>
+    public partial class ToolTipData : Data
     {
-        public string Title { get; set; }
-        public string Description { get; set; }
+        public string ToolTip { get; set; }
+        public Image LabelImage { get; set; }
     }
 
     /// <summary>A named list of items that lists and galleries show.</summary>
-    public partial class DataSource
+    public partial class DataSource : IDisposable, IEnumerable<Data>
     {
         private readonly List<Data> items = new List<Data>();
 
@@ -272,13 +276,15 @@ namespace Hnc.Controls
         public Data GetAt(int index) { return index >= 0 && index < items.Count ? items[index] : null; }
 
         public Image GetImage(int index) { Data data = GetAt(index); return data == null ? null : data.Image; }
+
+        public void Dispose() { items.Clear(); }
     }
 }
 
 namespace Hnc.Controls
 {
     /// <summary>Visual-tree helpers.</summary>
-    public static class Util
+    public static partial class Util
     {
         public static T FindChild<T>(System.Windows.DependencyObject parent) where T : System.Windows.DependencyObject
         {

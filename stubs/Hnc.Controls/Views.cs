@@ -13,6 +13,9 @@ namespace Hnc.Controls.Views
     {
         public ViewEventArgs() { AddedDatas = new List<object>(); RemovedDatas = new List<object>(); }
         public ViewEventArgs(IList<object> added) : this() { AddedDatas.AddRange(added); }
+        public ViewEventArgs(string eventName) : this() { EventName = eventName; }
+        /// <summary>What the user did to the view, e.g. "MouseDoubleClick".</summary>
+        public string EventName { get; private set; }
         public List<object> AddedDatas { get; private set; }
         public List<object> RemovedDatas { get; private set; }
     }
@@ -400,7 +403,7 @@ namespace Hnc.Controls.Views
 namespace Hnc.Controls.Panels
 {
     /// <summary>A panel of the frame (tool bar, tool box, status bar) loaded from the UX file.</summary>
-    public partial class Panel : Hnc.Controls.Views.View
+    public partial class Panel : Hnc.Controls.Widgets.Widget
     {
         public Panel(Engine engine) : base(engine) { }
         public bool IsAutoLoad { get; set; } = true;

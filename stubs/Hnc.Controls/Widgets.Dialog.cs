@@ -9,6 +9,7 @@ namespace Hnc.Controls.Widgets
     /// <summary>A widget with one selected item.</summary>
     public interface ISelectable
     {
+        string Id { get; }
         int SelectedIndex { get; set; }
     }
 

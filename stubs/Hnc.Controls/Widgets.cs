@@ -31,9 +31,12 @@ namespace Hnc.Controls.Widgets
         public event EventHandler Commanding;
 
         /// <summary>Uses the widget: raises Commanding and runs its command's actor.</summary>
-        public virtual bool Execute()
+        public virtual bool Execute() { return Execute(EventArgs.Empty); }
+
+        /// <summary>Uses the widget in the way the arguments name (e.g. a double click).</summary>
+        public bool Execute(EventArgs e)
         {
-            if (Commanding != null) Commanding(this, EventArgs.Empty);
+            if (Commanding != null) Commanding(this, e);
             if (CommandRef == null || Engine == null) return false;
             return Engine.ActorManager.Run(CommandRef.Name, null, this);
         }
@@ -68,6 +71,25 @@ namespace Hnc.Controls.Widgets
         public List(Engine engine) : base(engine) { Items = new List<Data>(); }
         public List<Data> Items { get; private set; }
         public int SelectedIndex { get; set; } = -1;
+
+        /// <summary>The items, when they come from a data source.</summary>
+        public DataSource ItemsSource
+        {
+            get { return itemsSource; }
+            set
+            {
+                itemsSource = value;
+                Items.Clear();
+                if (value != null) Items.AddRange(value);
+            }
+        }
+        private DataSource itemsSource;
+
+        /// <summary>Selecting an item also focuses it.</summary>
+        public bool ChangeSelectAsFocus { get; set; }
+
+        private Delegate keyDown;
+        public event System.Windows.Input.KeyEventHandler KeyDown { add { keyDown = Delegate.Combine(keyDown, value); } remove { keyDown = Delegate.Remove(keyDown, value); } }
     }
 
     public interface IEventLocker
@@ -132,7 +154,7 @@ namespace Hnc.Controls.Widgets
         public void SetNoList(string text) { noListText = text; }
     }
 
-    public enum TreeViewItemStyle { Normal, CheckBox }
+    public enum TreeViewItemStyle { Normal, CheckBox, TreeViewItemStyle_Field }
 
     /// <summary>A tree of items.</summary>
     public partial class TreeView : Widget
