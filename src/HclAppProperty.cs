@@ -7,11 +7,11 @@ namespace Hcl
     /// </summary>
     public class HclAppProperty
     {
-        /// <summary>The properties that the actors and updaters keep.</summary>
+        /// <summary>The properties kept by name; each is the id of its value.</summary>
         public enum Key : uint
         {
-            CellBorderColor = 1, CellBorderStyle, FillColor, TextFillColor, LINE_FILL, SHAPE_FILL, PICTURE_FILL,
-            RecentBrushPath, RecentPenPath, FillButton, OutlineButton, PK_TEXT_FILL_COLOR, PK_TEXT_LINE_COLOR
+            CellBorderColor = 1, CellBorderStyle, FillColor, TextFillColor, LINE_FILL, SHAPE_FILL, PICTURE_FILL, RecentBrushPath, RecentPenPath,
+            FillButton = 104, OutlineButton = 105, PK_TEXT_FILL_COLOR = 106, PK_TEXT_LINE_COLOR = 108
         }
 
         private readonly Dictionary<uint, object> properties = new Dictionary<uint, object>();
@@ -30,6 +30,23 @@ namespace Hcl
         {
             object value;
             return properties.TryGetValue(id, out value) ? value : null;
+        }
+
+        public object GetProperty(Key key)
+        {
+            return GetProperty((uint)key);
+        }
+
+        public bool GetProperty(uint id, out int value)
+        {
+            value = 0;
+            return GetProperty(id, ref value);
+        }
+
+        public bool GetProperty(uint id, out uint value)
+        {
+            value = 0;
+            return GetProperty(id, ref value);
         }
 
         /// <summary>

@@ -41,11 +41,13 @@ namespace Hcl.HclActors
 
         public bool Run(RunEventArgs args)
         {
+            HclFrame frame = HclApp.Instance.Current;
+            if (frame != null && frame.FrameWindow != null && frame.FrameWindow.Launcher != null && frame.FrameWindow.Launcher.IsShow() && !OnIsShowLauncher())
+                return false;
             if (!OnInit(Command))
                 return false;
 
             bool result = OnRun(args);
-            HclFrame frame = HclApp.Instance.Current;
             if (result && frame != null && frame.FrameWindow != null)
                 frame.FrameWindow.Update(OnGetUpdatePriority());
             return result;
@@ -61,6 +63,12 @@ namespace Hcl.HclActors
             }
             IsInit = true;
             return true;
+        }
+
+        /// <summary>Whether the command runs while the start screen (launcher) is shown.</summary>
+        protected virtual bool OnIsShowLauncher()
+        {
+            return false;
         }
 
         /// <summary>A widget of the current frame.</summary>

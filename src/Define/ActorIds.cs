@@ -97,10 +97,9 @@ namespace Hcl.Define
         public const int MSO_ATT_NUM_STRCODE = 20202;
     }
 
-    /// <summary>Converts between twips (1/1440 inch) and the program's unit (1/7200 inch).</summary>
-    public static class HclUnitConvDef
+    public static partial class HclUnitConvDef
     {
-        public static int TWIPS_TO_HCLUNIT(int twips) { return twips * 5; }
+        /// <summary>The program's logical unit (7200 an inch) to twips (1440 an inch).</summary>
         public static int HCLUNIT_TO_TWIPS(int unit) { return unit / 5; }
     }
 }

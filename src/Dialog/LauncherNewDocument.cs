@@ -11,7 +11,6 @@ using HCL = Hcl;
 using HCA = HclAppModule;
 using HM = Hnc.Controls.Manager;
 using HD = Hcl.Define.HclDef;
-using HMenu = Hnc.Controls.Attr.Menu;
 using Hcl.Updater;
 
 namespace Hcl.Dialog

@@ -29,8 +29,6 @@ namespace Hnc.Controls
 
     public enum ModalReturn { None = 0, OK = 1, Cancel = 2, Yes = 6, No = 7 }
 
-    public enum DialogButton { OK, OKCancel, YesNo, YesNoCancel }
-
     /// <summary>The items that describe a list's item in a parameter set.</summary>
     public static partial class DataParameterize
     {
@@ -49,17 +47,5 @@ namespace Hnc.Controls
     public static partial class HelpUtil
     {
         public static void DoDlgHelp(Engine engine, string pageKey, object p2, object p3) { }
-    }
-}
-
-namespace Hnc.Controls
-{
-    public partial class Framework
-    {
-        /// <summary>Asks with the buttons given; the answer is that of the other message boxes (MessageAnswer).</summary>
-        public int InfoMessage(string message, string caption, DialogButton buttons, object owner, int defaultResult, string checkText)
-        {
-            return InfoMessage(message, caption, buttons == DialogButton.YesNo ? (int)MessageType.YESNO : (int)MessageType.OK, owner);
-        }
     }
 }

@@ -1,6 +1,7 @@
 // Stand-in for the maker's UI framework (Hnc.Controls.Manager): the recent colours and symbols (kept in the settings
 // store, newest first) and the strings of a container.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Hnc.Controls.Manager
 {
@@ -32,12 +33,24 @@ namespace Hnc.Controls.Manager
             foreach (string item in list) IniManager.AddData(appName, section, "Item", ValueAttr, new[] { item });
         }
 
-        public void AddColor(string appName, ColorInfo color, int maxCount) { AddRecent(appName, "RecentColors", color.Argb.ToString(), maxCount); }
-        public List<string> GetRecentSymbols(string appName) { return GetRecentList(appName, "RecentSymbols"); }
+        /// <summary>Puts the colour first in the recent colours (the list GetColors reads).</summary>
+        public void AddColor(string appName, Widgets.ColorInfo color, int maxCount)
+        {
+            List<string> list = GetColors(appName).ConvertAll(c => c.Argb.ToString());
+            list.Remove(color.Argb.ToString());
+            list.Insert(0, color.Argb.ToString());
+            IniManager.Clear(appName, "RecentColors", "Color");
+            foreach (string item in list.Take(maxCount)) IniManager.AddData(appName, "RecentColors", "Color", ValueAttr, new[] { item });
+        }
 
+        /// <summary>Puts the symbols first in the recent symbols (the list the updaters read).</summary>
         public void AddRecentSymbol(string appName, List<string> symbols)
         {
-            foreach (string symbol in symbols) AddRecent(appName, "RecentSymbols", symbol, 20);
+            List<string> list = GetRecentSymbols(appName);
+            list.RemoveAll(symbols.Contains);
+            list.InsertRange(0, symbols);
+            IniManager.Clear(appName, "RecentSymbols", "Symbol");
+            foreach (string item in list.Take(20)) IniManager.AddData(appName, "RecentSymbols", "Symbol", ValueAttr, new[] { item });
         }
     }
 

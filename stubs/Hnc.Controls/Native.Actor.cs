@@ -4,23 +4,10 @@ using System;
 
 namespace Hnc.Controls.Native
 {
-    public enum UnitType { POINT, INCH, MILLIMETER, CENTIMETER, PIXEL, HWPUNIT }
-
     public static partial class UnitTypeConverter
     {
         /// <summary>Units of each type in an inch.</summary>
-        public static double PerInch(UnitType unit)
-        {
-            switch (unit)
-            {
-                case UnitType.INCH: return 1;
-                case UnitType.MILLIMETER: return 25.4;
-                case UnitType.CENTIMETER: return 2.54;
-                case UnitType.PIXEL: return 96;
-                case UnitType.HWPUNIT: return 7200;
-                default: return 72;
-            }
-        }
+        public static double PerInch(UnitType unit) { return unit == UnitType.CHAR ? 7.2 : 72; }
 
         /// <summary>A value in a unit as logical units (logicalPerInch in an inch), times the ratio.</summary>
         public static double ToLogical(double value, UnitType unit, int logicalPerInch, double ratio)
@@ -38,7 +25,7 @@ namespace Hnc.Controls.Native
 
     public static partial class DefaultPrecision
     {
-        public static int GetDefaultPrecision(UnitType unit) { return unit == UnitType.HWPUNIT || unit == UnitType.PIXEL ? 0 : 1; }
+        public static int GetDefaultPrecision(UnitType unit) { return 1; }
     }
 
     public static partial class CaptureWindowImpl
@@ -62,9 +49,6 @@ namespace Hnc.Controls.Widgets
 {
     public partial class SpinCombo
     {
-        /// <summary>The unit Cur is kept in, its precision and the ratio it is kept at.</summary>
-        public Native.UnitType BaseUnit { get; set; } = Native.UnitType.POINT;
         public int Precision { get; set; } = 1;
-        public double Ratio { get; set; } = 1;
     }
 }

@@ -52,7 +52,7 @@ namespace Hnc.Office.Util
     public static partial class ParameterSetUtil
     {
         /// <summary>The colour item (0x4001) of a colour set (0x8001).</summary>
-        public static HncParameterSet ToColorParameterSet(ColorInfo color)
+        public static HncParameterSet ToColorParameterSet(Hnc.Controls.Widgets.ColorInfo color)
         {
             if (color == null) return null;
             HncParameterSet set = new HncParameterSet(0x8001);
@@ -86,12 +86,6 @@ namespace Hnc.Office.Util
     }
 }
 
-namespace Hnc.Office.Controls.Native
-{
-    /// <summary>What the dictionary's result view shows.</summary>
-    public enum DicCtrlViewStyle { None, Meaning, ExamSentence, Derivative, DicIdiom, ChangeType, Reference }
-}
-
 namespace Hnc.Office.Controls.Manager
 {
     public partial class FontData
@@ -119,11 +113,9 @@ namespace Hnc.Office.Controls.Widgets
     }
 
     /// <summary>The dictionary's result view.</summary>
-    public partial class DicCtrl : Hnc.Controls.Widgets.Widget
+    public partial class DicCtrl
     {
         private Delegate doubleClicked;
-        public DicCtrl(Engine engine) : base(engine) { }
-        public HncOfficeModule.DicManagerProxy DicManager { get; set; }
         private object document;
         public string WordBreak { get; set; }
         public System.Windows.Documents.FlowDocument Document { get { return (System.Windows.Documents.FlowDocument)document; } set { document = value; } }
@@ -176,7 +168,6 @@ namespace HncOfficeModule
     /// <summary>The cloud drive's session: never signed in.</summary>
     public partial class NetfficeUtilProxy
     {
-        public bool FindSessionByNetfficeDriveUrl() { return false; }
         public int IsSessionValid() { return 0; }
         public int FileExists(string project, string file) { return 0; }
         public string GetNetfficeDriveOriginUrl() { return string.Empty; }
@@ -197,13 +188,8 @@ namespace HncOfficeModule
 
     public partial class DicManagerProxy
     {
-        private static DicManagerProxy instance;
-        public static DicManagerProxy GetInstance() { return instance ?? (instance = new DicManagerProxy()); }
-
         // No dictionary is installed here: the lists are empty and searches find nothing.
         private string keyword = string.Empty;
-        private Hnc.Office.Controls.Native.DicCtrlViewStyle checkState;
-        public string[] GetDicList() { return new string[0]; }
         public int GetDicCount() { return 0; }
         public string GetDicPath(int index) { return null; }
         public string GetDicPath(string title) { return null; }
@@ -216,8 +202,6 @@ namespace HncOfficeModule
         public void SetKeyword(string word) { keyword = word ?? string.Empty; }
         public string GetKeyword() { return keyword; }
         public string GetCurrentKeyword() { return keyword; }
-        public Hnc.Office.Controls.Native.DicCtrlViewStyle GetCheckState() { return checkState; }
-        public void SetCheckState(int state) { checkState = (Hnc.Office.Controls.Native.DicCtrlViewStyle)state; }
         public System.Windows.Documents.FlowDocument ToFlowDocument(object p0, object p1, object p2, bool p3) { return null; }
     }
 }

@@ -16,6 +16,19 @@ namespace Hnc.Util
     }
 }
 
+namespace Hnc.Util
+{
+    public static class EventUtil
+    {
+        /// <summary>What the user did, as the widget that raised the event names it; null when it names nothing.</summary>
+        public static string GetEventName(EventArgs e)
+        {
+            Hnc.Controls.Views.ViewEventArgs args = e as Hnc.Controls.Views.ViewEventArgs;
+            return args == null ? null : args.EventName;
+        }
+    }
+}
+
 namespace Hnc.SplashScreen
 {
     /// <summary>The start-up picture; the stand-in keeps whether it is shown.</summary>

@@ -1,4 +1,4 @@
-using Hnc.Office.Controls.Native;
+using Hnc.Office.Controls.Widgets;
 
 namespace Hcl.Actor.DicSearch
 {

@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Input;
 using Hnc.Controls;
 using Hnc.Controls.Widgets;
-using Hnc.Office.Controls.Native;
+using Hnc.Office.Controls.Widgets;
 
 namespace Hcl.Actor.DicSearch
 {

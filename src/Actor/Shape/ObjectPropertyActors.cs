@@ -52,7 +52,7 @@ namespace Hcl.Actor.Shape.ObjectPropertyActors
             if (tab != null)
                 tab.SelectedIndex = TabIndex;
 
-            Expander zone = string.IsNullOrEmpty(ZoneId) ? null : workspaceitem.Find(ZoneId, true) as Expander;
+            Hnc.Controls.Panels.Expander zone = string.IsNullOrEmpty(ZoneId) ? null : workspaceitem.Find(ZoneId, true) as Hnc.Controls.Panels.Expander;
             if (zone != null)
                 zone.IsExpand = true;
 

@@ -192,7 +192,7 @@ namespace Hcl.Actor.UserCatalog
             // Expanders are counted in child order, so index i saves the open state of the i-th
             // catalog group; the Find result is used without a null check.
             Hnc.Controls.Panels.Linear linear = panel.Find("IDC_UserCatalogLinear", true) as Hnc.Controls.Panels.Linear;
-            foreach (Hnc.Controls.Widgets.Expander expander in linear.Children)
+            foreach (Hnc.Controls.Panels.Expander expander in linear.Children)
             {
                 uiHelper.SetUserCatalogOpenStatus(index, expander.IsExpand);
                 index++;
@@ -218,7 +218,7 @@ namespace Hcl.Actor.UserCatalog
         {
             // The && short-circuits, so base.OnExecute runs only after a Yes; No or closing the
             // box returns false.
-            return HclApp.Framework.InfoMessage(HclApp.StringManager.GetString("IDS_UserCatalogConfirm", Hnc.Controls.ContainerType.MessageBox), HclApp.StringManager.GetString("IDS_UserCatalog", Hnc.Controls.ContainerType.Dialog), Hnc.Controls.DialogButton.YesNo, null, (int)Hnc.Controls.ModalReturn.None, "") == (int)Hnc.Controls.ModalReturn.Yes && base.OnExecute(set);
+            return HclApp.Framework.InfoMessage(HclApp.StringManager.GetString("IDS_UserCatalogConfirm", Hnc.Controls.ContainerType.MessageBox), HclApp.StringManager.GetString("IDS_UserCatalog", Hnc.Controls.ContainerType.Dialog), (int)Hnc.Controls.MessageType.YESNO, null, (int)Hnc.Controls.ModalReturn.None, "") == (int)Hnc.Controls.ModalReturn.Yes && base.OnExecute(set);
         }
         #endregion
     }
