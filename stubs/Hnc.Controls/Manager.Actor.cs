@@ -1,7 +1,6 @@
 // Stand-in for the maker's UI framework (Hnc.Controls.Manager): the recent colours and symbols (kept in the settings
 // store, newest first) and the strings of a container.
 using System.Collections.Generic;
-using System.Linq;
 
 namespace Hnc.Controls.Manager
 {
@@ -10,47 +9,36 @@ namespace Hnc.Controls.Manager
         private static readonly string[] ValueAttr = { "value" };
 
         /// <summary>The values of a recent list, newest first.</summary>
-        public List<string> GetRecentList(string appName, string section)
+        public List<string> GetRecentList(string appName, string section, string element = "Item")
         {
             List<string> list = new List<string>();
-            int count = IniManager.GetElementCount(appName, section, "Item");
+            int count = IniManager.GetElementCount(appName, section, element);
             for (int i = 0; i < count; i++)
             {
-                List<string> values = XmlToData(IniManager.GetElement(appName, section, "Item", i), ValueAttr);
+                List<string> values = XmlToData(IniManager.GetElement(appName, section, element, i), ValueAttr);
                 if (values != null) list.Add(values[0]);
             }
             return list;
         }
 
         /// <summary>Puts a value first in a recent list (once) and keeps at most maxCount.</summary>
-        public void AddRecent(string appName, string section, string value, int maxCount)
+        public void AddRecent(string appName, string section, string value, int maxCount, string element = "Item")
         {
-            List<string> list = GetRecentList(appName, section);
+            List<string> list = GetRecentList(appName, section, element);
             list.Remove(value);
             list.Insert(0, value);
             if (list.Count > maxCount) list.RemoveRange(maxCount, list.Count - maxCount);
-            IniManager.Clear(appName, section, "Item");
-            foreach (string item in list) IniManager.AddData(appName, section, "Item", ValueAttr, new[] { item });
+            IniManager.Clear(appName, section, element);
+            foreach (string item in list) IniManager.AddData(appName, section, element, ValueAttr, new[] { item });
         }
 
         /// <summary>Puts the colour first in the recent colours (the list GetColors reads).</summary>
-        public void AddColor(string appName, Widgets.ColorInfo color, int maxCount)
-        {
-            List<string> list = GetColors(appName).ConvertAll(c => c.Argb.ToString());
-            list.Remove(color.Argb.ToString());
-            list.Insert(0, color.Argb.ToString());
-            IniManager.Clear(appName, "RecentColors", "Color");
-            foreach (string item in list.Take(maxCount)) IniManager.AddData(appName, "RecentColors", "Color", ValueAttr, new[] { item });
-        }
+        public void AddColor(string appName, Widgets.ColorInfo color, int maxCount) { AddRecent(appName, "RecentColors", color.Argb.ToString(), maxCount, "Color"); }
 
-        /// <summary>Puts the symbols first in the recent symbols (the list the updaters read).</summary>
+        /// <summary>Puts the symbols first in the recent symbols (the list GetRecentSymbols reads).</summary>
         public void AddRecentSymbol(string appName, List<string> symbols)
         {
-            List<string> list = GetRecentSymbols(appName);
-            list.RemoveAll(symbols.Contains);
-            list.InsertRange(0, symbols);
-            IniManager.Clear(appName, "RecentSymbols", "Symbol");
-            foreach (string item in list.Take(20)) IniManager.AddData(appName, "RecentSymbols", "Symbol", ValueAttr, new[] { item });
+            foreach (string symbol in symbols) AddRecent(appName, "RecentSymbols", symbol, 20, "Symbol");
         }
     }
 

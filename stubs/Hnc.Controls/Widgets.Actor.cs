@@ -8,7 +8,7 @@ namespace Hnc.Controls.Widgets
 
     public partial class ColorInfo
     {
-        public ColorInfo(uint argb) { Argb = argb; }
+        public static ColorInfo FromArgb(uint argb) { return new ColorInfo(ColorSchemeStyle.DarkBackground) { Type = ColorInfoType.Argb, Argb = argb }; }
     }
 
     /// <summary>A gallery used: the item used (ExecuteIndex) of the chosen group and the selection.</summary>
