@@ -479,3 +479,32 @@ namespace HclAppModule
         public void Dispose() { texts.Clear(); }
     }
 }
+
+namespace HclAppModule
+{
+    public partial class HclDocProxy
+    {
+        /// <summary>What is selected in the sheet.</summary>
+        public enum SelectedObject
+        {
+            NothingContext, MultiSelection, TextShape, RandomShape, EquationObject, CoordArea, ChartObject, WordArtObject
+        }
+
+        /// <summary>The form of the selected chart.</summary>
+        public enum ChartForm
+        {
+            Barlevel = 1, BarStep, BarPolygon, BarRadar, Conicallevel, ConicalStep, ConicalPolygon, Conical3D, Pyramid,
+            Line3D, LineRadar, Side3D, Pie, Donut, Dot, OleObject
+        }
+    }
+
+    public partial class UIHelper
+    {
+        public bool IsCheckedSegmentEdtPoint(int actionId) { return GetValue<bool>("CheckedSegmentEdtPoint[" + actionId + "]"); }
+        public int GetSelectionMode() { return GetValue<int>("SelectionMode"); }
+        public bool ContainsShape() { return GetValue<bool>("Shape"); }
+        public bool ContainsPicture() { return GetValue<bool>("Picture"); }
+        public bool ContainsWordshop() { return GetValue<bool>("Wordshop"); }
+        public bool IsAllConnection() { return GetValue<bool>("AllConnection"); }
+    }
+}

@@ -212,6 +212,25 @@ namespace Hnc.Controls.Views
     public partial class Launcher : View
     {
         private bool shown;
+        private readonly Dictionary<object, Hnc.Controls.Native.LauncherPanel> bodyPanels = new Dictionary<object, Hnc.Controls.Native.LauncherPanel>();
+
+        /// <summary>The category (command) whose page is shown, and that page.</summary>
+        public string FocusedCategory { get; private set; }
+        public Hnc.Controls.Native.LauncherPanel BodyPanel { get; private set; }
+
+        public void CategoryFocus(string commandName) { FocusedCategory = commandName; }
+
+        public bool ContainBodyPanel(object bodyType) { return bodyPanels.ContainsKey(bodyType); }
+
+        /// <summary>Shows the page kept for the body type.</summary>
+        public void SetBodyPanel(object bodyType) { SetBodyPanel(bodyType, bodyPanels[bodyType]); }
+
+        public void SetBodyPanel(object bodyType, Hnc.Controls.Native.LauncherPanel panel)
+        {
+            bodyPanels[bodyType] = panel;
+            BodyPanel = panel;
+            panel.Show();
+        }
         public Launcher(Engine engine) : base(engine) { }
         public event EventHandler Closed;
         public bool IsShow() { return shown; }

@@ -114,9 +114,13 @@ namespace Hnc.Controls.Widgets
 
 namespace Hnc.Controls.Widgets
 {
-    public partial class Button
+    public partial class MenuItemBase
     {
         public Image Image { get; set; }
+    }
+
+    public partial class Button
+    {
         public string ToolTip { get; set; }
         public bool IsSubmenuOpen { get; set; }
         public bool IsClearedForMeasure { get; set; }

@@ -166,6 +166,13 @@ namespace Hnc.Office.Dlg
 
         /// <summary>The path the user picked, once the dialog closed with OK.</summary>
         public string PathName { get; set; }
+        public string DefaultFileName { get; private set; }
+        public string DefaultExt { get; private set; }
+
+        public void SetDefaultFileName(string name) { DefaultFileName = name; }
+        public void SetDefaultExt(string ext) { DefaultExt = ext; }
+        public string GetPathName() { return PathName; }
+        public int GetFileTypeIndex() { return fileTypeIndex; }
 
         protected override void OnInitDialog() { OnInit(); }
 
@@ -175,11 +182,10 @@ namespace Hnc.Office.Dlg
         public virtual void OnPasswordButton() { }
         public virtual void OnSaveOptionButton() { }
 
-        /// <summary>Adds a file type: its name and its extensions ("*.cell").</summary>
-        public void AddFilter(string name, string extensions)
+        /// <summary>Adds file types given as "name|extensions|name|extensions...".</summary>
+        public void AddFilter(string filter)
         {
-            filters.Add(name);
-            filters.Add(extensions);
+            if (!string.IsNullOrEmpty(filter)) filters.AddRange(filter.TrimEnd('|').Split('|'));
         }
 
         public string[] GetSupportedExtList() { return FileTypes.Extensions(filters.ToArray()); }

@@ -71,7 +71,7 @@ namespace Hcl.Actor.Edit
                     FileInfo info = new FileInfo(szPath);
                     if (info.Exists)
                     {
-                        hclframe.OpenDocument(szPath);
+                        hclframe.OpenDocument(szPath, 0, 0);
                     }
                     else
                     {

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Text;
-using static Hcl.Define.HclDef;
+using Hcl.Define;
 using Hnc.Controls;
 
 namespace Hcl.Actor.File
@@ -45,7 +45,7 @@ namespace Hcl.Actor.File
             string strName = System.IO.Path.GetFileName(szFullName);
             strName = System.IO.Path.ChangeExtension(strName, ".pdf");
 
-            Hcl.Dialog.NetfficeFileDlg dlg = new Hcl.Dialog.NetfficeFileDlg(HclApp.ControlEngine, Hnc.Office.Dlg.CommonNetfficeFileDlg.NetfficeDlgType.SAVE, this.Marker);
+            Hcl.Dialog.NetfficeFileDlg dlg = new Hcl.Dialog.NetfficeFileDlg(HclApp.ControlEngine, Hnc.Office.Dlg.CommonNetfficeFileDlg.NetfficeDlgType.SaveFileDlg, this.Marker);
             string strPdfFilter = HclApp.ControlEngine.StringManager.GetString("IDS_PDF_FILTER");
             dlg.AddFilter(strPdfFilter);
             dlg.SetDefaultFileName(strName);

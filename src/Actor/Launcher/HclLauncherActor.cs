@@ -41,10 +41,10 @@ namespace Hcl.Actor.Launcher
                         HclApp.ControlEngine.FrameSite.CurrentFrame.Launcher.SetBodyPanel(bodyType, new LauncherNewDocument(HclApp.ControlEngine));
                         break;
                     case LauncherBodyType.NetfficeOpen:
-                        HclApp.ControlEngine.FrameSite.CurrentFrame.Launcher.SetBodyPanel(bodyType, new LauncherNetfficePanel(HclApp.ControlEngine, CommonNetfficePanel.NetfficeType.OPEN));
+                        HclApp.ControlEngine.FrameSite.CurrentFrame.Launcher.SetBodyPanel(bodyType, new LauncherNetfficePanel(HclApp.ControlEngine, CommonNetfficePanel.NetfficeType.Open));
                         break;
                     case LauncherBodyType.NetfficeSave:
-                        HclApp.ControlEngine.FrameSite.CurrentFrame.Launcher.SetBodyPanel(bodyType, new LauncherNetfficePanel(HclApp.ControlEngine, CommonNetfficePanel.NetfficeType.SAVE));
+                        HclApp.ControlEngine.FrameSite.CurrentFrame.Launcher.SetBodyPanel(bodyType, new LauncherNetfficePanel(HclApp.ControlEngine, CommonNetfficePanel.NetfficeType.Save));
                         break;
                     case LauncherBodyType.ContentsDownload:
                         HclApp.ControlEngine.FrameSite.CurrentFrame.Launcher.SetBodyPanel(bodyType, new HcellContentsDownloadPanel(HclApp.ControlEngine));

@@ -14,7 +14,7 @@ namespace Hcl.Actor.Tool
 
         public bool Run(RunEventArgs args)
         {
-            IxladorContentsDownloadDlg dlg = new IxladorContentsDownloadDlg(HclDlgApp.ControlEngine);
+            HcellContentsDownloadDlg dlg = new HcellContentsDownloadDlg(HclDlgApp.ControlEngine);
             dlg.ShowDialog();
             dlg.Dispose();
             dlg = null;

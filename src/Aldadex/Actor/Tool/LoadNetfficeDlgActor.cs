@@ -46,7 +46,7 @@ namespace Hcl.Actor.Tool
             Engine engine = HclDlgApp.ControlEngine;
 
             // netffice 파일 열기 다이얼로그.
-            Hcl.Dialog.NetfficeFileDlg dlg = new Hcl.Dialog.NetfficeFileDlg(engine, Hnc.Office.Dlg.CommonNetfficeFileDlg.NetfficeDlgType.OPEN, this.Marker);
+            Hcl.Dialog.NetfficeFileDlg dlg = new Hcl.Dialog.NetfficeFileDlg(engine, Hnc.Office.Dlg.CommonNetfficeFileDlg.NetfficeDlgType.OpenFileDlg, this.Marker);
             // The "all files" filter is added first, so it sits ahead of the format filters in the
             // list.
             string allFilter = engine.StringManager.GetString("IDS_FILE_FILTER_ALL");

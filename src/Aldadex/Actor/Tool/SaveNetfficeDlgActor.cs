@@ -70,7 +70,7 @@ namespace Hcl.Actor.Tool
             }
 
             // netffice 파일 저장 다이얼로그
-            Hcl.Dialog.NetfficeFileDlg dlg = new Hcl.Dialog.NetfficeFileDlg(engine, Hnc.Office.Dlg.CommonNetfficeFileDlg.NetfficeDlgType.SAVE, this.Marker);
+            Hcl.Dialog.NetfficeFileDlg dlg = new Hcl.Dialog.NetfficeFileDlg(engine, Hnc.Office.Dlg.CommonNetfficeFileDlg.NetfficeDlgType.SaveFileDlg, this.Marker);
             string saveFilter = HclUtilProxy.GetSaveFilter();
             dlg.AddFilter(saveFilter);
             dlg.SetDefaultFileName(filename);
