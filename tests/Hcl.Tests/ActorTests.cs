@@ -53,6 +53,23 @@ namespace Hcl.Tests
         }
 
         [Fact]
+        public void DeleteNonFileKeepsOnlyExistingRecentFilesOfThisApp()
+        {
+            Hnc.Controls.Manager.RecentManager recent = HclApp.ControlEngine.RecentManager;
+            string app = HclApp.PathManager.AppName, existing = System.IO.Path.GetTempFileName();
+            recent.ClearRecentFileList();
+            recent.AddRecentFileList(new Hnc.Controls.Manager.RecentFileData { AppName = app, PathName = existing });
+            recent.AddRecentFileList(new Hnc.Controls.Manager.RecentFileData { AppName = app, PathName = existing + ".gone" });
+            recent.AddRecentFileList(new Hnc.Controls.Manager.RecentFileData { AppName = "Other", PathName = existing + ".other" });
+
+            Assert.True(HclApp.ActorManager.Run("DeleteNonFile", marker));
+
+            string[] kept = recent.GetRecentFileListInfos().Select(r => r.PathName).OrderBy(p => p).ToArray();
+            Assert.Equal(new[] { existing, existing + ".other" }, kept);
+            System.IO.File.Delete(existing);
+        }
+
+        [Fact]
         public void FillColourRunsWithThePickedColourAndNotWithout()
         {
             ColorPicker picker = new ColorPicker(HclApp.ControlEngine);
