@@ -130,10 +130,12 @@ namespace Hnc.Office.Controls.Widgets
 
 namespace Hnc.Office.Dlg
 {
-    /// <summary>The cloud drive's sign-in page: nobody signs in here.</summary>
+    /// <summary>The cloud drive's sign-in page: nobody signs in here, so it always closes refused.</summary>
     public partial class NetfficeLoginWebViewDlg : Hnc.Controls.Dialog
     {
         public NetfficeLoginWebViewDlg(Engine engine) : base(engine, null) { }
+
+        protected override void OnOK() { OnCancel(); }
     }
 
     public partial class WebQnADlg : Hnc.Controls.Dialog
