@@ -135,8 +135,10 @@ namespace Hnc.Controls.Views
         public void Close()
         {
             IsOpen = false;
-            if (wpfClosed != null) ((System.Windows.RoutedEventHandler)wpfClosed)(this, null);
+            if (wpfClosed != null) RaiseClosed();
         }
+
+        private void RaiseClosed() { ((System.Windows.RoutedEventHandler)wpfClosed)(this, null); }
     }
 
     /// <summary>A side pane of the frame, made by the workspace factory.</summary>

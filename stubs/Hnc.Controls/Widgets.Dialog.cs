@@ -49,9 +49,12 @@ namespace Hnc.Controls.Widgets
                 string newText = value ?? string.Empty;
                 if (newText == text) return;
                 text = newText;
-                if (textChanged != null) ((System.Windows.Controls.TextChangedEventHandler)textChanged)(this, null);
+                if (textChanged != null) RaiseTextChanged();
             }
         }
+
+        /// <summary>Kept apart from Text, so that Text runs where WPF's assemblies are absent.</summary>
+        private void RaiseTextChanged() { ((System.Windows.Controls.TextChangedEventHandler)textChanged)(this, null); }
 
         public string SelectedText { get; set; } = string.Empty;
         public int CaretIndex { get; set; }

@@ -89,5 +89,29 @@ namespace Hcl.Tests
                 File.WriteAllText(view, original);
             }
         }
+    
+        [Fact]
+        public void PdfOptionsChosenOnOkAreRememberedForTheNextSave()
+        {
+            using (Hcl.FileDialog.HclFileSaveAsPdfOptionDialog dlg = new Hcl.FileDialog.HclFileSaveAsPdfOptionDialog(HclApp.ControlEngine, null))
+            {
+                Hnc.Controls.Dialog.User = d =>
+                {
+                    ((ISelectable)d.Find("IDC_Quality", true)).SelectedIndex = 2;
+                    ((Check)d.Find("IDC_HiddenSheet", true)).IsChecked = true;
+                    ((ITextable)d.Find("IDC_EndPage", true)).Text = "7";
+                    return true;
+                };
+                try { Assert.True(dlg.ShowDialog() == true); }
+                finally { Hnc.Controls.Dialog.User = null; }
+            }
+
+            System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, string>> options =
+                new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, string>>();
+            ((Hnc.Office.Util.OfficeRecentManager)HclApp.ControlEngine.RecentManager).GetSaveAsPdfOption(ref options);
+            Assert.Contains(new System.Collections.Generic.KeyValuePair<string, string>("Quality", "2"), options);
+            Assert.Contains(new System.Collections.Generic.KeyValuePair<string, string>("HiddenSheet", "True"), options);
+            Assert.Contains(new System.Collections.Generic.KeyValuePair<string, string>("EndPage", "7"), options);
+        }
     }
 }
