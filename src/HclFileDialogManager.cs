@@ -55,13 +55,19 @@ namespace Hcl
             return true;
         }
 
+        private static ExplorerStyleFileDlg CreateDialog(ExplorerStyleFileDlg.DIALOG_TYPE type, string title, string filter, int filterIndex)
+        {
+            ExplorerStyleFileDlg dlg = new ExplorerStyleFileDlg(type, HclApp.Framework);
+            dlg.SetTitle(title);
+            dlg.SetFilter(filter);
+            dlg.SetFilterIndex(filterIndex);
+            return dlg;
+        }
+
         public static bool GetOpenFilename(ref List<string> pathList, ref uint openAttr, HclMarker marker, IntPtr parentHwnd,
             string fileFilter, int filterIndex, string dialogTitle, bool allowMultiSelect)
         {
-            ExplorerStyleFileDlg dlg = new ExplorerStyleFileDlg(ExplorerStyleFileDlg.DIALOG_TYPE.DIALOG_TYPE_OPEN, HclApp.Framework);
-            dlg.SetTitle(dialogTitle);
-            dlg.SetFilter(fileFilter);
-            dlg.SetFilterIndex(filterIndex);
+            ExplorerStyleFileDlg dlg = CreateDialog(ExplorerStyleFileDlg.DIALOG_TYPE.DIALOG_TYPE_OPEN, dialogTitle, fileFilter, filterIndex);
             dlg.SetMultiSelect(allowMultiSelect);
             if (dlg.ShowDialog(parentHwnd) != true)
                 return false;
@@ -79,10 +85,7 @@ namespace Hcl
         public static bool GetSaveAsFilename(ref string path, ref uint saveAttr, ref int filterIndex, HclMarker marker, IntPtr parentHwnd,
             string initialFileName, string fileFilter, string dialogTitle)
         {
-            ExplorerStyleFileDlg dlg = new ExplorerStyleFileDlg(ExplorerStyleFileDlg.DIALOG_TYPE.DIALOG_TYPE_SAVE, HclApp.Framework);
-            dlg.SetTitle(dialogTitle);
-            dlg.SetFilter(fileFilter);
-            dlg.SetFilterIndex(filterIndex);
+            ExplorerStyleFileDlg dlg = CreateDialog(ExplorerStyleFileDlg.DIALOG_TYPE.DIALOG_TYPE_SAVE, dialogTitle, fileFilter, filterIndex);
             dlg.SetFileName(initialFileName);
             if (dlg.ShowDialog(parentHwnd) != true)
                 return false;

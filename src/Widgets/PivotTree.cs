@@ -64,10 +64,5 @@ namespace Hcl.Widgets
             int index = TreeItems.IndexOf(item);
             return index >= 0 && index + 1 < TreeItems.Count ? TreeItems[index + 1] : null;
         }
-
-        public int GetItemIndex(TreeViewItem item)
-        {
-            return TreeItems.IndexOf(item);
-        }
     }
 }
