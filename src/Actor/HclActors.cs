@@ -44,7 +44,7 @@ namespace Hcl.HclActors
             HclFrame frame = HclApp.Instance.Current;
             if (frame != null && frame.FrameWindow != null && frame.FrameWindow.Launcher != null && frame.FrameWindow.Launcher.IsShow() && !OnIsShowLauncher())
                 return false;
-            if (!OnInit(Command))
+            if (!OnInit(Command ?? (args == null ? null : args.Command as HclCommand)))
                 return false;
 
             bool result = OnRun(args);

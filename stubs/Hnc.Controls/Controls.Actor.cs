@@ -25,6 +25,8 @@ namespace Hnc.Controls
         /// <summary>Set while the command is previewed (hover); null for a real run.</summary>
         public object PreviewDatas { get; private set; }
         public object[] AddedDatas { get; private set; }
+        /// <summary>The command run.</summary>
+        public Command Command { get; set; }
     }
 
     public enum ModalReturn { None = 0, OK = 1, Cancel = 2, Yes = 6, No = 7 }

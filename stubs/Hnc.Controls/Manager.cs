@@ -332,14 +332,25 @@ namespace Hnc.Controls.Manager
             }
         }
 
+        /// <summary>The actor of a command of the table that has no class of its own: it runs the command's action.</summary>
+        public const string DefaultActorName = "HclAppModuleActor";
+
         public IActor Create(string name, object marker = null)
         {
             if (string.IsNullOrEmpty(name)) return null;
             Type type = FindType(name + "Actor", typeof(IActor));
+            if (type == null && GetCommand(name) != null) type = FindType(DefaultActorName, typeof(IActor));
             if (type == null) return null;
             IActor actor = (IActor)Activator.CreateInstance(type, true);
             if (MarkerSetter != null) MarkerSetter.SetMarker(actor, marker);
             return actor;
+        }
+
+        /// <summary>The command of the frame engine's table with the name, or null.</summary>
+        private Command GetCommand(string name)
+        {
+            Hnc.Frame.FrameEngine frameEngine = engine.FrameSite as Hnc.Frame.FrameEngine;
+            return frameEngine == null || frameEngine.CommandManager == null ? null : frameEngine.CommandManager.GetCommand(name);
         }
 
         public bool Run(string name, object marker = null) { return Run(name, marker, null); }
@@ -349,11 +360,17 @@ namespace Hnc.Controls.Manager
         /// <summary>Runs the command's actor for the widget that asked for it.</summary>
         public bool Run(string name, object marker, object sender)
         {
+            return Run(name, marker, sender, CommandType.None, null);
+        }
+
+        /// <summary>Runs the command's actor with how it was started and the data the widget adds.</summary>
+        public bool Run(string name, object marker, object sender, CommandType commandType, object[] addedDatas)
+        {
             IActor actor = Create(name, marker);
             if (actor == null) return false;
             using (actor)
             {
-                return actor.Run(new RunEventArgs(engine, sender));
+                return actor.Run(new RunEventArgs(engine, sender, commandType, null, addedDatas) { Command = GetCommand(name) });
             }
         }
     }

@@ -33,12 +33,16 @@ namespace Hnc.Controls.Widgets
         /// <summary>Uses the widget: raises Commanding and runs its command's actor.</summary>
         public virtual bool Execute() { return Execute(EventArgs.Empty); }
 
-        /// <summary>Uses the widget in the way the arguments name (e.g. a double click).</summary>
+        /// <summary>How the widget starts its command (the UX node's commandType; a list starts it as List).</summary>
+        public CommandType CommandType { get; set; }
+
+        /// <summary>Uses the widget in the way the arguments name (e.g. a double click), with the data they add.</summary>
         public bool Execute(EventArgs e)
         {
             if (Commanding != null) Commanding(this, e);
             if (CommandRef == null || Engine == null) return false;
-            return Engine.ActorManager.Run(CommandRef.Name, null, this);
+            ViewEventArgs view = e as ViewEventArgs;
+            return Engine.ActorManager.Run(CommandRef.Name, null, this, CommandType, view == null ? null : view.AddedDatas.ToArray());
         }
     }
 
@@ -68,7 +72,7 @@ namespace Hnc.Controls.Widgets
     /// <summary>A list of items with one selected.</summary>
     public partial class List : Widget
     {
-        public List(Engine engine) : base(engine) { Items = new List<Data>(); }
+        public List(Engine engine) : base(engine) { Items = new List<Data>(); CommandType = CommandType.List; }
         public List<Data> Items { get; private set; }
         public int SelectedIndex { get; set; } = -1;
 

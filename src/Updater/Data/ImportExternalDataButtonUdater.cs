@@ -3,7 +3,7 @@ namespace Hcl.Updater.Data
     /// <summary>
     /// Adds no behaviour of its own; everything comes from the base updater.
     /// </summary>
-    class ImportExternalDataButtonUdater : HclUpdater
+    class ImportExternalDataButtonUpdater : HclUpdater
     {
     }
 }

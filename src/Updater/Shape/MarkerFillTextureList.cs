@@ -7,7 +7,7 @@ namespace Hcl.Updater.Shape
     /// <summary>
     /// Adds nothing, so it behaves exactly as its base for the marker texture list.
     /// </summary>
-    class MarkerFillTextureList : FillTextureListUpdater
+    class MarkerFillTextureListUpdater : FillTextureListUpdater
     {
     }
 }
