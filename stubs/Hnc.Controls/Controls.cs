@@ -6,11 +6,11 @@ using Hnc.Controls.Manager;
 
 namespace Hnc.Controls
 {
-    /// <summary>Where a view is placed; it changes nothing in the stand-in but is kept.</summary>
+    /// <summary>Where a view is placed; the context menu of a container type has its name as id.</summary>
     public enum ContainerType
     {
-        Ignore, Ranges, vscrollTileGrid, TabPane, TabPaneMenu, HorizontalToolBarItem, VerticalToolBarItem, Menu, StatusBar, Dialog,
-        MenuButton, MenuItem, Toolbar, Tile, Statusbar = StatusBar, BigButton, MessageBox
+        Ignore, Ranges, vscrollTileGrid, TabPane, TabPaneMenu, HorizontalToolBarItem, VerticalToolBarItem, Menu, Dialog,
+        MenuButton, MenuItem, Toolbar, Tile, BigButton, Statusbar, MessageBox
     }
 
     public delegate void BoolEventHandler(object sender, bool value);
@@ -266,6 +266,7 @@ namespace Hnc.Controls
         public Engine Engine { get; private set; }
         public string Id { get; set; }
         public int Count { get { return items.Count; } }
+        internal List<Data> Items { get { return items; } }
 
         public void Add(Data data)
         {

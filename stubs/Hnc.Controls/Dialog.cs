@@ -121,21 +121,56 @@ namespace Hnc.Controls
             return views;
         }
 
-        private static View MakeView(Engine engine, XmlNode node)
+        /// <summary>
+        /// The view of an element: the frame engine's loader registered for its name makes it, else the widget class
+        /// it names, with its attributes and child views; then it is initialised.
+        /// </summary>
+        public static View MakeView(Engine engine, XmlNode node)
         {
             if (node.NodeType != XmlNodeType.Element) return null;
-            Type type = ActorManager.FindType(node.Name, typeof(View));
-            if (type == null) return null;
-            View view = (View)Activator.CreateInstance(type, engine);
-            XmlAttribute id = node.Attributes["id"], caption = node.Attributes["caption"];
-            if (id != null) view.Id = id.Value;
-            if (caption != null) view.Caption = caption.Value;
-            foreach (XmlNode child in node.ChildNodes)
+            Hnc.Frame.FrameEngine frameEngine = engine.FrameSite as Hnc.Frame.FrameEngine;
+            View view = frameEngine == null ? null : frameEngine.UxXmlLoader.LoadRegistered(node);
+            if (view == null)
             {
-                View childView = MakeView(engine, child);
-                if (childView != null) view.Add(childView);
+                Type type = ActorManager.FindType(node.Name, typeof(View));
+                if (type == null) return null;
+                view = (View)Activator.CreateInstance(type, engine);
+                SetAttributes(view, node);
+                foreach (XmlNode child in node.ChildNodes)
+                {
+                    View childView = MakeView(engine, child);
+                    if (childView != null) view.Add(childView);
+                }
             }
+            view.RaiseInitialized();
             return view;
+        }
+
+        /// <summary>
+        /// Sets what an element's attributes name: id, caption, the command a widget is bound to, and any other
+        /// property of the view by its name (ToolBoxId, ItemStyle, CommandType, ContainerType...).
+        /// </summary>
+        public static void SetAttributes(View view, XmlNode node)
+        {
+            foreach (XmlAttribute attr in node.Attributes)
+            {
+                if (attr.Name == "id") view.Id = attr.Value;
+                else if (attr.Name == "caption") view.Caption = attr.Value;
+                else if (attr.Name == "command")
+                {
+                    Hnc.Frame.FrameEngine frameEngine = view.Engine == null ? null : view.Engine.FrameSite as Hnc.Frame.FrameEngine;
+                    Widgets.Widget widget = view as Widgets.Widget;
+                    if (widget != null && frameEngine != null) widget.CommandRef = frameEngine.CommandManager.GetCommand(attr.Value);
+                }
+                else
+                {
+                    System.Reflection.PropertyInfo property = view.GetType().GetProperty(attr.Name);
+                    if (property == null || !property.CanWrite) continue;
+                    Type type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
+                    property.SetValue(view, type.IsEnum ? Enum.Parse(type, attr.Value)
+                        : Convert.ChangeType(attr.Value, type, System.Globalization.CultureInfo.InvariantCulture));
+                }
+            }
         }
 
         public static View Find(List<View> views, string id, bool descendant)

@@ -432,7 +432,14 @@ namespace Hnc.Controls.Manager
 
         public ContextMenu OpenMenu { get; private set; }
 
-        public ContextMenu Load(string id, bool cache = true) { return new ContextMenu(engine) { Id = id }; }
+        /// <summary>The context menu of the UX file with the id, with its items.</summary>
+        public ContextMenu Load(string id, bool cache = true)
+        {
+            ContextMenu menu = new ContextMenu(engine) { Id = id };
+            Hnc.Frame.FrameEngine frameEngine = engine.FrameSite as Hnc.Frame.FrameEngine;
+            if (frameEngine != null) frameEngine.UxXmlLoader.LoadChildren(menu, "ContextMenu", id);
+            return menu;
+        }
 
         public void Open(string id, Widget owner, Widget target, bool keyboard)
         {
@@ -442,8 +449,11 @@ namespace Hnc.Controls.Manager
         /// <summary>Opens the context menu of a container type at a point.</summary>
         public void Open(int containerType, double x, double y) { Open(Load(((ContainerType)containerType).ToString()), null, null); }
 
+        /// <summary>Opens the menu for the widget that owns it and the one it acts on; its items run with both.</summary>
         public void Open(ContextMenu menu, object owner, object target)
         {
+            menu.AddedDatas = new[] { owner, target };
+            menu.IsOpen = true;
             OpenMenu = menu;
         }
     }

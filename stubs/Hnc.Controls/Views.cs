@@ -94,6 +94,20 @@ namespace Hnc.Controls.Views
         protected void OnInitialized() { if (Initialized != null) Initialized(this, EventArgs.Empty); }
         protected void OnUninitialized() { if (Uninitialized != null) Uninitialized(this, EventArgs.Empty); }
 
+        /// <summary>Raises the view's named event on the handlers that the frame engine keeps for its id.</summary>
+        internal void RaiseFrameEvent(string eventName, EventArgs e)
+        {
+            Hnc.Frame.FrameEngine frameEngine = Engine == null ? null : Engine.FrameSite as Hnc.Frame.FrameEngine;
+            if (frameEngine != null && Id != null) frameEngine.FrameManager.RaiseEvent(Id, eventName, this, e);
+        }
+
+        /// <summary>The view was made from its UX node: Initialized, for the view and for its id.</summary>
+        internal void RaiseInitialized()
+        {
+            OnInitialized();
+            RaiseFrameEvent("Initialized", EventArgs.Empty);
+        }
+
         public void Dispose()
         {
             Dispose(true);
@@ -104,6 +118,12 @@ namespace Hnc.Controls.Views
         {
             Hnc.Controls.Widgets.Widget widget = this as Hnc.Controls.Widgets.Widget;
             if (disposing && widget != null && Engine != null && Engine.UpdaterManager != null) Engine.UpdaterManager.Unregister(widget);
+            if (disposing && !disposed)
+            {
+                foreach (View child in children.ToList()) child.Dispose();
+                OnUninitialized();
+                RaiseFrameEvent("Uninitialized", EventArgs.Empty);
+            }
             disposed = true;
         }
     }
@@ -115,6 +135,8 @@ namespace Hnc.Controls.Views
 
         public Hnc.Controls.Widgets.IContextMenuable ContextMenuableTarget { get; set; }
         public bool IsOpen { get; set; }
+        /// <summary>What the menu was opened for (its owner and target): its items run with them.</summary>
+        public object[] AddedDatas { get; set; }
         private Delegate wpfClosed;
         public event System.Windows.RoutedEventHandler Closed { add { wpfClosed = Delegate.Combine(wpfClosed, value); } remove { wpfClosed = Delegate.Remove(wpfClosed, value); } }
 
@@ -258,11 +280,12 @@ namespace Hnc.Controls.Views
         public FrameWindow(Engine engine) : base(engine)
         {
             NativeImplFactory = () => new System.Windows.Window { Title = Title, Content = View };
-            MenuBar = new MenuBar(engine);
-            ToolBarPanel = new Hnc.Controls.Panels.Panel(engine);
-            ToolBoxPanel = new Hnc.Controls.Panels.Panel(engine);
-            StatusBarPanel = new Hnc.Controls.Panels.Panel(engine);
-            Launcher = new Launcher(engine);
+            MenuBar = new MenuBar(engine) { Id = "IDC_MenuBar" };
+            ToolBarPanel = new Hnc.Controls.Panels.Panel(engine) { Id = "IDC_ToolBar" };
+            ToolBoxPanel = new Hnc.Controls.Panels.Panel(engine) { Id = "IDC_ToolBox" };
+            StatusBarPanel = new Hnc.Controls.Panels.Panel(engine) { Id = "IDC_StatusBar" };
+            Launcher = new Launcher(engine) { Id = "IDC_Launcher" };
+            foreach (View panel in new View[] { MenuBar, ToolBarPanel, ToolBoxPanel, StatusBarPanel, Launcher }) Add(panel);
             WorkspaceManager = new Hnc.Controls.Manager.WorkspaceManager();
             ToolAreaExpanded = true;
         }
@@ -336,13 +359,22 @@ namespace Hnc.Controls.Views
         /// <summary>Runs the command of a short-cut key: the stand-in binds no keys, so no key is handled.</summary>
         public bool ProcessShortCut(System.Windows.Input.KeyEventArgs e, ShortCutMode mode, bool runActor) { return false; }
 
-        /// <summary>Shows the window; the first time, the frame is loaded.</summary>
+        /// <summary>A view of the frame's panels, or of its panes.</summary>
+        public override View Find(string id, bool descendant)
+        {
+            return base.Find(id, descendant) ?? WorkspaceManager.Find(id, descendant);
+        }
+
+        /// <summary>Shows the window; the first time, the panels that load themselves are loaded and the frame is loaded.</summary>
         public void Show()
         {
             Visible = true;
             ((System.Windows.Window)GetNativeImpl()).Show();
             if (loadedOnce) return;
             loadedOnce = true;
+            if (ToolBoxPanel.IsAutoLoad) ToolBoxPanel.LoadCurrent(MenuBar.GetDefaultToolBoxId());
+            foreach (Hnc.Controls.Panels.Panel panel in new[] { ToolBarPanel, StatusBarPanel })
+                if (panel.IsAutoLoad) panel.LoadCurrent();
             if (Loaded != null) Loaded(this);
         }
 
@@ -387,6 +419,8 @@ namespace Hnc.Controls.Views
             if (!select) return;
             if (!keepLast) LastMenuTabId = SelectedMenuTabId;
             SelectedMenuTabId = id ?? string.Empty;
+            MainMenuItem tab = FindMenuItem(SelectedMenuTabId);
+            if (tab != null && ToolBoxPanel.IsAutoLoad) ToolBoxPanel.LoadCurrent(tab.ToolBoxId);
             if (MenuTabChanged != null) MenuTabChanged(this, EventArgs.Empty);
         }
 
@@ -430,7 +464,13 @@ namespace Hnc.Controls.Panels
         public bool IsAutoLoad { get; set; } = true;
         public string CurrentStatusBarId { get; set; }
         public string LoadedId { get; private set; }
-        public void LoadCurrent(string id = null) { LoadedId = id ?? Id; }
+        /// <summary>Loads the panel of the UX file with the id (its own id when none is given) in place of what it shows.</summary>
+        public void LoadCurrent(string id = null)
+        {
+            LoadedId = id ?? Id;
+            Hnc.Frame.FrameEngine frameEngine = Engine == null ? null : Engine.FrameSite as Hnc.Frame.FrameEngine;
+            if (frameEngine != null) frameEngine.UxXmlLoader.LoadChildren(this, "Panel", LoadedId);
+        }
         public bool ShowContextMenu { get; private set; }
         public void SetShowContextMenu(bool show) { ShowContextMenu = show; }
     }

@@ -86,9 +86,17 @@ namespace Hnc.Controls.Views
     {
         public enum UpdatePriority { Min, Normal, Max }
 
-        /// <summary>The priority of the last update asked for; the widgets update at idle time.</summary>
+        /// <summary>The priority of the last update asked for.</summary>
         public UpdatePriority? PendingUpdate { get; private set; }
-        public void Update(UpdatePriority priority) { PendingUpdate = priority; }
+
+        /// <summary>Updates the frame's widgets, then runs the actor-update handlers once.</summary>
+        public void Update(UpdatePriority priority)
+        {
+            PendingUpdate = priority;
+            Update(-1);
+            Hnc.Frame.FrameEngine frameEngine = Engine == null ? null : Engine.FrameSite as Hnc.Frame.FrameEngine;
+            if (frameEngine != null) frameEngine.RaiseActorUpdate(this);
+        }
         public bool IsActivated { get; private set; }
         public void ActivateFrame() { IsActivated = true; }
     }
@@ -100,9 +108,12 @@ namespace Hnc.Frame
 
     public partial class FrameEngine
     {
-        /// <summary>Runs once after the next update of the widgets.</summary>
+        /// <summary>Runs after each update of a frame's widgets that follows an actor's run.</summary>
         public event ActorUpdateHandler actorUpdateHandler;
         public void SetActorUpdateHandler(ActorUpdateHandler handler) { actorUpdateHandler += handler; }
+
+        /// <summary>Raises the actor-update handlers after an update of the widgets (a handler that runs once unhooks itself).</summary>
+        public void RaiseActorUpdate(object sender) { if (actorUpdateHandler != null) actorUpdateHandler(sender); }
         /// <summary>The smart tools (a separate program) are not connected here.</summary>
         public bool GetEnableSmartTools() { return false; }
     }

@@ -42,7 +42,15 @@ namespace Hnc.Controls.Widgets
             if (Commanding != null) Commanding(this, e);
             if (CommandRef == null || Engine == null) return false;
             ViewEventArgs view = e as ViewEventArgs;
-            return Engine.ActorManager.Run(CommandRef.Name, null, this, CommandType, view == null ? null : view.AddedDatas.ToArray());
+            return Engine.ActorManager.Run(CommandRef.Name, null, this, CommandType, view != null ? view.AddedDatas.ToArray() : MenuDatas());
+        }
+
+        /// <summary>The data of the context menu the widget is an item of, or null.</summary>
+        private object[] MenuDatas()
+        {
+            View menu = Parent;
+            while (menu != null && !(menu is ContextMenu)) menu = menu.Parent;
+            return menu == null ? null : ((ContextMenu)menu).AddedDatas;
         }
     }
 
@@ -72,20 +80,16 @@ namespace Hnc.Controls.Widgets
     /// <summary>A list of items with one selected.</summary>
     public partial class List : Widget
     {
-        public List(Engine engine) : base(engine) { Items = new List<Data>(); CommandType = CommandType.List; }
-        public List<Data> Items { get; private set; }
+        public List(Engine engine) : base(engine) { ItemsSource = null; CommandType = CommandType.List; }
+        /// <summary>The items: those of the list's data source.</summary>
+        public List<Data> Items { get { return itemsSource.Items; } }
         public int SelectedIndex { get; set; } = -1;
 
-        /// <summary>The items, when they come from a data source.</summary>
+        /// <summary>The data source whose items the list shows; setting none gives the list an empty one of its own.</summary>
         public DataSource ItemsSource
         {
             get { return itemsSource; }
-            set
-            {
-                itemsSource = value;
-                Items.Clear();
-                if (value != null) Items.AddRange(value);
-            }
+            set { itemsSource = value ?? new DataSource(Engine); }
         }
         private DataSource itemsSource;
 

@@ -118,6 +118,7 @@ namespace Hnc.Frame
                 if (closed != null) closed(f);
                 if (frames.Count == 0 && AllFrameClosed != null) AllFrameClosed(this, EventArgs.Empty);
             };
+            frame.Closed += f => f.Dispose();
             frame.Activated += f => CurrentFrame = f;
             frame.Loaded += f =>
             {
@@ -125,6 +126,8 @@ namespace Hnc.Frame
             };
             frames.Add(frame);
             CurrentFrame = frame;
+            frameEngine.UxXmlLoader.LoadChildren(frame.MenuBar, "MenuBar", frame.MenuBar.Id);
+            frameEngine.UxXmlLoader.LoadChildren(frame.Launcher, "Launcher", frame.Launcher.Id);
             return frame;
         }
 
@@ -282,16 +285,59 @@ namespace Hnc.Frame.Loader
         public void RegisterWorkspaceItemFactory(IWorkspaceItemFactory factory) { WorkspaceItemFactory = factory; }
 
         /// <summary>The view that the loader registered for the node's name makes, or null.</summary>
-        public View Load(XmlNode node, NodeType type = NodeType.Widget)
+        public View LoadRegistered(XmlNode node, NodeType type = NodeType.Widget)
         {
             ViewLoader loader;
             return node != null && loaders.TryGetValue(type + ":" + node.Name, out loader) ? loader.Load(node) : null;
         }
 
+        /// <summary>The view of a UX node: the registered loader's for its name, else the widget class it names.</summary>
+        public View Load(XmlNode node, NodeType type = NodeType.Widget)
+        {
+            return node == null ? null : ViewFileLoader.MakeView(frameEngine.ControlEngine, node);
+        }
+
+        private XmlDocument ux;
+
+        /// <summary>The UX file beside the program (Ux.xml): the frame's menu tabs, panels, panes and context menus by id.</summary>
+        public string UxPath { get { return Path.Combine(Hnc.Controls.Manager.PathManager.ExeDir, "Ux.xml"); } }
+
+        /// <summary>The element of the UX file with the name and id, or null.</summary>
+        public XmlElement FindNode(string name, string id)
+        {
+            if (ux == null)
+            {
+                ux = new XmlDocument { XmlResolver = null };
+                if (File.Exists(UxPath)) ux.Load(UxPath);
+            }
+            if (ux.DocumentElement == null || id == null) return null;
+            return ux.DocumentElement.ChildNodes.OfType<XmlElement>().FirstOrDefault(e => e.Name == name && e.GetAttribute(UxXml.AttributeName.Id) == id);
+        }
+
+        /// <summary>Sets the view to the UX element with the name and id: its attributes and, in place of its children, its views.</summary>
+        public bool LoadChildren(View view, string name, string id)
+        {
+            XmlElement node = FindNode(name, id);
+            if (node == null) return false;
+            ViewFileLoader.SetAttributes(view, node);
+            foreach (View child in view.Children.ToList()) child.Dispose();
+            view.Children.Clear();
+            foreach (XmlNode childNode in node.ChildNodes)
+            {
+                View child = Load(childNode);
+                if (child != null) view.Add(child);
+            }
+            return true;
+        }
+
+        /// <summary>A pane made by the factory, holding the views of its UX element.</summary>
         public WorkspaceItem CreateWorkspaceItem(string id)
         {
             WorkspaceItem item = WorkspaceItemFactory == null ? new WorkspaceItem(frameEngine.ControlEngine) : WorkspaceItemFactory.Create(id);
-            if (item != null) item.Id = id;
+            if (item == null) return null;
+            item.Id = id;
+            LoadChildren(item, "Workspace", id);
+            item.RaiseInitialized();
             return item;
         }
     }
