@@ -1,24 +1,24 @@
-using System.Collections.Generic;
-
 namespace Hcl
 {
     /// <summary>
-    /// The application's properties by id, shared by the frames, the dialogs and the engine.
+    /// The application's properties by id, shared by the frames, the dialogs and the engine: they are kept in the
+    /// engine's application properties, where its updaters read them.
     /// </summary>
     public class HclAppProperty
     {
         /// <summary>The properties kept by name; each is the id of its value.</summary>
         public enum Key : uint
         {
-            CellBorderColor = 1, CellBorderStyle, FillColor, TextFillColor, LINE_FILL, SHAPE_FILL, PICTURE_FILL, RecentBrushPath, RecentPenPath,
-            FillButton = 104, OutlineButton = 105, PK_TEXT_FILL_COLOR = 106, PK_TEXT_LINE_COLOR = 108
+            FillColor = 3, PICTURE_FILL = 7, RecentBrushPath, RecentPenPath,
+            TextFillColor = 100, CellBorderColor = 103, CellBorderStyle = 127,
+            FillButton = 104, OutlineButton = 105, SHAPE_FILL = FillButton, LINE_FILL = OutlineButton, PK_TEXT_FILL_COLOR = 106, PK_TEXT_LINE_COLOR = 108
         }
 
-        private readonly Dictionary<uint, object> properties = new Dictionary<uint, object>();
+        private readonly HclAppModule.AppPropertyProxy properties = HclAppModule.HclEngineProxy.GetInstance().GetAppProperty();
 
         public void SetProperty(uint id, object value)
         {
-            properties[id] = value;
+            properties.SetValue(id.ToString(), value);
         }
 
         public void SetProperty(Key id, object value)
@@ -28,8 +28,7 @@ namespace Hcl
 
         public object GetProperty(uint id)
         {
-            object value;
-            return properties.TryGetValue(id, out value) ? value : null;
+            return properties.GetValue<object>(id.ToString());
         }
 
         public object GetProperty(Key key)

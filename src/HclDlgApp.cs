@@ -47,7 +47,9 @@ namespace Hcl
         public static Hnc.Controls.Manager.RecentManager RecentManager { get { return ControlEngine.RecentManager; } }
 
         /// <summary>
-        /// Makes the dialog of the program's class with the given name for the marker; null for an unknown name.
+        /// Makes the dialog of the program's class with the given name for the marker; a name the program has no class
+        /// for is the maker's dialog, which works on the parameter set it is handed (the picture-compress dialog, for
+        /// one); null for no name.
         /// </summary>
         public static Hcl.Dialog.HclParameterSetDlg CreateDlg(string dlgName, HclMarker marker)
         {
@@ -55,10 +57,11 @@ namespace Hcl
                 return null;
 
             System.Type type = typeof(HclDlgApp).Assembly.GetType("Hcl.Dialog." + dlgName);
-            if (type == null || !typeof(Hcl.Dialog.HclParameterSetDlg).IsAssignableFrom(type))
+            if (type != null && !typeof(Hcl.Dialog.HclParameterSetDlg).IsAssignableFrom(type))
                 return null;
 
-            Hcl.Dialog.HclParameterSetDlg dlg = (Hcl.Dialog.HclParameterSetDlg)System.Activator.CreateInstance(type, ControlEngine);
+            Hcl.Dialog.HclParameterSetDlg dlg = type == null ? new Hcl.Dialog.HclParameterSetDlg(ControlEngine, null)
+                : (Hcl.Dialog.HclParameterSetDlg)System.Activator.CreateInstance(type, ControlEngine);
             dlg.Marker = marker;
             return dlg;
         }

@@ -249,7 +249,7 @@ namespace Hcl.Actor
         protected override bool OnRun(RunEventArgs args)
         {
             ISelectEditable list = args == null ? null : args.Sender as ISelectEditable;
-            if (list == null)
+            if (list == null || CommandTypeUtil.IsPrevious(args.CommandType))
                 return false;
 
             int groupIndex = OnGetGroupIndex(list.Id);

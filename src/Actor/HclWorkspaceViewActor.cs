@@ -7,11 +7,13 @@ namespace Hcl.HclActors
 {
     /// <summary>
     /// The actor of a command that shows or hides a side pane (workspace) of the current frame. A pane that is
-    /// hidden or not open yet is shown, and its tab is selected; a shown pane is hidden.
+    /// hidden or not open yet is shown, and its tab is selected; a shown pane is hidden, unless the command only opens
+    /// it (OpensOnly), and then its tab is selected.
     /// </summary>
     internal class HclWorkspaceViewActor : HclFrameActor
     {
         public string WorkspaceId { get; protected set; }
+        protected bool OpensOnly { get; set; }
 
         protected override bool OnRun(RunEventArgs args)
         {
@@ -21,7 +23,7 @@ namespace Hcl.HclActors
 
             WorkspaceManager manager = frame.FrameWindow.WorkspaceManager;
             WorkspaceItem item = manager.Find(WorkspaceId, false) as WorkspaceItem;
-            if (item != null && item.VisibilityStatus == Hnc.Controls.AttrType.Visibility.Visible)
+            if (!OpensOnly && item != null && item.VisibilityStatus == Hnc.Controls.AttrType.Visibility.Visible)
             {
                 manager.Close(WorkspaceId);
                 return true;

@@ -10,8 +10,8 @@ namespace HclAppModule
         public string GetDefValueFormat(int type) { return GetValue<string>("DefValueFormat[" + type + "]") ?? "General"; }
         public void OnFormatObject(HncParameterSet set, bool preview) { SetValue("FormatObject", set); }
         public void SetCurrentBorderType(int type) { SetValue("CurrentBorderType", type); }
-        public void SetCustomTextObject(bool value) { SetValue("CustomTextObject", value); }
-        public void SetOverflowTextObject(bool value) { SetValue("OverflowTextObject", value); }
+        public void SetCustomTextObject(bool value) { SetValue("CustomTextObject", value ? Hnc.Controls.Widgets.TriState.True : Hnc.Controls.Widgets.TriState.False); }
+        public void SetOverflowTextObject(bool value) { SetValue("OverflowTextObject", value ? Hnc.Controls.Widgets.TriState.True : Hnc.Controls.Widgets.TriState.False); }
     }
 
     public partial class HclFrameProxy
@@ -22,14 +22,32 @@ namespace HclAppModule
 
     public partial class UIHelper
     {
-        public void SetUserCatalogOpenStatus(int index, bool open) { SetValue("UserCatalogOpen[" + index + "]", open); }
+        private readonly HclFrameProxy frame;
+
+        /// <summary>The helper of a frame: what it tells of the document is the frame's document's.</summary>
+        public UIHelper(HclFrameProxy frame) { this.frame = frame; }
+
+        private T GetDocValue<T>(string key) { HclDocProxy doc = frame == null ? null : frame.GetDocProxy(); return doc == null ? default(T) : doc.GetValue<T>(key); }
+
+        public void SetUserCatalogOpenStatus(int index, bool open) { SetValue("UserCatalogOpenStatus[" + index + "]", open); }
         public uint GetGeometryShapeType(int groupIndex, int itemIndex) { return (uint)(groupIndex * 100 + itemIndex); }
         /// <summary>The group and item of the shape being added; (-1, -1) when none is.</summary>
         public KeyValuePair<int, int> GetCurrentAddShapeUIIndex() { return GetValue<KeyValuePair<int, int>?>("CurrentAddShape") ?? new KeyValuePair<int, int>(-1, -1); }
-        public bool OnComboBoxSelChange(int actionId, Hnc.Controls.Widgets.Combo combo) { return HclActionManager.GetInstance().ExecuteAction(null, actionId); }
+        /// <summary>Runs the action with the zoom chosen in the combo (the selected item's caption, or the text typed, in percent) on the frame's document.</summary>
+        public bool OnComboBoxSelChange(int actionId, Hnc.Controls.Widgets.Combo combo)
+        {
+            Hnc.Controls.Data item = combo.GetItemAt(combo.SelectedIndex);
+            string text = item != null ? item.Caption : combo.Text;
+            int zoom;
+            if (text == null || !int.TryParse(text.Trim().TrimEnd('%'), out zoom)) return false;
+            HncParameterSet set = new HncParameterSet(1081);
+            set.SetUInt(16385, 9, zoom);
+            return HclActionManager.GetInstance().ExecuteAction(frame == null ? null : frame.GetMarker(), actionId, set);
+        }
         public HncParameterSet GetFontFaceNameSet(string face) { HncParameterSet set = new HncParameterSet(0); set.SetString(0, face); return set; }
         public HncParameterSet GetPageMarginSet(int index) { return GetValue<HncParameterSet>("PageMarginSet[" + index + "]"); }
-        public HncParameterSet GetRecentBrush(int type, bool pen, bool text) { return GetValue<HncParameterSet>("RecentBrush[" + type + "]"); }
+        /// <summary>The brush last shown of a brush type (item 0xA002 of a brush set), of lines (pen) or fills, of text or shapes.</summary>
+        public HncParameterSet GetRecentBrush(int type, bool pen, bool text) { return GetValue<HncParameterSet>("RecentBrush[" + type + "," + pen + "," + text + "]"); }
 
 
 

@@ -23,11 +23,12 @@ namespace HclAppModule
         public int GetTextBrushType(bool p0) { return GetValue<int>("TextBrushType"); }
         public int GetTextEffectUIIndex(int p0) { return GetValue<int>("TextEffectUIIndex[" + p0 + "]"); }
         public KeyValuePair<int, int> GetTextShadowIndex() { return GetValue<KeyValuePair<int, int>>("TextShadowIndex"); }
-        public Hnc.Controls.Widgets.TriState IsCustomTextObject() { return GetValue<Hnc.Controls.Widgets.TriState>("CustomTextObject"); }
-        public Hnc.Controls.Widgets.TriState IsOverflowTextObject() { return GetValue<Hnc.Controls.Widgets.TriState>("OverflowTextObject"); }
+        public Hnc.Controls.Widgets.TriState IsCustomTextObject() { return GetDocValue<Hnc.Controls.Widgets.TriState>("CustomTextObject"); }
+        public Hnc.Controls.Widgets.TriState IsOverflowTextObject() { return GetDocValue<Hnc.Controls.Widgets.TriState>("OverflowTextObject"); }
         public KeyValuePair<int, bool> GetGradientBrushIndex(ParameterType p0) { return default(KeyValuePair<int, bool>); }
         public KeyValuePair<int, int> GetShape3DRoationIndex() { return GetValue<KeyValuePair<int, int>>("Shape3DRoationIndex"); }
-        public HncParameterSet GetParameterSet(ParameterType p0, int p1, int p2) { return GetParameterSet(p0); }
+        /// <summary>The preset set of item p2 of group p1 of a list of the kind; -1, -1 is the selection's set of the kind.</summary>
+        public HncParameterSet GetParameterSet(ParameterType p0, int p1, int p2) { return p1 == -1 && p2 == -1 ? GetParameterSet(p0) : GetValue<HncParameterSet>("ParameterSet[" + p0 + "," + p1 + "," + p2 + "]"); }
         public bool GetChartSeriesColorIndex(out int p0, out int p1) { p0 = default(int); p1 = default(int); return default(bool); }
         public bool GetColorRef(int actionId, out uint colorRef) { colorRef = GetValue<uint>("ColorRef[" + actionId + "]"); return GetValue<bool>("HasColorRef[" + actionId + "]"); }
         public bool GetUserCatalogOpenStatus(int p0) { return GetValue<bool>("UserCatalogOpenStatus[" + p0 + "]"); }
@@ -52,7 +53,7 @@ namespace HclAppModule
         public HncParameterSet GetNvPrSet() { return GetValue<HncParameterSet>("NvPrSet"); }
         public HncParameterSet GetObjectsFormatSet() { return GetValue<HncParameterSet>("ObjectsFormatSet"); }
         public HncParameterSet GetParameterSet(ParameterType p0) { return GetValue<HncParameterSet>("ParameterSet[" + p0 + "]"); }
-        public HncParameterSet GetParameterSet(int p0, int p1, int p2) { return GetValue<HncParameterSet>("ParameterSet[" + p0 + "]"); }
+        public HncParameterSet GetParameterSet(int p0, int p1, int p2) { return GetParameterSet((ParameterType)p0, p1, p2); }
         public HncParameterSet GetScene3DSet(ParameterType p0) { return default(HncParameterSet); }
         public HncParameterSet GetSp3DSet(ParameterType p0) { return default(HncParameterSet); }
         public HncParameterSet GetTextBrushSet() { return GetValue<HncParameterSet>("TextBrushSet"); }
@@ -106,7 +107,7 @@ namespace HclAppModule
         public System.Windows.Size GetOriginalSize(HncParameterSet p0) { return default(System.Windows.Size); }
         public uint GetUserCatalogGroupCount() { return GetValue<uint>("UserCatalogGroupCount"); }
         public void ReloadUserCatalogComplete() { }
-        public void SetRecentBrush(HncParameterSet p0, bool p1) { SetValue("RecentBrush", p0); }
+        public void SetRecentBrush(HncParameterSet p0, bool p1) { SetValue("RecentBrush[" + p0.GetUInt(0xA002) + "," + p1 + "," + false + "]", p0); }
         public void UpdateAction(int p0, Hnc.Controls.Widgets.Widget p1) { }
         public void UpdatePreviewAction(int p0, Hnc.Controls.Widgets.Widget p1) { }
         /// <summary>The number field of an action: the key tells whether the selection has one value.</summary>

@@ -76,7 +76,7 @@ namespace HclAppModule
         {
             Site = site;
             Marker = new HclMarker(this);
-            UIHelper = new UIHelper();
+            UIHelper = new UIHelper(this);
         }
 
         public IHclFrameSiteCli Site { get; private set; }

@@ -52,8 +52,13 @@ namespace Hnc.Controls
             OnInitDialog();
             if (IsOpen)
             {
-                if (User != null && User(this)) OnOK();
-                else OnCancel();
+                bool ok = User != null && User(this);
+                // The user's act may have closed the dialog already (a double click that presses OK, for one).
+                if (IsOpen)
+                {
+                    if (ok) OnOK();
+                    else OnCancel();
+                }
             }
             if (IsOpen) Close();
             return DialogResult == true;

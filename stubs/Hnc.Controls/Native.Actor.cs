@@ -15,10 +15,10 @@ namespace Hnc.Controls.Native
             return value / PerInch(unit) * logicalPerInch * ratio;
         }
 
-        /// <summary>A value kept in baseUnit (divided by the ratio) as text in unit, rounded to precision.</summary>
+        /// <summary>A value kept in baseUnit as text in unit, rounded to precision, on the scale of ToLogical: the same unit keeps it, another divides it by the ratio.</summary>
         public static string ValueToString(double value, UnitType unit, UnitType baseUnit, int precision, double ratio, bool trimZero)
         {
-            double converted = Math.Round(value / (ratio == 0 ? 1 : ratio) / PerInch(baseUnit) * PerInch(unit), precision);
+            double converted = Math.Round(unit == baseUnit ? value : value / (ratio == 0 ? 1 : ratio), precision);
             return converted.ToString(trimZero ? "0.##########" : "F" + precision, System.Globalization.CultureInfo.InvariantCulture);
         }
     }

@@ -59,7 +59,11 @@ namespace Hnc.Controls.Widgets
         public List<ColorEffectType> ColorEffect { get; set; }
     }
 
-    public partial class ColorScheme { }
+    public partial class ColorScheme
+    {
+        /// <summary>The engine's set of the scheme's colours.</summary>
+        public HncParameterSetModule.HncParameterSet Set { get; set; }
+    }
 
     public partial class GradientStopData
     {

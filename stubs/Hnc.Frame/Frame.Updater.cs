@@ -28,7 +28,8 @@ namespace Hnc.Frame.Action
     {
         public const int Alpha = 20992;
         public const int Hatch = 20993;
-        public const int Image = 20994;
+        /// <summary>The picture brush's set, where the tile style (SetTileStyleActor) puts it.</summary>
+        public const int Image = 0xA006;
     }
 
     public static partial class FillHatchArchiveID
@@ -74,7 +75,8 @@ namespace Hnc.Frame.Action
 
     public static partial class FillImageArchiveEnumValue
     {
-        public static class Symmetry { public const int None = 0, Horiz = 1, Vert = 2, All = 3; }
+        /// <summary>A tile's symmetry is its style; style 1 is the stretch (HclBrushUpdater).</summary>
+        public static class Symmetry { public const int None = 0, Horiz = 2, Vert = 3, All = 4; }
     }
 
     public static partial class HCL

@@ -185,7 +185,8 @@ namespace HncOfficeModule
 
     public static partial class DrawUtil
     {
-        public static bool IsImageFilterEnabled(string path) { return false; }
+        /// <summary>Whether security lets the file's kind be inserted: no policy is installed here, so every kind may.</summary>
+        public static bool IsImageFilterEnabled(string path) { return true; }
     }
 
     public partial class DicManagerProxy

@@ -47,17 +47,17 @@ namespace Hnc.Office.Util
     using HncParameterSetModule;
     using Hnc.Controls.Widgets;
 
-    /// <summary>Colours to and from the engine's colour sets (item 1: the ARGB value).</summary>
+    /// <summary>Colours to and from the engine's colour sets (item 0x4001: the ARGB value); a colour scheme keeps its set.</summary>
     public static partial class ParameterSetUtil
     {
         public static ColorInfo ToColorInfo(this HncParameterSet set)
         {
-            return set == null ? null : new ColorInfo(System.Windows.Media.Color.FromArgb(0, 0, 0, 0)) { Argb = (uint)set.GetUInt(1) };
+            return set == null ? null : new ColorInfo(System.Windows.Media.Color.FromArgb(0, 0, 0, 0)) { Argb = (uint)set.GetUInt(0x4001) };
         }
 
-        public static ColorScheme ToColorScheme(this HncParameterSet set) { return set == null ? null : new ColorScheme(); }
+        public static ColorScheme ToColorScheme(this HncParameterSet set) { return set == null ? null : new ColorScheme { Set = set.Clone() }; }
 
-        public static HncParameterSet ToColorSchemeParameterSet(ColorScheme scheme) { return scheme == null ? null : new HncParameterSet(0); }
+        public static HncParameterSet ToColorSchemeParameterSet(ColorScheme scheme) { return scheme == null || scheme.Set == null ? null : scheme.Set.Clone(); }
     }
 
     public enum Emu { Length }

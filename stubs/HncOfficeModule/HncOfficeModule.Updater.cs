@@ -37,7 +37,7 @@ namespace HncOfficeModule
         public void SetFontFamily(System.Windows.Media.FontFamily font) { SetValue("FontFamily", font); }
         public void SetDicCtrlFontFamily(System.Windows.Media.FontFamily font) { SetValue("DicCtrlFontFamily", font); }
         public void CreateDicList() { }
-        public string[] GetDicList() { return GetValue<string[]>("DicList"); }
+        public string[] GetDicList() { return GetValue<string[]>("DicList") ?? new string[0]; }
         public int GetCheckState() { return GetValue<int>("CheckState"); }
         public void SetCheckState(int state) { SetValue("CheckState", state); }
         public int GetEnableState() { return GetValue<int>("EnableState"); }

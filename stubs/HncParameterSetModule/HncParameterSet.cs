@@ -111,8 +111,24 @@ namespace HncParameterSetModule
             return HclAppModule.HclActionManager.GetInstance().ExecuteAction(Marker, ActionId, set);
         }
 
-        /// <summary>Fills the set with the action's current values; the stand-in engine has none to add.</summary>
-        public bool GetDefault(HncParameterSet set) { return set != null; }
+        /// <summary>
+        /// Fills the set with the action's current values, those of a fresh, empty workbook: the sub-sets and arrays of
+        /// its kind of set are there and empty (the cell format's number format, the external links' paths and states,
+        /// the text-to-columns formats and break positions).
+        /// </summary>
+        public bool GetDefault(HncParameterSet set)
+        {
+            if (set == null) return false;
+            long[] ids;
+            if (defaultSubSets.TryGetValue(set.SetId, out ids))
+                foreach (long id in ids) set.SetItemSet(id, new HncParameterSet(id));
+            if (defaultArrays.TryGetValue(set.SetId, out ids))
+                foreach (long id in ids) set.SetItemArray(id, new HncParameterArray());
+            return true;
+        }
+
+        private static readonly Dictionary<uint, long[]> defaultSubSets = new Dictionary<uint, long[]> { { 20007, new long[] { 20004 } } };
+        private static readonly Dictionary<uint, long[]> defaultArrays = new Dictionary<uint, long[]> { { 1070, new long[] { 16386, 16389 } }, { 1071, new long[] { 16391, 16392 } } };
 
         public void Dispose() { }
     }
