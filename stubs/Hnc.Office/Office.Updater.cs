@@ -52,7 +52,7 @@ namespace Hnc.Office.Util
     {
         public static ColorInfo ToColorInfo(this HncParameterSet set)
         {
-            return set == null ? null : new ColorInfo(System.Windows.Media.Color.FromArgb(0, 0, 0, 0)) { Argb = (uint)set.GetUInt(0x4001) };
+            return set == null ? null : ColorInfo.FromArgb((uint)set.GetUInt(0x4001));
         }
 
         public static ColorScheme ToColorScheme(this HncParameterSet set) { return set == null ? null : new ColorScheme { Set = set.Clone() }; }
