@@ -14,11 +14,12 @@ namespace Hcl
             FillButton = 104, OutlineButton = 105, PK_TEXT_FILL_COLOR = 106, PK_TEXT_LINE_COLOR = 108
         }
 
-        private readonly Dictionary<uint, object> properties = new Dictionary<uint, object>();
+        /// <summary>Kept in the engine's application properties, where the engine's own flags are too.</summary>
+        private readonly HclAppModule.AppPropertyProxy properties = HclAppModule.HclEngineProxy.GetInstance().GetAppProperty();
 
         public void SetProperty(uint id, object value)
         {
-            properties[id] = value;
+            properties.SetValue(id.ToString(), value);
         }
 
         public void SetProperty(Key id, object value)
@@ -28,8 +29,7 @@ namespace Hcl
 
         public object GetProperty(uint id)
         {
-            object value;
-            return properties.TryGetValue(id, out value) ? value : null;
+            return properties.GetValue<object>(id.ToString());
         }
 
         public object GetProperty(Key key)

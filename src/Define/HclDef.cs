@@ -8,7 +8,7 @@ namespace Hcl.Define
         /// <summary>
         /// 프레임에 표시되는 레이아웃. NORMAL and PREVIEW are the names the frame uses for the same two layouts.
         /// </summary>
-        public enum FrameLayout { Normal = 0, PreviewPrint = 1, NORMAL = Normal, PREVIEW = PreviewPrint }
+        public enum FrameLayout { Normal = 1, PreviewPrint = 2, NORMAL = Normal, PREVIEW = PreviewPrint }
 
         /// <summary>
         /// 문서를 여는 프레임의 모드.

@@ -16,8 +16,9 @@ namespace HclAppModule
 
     public partial class HclFrameProxy
     {
-        public bool SetEqBarVisibleFlag(bool visible) { SetValue("EqBarVisibleFlag", visible); return true; }
-        public bool SetStatusBarVisibleFlag(bool visible) { SetValue("StatusBarVisibleFlag", visible); return true; }
+        /// <summary>The bars' flags are the application's properties 30 (formula bar) and 31 (status bar).</summary>
+        public bool SetEqBarVisibleFlag(bool visible) { HclEngineProxy.GetInstance().GetAppProperty().SetValue("30", visible); return true; }
+        public bool SetStatusBarVisibleFlag(bool visible) { HclEngineProxy.GetInstance().GetAppProperty().SetValue("31", visible); return true; }
     }
 
     public partial class UIHelper

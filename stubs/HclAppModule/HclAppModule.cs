@@ -121,9 +121,9 @@ namespace HclAppModule
 
         public SheetTabItem.ViewPos GetActiveViewPane() { return GetValue<SheetTabItem.ViewPos>("ActiveViewPane"); }
         public bool DoVerbOleClient(int verb) { SetValue("Verb", verb); return true; }
-        public bool GetHScrollBarVisibleFlag() { return GetValue<bool>("HScrollBarVisibleFlag"); }
-        public bool GetVScrollBarVisibleFlag() { return GetValue<bool>("VScrollBarVisibleFlag"); }
-        public bool GetSheetTabsVisibleFlag() { return GetValue<bool>("SheetTabsVisibleFlag"); }
+        public bool GetHScrollBarVisibleFlag() { return GetValue<bool?>("HScrollBarVisibleFlag") ?? true; }
+        public bool GetVScrollBarVisibleFlag() { return GetValue<bool?>("VScrollBarVisibleFlag") ?? true; }
+        public bool GetSheetTabsVisibleFlag() { return GetValue<bool?>("SheetTabsVisibleFlag") ?? true; }
         public bool GetRunningPickRangeDialog(bool close) { return false; }
         public bool IsEditingCell() { return GetValue<bool>("EditingCell"); }
         public bool OleCloseInplaceItem() { return true; }
@@ -317,7 +317,7 @@ namespace HclAppModule
 
         /// <summary>The file type of the n-th save filter, counted from 1.</summary>
         public static int GetSaveFileType(int index) { return index == 2 ? 1 : 0; }
-        public static bool IsChangeActiveSheet() { return Store.GetValue<bool>("ChangeActiveSheet"); }
+        public static bool IsChangeActiveSheet() { return Store.GetValue<bool?>("ChangeActiveSheet") ?? true; }
         public static bool RelayKeyDownRangePicker(int key) { return false; }
         public static void ClearPickRange() { }
         public static void EndPickRange() { }

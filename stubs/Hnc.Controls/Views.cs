@@ -167,7 +167,8 @@ namespace Hnc.Controls.Views
 
 namespace Hnc.Controls.Views.DocumentTabItem
 {
-    public enum ViewPos { ViewMain, ViewLeft, ViewRight, ViewBottomLeft, ViewBottomRight }
+    /// <summary>A pane of the sheet view, numbered as the engine numbers them; the main pane is the right one.</summary>
+    public enum ViewPos { ViewMain = 0, ViewLeft = 1, ViewRight = ViewMain, ViewBottomLeft = 2, ViewBottomRight = 3 }
 }
 
 namespace Hnc.Controls.Views
@@ -207,7 +208,15 @@ namespace Hnc.Controls.Views
         public bool SearchVisibility { get; set; } = true;
         public string DefaultToolBoxId { get; set; }
         public string GetDefaultToolBoxId() { return DefaultToolBoxId; }
-        public void HideObjectMenuItems() { }
+
+        /// <summary>The tabs shown, and of them the object tabs, shown beside the others.</summary>
+        internal readonly List<string> ShownTabs = new List<string>(), ObjectTabs = new List<string>();
+
+        public void HideObjectMenuItems()
+        {
+            ShownTabs.RemoveAll(ObjectTabs.Contains);
+            ObjectTabs.Clear();
+        }
     }
 
     /// <summary>The launcher (start page) of the frame.</summary>
@@ -250,14 +259,13 @@ namespace Hnc.Controls.Views
     /// </summary>
     public partial class FrameWindow : View
     {
-        private readonly List<string> shownMenuTabs = new List<string>();
         private object view, oleElement;
 
         private bool loadedOnce;
 
         public FrameWindow(Engine engine) : base(engine)
         {
-            NativeImplFactory = () => new System.Windows.Window { Title = Title, Content = View };
+            NativeImplFactory = NewWindow;
             MenuBar = new MenuBar(engine);
             ToolBarPanel = new Hnc.Controls.Panels.Panel(engine);
             ToolBoxPanel = new Hnc.Controls.Panels.Panel(engine);
@@ -316,7 +324,7 @@ namespace Hnc.Controls.Views
             get { return (System.Windows.WindowState)windowState; }
             set { windowState = (int)value; }
         }
-        public IList<string> ShownMenuTabs { get { return shownMenuTabs; } }
+        public IList<string> ShownMenuTabs { get { return MenuBar.ShownTabs; } }
 
         public System.Windows.Threading.Dispatcher Dispatcher { get { return System.Windows.Threading.Dispatcher.CurrentDispatcher; } }
 
@@ -352,15 +360,44 @@ namespace Hnc.Controls.Views
             if (HasNativeImpl) ((System.Windows.Window)GetNativeImpl()).Hide();
         }
         public void Activate() { if (Activated != null) Activated(this); }
+        /// <summary>Closes the window, which asks the frame first (Closing) and tells it after (Closed).</summary>
         public void Close()
         {
+            if (HasNativeImpl)
+            {
+                CloseWindow();
+                return;
+            }
             System.ComponentModel.CancelEventArgs e = new System.ComponentModel.CancelEventArgs();
-            if (Closing != null) Closing(this, e);
-            if (e.Cancel) return;
+            OnClosing(e);
+            if (!e.Cancel) OnClosed();
+        }
+        /// <summary>The plain WPF window that shows the frame: its drop, messages, activation and closing are the frame's events.</summary>
+        private object NewWindow()
+        {
+            System.Windows.Window window = new System.Windows.Window { Title = Title, Content = View, AllowDrop = true };
+            window.Drop += (s, e) => { if (wpfDrop != null) ((System.Windows.DragEventHandler)wpfDrop)(this, e); };
+            window.KeyDown += (s, e) => { if (wpfKeyDown != null) ((System.Windows.Input.KeyEventHandler)wpfKeyDown)(this, e); };
+            window.SizeChanged += (s, e) => { if (wpfSizeChanged != null) ((System.Windows.SizeChangedEventHandler)wpfSizeChanged)(this, e); };
+            window.SourceInitialized += (s, e) => System.Windows.Interop.HwndSource.FromHwnd(new System.Windows.Interop.WindowInteropHelper(window).Handle).AddHook(
+                (IntPtr hwnd, int msg, IntPtr wParam, IntPtr lParam, ref bool handled) => WindowMessageProc == null ? IntPtr.Zero : WindowMessageProc(hwnd, msg, wParam, lParam, ref handled));
+            window.Activated += (s, e) => Activate();
+            window.Deactivated += (s, e) => { if (Deactivated != null) Deactivated(this); };
+            window.Closing += (s, e) => OnClosing(e);
+            window.Closed += (s, e) => OnClosed();
+            return window;
+        }
+
+        private void CloseWindow() { ((System.Windows.Window)GetNativeImpl()).Close(); }
+
+        private void OnClosing(System.ComponentModel.CancelEventArgs e) { if (Closing != null) Closing(this, e); }
+
+        private void OnClosed()
+        {
             IsOpen = false;
-            if (HasNativeImpl) ((System.Windows.Window)GetNativeImpl()).Close();
             if (Closed != null) Closed(this);
         }
+
         public IntPtr GetWindowHandle() { return IntPtr.Zero; }
         public System.Windows.WindowState GetWindowState() { return WindowState; }
         public bool IsVisible() { return Visible; }
@@ -373,12 +410,15 @@ namespace Hnc.Controls.Views
         public void ShowStatusBar(bool show) { StatusBarVisible = show; }
         public void ShowToolBarPanel(bool show) { ToolBarVisible = show; }
 
-        public void ShowMenuTabs(string[] ids, bool show = true)
+        /// <summary>Shows the tabs: with only, they are the tabs shown; without, they are shown beside the others.</summary>
+        public void ShowMenuTabs(string[] ids, bool only = true)
         {
+            if (only) MenuBar.ShownTabs.Clear();
+            if (only) MenuBar.ObjectTabs.Clear();
             foreach (string id in ids)
             {
-                if (show && !shownMenuTabs.Contains(id)) shownMenuTabs.Add(id);
-                if (!show) shownMenuTabs.Remove(id);
+                if (!MenuBar.ShownTabs.Contains(id)) MenuBar.ShownTabs.Add(id);
+                if (!only && !MenuBar.ObjectTabs.Contains(id)) MenuBar.ObjectTabs.Add(id);
             }
         }
 
@@ -401,7 +441,8 @@ namespace Hnc.Controls.Views
 
         public void AddMenuItem(MainMenuItem item) { MenuBar.Add(item); }
 
-        public bool ContainsObjectMainMenuItem(List<string> ids) { return ids.Any(id => shownMenuTabs.Contains(id)); }
+        /// <summary>Whether any of the tabs is a main menu item of the menu bar.</summary>
+        public bool ContainsObjectMainMenuItem(List<string> ids) { return ids.Any(id => FindMenuItem(id) != null); }
 
         public System.Windows.FrameworkElement GetOleInPlaceUIElement() { return (System.Windows.FrameworkElement)oleElement; }
 
@@ -426,7 +467,10 @@ namespace Hnc.Controls.Panels
     /// <summary>A panel of the frame (tool bar, tool box, status bar) loaded from the UX file.</summary>
     public partial class Panel : Hnc.Controls.Widgets.Widget
     {
-        public Panel(Engine engine) : base(engine) { }
+        public Panel(Engine engine) : base(engine) { NativeImplFactory = NewNative; }
+
+        /// <summary>The WPF element that holds the panel.</summary>
+        private object NewNative() { return new System.Windows.Controls.StackPanel(); }
         public bool IsAutoLoad { get; set; } = true;
         public string CurrentStatusBarId { get; set; }
         public string LoadedId { get; private set; }

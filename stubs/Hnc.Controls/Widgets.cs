@@ -55,8 +55,16 @@ namespace Hnc.Controls.Widgets
 
     public partial class Button : MenuItemBase
     {
-        public Button(Engine engine) : base(engine) { }
+        public Button(Engine engine) : base(engine) { NativeImplFactory = NewNative; }
         public bool? IsChecked { get; set; }
+
+        /// <summary>The WPF item that shows the button, made when first asked for; a click uses the button.</summary>
+        private object NewNative()
+        {
+            System.Windows.Controls.MenuItem item = new System.Windows.Controls.MenuItem { Header = Caption, ToolTip = ToolTip };
+            item.Click += (s, e) => Execute();
+            return item;
+        }
     }
 
     public partial class Label : Widget
