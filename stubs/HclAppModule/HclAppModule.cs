@@ -197,7 +197,8 @@ namespace HclAppModule
         public bool IsSheetDirectionRTL(int index) { return false; }
         public void InsertSheet(int index) { SetValue("Sheets", GetSheets() + 1); }
         public void CopySelectedSheets(IntPtr target, int index, bool move) { }
-        public int GetSheetTabRatio() { return GetValue<int>("SheetTabRatio"); }
+        /// <summary>What the tabs take of the bottom bar, in thousandths; a new workbook's tabs take 600.</summary>
+        public int GetSheetTabRatio() { return GetValue<int?>("SheetTabRatio") ?? 600; }
         public void SetSheetTabRatio(int value) { SetValue("SheetTabRatio", value); }
         public bool GetEnableBookProtection() { return GetValue<bool>("EnableBookProtection"); }
         public bool GetEnableSheetProtection(int index) { return GetValue<bool>("EnableSheetProtection[" + index + "]"); }

@@ -119,7 +119,7 @@ namespace Hnc.Controls.Manager
         public Image GetFullPathImage(string path) { return new Image(path); }
     }
 
-    /// <summary>The skin: a dictionary of named brushes and styles.</summary>
+    /// <summary>The skin: a dictionary of named brushes and styles, the program's Skin.xaml (built into it).</summary>
     public partial class SkinManager
     {
         private object dic;
@@ -128,12 +128,13 @@ namespace Hnc.Controls.Manager
         {
             get
             {
-                if (dic == null) dic = new System.Windows.ResourceDictionary();
+                if (dic == null) dic = new System.Windows.ResourceDictionary { Source = new Uri("pack://application:,,,/Skin.xaml") };
                 return (System.Windows.ResourceDictionary)dic;
             }
         }
 
-        public void InitInternal_NoFrame() { }
+        /// <summary>Puts the skin into the application's resources, where the views find their styles and templates.</summary>
+        public void InitInternal_NoFrame() { System.Windows.Application.Current.Resources.MergedDictionaries.Add(Dic); }
     }
 
     public partial class DlgManager

@@ -378,7 +378,12 @@ namespace Hnc.Controls.Views
             System.Windows.Window window = new System.Windows.Window { Title = Title, Content = View, AllowDrop = true };
             window.Drop += (s, e) => { if (wpfDrop != null) ((System.Windows.DragEventHandler)wpfDrop)(this, e); };
             window.KeyDown += (s, e) => { if (wpfKeyDown != null) ((System.Windows.Input.KeyEventHandler)wpfKeyDown)(this, e); };
-            window.SizeChanged += (s, e) => { if (wpfSizeChanged != null) ((System.Windows.SizeChangedEventHandler)wpfSizeChanged)(this, e); };
+            window.SizeChanged += (s, e) =>
+            {
+                Width = e.NewSize.Width;
+                Height = e.NewSize.Height;
+                if (wpfSizeChanged != null) ((System.Windows.SizeChangedEventHandler)wpfSizeChanged)(this, e);
+            };
             window.SourceInitialized += (s, e) => System.Windows.Interop.HwndSource.FromHwnd(new System.Windows.Interop.WindowInteropHelper(window).Handle).AddHook(
                 (IntPtr hwnd, int msg, IntPtr wParam, IntPtr lParam, ref bool handled) => WindowMessageProc == null ? IntPtr.Zero : WindowMessageProc(hwnd, msg, wParam, lParam, ref handled));
             window.Activated += (s, e) => Activate();
