@@ -98,7 +98,8 @@ namespace HclAppModule
         public bool OpenDocument(string path, uint openType, uint openAttr, string arg)
         {
             if (string.IsNullOrEmpty(path)) return false;
-            docProxy = new HclDocProxy();
+            // The frame's document proxy stays the one the frame took at its new document.
+            if (docProxy == null) docProxy = new HclDocProxy();
             docProxy.SetValue("DocumentPath", path);
             docProxy.SetValue("DocumentFullName", path);
             docProxy.SetValue("DocumentTitle", System.IO.Path.GetFileName(path));
