@@ -167,7 +167,7 @@ namespace Hnc.Controls.Views
 
 namespace Hnc.Controls.Views.DocumentTabItem
 {
-    /// <summary>A pane of the sheet view, numbered as the engine numbers them; the main pane is the right one.</summary>
+    /// <summary>A pane of the sheet view, numbered as the engine numbers them; ViewRight is the main pane's other name.</summary>
     public enum ViewPos { ViewMain = 0, ViewLeft = 1, ViewRight = ViewMain, ViewBottomLeft = 2, ViewBottomRight = 3 }
 }
 
