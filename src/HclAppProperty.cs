@@ -14,6 +14,7 @@ namespace Hcl
             FillButton = 104, OutlineButton = 105, SHAPE_FILL = FillButton, LINE_FILL = OutlineButton, PK_TEXT_FILL_COLOR = 106, PK_TEXT_LINE_COLOR = 108
         }
 
+        /// <summary>Kept in the engine's application properties, where the engine's own flags are too.</summary>
         private readonly HclAppModule.AppPropertyProxy properties = HclAppModule.HclEngineProxy.GetInstance().GetAppProperty();
 
         public void SetProperty(uint id, object value)

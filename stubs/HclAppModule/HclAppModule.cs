@@ -98,7 +98,8 @@ namespace HclAppModule
         public bool OpenDocument(string path, uint openType, uint openAttr, string arg)
         {
             if (string.IsNullOrEmpty(path)) return false;
-            docProxy = new HclDocProxy();
+            // The frame's document proxy stays the one the frame took at its new document.
+            if (docProxy == null) docProxy = new HclDocProxy();
             docProxy.SetValue("DocumentPath", path);
             docProxy.SetValue("DocumentFullName", path);
             docProxy.SetValue("DocumentTitle", System.IO.Path.GetFileName(path));
@@ -121,9 +122,9 @@ namespace HclAppModule
 
         public SheetTabItem.ViewPos GetActiveViewPane() { return GetValue<SheetTabItem.ViewPos>("ActiveViewPane"); }
         public bool DoVerbOleClient(int verb) { SetValue("Verb", verb); return true; }
-        public bool GetHScrollBarVisibleFlag() { return GetValue<bool>("HScrollBarVisibleFlag"); }
-        public bool GetVScrollBarVisibleFlag() { return GetValue<bool>("VScrollBarVisibleFlag"); }
-        public bool GetSheetTabsVisibleFlag() { return GetValue<bool>("SheetTabsVisibleFlag"); }
+        public bool GetHScrollBarVisibleFlag() { return GetValue<bool?>("HScrollBarVisibleFlag") ?? true; }
+        public bool GetVScrollBarVisibleFlag() { return GetValue<bool?>("VScrollBarVisibleFlag") ?? true; }
+        public bool GetSheetTabsVisibleFlag() { return GetValue<bool?>("SheetTabsVisibleFlag") ?? true; }
         public bool GetRunningPickRangeDialog(bool close) { return false; }
         public bool IsEditingCell() { return GetValue<bool>("EditingCell"); }
         public bool OleCloseInplaceItem() { return true; }
@@ -197,7 +198,8 @@ namespace HclAppModule
         public bool IsSheetDirectionRTL(int index) { return false; }
         public void InsertSheet(int index) { SetValue("Sheets", GetSheets() + 1); }
         public void CopySelectedSheets(IntPtr target, int index, bool move) { }
-        public int GetSheetTabRatio() { return GetValue<int>("SheetTabRatio"); }
+        /// <summary>What the tabs take of the bottom bar, in thousandths; a new workbook's tabs take 600.</summary>
+        public int GetSheetTabRatio() { return GetValue<int?>("SheetTabRatio") ?? 600; }
         public void SetSheetTabRatio(int value) { SetValue("SheetTabRatio", value); }
         public bool GetEnableBookProtection() { return GetValue<bool>("EnableBookProtection"); }
         public bool GetEnableSheetProtection(int index) { return GetValue<bool>("EnableSheetProtection[" + index + "]"); }
@@ -317,7 +319,7 @@ namespace HclAppModule
 
         /// <summary>The file type of the n-th save filter, counted from 1.</summary>
         public static int GetSaveFileType(int index) { return index == 2 ? 1 : 0; }
-        public static bool IsChangeActiveSheet() { return Store.GetValue<bool>("ChangeActiveSheet"); }
+        public static bool IsChangeActiveSheet() { return Store.GetValue<bool?>("ChangeActiveSheet") ?? true; }
         public static bool RelayKeyDownRangePicker(int key) { return false; }
         public static void ClearPickRange() { }
         public static void EndPickRange() { }
