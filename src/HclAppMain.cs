@@ -367,6 +367,9 @@ namespace Hcl
             if (commandParser.IsXlMode != (automationMode == HCLAUTO_MODE.HCLAUTO_EXCEL_MODE))
                 return;
 
+            // A forwarded -RegServer start registers as a first start does.
+            HclApp.Instance.PreProcessShellCommand(commandParser);
+
             this.StartApp(commandParser);
         }
 

@@ -13,7 +13,7 @@ namespace Hcl.Define
         /// <summary>
         /// 문서를 여는 프레임의 모드.
         /// </summary>
-        public enum FrameMode { Normal = 0, Embedded, DocObject, MultiDocuments, SingleDocument, StartUp, NoFrame, FAMILY_OFFICE, HCL_NORMALMODE = Normal }
+        public enum FrameMode { Normal = 0, Embedded, DocObject, MultiDocuments, SingleDocument, StartUp, NoFrame, FAMILY_OFFICE = MultiDocuments, HCL_NORMALMODE = Normal }
 
         /// <summary>
         /// 프레임을 닫을 때의 저장 방법.

@@ -54,16 +54,19 @@ namespace Hcl.FileDialog
         {
             if (RecentManager != null)
             {
+                // A list with nothing picked and a page box without a number are left out: the frame reads each value
+                // with short.Parse and keeps its default for an option that is not stored.
                 List<KeyValuePair<string, string>> options = new List<KeyValuePair<string, string>>();
+                short page;
                 foreach (string key in Keys)
                 {
                     Hnc.Controls.Views.View view = Find("IDC_" + key, true);
                     if (view is Check)
                         options.Add(new KeyValuePair<string, string>(key, ((view as Check).IsChecked == true).ToString()));
-                    else if (view is ISelectable)
+                    else if (view is ISelectable && (view as ISelectable).SelectedIndex >= 0)
                         options.Add(new KeyValuePair<string, string>(key, (view as ISelectable).SelectedIndex.ToString()));
-                    else if (view is ITextable)
-                        options.Add(new KeyValuePair<string, string>(key, (view as ITextable).Text));
+                    else if (view is ITextable && short.TryParse((view as ITextable).Text, out page))
+                        options.Add(new KeyValuePair<string, string>(key, page.ToString()));
                 }
                 RecentManager.SetSaveAsPdfOption(options);
             }

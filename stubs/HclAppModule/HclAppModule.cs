@@ -7,7 +7,13 @@ using HncParameterSetModule;
 namespace HclAppModule
 {
     public interface IHclAppSiteCli { }
-    public interface IHclFrameSiteCli { }
+    /// <summary>What the engine asks of a frame's window: a name to save to, the options of saving as PDF, a close.</summary>
+    public interface IHclFrameSiteCli
+    {
+        bool GetSaveAsFilename(ref string path, ref uint saveAttr, ref int filterIndex, string initialFileName, string fileFilter, string dialogTitle);
+        void GetSavePdfOptions(ref int nRange, ref int nTarget, ref int nQuality, ref int nHiddenSheet, ref int nStartPage, ref int nEndPage);
+        bool CloseFrame(int option);
+    }
     public interface IHclEqEditSiteCli { }
     public interface IHclPivotLayoutSiteCli { }
     public interface IHclActionHistorySiteCli { }
@@ -29,6 +35,8 @@ namespace HclAppModule
         private bool created, initialized;
 
         public IHclAppSiteCli Site { get; private set; }
+        /// <summary>The framework the engine was made with; its frames ask the user and record files through it.</summary>
+        internal static HncOfficeModule.IOfficeFrameworkSiteCli Framework { get; private set; }
         public int IdleCount { get; private set; }
         public int ClearMemoryCount { get; private set; }
         public bool? RegisteredServer { get; private set; }
@@ -38,6 +46,7 @@ namespace HclAppModule
             HncOfficeModule.IChartResSiteCli chart, HncOfficeModule.IDiagramEngineResSiteCli diagram)
         {
             created = true;
+            Framework = framework;
         }
 
         public bool IsValidNativeInstance() { return created; }
@@ -45,7 +54,13 @@ namespace HclAppModule
         public void InitInstance(bool embedded, int automationMode) { initialized = created; }
         public bool PostInitInstance() { return initialized; }
         public bool CanCreateNewFrame() { return created; }
-        public bool CloseAllFrames() { return true; }
+        /// <summary>Closes each frame through its window; false when one stays open.</summary>
+        public bool CloseAllFrames()
+        {
+            foreach (HclFrameProxy frame in HclFrameProxy.Frames.ToArray())
+                if (frame.Site != null && !frame.Site.CloseFrame(0)) return false;
+            return true;
+        }
         public void OnIdle(int idleCount) { IdleCount++; }
         public void ClearMemory() { ClearMemoryCount++; }
         public string GetCaption() { return GetValue<string>("Caption"); }
@@ -72,11 +87,15 @@ namespace HclAppModule
     {
         private HclDocProxy docProxy;
 
+        /// <summary>The engine's frames, until each is disposed.</summary>
+        internal static readonly List<HclFrameProxy> Frames = new List<HclFrameProxy>();
+
         public HclFrameProxy(IHclFrameSiteCli site, FrameAutomationSite automationSite)
         {
             Site = site;
             Marker = new HclMarker(this);
             UIHelper = new UIHelper();
+            Frames.Add(this);
         }
 
         public IHclFrameSiteCli Site { get; private set; }
@@ -88,28 +107,66 @@ namespace HclAppModule
         public UIHelper GetUIHelper() { return UIHelper; }
         public UIImageManager GetUIImageManager() { return null; }
 
-        /// <summary>Makes a new empty document; 0 is success.</summary>
+        /// <summary>Makes the frame's one document object (made once, then emptied) a new empty document; 0 is success.</summary>
         public int NewDocument()
         {
-            docProxy = new HclDocProxy();
+            if (docProxy == null) docProxy = new HclDocProxy();
+            else docProxy.Clear();
             return 0;
         }
 
+        /// <summary>Opens a file that exists into the frame's document and records it in the recent files.</summary>
         public bool OpenDocument(string path, uint openType, uint openAttr, string arg)
         {
-            if (string.IsNullOrEmpty(path)) return false;
-            docProxy = new HclDocProxy();
-            docProxy.SetValue("DocumentPath", path);
-            docProxy.SetValue("DocumentFullName", path);
-            docProxy.SetValue("DocumentTitle", System.IO.Path.GetFileName(path));
+            if (docProxy == null || !System.IO.File.Exists(path)) return false;
+            SetDocumentPath(path);
             docProxy.SetValue("ReadOnlyFile", (openAttr & 1) != 0);
+            if (HclAppProxy.Framework != null) HclAppProxy.Framework.AddRecentFile(path);
             return true;
         }
 
+        private void SetDocumentPath(string path)
+        {
+            docProxy.SetValue("DocumentPath", path);
+            docProxy.SetValue("DocumentFullName", path);
+            docProxy.SetValue("DocumentTitle", System.IO.Path.GetFileName(path));
+        }
+
+        /// <summary>
+        /// Saves the document (saveAttr 2: save as, 128: as PDF; fileType 1: PDF). Save as, PDF and a document without
+        /// a path ask the frame's window for a name (its filter's second type is PDF); a cancel fails. A PDF is made with
+        /// the options the window gives and leaves the document's path; any other save keeps the path, clears the
+        /// modified state and records the file in the recent files. The stand-in writes no content: it makes the
+        /// file when there is none.
+        /// </summary>
         public bool SaveDocument(string path, int fileType, uint saveAttr)
         {
             if (docProxy == null) return false;
-            if (!string.IsNullOrEmpty(path)) docProxy.SetValue("DocumentPath", path);
+            bool pdf = (saveAttr & 128) != 0 || fileType == 1;
+            if (string.IsNullOrEmpty(path) && (saveAttr & (2 | 128)) == 0) path = docProxy.GetDocumentFullName();
+            if (string.IsNullOrEmpty(path))
+            {
+                int filterIndex = pdf ? 2 : 1;
+                string name = docProxy.GetDocumentTitle();
+                if (pdf && name != null) name = System.IO.Path.ChangeExtension(name, ".pdf");
+                if (!Site.GetSaveAsFilename(ref path, ref saveAttr, ref filterIndex, name, HclUtilProxy.GetSaveFilter(), null)) return false;
+                pdf = HclUtilProxy.GetSaveFileType(filterIndex) == 1;
+            }
+            if (pdf)
+            {
+                int range = 0, target = 0, quality = 0, hiddenSheet = 0, startPage = 0, endPage = 0;
+                Site.GetSavePdfOptions(ref range, ref target, ref quality, ref hiddenSheet, ref startPage, ref endPage);
+                docProxy.SetValue("PdfPath", path);
+                docProxy.SetValue("PdfOptions", new[] { range, target, quality, hiddenSheet, startPage, endPage });
+            }
+            else
+            {
+                SetDocumentPath(path);
+                docProxy.SetValue("ReadOnlyFile", false);
+                docProxy.SetValue("Modified", false);
+                if (HclAppProxy.Framework != null) HclAppProxy.Framework.AddRecentFile(path);
+            }
+            if (!System.IO.File.Exists(path)) System.IO.File.Create(path).Dispose();
             return true;
         }
 
@@ -127,7 +184,16 @@ namespace HclAppModule
         public bool GetRunningPickRangeDialog(bool close) { return false; }
         public bool IsEditingCell() { return GetValue<bool>("EditingCell"); }
         public bool OleCloseInplaceItem() { return true; }
-        public bool OnClosingFrame(int saveOption) { return true; }
+        /// <summary>
+        /// A normal close (0) of a modified document asks the user whether to save it: yes saves (the close fails
+        /// with the save), no closes, cancel keeps the frame.
+        /// </summary>
+        public bool OnClosingFrame(int saveOption)
+        {
+            if (saveOption != 0 || docProxy == null || !docProxy.GetValue<bool>("Modified") || HclAppProxy.Framework == null) return true;
+            int answer = HclAppProxy.Framework.WarningMessage("Do you want to save the changes to " + docProxy.GetDocumentTitle() + "?", null, 3);
+            return answer == 7 || (answer == 6 && SaveDocument(null, 0, 1));
+        }
         public bool PreTranslateMessage(IntPtr hwnd, int msg, IntPtr wParam, IntPtr lParam) { return false; }
         public string[] GetDropFilesPath(IntPtr hDrop) { return new string[0]; }
         public void OnCommandAction(int actionId, ref bool isProtected) { HclActionManager.GetInstance().Record(actionId, null); }
@@ -147,7 +213,7 @@ namespace HclAppModule
         public void UnRegisterXllActionModule() { }
         public void SetEqEditSite(IHclEqEditSiteCli site) { SetValue("EqEditSite", site); }
         public void SetFocusMainView() { }
-        public void Dispose() { docProxy = null; }
+        public void Dispose() { docProxy = null; Frames.Remove(this); }
     }
 
     /// <summary>Draws the engine's images of list items; the stand-in has none.</summary>

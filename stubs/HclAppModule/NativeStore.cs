@@ -13,6 +13,9 @@ namespace HclAppModule
             values[key] = value;
         }
 
+        /// <summary>Forgets every value set.</summary>
+        public void Clear() { values.Clear(); }
+
         public T GetValue<T>(string key)
         {
             object value;

@@ -50,11 +50,17 @@ namespace Hnc.Controls
 
         protected virtual Framework CreateFramework() { return new Framework(this); }
 
-        /// <summary>Names the product; the string table and the settings are found from these names.</summary>
+        /// <summary>
+        /// Names the product; the string table and the settings are found from these names. The settings store is
+        /// the user's (application data, Hnc/User/product/version/Settings.xml), read now and written on each change.
+        /// </summary>
         public virtual bool Init(string productName, string versionName, string appName, string uxXmlName, string skinName,
             string cultureName, string helpMainUrl, object site)
         {
             PathManager.Init(productName, versionName, appName, cultureName);
+            IniManager.FilePath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Hnc", "User",
+                productName, versionName, "Settings.xml");
+            IniManager.Load();
             return true;
         }
 

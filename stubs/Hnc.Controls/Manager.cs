@@ -156,6 +156,14 @@ namespace Hnc.Controls.Manager
 
         public string FilePath { get; set; }
 
+        /// <summary>Reads the store from the file named by FilePath, when there is one.</summary>
+        public void Load()
+        {
+            if (!File.Exists(FilePath)) return;
+            doc.XmlResolver = null;
+            doc.Load(FilePath);
+        }
+
         private XmlElement Section(string appName, string section, bool create)
         {
             XmlElement app = doc.DocumentElement.SelectSingleNode(Xpath(appName)) as XmlElement;
@@ -214,7 +222,9 @@ namespace Hnc.Controls.Manager
 
         private void Save()
         {
-            if (!string.IsNullOrEmpty(FilePath)) doc.Save(FilePath);
+            if (string.IsNullOrEmpty(FilePath)) return;
+            Directory.CreateDirectory(Path.GetDirectoryName(FilePath));
+            doc.Save(FilePath);
         }
     }
 
@@ -278,9 +288,15 @@ namespace Hnc.Controls.Manager
             return list;
         }
 
+        /// <summary>Puts the file first in the recent files (the list is newest first), once.</summary>
         public void AddRecentFileList(RecentFileData data)
         {
-            IniManager.AddData(null, "RecentFiles", "File", RecentFileAttrs, new[] { data.AppName ?? PathManager.AppName, data.PathName });
+            List<RecentFileData> list = GetRecentFileListInfos();
+            list.RemoveAll(r => r.PathName == data.PathName);
+            list.Insert(0, new RecentFileData { AppName = data.AppName ?? PathManager.AppName, PathName = data.PathName });
+            ClearRecentFileList();
+            foreach (RecentFileData item in list)
+                IniManager.AddData(null, "RecentFiles", "File", RecentFileAttrs, new[] { item.AppName, item.PathName });
         }
 
         public void ClearRecentFileList() { IniManager.Clear(null, "RecentFiles", "File"); }

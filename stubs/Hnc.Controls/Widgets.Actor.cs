@@ -54,10 +54,30 @@ namespace Hnc.Controls.Widgets
         public string SelectedId { get; set; }
     }
 
+    /// <summary>The recent files, newest first: this application's, or every application's when the list is shared.</summary>
     public partial class RecentFileList : List
     {
         public RecentFileList(Engine engine) : base(engine) { }
         public RecentFileItem SelectedData { get; set; }
+
+        /// <summary>Fills the items from the recent-file list (the framework does so each time the list is shown).</summary>
+        public void Refresh()
+        {
+            RemoveAll();
+            string appName = Engine.FrameSite.UseOtherAppRecentFileList ? null : Engine.PathManager.AppName;
+            foreach (Manager.RecentFileData file in Engine.RecentManager.GetRecentFileListInfos(appName))
+                AddItem(new Data(System.IO.Path.GetFileName(file.PathName), null,
+                    new RecentFileItem { PathName = file.PathName, IsNetffice = Hnc.Office.Util.PathUtil.IsWebPath(file.PathName) }));
+        }
+
+        /// <summary>The user opens the file at the index of the list shown: it becomes SelectedData and the command runs.</summary>
+        public bool Execute(int index)
+        {
+            Refresh();
+            SelectedIndex = index;
+            SelectedData = SelectedItem == null ? null : (RecentFileItem)SelectedItem.Tag;
+            return Execute();
+        }
         public System.IO.FileInfo CurrentFileInfo { get { return SelectedData == null ? null : new System.IO.FileInfo(SelectedData.PathName); } }
         public string CurrentWebFilePath { get { return SelectedData == null ? null : SelectedData.PathName; } }
     }

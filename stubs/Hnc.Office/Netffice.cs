@@ -121,6 +121,7 @@ namespace Hnc.Office.Dlg
         {
             netfficeType = type;
             passwordButton = new Button(engine) { Id = "IDC_Password" };
+            passwordButton.Commanding += delegate { OnPasswordButton(); };
         }
 
         protected override void OninitPanel() { OnInit(); }
@@ -162,6 +163,8 @@ namespace Hnc.Office.Dlg
             netfficeType = type;
             passwordButton = new Button(engine) { Id = "IDC_Password", Visibility = AttrType.Visibility.Collapsed };
             saveOptionButton = new Button(engine) { Id = "IDC_SaveOption", Visibility = AttrType.Visibility.Collapsed };
+            passwordButton.Commanding += delegate { OnPasswordButton(); };
+            saveOptionButton.Commanding += delegate { OnSaveOptionButton(); };
         }
 
         /// <summary>The path the user picked, once the dialog closed with OK.</summary>

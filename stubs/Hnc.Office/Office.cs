@@ -99,10 +99,10 @@ namespace Hnc.Office.Util
             return infos;
         }
 
+        /// <summary>Puts the template (group id, item id) first in the recent templates, once.</summary>
         public void AddFileTemplateRecentInfo(List<string> infos)
         {
-            IniManager.Clear(PathManager.AppName, "FileTemplate", "Recent");
-            IniManager.AddData(PathManager.AppName, "FileTemplate", "Recent", FileTemplateAttrs, new[] { string.Join(",", infos) });
+            AddRecent(PathManager.AppName, "FileTemplate", string.Join(",", infos), 20, "Recent");
         }
 
         public int GetFileTemplateTabIndex()
@@ -180,7 +180,13 @@ namespace Hnc.Office.Controls.Widgets
 
 namespace Hnc.Office.Dlg
 {
-    public partial class OfficeFramework : Framework, HncOfficeModule.IOfficeFrameworkSiteCli { public OfficeFramework(Engine engine) : base(engine) { } }
+    public partial class OfficeFramework : Framework, HncOfficeModule.IOfficeFrameworkSiteCli
+    {
+        public OfficeFramework(Engine engine) : base(engine) { }
+
+        /// <summary>Puts a file the engine opened or saved first in the recent files, as a file of this application.</summary>
+        public void AddRecentFile(string path) { Engine.RecentManager.AddRecentFileList(new Hnc.Controls.Manager.RecentFileData { PathName = path }); }
+    }
     public partial class CommunicatorWS : Hnc.Controls.Views.WorkspaceItem { public CommunicatorWS(Engine engine) : base(engine) { } }
 }
 

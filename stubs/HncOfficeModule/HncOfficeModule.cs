@@ -2,7 +2,12 @@
 // the framework, the crash handler and the web-browser helper. Nothing native is loaded and no dump is uploaded.
 namespace HncOfficeModule
 {
-    public interface IOfficeFrameworkSiteCli { }
+    /// <summary>What the engine asks of the framework: a message answered by the user (HDialogResult), a file for the recent files.</summary>
+    public interface IOfficeFrameworkSiteCli
+    {
+        int WarningMessage(string message, string caption, int type);
+        void AddRecentFile(string path);
+    }
     public interface IShapeEngineResSiteCli { }
     public interface IUIEngineResSiteCli { }
     public interface IEditorResSiteCli { }
