@@ -7,9 +7,10 @@ using HncParameterSetModule;
 namespace HclAppModule
 {
     public interface IHclAppSiteCli { }
-    /// <summary>What the engine asks of a frame's window: a name to save to, the options of saving as PDF, a close.</summary>
+    /// <summary>What the engine asks of a frame's window: a name to save to, the options of saving as PDF, a close, its caption.</summary>
     public interface IHclFrameSiteCli
     {
+        void UpdateCaption();
         bool GetSaveAsFilename(ref string path, ref uint saveAttr, ref int filterIndex, string initialFileName, string fileFilter, string dialogTitle);
         void GetSavePdfOptions(ref int nRange, ref int nTarget, ref int nQuality, ref int nHiddenSheet, ref int nStartPage, ref int nEndPage);
         bool CloseFrame(int option);
@@ -115,13 +116,14 @@ namespace HclAppModule
             return 0;
         }
 
-        /// <summary>Opens a file that exists into the frame's document and records it in the recent files.</summary>
+        /// <summary>Opens a file that exists into the frame's document, records it in the recent files and shows it in the caption.</summary>
         public bool OpenDocument(string path, uint openType, uint openAttr, string arg)
         {
             if (docProxy == null || !System.IO.File.Exists(path)) return false;
             SetDocumentPath(path);
             docProxy.SetValue("ReadOnlyFile", (openAttr & 1) != 0);
             if (HclAppProxy.Framework != null) HclAppProxy.Framework.AddRecentFile(path);
+            if (Site != null) Site.UpdateCaption();
             return true;
         }
 
@@ -136,8 +138,8 @@ namespace HclAppModule
         /// Saves the document (saveAttr 2: save as, 128: as PDF; fileType 1: PDF). Save as, PDF and a document without
         /// a path ask the frame's window for a name (its filter's second type is PDF); a cancel fails. A PDF is made with
         /// the options the window gives and leaves the document's path; any other save keeps the path, clears the
-        /// modified state and records the file in the recent files. The stand-in writes no content: it makes the
-        /// file when there is none.
+        /// modified state, records the file in the recent files and updates the caption. The stand-in writes no
+        /// content: it makes the file when there is none.
         /// </summary>
         public bool SaveDocument(string path, int fileType, uint saveAttr)
         {
@@ -165,6 +167,7 @@ namespace HclAppModule
                 docProxy.SetValue("ReadOnlyFile", false);
                 docProxy.SetValue("Modified", false);
                 if (HclAppProxy.Framework != null) HclAppProxy.Framework.AddRecentFile(path);
+                if (Site != null) Site.UpdateCaption();
             }
             if (!System.IO.File.Exists(path)) System.IO.File.Create(path).Dispose();
             return true;
