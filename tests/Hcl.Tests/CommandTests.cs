@@ -70,11 +70,14 @@ namespace Hcl.Tests
 
             XmlElement node = new XmlDocument().CreateElement("DefinedNameList");
             node.SetAttribute("command", "PasteDefinedName");
-            Widget names = (Widget)HclApp.Instance.FrameEngine.UxXmlLoader.Load(node);
-            Assert.IsType<Hcl.Widgets.DefinedNameList>(names);
-            Assert.Equal("PasteDefinedName", names.CommandRef.Name);
+            using (Widget names = (Widget)HclApp.Instance.FrameEngine.UxXmlLoader.Load(node))
+            {
+                Assert.IsType<Hcl.Widgets.DefinedNameList>(names);
+                Assert.Equal("PasteDefinedName", names.CommandRef.Name);
+            }
 
-            Assert.NotNull(HclApp.ContextMenuManager.Load("TabPane").FindByCommandName("RenameSheetDlg", true));
+            using (ContextMenu menu = HclApp.ContextMenuManager.Load("TabPane"))
+                Assert.NotNull(menu.FindByCommandName("RenameSheetDlg", true));
         }
 
         [Fact]
