@@ -314,12 +314,17 @@ namespace Hnc.Frame.Loader
             return ux.DocumentElement.ChildNodes.OfType<XmlElement>().FirstOrDefault(e => e.Name == name && e.GetAttribute(UxXml.AttributeName.Id) == id);
         }
 
-        /// <summary>Sets the view to the UX element with the name and id: its attributes and, in place of its children, its views.</summary>
+        /// <summary>
+        /// Sets the view to the UX element with the name and id: its attributes (the view keeps its own id) and, in place
+        /// of its children, its views.
+        /// </summary>
         public bool LoadChildren(View view, string name, string id)
         {
             XmlElement node = FindNode(name, id);
             if (node == null) return false;
+            string ownId = view.Id;
             ViewFileLoader.SetAttributes(view, node);
+            view.Id = ownId;
             foreach (View child in view.Children.ToList()) child.Dispose();
             view.Children.Clear();
             foreach (XmlNode childNode in node.ChildNodes)
