@@ -87,6 +87,8 @@ namespace Hnc.Controls
         public DlgManager DlgManager { get; set; }
         public Framework Framework { get; set; }
         public IFrameSite FrameSite { get; set; }
+        /// <summary>The frame engine that the engine serves, when there is one.</summary>
+        internal Hnc.Frame.FrameEngine FrameEngine { get { return FrameSite as Hnc.Frame.FrameEngine; } }
         public object CommandSource { get; set; }
     }
 

@@ -133,7 +133,7 @@ namespace Hnc.Controls
         public static View MakeView(Engine engine, XmlNode node)
         {
             if (node.NodeType != XmlNodeType.Element) return null;
-            Hnc.Frame.FrameEngine frameEngine = engine.FrameSite as Hnc.Frame.FrameEngine;
+            Hnc.Frame.FrameEngine frameEngine = engine.FrameEngine;
             View view = frameEngine == null ? null : frameEngine.UxXmlLoader.LoadRegistered(node);
             if (view == null)
             {
@@ -163,7 +163,7 @@ namespace Hnc.Controls
                 else if (attr.Name == "caption") view.Caption = attr.Value;
                 else if (attr.Name == "command")
                 {
-                    Hnc.Frame.FrameEngine frameEngine = view.Engine == null ? null : view.Engine.FrameSite as Hnc.Frame.FrameEngine;
+                    Hnc.Frame.FrameEngine frameEngine = view.FrameEngine;
                     Widgets.Widget widget = view as Widgets.Widget;
                     if (widget != null && frameEngine != null) widget.CommandRef = frameEngine.CommandManager.GetCommand(attr.Value);
                 }

@@ -366,7 +366,7 @@ namespace Hnc.Controls.Manager
         /// <summary>The command of the frame engine's table with the name, or null.</summary>
         private Command GetCommand(string name)
         {
-            Hnc.Frame.FrameEngine frameEngine = engine.FrameSite as Hnc.Frame.FrameEngine;
+            Hnc.Frame.FrameEngine frameEngine = engine.FrameEngine;
             return frameEngine == null || frameEngine.CommandManager == null ? null : frameEngine.CommandManager.GetCommand(name);
         }
 
@@ -453,7 +453,7 @@ namespace Hnc.Controls.Manager
         public ContextMenu Load(string id, bool cache = true)
         {
             ContextMenu menu = new ContextMenu(engine) { Id = id };
-            Hnc.Frame.FrameEngine frameEngine = engine.FrameSite as Hnc.Frame.FrameEngine;
+            Hnc.Frame.FrameEngine frameEngine = engine.FrameEngine;
             if (frameEngine != null) frameEngine.UxXmlLoader.LoadChildren(menu, "ContextMenu", id);
             return menu;
         }

@@ -94,11 +94,13 @@ namespace Hnc.Controls.Views
         protected void OnInitialized() { if (Initialized != null) Initialized(this, EventArgs.Empty); }
         protected void OnUninitialized() { if (Uninitialized != null) Uninitialized(this, EventArgs.Empty); }
 
+        /// <summary>The frame engine of the view's engine, when there is one.</summary>
+        internal Hnc.Frame.FrameEngine FrameEngine { get { return Engine == null ? null : Engine.FrameEngine; } }
+
         /// <summary>Raises the view's named event on the handlers that the frame engine keeps for its id.</summary>
         internal void RaiseFrameEvent(string eventName, EventArgs e)
         {
-            Hnc.Frame.FrameEngine frameEngine = Engine == null ? null : Engine.FrameSite as Hnc.Frame.FrameEngine;
-            if (frameEngine != null && Id != null) frameEngine.FrameManager.RaiseEvent(Id, eventName, this, e);
+            if (FrameEngine != null && Id != null) FrameEngine.FrameManager.RaiseEvent(Id, eventName, this, e);
         }
 
         /// <summary>The view was made from its UX node: Initialized, for the view and for its id.</summary>
@@ -517,8 +519,7 @@ namespace Hnc.Controls.Panels
         public void LoadCurrent(string id = null)
         {
             LoadedId = id ?? Id;
-            Hnc.Frame.FrameEngine frameEngine = Engine == null ? null : Engine.FrameSite as Hnc.Frame.FrameEngine;
-            if (frameEngine != null) frameEngine.UxXmlLoader.LoadChildren(this, "Panel", LoadedId);
+            if (FrameEngine != null) FrameEngine.UxXmlLoader.LoadChildren(this, "Panel", LoadedId);
         }
         public bool ShowContextMenu { get; private set; }
         public void SetShowContextMenu(bool show) { ShowContextMenu = show; }

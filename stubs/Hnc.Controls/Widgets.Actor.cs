@@ -114,8 +114,7 @@ namespace Hnc.Controls.Views
         {
             PendingUpdate = priority;
             Update(-1);
-            Hnc.Frame.FrameEngine frameEngine = Engine == null ? null : Engine.FrameSite as Hnc.Frame.FrameEngine;
-            if (frameEngine != null) frameEngine.RaiseActorUpdate(this);
+            if (FrameEngine != null) FrameEngine.RaiseActorUpdate(this);
         }
         public bool IsActivated { get; private set; }
         public void ActivateFrame() { IsActivated = true; }

@@ -28,12 +28,18 @@ namespace Hcl.Tests
 
         public ActorTests()
         {
+            marker = NewDocumentMarker();
+            actions.Clear();
+        }
+
+        /// <summary>The marker of a new document, with the command table read.</summary>
+        internal static HclMarker NewDocumentMarker()
+        {
             Assert.NotNull(HclApp.Instance.FrameEngine);
             HclApp.CommandManager.InitInternal();
             HclFrameProxy frame = new HclFrameProxy(null, new FrameAutomationSite());
             frame.NewDocument();
-            marker = frame.GetMarker();
-            actions.Clear();
+            return frame.GetMarker();
         }
 
         private static void AddCommand(string name, int action, int set)

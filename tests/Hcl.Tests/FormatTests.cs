@@ -19,11 +19,7 @@ namespace Hcl.Tests
 
         public FormatTests()
         {
-            Assert.NotNull(HclApp.Instance.FrameEngine);
-            HclApp.CommandManager.InitInternal();
-            HclFrameProxy frame = new HclFrameProxy(null, new FrameAutomationSite());
-            frame.NewDocument();
-            marker = frame.GetMarker();
+            marker = ActorTests.NewDocumentMarker();
             actions.Clear();
         }
 
