@@ -7,7 +7,15 @@ namespace HclAppModule
 {
     public partial class HclDocProxy
     {
-        public string GetDefValueFormat(int type) { return GetValue<string>("DefValueFormat[" + type + "]") ?? "General"; }
+        /// <summary>The number types of the format combo, in its order, each with its default code.</summary>
+        private static readonly string[] defValueFormats =
+        {
+            "General", "0.00", "\"$\"#,##0.00", "_-\"$\"* #,##0.00_-;-\"$\"* #,##0.00_-;_-\"$\"* \"-\"??_-;_-@_-", "yyyy-mm-dd",
+            "dddd, mmmm d, yyyy", "h:mm:ss AM/PM", "0.00%", "# ?/?", "0.00E+00"
+        };
+
+        /// <summary>The default code of a number type: general, number, currency, accounting, short date, long date, time, percentage, fraction, scientific.</summary>
+        public string GetDefValueFormat(int type) { return type >= 0 && type < defValueFormats.Length ? defValueFormats[type] : "General"; }
         public void OnFormatObject(HncParameterSet set, bool preview) { SetValue("FormatObject", set); }
         public void SetCurrentBorderType(int type) { SetValue("CurrentBorderType", type); }
         public void SetCustomTextObject(bool value) { SetValue("CustomTextObject", value ? Hnc.Controls.Widgets.TriState.True : Hnc.Controls.Widgets.TriState.False); }
@@ -46,7 +54,24 @@ namespace HclAppModule
             return HclActionManager.GetInstance().ExecuteAction(frame == null ? null : frame.GetMarker(), actionId, set);
         }
         public HncParameterSet GetFontFaceNameSet(string face) { HncParameterSet set = new HncParameterSet(0); set.SetString(0, face); return set; }
-        public HncParameterSet GetPageMarginSet(int index) { return GetValue<HncParameterSet>("PageMarginSet[" + index + "]"); }
+        /// <summary>A fresh workbook's page-margin presets: name, and margins top, bottom, left, right, header, footer in cm.</summary>
+        internal static readonly KeyValuePair<string, double[]>[] PageMargins =
+        {
+            new KeyValuePair<string, double[]>("Normal", new[] { 1.91, 1.91, 1.78, 1.78, 0.76, 0.76 }),
+            new KeyValuePair<string, double[]>("Wide", new[] { 2.54, 2.54, 2.54, 2.54, 1.27, 1.27 }),
+            new KeyValuePair<string, double[]>("Narrow", new[] { 1.91, 1.91, 0.64, 0.64, 0.76, 0.76 }),
+            new KeyValuePair<string, double[]>("Custom", new[] { 2.5, 2.5, 2.0, 2.0, 1.0, 1.0 })
+        };
+
+        /// <summary>The preset's set: its index (item 0) and margins (items 1-6, in cm, in the order of the presets).</summary>
+        public HncParameterSet GetPageMarginSet(int index)
+        {
+            if (index < 0 || index >= PageMargins.Length) return null;
+            HncParameterSet set = new HncParameterSet(0);
+            set.SetInt(0, index);
+            for (int i = 0; i < 6; i++) set.SetFloat(i + 1, PageMargins[index].Value[i]);
+            return set;
+        }
         /// <summary>The brush last shown of a brush type (item 0xA002 of a brush set), of lines (pen) or fills, of text or shapes.</summary>
         public HncParameterSet GetRecentBrush(int type, bool pen, bool text) { return GetValue<HncParameterSet>("RecentBrush[" + type + "," + pen + "," + text + "]"); }
 

@@ -27,8 +27,19 @@ namespace HclAppModule
         public Hnc.Controls.Widgets.TriState IsOverflowTextObject() { return GetDocValue<Hnc.Controls.Widgets.TriState>("OverflowTextObject"); }
         public KeyValuePair<int, bool> GetGradientBrushIndex(ParameterType p0) { return default(KeyValuePair<int, bool>); }
         public KeyValuePair<int, int> GetShape3DRoationIndex() { return GetValue<KeyValuePair<int, int>>("Shape3DRoationIndex"); }
-        /// <summary>The preset set of item p2 of group p1 of a list of the kind; -1, -1 is the selection's set of the kind.</summary>
-        public HncParameterSet GetParameterSet(ParameterType p0, int p1, int p2) { return p1 == -1 && p2 == -1 ? GetParameterSet(p0) : GetValue<HncParameterSet>("ParameterSet[" + p0 + "," + p1 + "," + p2 + "]"); }
+        /// <summary>
+        /// The preset set of item p2 of group p1 of a gallery of the kind: a set of the kind (its set id) that names the
+        /// preset by the items the program names a list's choice by (28675 group, 28676 item); -1, -1 is the
+        /// selection's set of the kind.
+        /// </summary>
+        public HncParameterSet GetParameterSet(ParameterType p0, int p1, int p2)
+        {
+            if (p1 == -1 && p2 == -1) return GetParameterSet(p0);
+            HncParameterSet set = new HncParameterSet((long)p0);
+            set.SetInt(28675, p1);
+            set.SetInt(28676, p2);
+            return set;
+        }
         public bool GetChartSeriesColorIndex(out int p0, out int p1) { p0 = default(int); p1 = default(int); return default(bool); }
         public bool GetColorRef(int actionId, out uint colorRef) { colorRef = GetValue<uint>("ColorRef[" + actionId + "]"); return GetValue<bool>("HasColorRef[" + actionId + "]"); }
         public bool GetUserCatalogOpenStatus(int p0) { return GetValue<bool>("UserCatalogOpenStatus[" + p0 + "]"); }
@@ -92,7 +103,13 @@ namespace HclAppModule
         public string APivotTableNameUpdateUI() { return default(string); }
         public string ASmartTableNameUpdateUI() { return default(string); }
         public string GetCurrentFont() { return GetValue<string>("CurrentFont"); }
-        public string GetPageMarginDesc(int p0) { return GetValue<string>("PageMarginDesc[" + p0 + "]"); }
+        /// <summary>A preset's name and margins; -1 (the workbook's own margins) is not a preset.</summary>
+        public string GetPageMarginDesc(int p0)
+        {
+            if (p0 < 0 || p0 >= PageMargins.Length) return null;
+            double[] cm = PageMargins[p0].Value;
+            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}\nTop {1} cm  Bottom {2} cm\nLeft {3} cm  Right {4} cm", PageMargins[p0].Key, cm[0], cm[1], cm[2], cm[3]);
+        }
         public string GetUserCatalogGroupName(int p0) { return GetValue<string>("UserCatalogGroupName[" + p0 + "]"); }
         public string GetUserCatalogItemName(int p0, int p1) { return default(string); }
         public Dictionary<int, string> GetChartFormsIndex() { return GetValue<Dictionary<int, string>>("ChartFormsIndex") ?? new Dictionary<int, string>(); }
@@ -102,7 +119,27 @@ namespace HclAppModule
         public KeyValuePair<int, int> GetPictrueContrastIndex() { return GetValue<KeyValuePair<int, int>>("PictrueContrastIndex"); }
         public KeyValuePair<int, int> GetShape3DLightIndex() { return GetValue<KeyValuePair<int, int>>("Shape3DLightIndex"); }
         public KeyValuePair<int, int> GetShape3DMaterialIndex() { return GetValue<KeyValuePair<int, int>>("Shape3DMaterialIndex"); }
-        public List<PaperInfo> GetPaperInfos(ref bool p0, ref int p1) { return default(List<PaperInfo>); }
+        /// <summary>The papers (letter, legal, A3, A4, A5, B4, B5) and the workbook's paper number (A4 in a fresh one).</summary>
+        public List<PaperInfo> GetPaperInfos(ref bool recount, ref int current)
+        {
+            current = 9;
+            List<PaperInfo> papers = new List<PaperInfo>();
+            foreach (KeyValuePair<string, double[]> paper in Papers)
+                papers.Add(new PaperInfo { name = paper.Key, number = (int)paper.Value[0], size = new System.Windows.Size(paper.Value[1] * 7200 / 25.4, paper.Value[2] * 7200 / 25.4) });
+            return papers;
+        }
+
+        /// <summary>Name, paper number and size in mm.</summary>
+        private static readonly KeyValuePair<string, double[]>[] Papers =
+        {
+            new KeyValuePair<string, double[]>("Letter", new double[] { 1, 215.9, 279.4 }),
+            new KeyValuePair<string, double[]>("Legal", new double[] { 5, 215.9, 355.6 }),
+            new KeyValuePair<string, double[]>("A3", new double[] { 8, 297, 420 }),
+            new KeyValuePair<string, double[]>("A4", new double[] { 9, 210, 297 }),
+            new KeyValuePair<string, double[]>("A5", new double[] { 11, 148, 210 }),
+            new KeyValuePair<string, double[]>("B4", new double[] { 12, 257, 364 }),
+            new KeyValuePair<string, double[]>("B5", new double[] { 13, 182, 257 })
+        };
         public List<string> GetUndoRedoItems(bool undo) { return GetValue<List<string>>(undo ? "UndoItems" : "RedoItems") ?? new List<string>(); }
         public System.Windows.Size GetOriginalSize(HncParameterSet p0) { return default(System.Windows.Size); }
         public uint GetUserCatalogGroupCount() { return GetValue<uint>("UserCatalogGroupCount"); }

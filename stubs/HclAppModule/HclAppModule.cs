@@ -2,15 +2,17 @@
 // what it is given and what is set on it, records the actions run, and answers neutral values otherwise.
 using System;
 using System.Collections.Generic;
+using System.Runtime.InteropServices;
 using HncParameterSetModule;
 
 namespace HclAppModule
 {
     public interface IHclAppSiteCli { }
-    /// <summary>What the engine asks of a frame's window: a name to save to, the options of saving as PDF, a close, its caption.</summary>
+    /// <summary>What the engine asks of a frame's window: a name to save to, the options of saving as PDF, a close, its caption, its layout's parts (bits: 1 the sheet tabs, -1 all).</summary>
     public interface IHclFrameSiteCli
     {
         void UpdateCaption();
+        void UpdateLayout(int layoutType);
         bool GetSaveAsFilename(ref string path, ref uint saveAttr, ref int filterIndex, string initialFileName, string fileFilter, string dialogTitle);
         void GetSavePdfOptions(ref int nRange, ref int nTarget, ref int nQuality, ref int nHiddenSheet, ref int nStartPage, ref int nEndPage);
         bool CloseFrame(int option);
@@ -108,11 +110,17 @@ namespace HclAppModule
         public UIHelper GetUIHelper() { return UIHelper; }
         public UIImageManager GetUIImageManager() { return null; }
 
-        /// <summary>Makes the frame's one document object (made once, then emptied) a new empty document; 0 is success.</summary>
+        private static int newDocuments;
+
+        /// <summary>
+        /// Makes the frame's one document object (made once, then emptied) a new empty document, titled with the
+        /// engine's default name (Book1, Book2...); 0 is success.
+        /// </summary>
         public int NewDocument()
         {
-            if (docProxy == null) docProxy = new HclDocProxy();
+            if (docProxy == null) docProxy = new HclDocProxy(this);
             else docProxy.Clear();
+            docProxy.SetValue("DocumentTitle", "Book" + ++newDocuments);
             return 0;
         }
 
@@ -121,7 +129,7 @@ namespace HclAppModule
         {
             if (!System.IO.File.Exists(path)) return false;
             // The frame's document proxy stays the one the frame took at its new document.
-            if (docProxy == null) docProxy = new HclDocProxy();
+            if (docProxy == null) docProxy = new HclDocProxy(this);
             SetDocumentPath(path);
             docProxy.SetValue("ReadOnlyFile", (openAttr & 1) != 0);
             if (HclAppProxy.Framework != null) HclAppProxy.Framework.AddRecentFile(path);
@@ -177,6 +185,7 @@ namespace HclAppModule
 
         public bool CloseDocument()
         {
+            if (docProxy != null) docProxy.Dispose();
             docProxy = null;
             return true;
         }
@@ -218,7 +227,7 @@ namespace HclAppModule
         public void UnRegisterXllActionModule() { }
         public void SetEqEditSite(IHclEqEditSiteCli site) { SetValue("EqEditSite", site); }
         public void SetFocusMainView() { }
-        public void Dispose() { docProxy = null; Frames.Remove(this); }
+        public void Dispose() { CloseDocument(); Frames.Remove(this); }
     }
 
     /// <summary>Draws the engine's images of list items; the stand-in has none.</summary>
@@ -244,6 +253,12 @@ namespace HclAppModule
     /// <summary>A workbook of the engine.</summary>
     public partial class HclDocProxy : NativeStore, IDisposable
     {
+        private readonly HclFrameProxy frame;
+        private GCHandle handle;
+
+        /// <summary>A workbook of the frame, which it calls back when its sheets change.</summary>
+        public HclDocProxy(HclFrameProxy frame) { this.frame = frame; }
+
         public string GetDocumentPath() { return GetValue<string>("DocumentPath"); }
         public string GetDocumentFullName() { return GetValue<string>("DocumentFullName"); }
         public string GetDocumentTitle() { return GetValue<string>("DocumentTitle"); }
@@ -253,21 +268,112 @@ namespace HclAppModule
         public bool CheckDocumentEmpty() { return GetDocumentPath() == null && !GetValue<bool>("Modified"); }
         public void SetValid(bool value) { SetValue("Valid", value); }
         public bool IsSupportImageType(string path) { return false; }
-        public IntPtr GetNativePointer() { return IntPtr.Zero; }
+        /// <summary>What the engine names the workbook by, for another workbook's call (a weak handle: it keeps no workbook alive).</summary>
+        public IntPtr GetNativePointer()
+        {
+            if (!handle.IsAllocated) handle = GCHandle.Alloc(this, GCHandleType.Weak);
+            return GCHandle.ToIntPtr(handle);
+        }
 
-        public int GetSheets() { return Math.Max(1, GetValue<int>("Sheets")); }
+        /// <summary>A sheet of the workbook: its name, and whether it is selected beside the active sheet.</summary>
+        private class Sheet
+        {
+            public string Name;
+            public bool Selected;
+        }
+
+        /// <summary>The workbook's sheets; a new workbook has one.</summary>
+        private List<Sheet> SheetList()
+        {
+            List<Sheet> sheets = GetValue<List<Sheet>>("SheetList");
+            if (sheets == null) SetValue("SheetList", sheets = new List<Sheet> { new Sheet { Name = "Sheet1" } });
+            return sheets;
+        }
+
+        /// <summary>A name no sheet has: "SheetN", or for a copy "Name (N)".</summary>
+        private string NewSheetName(string copyOf)
+        {
+            List<Sheet> sheets = SheetList();
+            for (int n = copyOf == null ? sheets.Count + 1 : 2; ; n++)
+            {
+                string name = copyOf == null ? "Sheet" + n : copyOf + " (" + n + ")";
+                if (!sheets.Exists(s => s.Name == name)) return name;
+            }
+        }
+
+        /// <summary>The frame shows the sheets again: its layout's sheet tabs (1).</summary>
+        private void UpdateSheetTabs()
+        {
+            if (frame != null && frame.Site != null) frame.Site.UpdateLayout(1);
+        }
+
+        public int GetSheets() { return SheetList().Count; }
         public int GetActiveSheet() { return GetValue<int>("ActiveSheet"); }
-        public void SetActiveSheet(int index, bool select, int viewPos) { SetValue("ActiveSheet", index); }
-        public int GetSelectedSheets() { return Math.Max(1, GetValue<int>("SelectedSheets")); }
-        public bool IsSelectedSheet(int index) { return index == GetActiveSheet() || GetValue<bool>("SelectedSheet[" + index + "]"); }
-        public void SetSelectedSheet(int index, bool select) { SetValue("SelectedSheet[" + index + "]", select); }
-        public string GetSheetName(int index) { return GetValue<string>("SheetName[" + index + "]") ?? "Sheet" + (index + 1); }
+        /// <summary>Makes the sheet active; with clearSelection the other sheets are no longer selected with it.</summary>
+        public void SetActiveSheet(int index, bool clearSelection, int viewPos)
+        {
+            if (clearSelection) SheetList().ForEach(s => s.Selected = false);
+            SetValue("ActiveSheet", index);
+            UpdateSheetTabs();
+        }
+        public int GetSelectedSheets()
+        {
+            int count = 0;
+            for (int i = 0; i < GetSheets(); i++) if (IsSelectedSheet(i)) count++;
+            return count;
+        }
+        public bool IsSelectedSheet(int index) { return index == GetActiveSheet() || (index >= 0 && index < GetSheets() && SheetList()[index].Selected); }
+        public void SetSelectedSheet(int index, bool select)
+        {
+            if (index >= 0 && index < GetSheets()) SheetList()[index].Selected = select;
+            UpdateSheetTabs();
+        }
+        public string GetSheetName(int index) { return index >= 0 && index < GetSheets() ? SheetList()[index].Name : null; }
         public bool IsVisibleSheet(int index) { return true; }
         public bool IsSheetAutoColor(int index) { return true; }
         public int GetSheetColor(int index, bool selected) { return GetValue<int>("SheetColor[" + index + "]"); }
         public bool IsSheetDirectionRTL(int index) { return false; }
-        public void InsertSheet(int index) { SetValue("Sheets", GetSheets() + 1); }
-        public void CopySelectedSheets(IntPtr target, int index, bool move) { }
+        /// <summary>Inserts a new sheet before the index (the active sheet stays active) and marks the workbook modified.</summary>
+        public void InsertSheet(int index)
+        {
+            List<Sheet> sheets = SheetList();
+            index = Math.Max(0, Math.Min(index, sheets.Count));
+            sheets.Insert(index, new Sheet { Name = NewSheetName(null) });
+            if (index <= GetActiveSheet()) SetValue("ActiveSheet", GetActiveSheet() + 1);
+            SetValue("Modified", true);
+            UpdateSheetTabs();
+        }
+        /// <summary>
+        /// Moves or copies the selected sheets before the index of the target workbook (this one when the target is
+        /// not a workbook's pointer); there they are the selected sheets, the first one active.
+        /// </summary>
+        public void CopySelectedSheets(IntPtr target, int index, bool move)
+        {
+            HclDocProxy to = target == IntPtr.Zero ? null : GCHandle.FromIntPtr(target).Target as HclDocProxy;
+            if (to == null) to = this;
+            List<Sheet> from = SheetList(), picked = new List<Sheet>();
+            for (int i = 0; i < from.Count; i++)
+            {
+                if (!IsSelectedSheet(i)) continue;
+                picked.Add(move ? from[i] : new Sheet { Name = to.NewSheetName(from[i].Name) });
+                if (move && to == this && i < index) index--;
+            }
+            if (move) from.RemoveAll(picked.Contains);
+            List<Sheet> into = to.SheetList();
+            into.ForEach(s => s.Selected = false);
+            picked.ForEach(s => s.Selected = true);
+            index = Math.Max(0, Math.Min(index, into.Count));
+            into.InsertRange(index, picked);
+            to.SetValue("ActiveSheet", index);
+            to.SetValue("Modified", true);
+            if (to != this && move)
+            {
+                SetValue("ActiveSheet", Math.Max(0, Math.Min(GetActiveSheet(), from.Count - 1)));
+                SetValue("Modified", true);
+                UpdateSheetTabs();
+            }
+            to.UpdateSheetTabs();
+        }
         /// <summary>What the tabs take of the bottom bar, in thousandths; a new workbook's tabs take 600.</summary>
         public int GetSheetTabRatio() { return GetValue<int?>("SheetTabRatio") ?? 600; }
         public void SetSheetTabRatio(int value) { SetValue("SheetTabRatio", value); }
@@ -298,8 +404,12 @@ namespace HclAppModule
         public string FindCellName() { return GetValue<string>("CellName") ?? string.Empty; }
         public void GotoDefinedName(string name) { SetValue("CellName", name); }
         public bool EnterDefinedName(string name, int p1) { SetValue("CellName", name); return true; }
-        /// <summary>Fills the set with the recently used functions (none in the stand-in) and gives it back.</summary>
-        public HncParameterSet LoadRecentFuncList(HncParameterSet set) { return set; }
+        /// <summary>Fills the set with the recently used functions (an empty list in the stand-in) and gives it back.</summary>
+        public HncParameterSet LoadRecentFuncList(HncParameterSet set)
+        {
+            set.SetItemArray((long)HclEngineWrapper.PsetItem.PS_FUNCLIST, new HncParameterArray());
+            return set;
+        }
 
         public void InitSelection() { }
         public bool IsRangeSelected() { return true; }
@@ -310,8 +420,17 @@ namespace HclAppModule
         public bool IsInsertShapeMode() { return false; }
         public void GetSelectedObjectList(List<int> list) { }
         public void GetActiveCellScreenRect(ref int left, ref int top, ref int right, ref int bottom) { }
-        public CHclPivotLayoutMgrProxy GetPivotLayoutManager() { return null; }
-        public void Dispose() { }
+        /// <summary>The workbook's one pivot layout manager (no pivot table is selected in it).</summary>
+        public CHclPivotLayoutMgrProxy GetPivotLayoutManager()
+        {
+            CHclPivotLayoutMgrProxy manager = GetValue<CHclPivotLayoutMgrProxy>("PivotLayoutManager");
+            if (manager == null) SetValue("PivotLayoutManager", manager = new CHclPivotLayoutMgrProxy());
+            return manager;
+        }
+        public void Dispose()
+        {
+            if (handle.IsAllocated) handle.Free();
+        }
     }
 
     /// <summary>What the engine tells the UI about the state of the current document.</summary>

@@ -113,7 +113,7 @@ namespace HncParameterSetModule
 
         /// <summary>
         /// Fills the set with the action's current values, those of a fresh, empty workbook: the sub-sets and arrays of
-        /// its kind of set are there and empty (the cell format's number format, the external links' paths and states,
+        /// its kind of set are there and empty (the cell format's number format and paragraph, the external links' paths and states,
         /// the text-to-columns formats and break positions).
         /// </summary>
         public bool GetDefault(HncParameterSet set)
@@ -127,7 +127,7 @@ namespace HncParameterSetModule
             return true;
         }
 
-        private static readonly Dictionary<uint, long[]> defaultSubSets = new Dictionary<uint, long[]> { { 20007, new long[] { 20004 } } };
+        private static readonly Dictionary<uint, long[]> defaultSubSets = new Dictionary<uint, long[]> { { 20007, new long[] { 20004, 23043 } } };
         private static readonly Dictionary<uint, long[]> defaultArrays = new Dictionary<uint, long[]> { { 1070, new long[] { 16386, 16389 } }, { 1071, new long[] { 16391, 16392 } } };
 
         public void Dispose() { }
