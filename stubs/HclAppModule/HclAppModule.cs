@@ -124,10 +124,13 @@ namespace HclAppModule
             return 0;
         }
 
-        /// <summary>Opens a file that exists into the frame's document, records it in the recent files and shows it in the caption.</summary>
+        /// <summary>
+        /// Opens a file that exists (a drive path's from the drive's folder) into the frame's document, records it in the
+        /// recent files and shows it in the caption.
+        /// </summary>
         public bool OpenDocument(string path, uint openType, uint openAttr, string arg)
         {
-            if (!System.IO.File.Exists(path)) return false;
+            if (!System.IO.File.Exists(HncOfficeModule.NetfficeDrive.LocalFile(path))) return false;
             // The frame's document proxy stays the one the frame took at its new document.
             if (docProxy == null) docProxy = new HclDocProxy(this);
             SetDocumentPath(path);
@@ -149,7 +152,7 @@ namespace HclAppModule
         /// a path ask the frame's window for a name (its filter's second type is PDF); a cancel fails. A PDF is made with
         /// the options the window gives and leaves the document's path; any other save keeps the path, clears the
         /// modified state, records the file in the recent files and updates the caption. The stand-in writes no
-        /// content: it makes the file when there is none.
+        /// content: it makes the file when there is none (a drive path's in the drive's folder; not without a session).
         /// </summary>
         public bool SaveDocument(string path, int fileType, uint saveAttr)
         {
@@ -164,6 +167,8 @@ namespace HclAppModule
                 if (!Site.GetSaveAsFilename(ref path, ref saveAttr, ref filterIndex, name, HclUtilProxy.GetSaveFilter(), null)) return false;
                 pdf = HclUtilProxy.GetSaveFileType(filterIndex) == 1;
             }
+            string file = HncOfficeModule.NetfficeDrive.LocalFile(path);
+            if (file == null) return false;
             if (pdf)
             {
                 int range = 0, target = 0, quality = 0, hiddenSheet = 0, startPage = 0, endPage = 0;
@@ -179,7 +184,8 @@ namespace HclAppModule
                 if (HclAppProxy.Framework != null) HclAppProxy.Framework.AddRecentFile(path);
                 if (Site != null) Site.UpdateCaption();
             }
-            if (!System.IO.File.Exists(path)) System.IO.File.Create(path).Dispose();
+            if (file != path) System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(file));
+            if (!System.IO.File.Exists(file)) System.IO.File.Create(file).Dispose();
             return true;
         }
 

@@ -22,7 +22,7 @@ namespace Hnc.Controls.Manager
         {
             AppName = string.Empty;
             CultureName = "ko-KR";
-            NetfficeServerUrl = string.Empty;
+            NetfficeServerUrl = HncOfficeModule.NetfficeDrive.Url;
         }
 
         public void Init(string productName, string versionName, string appName, string cultureName)
@@ -52,7 +52,7 @@ namespace Hnc.Controls.Manager
         {
             get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Recent), "") + Path.DirectorySeparatorChar; }
         }
-        /// <summary>The cloud drive's address; a setting, empty unless the program is pointed at one.</summary>
+        /// <summary>The cloud drive's address: the drive stand-in's setting (HncOfficeModule.NetfficeDrive).</summary>
         public string NetfficeServerUrl { get; set; }
     }
 

@@ -1,6 +1,6 @@
 // Stand-in for the maker's office dialog layer (Hnc.Office.Dlg, Hnc.Controls.Native.LauncherPanel): the cloud drive's
-// file dialog and panels, and the contents-download dialog and panel. No server is reached: nobody is signed in to
-// the cloud drive and nothing is downloaded; the file-type list and the user's pick work as in the real dialogs.
+// file dialog and panels (on the drive stand-in, HncOfficeModule.NetfficeDrive), and the contents-download dialog and
+// panel (no server: nothing is downloaded); the file-type list and the user's pick work as in the real dialogs.
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -1,6 +1,7 @@
 // Stand-in for the maker's office layer (Hnc.Office.*, Hnc.Util): paths, colour sets, fonts, the dictionary control
 // and the office dialogs that ribbon commands open (help, feedback, symbols, cloud-drive sign-in, settings). The
-// dialogs are plain stand-ins: nothing is shown and they answer as a user who cancels; the sign-in always refuses.
+// dialogs are plain stand-ins: nothing is shown and they answer as a user who cancels; the sign-in page signs in to the
+// drive stand-in (HncOfficeModule.NetfficeDrive) when its user presses OK.
 using System;
 using Hnc.Controls;
 using HncParameterSetModule;
@@ -45,8 +46,11 @@ namespace Hnc.Office.Util
             return candidate;
         }
 
-        /// <summary>Whether the cloud drive holds the file; no one is signed in here, so never.</summary>
-        public static bool NetfficeFileExist(string webPath, HncOfficeModule.NetfficeUtilProxy proxy) { return false; }
+        /// <summary>Whether the cloud drive holds the file (only while signed in).</summary>
+        public static bool NetfficeFileExist(string webPath, HncOfficeModule.NetfficeUtilProxy proxy)
+        {
+            return proxy.IsSessionValid() == 1 && System.IO.File.Exists(HncOfficeModule.NetfficeDrive.LocalFile(webPath));
+        }
     }
 
     public static partial class ParameterSetUtil
@@ -130,12 +134,16 @@ namespace Hnc.Office.Controls.Widgets
 
 namespace Hnc.Office.Dlg
 {
-    /// <summary>The cloud drive's sign-in page: nobody signs in here, so it always closes refused.</summary>
+    /// <summary>The cloud drive's sign-in page: its user's OK signs in.</summary>
     public partial class NetfficeLoginWebViewDlg : Hnc.Controls.Dialog
     {
         public NetfficeLoginWebViewDlg(Engine engine) : base(engine, null) { }
 
-        protected override void OnOK() { OnCancel(); }
+        protected override void OnOK()
+        {
+            HncOfficeModule.NetfficeDrive.SignedIn = true;
+            base.OnOK();
+        }
     }
 
     public partial class WebQnADlg : Hnc.Controls.Dialog
@@ -167,20 +175,22 @@ namespace Hnc.Frame.Dlg
 
 namespace HncOfficeModule
 {
-    /// <summary>The cloud drive's session: never signed in.</summary>
+    /// <summary>The cloud drive's session, one for every proxy; the drive answers from its address (NetfficeDrive).</summary>
     public partial class NetfficeUtilProxy
     {
-        public int IsSessionValid() { return 0; }
-        public int FileExists(string project, string file) { return 0; }
-        public string GetNetfficeDriveOriginUrl() { return string.Empty; }
-        public string GetAlias() { return string.Empty; }
+        public int IsSessionValid() { return NetfficeDrive.SignedIn ? 1 : 0; }
+        /// <summary>Whether the project holds the file ("/folder/name", as it follows the project in a drive path).</summary>
+        public int FileExists(string project, string file) { return System.IO.File.Exists(NetfficeDrive.LocalFile(NetfficeDrive.Url + "/" + project + file)) ? 1 : 0; }
+        public string GetNetfficeDriveOriginUrl() { return new Uri(NetfficeDrive.Url).GetLeftPart(UriPartial.Authority); }
+        public string GetAlias() { return new Uri(NetfficeDrive.Url).Host; }
         public NetfficeDriveItem GetNetfficeDriveRootItem() { return new NetfficeDriveItem(); }
-        public void NetfficeLogout() { }
+        public void NetfficeLogout() { NetfficeDrive.SignedIn = false; }
     }
 
+    /// <summary>The drive's root.</summary>
     public partial class NetfficeDriveItem
     {
-        public string GetUrlPath() { return string.Empty; }
+        public string GetUrlPath() { return NetfficeDrive.Url; }
     }
 
     public static partial class DrawUtil

@@ -1,6 +1,6 @@
-// Stand-in for the engine's office module (HncOfficeModule): the cloud drive's session, screen shots of the other
-// windows, the dictionaries of the search pane and the chart group types. Nothing is installed: no drive, no window, no
-// dictionary.
+// Stand-in for the engine's office module (HncOfficeModule): the cloud drive's session (see NetfficeDrive), screen
+// shots of the other windows, the dictionaries of the search pane and the chart group types. Nothing else is
+// installed: no window, no dictionary.
 using System;
 using System.Collections.Generic;
 
@@ -11,7 +11,7 @@ namespace HncOfficeModule
     public partial class NetfficeUtilProxy : HclAppModule.NativeStore
     {
         public bool IsCustomNetffice() { return GetValue<bool>("CustomNetffice"); }
-        public bool FindSessionByNetfficeDriveUrl() { return GetValue<bool>("Session"); }
+        public bool FindSessionByNetfficeDriveUrl() { return NetfficeDrive.SignedIn; }
     }
 
     public static partial class ScreenShotUtil

@@ -40,5 +40,40 @@ namespace Hcl.Tests
             site.Frame.Dispose();
         }
 
+        [Fact]
+        public void SignedInThroughLogInNetfficeADocumentSavedToTheDriveOpensAgainUntilSignedOut()
+        {
+            HclMarker marker = ActorTests.NewDocumentMarker();
+            Framework framework = (Framework)HclApp.ControlEngine.Framework;
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            string path = HclApp.PathManager.NetfficeServerUrl + "/Project/Book.cell";
+            Environment.SetEnvironmentVariable("HCL_NETFFICE_DIR", folder);
+            try
+            {
+                Hnc.Controls.Dialog.User = d => d is Hnc.Office.Dlg.NetfficeLoginWebViewDlg;
+                Assert.True(HclApp.ActorManager.Run("LogInNetffice", marker));
+                Assert.True(new NetfficeUtilProxy().FindSessionByNetfficeDriveUrl());
+
+                Assert.True(marker.GetFrameProxy().SaveDocument(path, 0, 512));
+                Assert.True(File.Exists(Path.Combine(folder, "Project", "Book.cell")));
+                HclFrameProxy other = new HclFrameProxy(null, new FrameAutomationSite());
+                Assert.True(other.OpenDocument(path, 0, 0, null));
+                Assert.Equal("Book.cell", other.GetDocProxy().GetDocumentTitle());
+
+                framework.MessageAnswer = (int)HDialogResult.Yes;
+                Assert.True(HclApp.ActorManager.Run("LogInNetffice", marker));
+                Assert.False(new NetfficeUtilProxy().FindSessionByNetfficeDriveUrl());
+                Assert.False(other.OpenDocument(path, 0, 0, null));
+                other.Dispose();
+            }
+            finally
+            {
+                Hnc.Controls.Dialog.User = null;
+                framework.MessageAnswer = (int)HDialogResult.No;
+                new NetfficeUtilProxy().NetfficeLogout();
+                Environment.SetEnvironmentVariable("HCL_NETFFICE_DIR", null);
+                if (Directory.Exists(folder)) Directory.Delete(folder, true);
+            }
+        }
     }
 }
