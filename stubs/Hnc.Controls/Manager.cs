@@ -466,12 +466,18 @@ namespace Hnc.Controls.Manager
         /// <summary>Opens the context menu of a container type at a point.</summary>
         public void Open(int containerType, double x, double y) { Open(Load(((ContainerType)containerType).ToString()), null, null); }
 
-        /// <summary>Opens the menu for the widget that owns it and the one it acts on; its items run with both.</summary>
+        /// <summary>
+        /// Opens the menu for the widget that owns it and the one it acts on; its items run with both. The items are
+        /// updated first; the menu shows at the mouse when the current frame's window is made.
+        /// </summary>
         public void Open(ContextMenu menu, object owner, object target)
         {
             menu.AddedDatas = new[] { owner, target };
+            menu.Update(-1);
             menu.IsOpen = true;
             OpenMenu = menu;
+            FrameWindow frame = engine.FrameSite == null ? null : engine.FrameSite.CurrentFrame;
+            if (frame != null && frame.HasNativeImpl) menu.ShowImpl();
         }
     }
 }

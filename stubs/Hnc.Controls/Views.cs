@@ -30,11 +30,15 @@ namespace Hnc.Controls.Views
 
         public View(Engine engine) { Engine = engine; }
 
+        private string caption;
+        private bool isEnabled = true;
+        private AttrType.Visibility visibility = AttrType.Visibility.Visible;
+
         public Engine Engine { get; protected set; }
         public string Id { get; set; }
-        public virtual string Caption { get; set; }
-        public virtual bool IsEnabled { get; set; } = true;
-        public virtual AttrType.Visibility Visibility { get; set; } = AttrType.Visibility.Visible;
+        public virtual string Caption { get { return caption; } set { caption = value; ShowNative(); } }
+        public virtual bool IsEnabled { get { return isEnabled; } set { isEnabled = value; ShowNative(); } }
+        public virtual AttrType.Visibility Visibility { get { return visibility; } set { visibility = value; ShowNative(); } }
         public ContainerType ContainerType { get; set; }
         public double Width { get; set; }
         public double Height { get; set; }
@@ -50,9 +54,20 @@ namespace Hnc.Controls.Views
         {
             child.Parent = this;
             children.Add(child);
+            if (HasNativeImpl) AddNative(child);
         }
 
-        public void Remove(View child) { children.Remove(child); }
+        public void Remove(View child)
+        {
+            children.Remove(child);
+            if (HasNativeImpl) RemoveNative(child);
+        }
+
+        /// <summary>Removes the views below it (a button's drop-down items, a panel's widgets).</summary>
+        public void Clear()
+        {
+            foreach (View child in children.ToList()) Remove(child);
+        }
 
         /// <summary>This view or the one below it with the id.</summary>
         public virtual View Find(string id, bool descendant)
@@ -75,6 +90,7 @@ namespace Hnc.Controls.Views
         {
             Hnc.Controls.Widgets.Widget widget = this as Hnc.Controls.Widgets.Widget;
             if (widget != null && Engine != null && Engine.UpdaterManager != null) Engine.UpdaterManager.Update(widget, flag);
+            ShowNative();
             foreach (View child in children.ToList()) child.Update(flag);
         }
 
@@ -83,13 +99,69 @@ namespace Hnc.Controls.Views
         /// <summary>Makes the WPF element that shows the view, on first use; kept as object so the class loads without WPF.</summary>
         protected Func<object> NativeImplFactory { get; set; }
 
+        /// <summary>Shows the view's own state (caption, check, value) on its element.</summary>
+        protected Action<object> NativeImplState { get; set; }
+
+        /// <summary>
+        /// The view's element, made on first use: it holds its children's elements, shows the view's state, and a
+        /// right-click on it is the widget's right-click, on the widget clicked.
+        /// </summary>
         public virtual System.Windows.FrameworkElement GetNativeImpl()
         {
-            if (nativeImpl == null && NativeImplFactory != null) nativeImpl = NativeImplFactory();
-            return (System.Windows.FrameworkElement)nativeImpl;
+            if (nativeImpl != null || NativeImplFactory == null) return (System.Windows.FrameworkElement)nativeImpl;
+            System.Windows.FrameworkElement element = (System.Windows.FrameworkElement)NativeImplFactory();
+            nativeImpl = element;
+            element.Tag = this;
+            Hnc.Controls.Widgets.Widget widget = this as Hnc.Controls.Widgets.Widget;
+            if (widget != null) element.MouseRightButtonUp += (s, e) => widget.RightClick(WidgetAt(e.OriginalSource) ?? widget);
+            foreach (View child in children) AddNative(child);
+            ShowState();
+            return element;
         }
 
-        protected bool HasNativeImpl { get { return nativeImpl != null; } }
+        internal bool HasNativeImpl { get { return nativeImpl != null; } }
+
+        /// <summary>The widget whose element holds the WPF element (the innermost), or null.</summary>
+        private static Hnc.Controls.Widgets.Widget WidgetAt(object source)
+        {
+            for (System.Windows.DependencyObject d = source as System.Windows.DependencyObject; d != null;
+                d = (d is System.Windows.Media.Visual ? System.Windows.Media.VisualTreeHelper.GetParent(d) : null) ?? System.Windows.LogicalTreeHelper.GetParent(d))
+            {
+                System.Windows.FrameworkElement element = d as System.Windows.FrameworkElement;
+                if (element != null && element.Tag is Hnc.Controls.Widgets.Widget) return (Hnc.Controls.Widgets.Widget)element.Tag;
+            }
+            return null;
+        }
+
+        private void AddNative(View child) { PlaceNative(child, true); }
+
+        private void RemoveNative(View child) { PlaceNative(child, false); }
+
+        /// <summary>Puts the child's element into the view's element (a panel's children or an item list), or takes it out.</summary>
+        private void PlaceNative(View child, bool add)
+        {
+            object native = GetNativeImpl();
+            System.Collections.IList list = native is System.Windows.Controls.Panel ? ((System.Windows.Controls.Panel)native).Children
+                : native is System.Windows.Controls.ItemsControl ? ((System.Windows.Controls.ItemsControl)native).Items : null;
+            System.Windows.FrameworkElement element = list == null ? null : child.GetNativeImpl();
+            if (element == null) return;
+            if (add) list.Add(element);
+            else list.Remove(element);
+        }
+
+        /// <summary>Shows the view's state on its element, when it has one.</summary>
+        internal void ShowNative() { if (HasNativeImpl) ShowState(); }
+
+        private void ShowState()
+        {
+            System.Windows.FrameworkElement element = GetNativeImpl();
+            if (this is Hnc.Controls.Widgets.Widget)
+            {
+                element.IsEnabled = IsEnabled;
+                element.Visibility = (System.Windows.Visibility)(int)Visibility;
+            }
+            if (NativeImplState != null) NativeImplState(element);
+        }
 
         protected void OnInitialized() { if (Initialized != null) Initialized(this, EventArgs.Empty); }
         protected void OnUninitialized() { if (Uninitialized != null) Uninitialized(this, EventArgs.Empty); }
@@ -133,7 +205,15 @@ namespace Hnc.Controls.Views
     /// <summary>A context menu loaded by id.</summary>
     public partial class ContextMenu : View
     {
-        public ContextMenu(Engine engine) : base(engine) { }
+        public ContextMenu(Engine engine) : base(engine) { NativeImplFactory = NewNative; }
+
+        /// <summary>The WPF menu that shows the items; closing it closes the menu.</summary>
+        private object NewNative()
+        {
+            System.Windows.Controls.ContextMenu menu = new System.Windows.Controls.ContextMenu();
+            menu.Closed += (s, e) => { if (IsOpen) Close(); };
+            return menu;
+        }
 
         public Hnc.Controls.Widgets.IContextMenuable ContextMenuableTarget { get; set; }
         public bool IsOpen { get; set; }
@@ -142,8 +222,11 @@ namespace Hnc.Controls.Views
         private Delegate wpfClosed;
         public event System.Windows.RoutedEventHandler Closed { add { wpfClosed = Delegate.Combine(wpfClosed, value); } remove { wpfClosed = Delegate.Remove(wpfClosed, value); } }
 
-        /// <summary>The WPF menu that shows it; the stand-in shows none.</summary>
-        public System.Windows.Controls.ContextMenu GetImpl() { return null; }
+        /// <summary>The WPF menu that shows it.</summary>
+        public System.Windows.Controls.ContextMenu GetImpl() { return (System.Windows.Controls.ContextMenu)GetNativeImpl(); }
+
+        /// <summary>Shows the WPF menu at the mouse.</summary>
+        internal void ShowImpl() { GetImpl().IsOpen = true; }
 
         /// <summary>The item that runs the command.</summary>
         public View FindByCommandName(string name, bool descendant)
@@ -159,8 +242,11 @@ namespace Hnc.Controls.Views
         public void Close()
         {
             IsOpen = false;
+            if (HasNativeImpl) HideImpl();
             if (wpfClosed != null) RaiseClosed();
         }
+
+        private void HideImpl() { GetImpl().IsOpen = false; }
 
         private void RaiseClosed() { ((System.Windows.RoutedEventHandler)wpfClosed)(this, null); }
     }
@@ -240,6 +326,19 @@ namespace Hnc.Controls.Views
         {
             ShownTabs.RemoveAll(ObjectTabs.Contains);
             ObjectTabs.Clear();
+            ShowTabs();
+        }
+
+        /// <summary>Whether the tab is shown: one the frame asked for, or, before it asked, one of normal style.</summary>
+        internal bool Shows(MainMenuItem tab)
+        {
+            return ShownTabs.Count == 0 ? tab.ItemStyle == MainMenuItemStyle.NORMAL : ShownTabs.Contains(tab.Id);
+        }
+
+        /// <summary>Shows on the tabs' elements which are shown and which is selected.</summary>
+        internal void ShowTabs()
+        {
+            foreach (View tab in Children) tab.ShowNative();
         }
     }
 
@@ -283,7 +382,8 @@ namespace Hnc.Controls.Views
     /// </summary>
     public partial class FrameWindow : View
     {
-        private object view, oleElement;
+        private object view, viewHost, oleElement;
+        private string title;
 
         private bool loadedOnce;
 
@@ -330,7 +430,18 @@ namespace Hnc.Controls.Views
         public Launcher Launcher { get; private set; }
         public Hnc.Controls.Manager.WorkspaceManager WorkspaceManager { get; private set; }
 
-        public string Title { get; set; }
+        public string Title
+        {
+            get { return title; }
+            set
+            {
+                title = value;
+                if (HasNativeImpl) ShowTitle();
+            }
+        }
+
+        private void ShowTitle() { ((System.Windows.Window)GetNativeImpl()).Title = title; }
+
         public string AppTitle { get; set; }
         public string OleClientAppIconPath { get; set; }
         public bool IsUpdateLock { get; set; }
@@ -360,7 +471,7 @@ namespace Hnc.Controls.Views
             set
             {
                 view = value;
-                if (HasNativeImpl) ((System.Windows.Window)GetNativeImpl()).Content = value;
+                if (HasNativeImpl) ((System.Windows.Controls.ContentControl)viewHost).Content = value;
             }
         }
 
@@ -368,6 +479,13 @@ namespace Hnc.Controls.Views
 
         /// <summary>Runs the command of a short-cut key: the stand-in binds no keys, so no key is handled.</summary>
         public bool ProcessShortCut(System.Windows.Input.KeyEventArgs e, ShortCutMode mode, bool runActor) { return false; }
+
+        /// <summary>Updates the frame's panels and the panes it shows.</summary>
+        public override void Update(int flag)
+        {
+            base.Update(flag);
+            foreach (WorkspaceItem pane in WorkspaceManager.Items.Where(i => i.VisibilityStatus == AttrType.Visibility.Visible).ToList()) pane.Update(flag);
+        }
 
         /// <summary>A view of the frame's panels, or of its panes.</summary>
         public override View Find(string id, bool descendant)
@@ -406,10 +524,22 @@ namespace Hnc.Controls.Views
             OnClosing(e);
             if (!e.Cancel) OnClosed();
         }
-        /// <summary>The plain WPF window that shows the frame: its drop, messages, activation and closing are the frame's events.</summary>
+        /// <summary>
+        /// The plain WPF window that shows the frame: the menu tabs, the current tool box and the status bar around
+        /// its view. Its drop, messages, activation and closing are the frame's events.
+        /// </summary>
         private object NewWindow()
         {
-            System.Windows.Window window = new System.Windows.Window { Title = Title, Content = View, AllowDrop = true };
+            System.Windows.Controls.DockPanel panels = new System.Windows.Controls.DockPanel();
+            foreach (View panel in new View[] { MenuBar, ToolBoxPanel, StatusBarPanel })
+            {
+                System.Windows.FrameworkElement element = panel.GetNativeImpl();
+                System.Windows.Controls.DockPanel.SetDock(element, panel == StatusBarPanel ? System.Windows.Controls.Dock.Bottom : System.Windows.Controls.Dock.Top);
+                panels.Children.Add(element);
+            }
+            viewHost = new System.Windows.Controls.ContentControl { Content = View };
+            panels.Children.Add((System.Windows.UIElement)viewHost);
+            System.Windows.Window window = new System.Windows.Window { Title = Title, Content = panels, AllowDrop = true };
             window.Drop += (s, e) => { if (wpfDrop != null) ((System.Windows.DragEventHandler)wpfDrop)(this, e); };
             window.KeyDown += (s, e) => { if (wpfKeyDown != null) ((System.Windows.Input.KeyEventHandler)wpfKeyDown)(this, e); };
             window.SizeChanged += (s, e) =>
@@ -444,7 +574,12 @@ namespace Hnc.Controls.Views
         public void Normalize() { WindowState = System.Windows.WindowState.Normal; }
         public void UpdateLayout() { }
         public void MoveFocusQuickSearchEdit() { }
-        public void SelectFirstToolBoxTab() { }
+        /// <summary>Selects the first tab shown.</summary>
+        public void SelectFirstToolBoxTab()
+        {
+            MainMenuItem first = MenuBar.Children.OfType<MainMenuItem>().FirstOrDefault(MenuBar.Shows);
+            if (first != null) SelectMenuTab(first.Id, true);
+        }
         public void ToggleToolArea() { ToolAreaExpanded = !ToolAreaExpanded; }
         public void ShowStatusBar(bool show) { StatusBarVisible = show; }
         public void ShowToolBarPanel(bool show) { ToolBarVisible = show; }
@@ -459,6 +594,7 @@ namespace Hnc.Controls.Views
                 if (!MenuBar.ShownTabs.Contains(id)) MenuBar.ShownTabs.Add(id);
                 if (!only && !MenuBar.ObjectTabs.Contains(id)) MenuBar.ObjectTabs.Add(id);
             }
+            MenuBar.ShowTabs();
         }
 
         public void SelectMenuTab(string id, bool select, bool keepLast = false)
@@ -468,6 +604,7 @@ namespace Hnc.Controls.Views
             SelectedMenuTabId = id ?? string.Empty;
             MainMenuItem tab = FindMenuItem(SelectedMenuTabId);
             if (tab != null && ToolBoxPanel.IsAutoLoad) ToolBoxPanel.LoadCurrent(tab.ToolBoxId);
+            MenuBar.ShowTabs();
             if (MenuTabChanged != null) MenuTabChanged(this, EventArgs.Empty);
         }
 
@@ -497,9 +634,32 @@ namespace Hnc.Controls.Views
     /// <summary>A tab of the main menu.</summary>
     public partial class MainMenuItem : Hnc.Controls.Widgets.MenuItemBase
     {
-        public MainMenuItem(Engine engine) : base(engine) { }
+        public MainMenuItem(Engine engine) : base(engine)
+        {
+            NativeImplFactory = NewNative;
+            NativeImplState = ShowTab;
+        }
+
         public MainMenuItemStyle ItemStyle { get; set; }
         public string ToolBoxId { get; set; }
+
+        /// <summary>The tab's button: a click selects the tab in its frame.</summary>
+        private object NewNative()
+        {
+            System.Windows.Controls.Primitives.ToggleButton tab = new System.Windows.Controls.Primitives.ToggleButton();
+            tab.Click += (s, e) => Util.FindAncestor<FrameWindow>(this).SelectMenuTab(Id, true);
+            return tab;
+        }
+
+        /// <summary>The tab shows while its frame shows it, pressed while it is selected.</summary>
+        private void ShowTab(object element)
+        {
+            FrameWindow frame = Util.FindAncestor<FrameWindow>(this);
+            System.Windows.Controls.Primitives.ToggleButton tab = (System.Windows.Controls.Primitives.ToggleButton)element;
+            tab.Content = Caption ?? Id;
+            tab.IsChecked = frame != null && frame.SelectedMenuTabId == Id;
+            if (frame != null && !frame.MenuBar.Shows(this)) tab.Visibility = System.Windows.Visibility.Collapsed;
+        }
     }
 }
 
@@ -510,8 +670,8 @@ namespace Hnc.Controls.Panels
     {
         public Panel(Engine engine) : base(engine) { NativeImplFactory = NewNative; }
 
-        /// <summary>The WPF element that holds the panel.</summary>
-        private object NewNative() { return new System.Windows.Controls.StackPanel(); }
+        /// <summary>The WPF element that holds the elements of the panel's widgets, in rows.</summary>
+        private object NewNative() { return new System.Windows.Controls.WrapPanel(); }
         public bool IsAutoLoad { get; set; } = true;
         public string CurrentStatusBarId { get; set; }
         public string LoadedId { get; private set; }
@@ -566,6 +726,7 @@ namespace Hnc.Controls.Manager
                 items.Add(item);
             }
             item.VisibilityStatus = AttrType.Visibility.Visible;
+            item.Update(-1);
             return item;
         }
 

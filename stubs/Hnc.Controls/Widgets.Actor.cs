@@ -50,15 +50,15 @@ namespace Hnc.Controls.Widgets
 
     public partial class WindowList
     {
-        /// <summary>The id of the frame chosen.</summary>
-        public string SelectedId { get; set; }
+        /// <summary>The id of the frame chosen: the item selected.</summary>
+        public string SelectedId { get { return SelectedItem == null ? null : SelectedItem.Caption; } }
     }
 
     /// <summary>The recent files, newest first: this application's, or every application's when the list is shared.</summary>
     public partial class RecentFileList : List
     {
-        public RecentFileList(Engine engine) : base(engine) { }
-        public RecentFileItem SelectedData { get; set; }
+        public RecentFileList(Engine engine) : base(engine) { DropDownOpened += (s, e) => Refresh(); }
+        public RecentFileItem SelectedData { get { return SelectedItem == null ? null : (RecentFileItem)SelectedItem.Tag; } }
 
         /// <summary>Fills the items from the recent-file list (the framework does so each time the list is shown).</summary>
         public void Refresh()
@@ -75,7 +75,6 @@ namespace Hnc.Controls.Widgets
         {
             Refresh();
             SelectedIndex = index;
-            SelectedData = SelectedItem == null ? null : (RecentFileItem)SelectedItem.Tag;
             return Execute();
         }
         public System.IO.FileInfo CurrentFileInfo { get { return SelectedData == null ? null : new System.IO.FileInfo(SelectedData.PathName); } }

@@ -106,7 +106,7 @@ namespace Hnc.Controls.Widgets
             if (SelectedIndex >= rows.Count) SelectedIndex = rows.Count - 1;
         }
 
-        public void Clear()
+        public new void Clear()
         {
             rows.Clear();
             SelectedRows.Clear();

@@ -99,7 +99,7 @@ namespace Hnc.Controls.Widgets
 
     public partial class Spin : Widget, INumberEditable
     {
-        public Spin(Engine engine) : base(engine) { }
+        public Spin(Engine engine) : base(engine) { ShowAsNumberBox(); }
         private double value;
         public double Value { get { return value; } set { this.value = value; IsDontCare = false; } }
         public bool IsDontCare { get; set; }
@@ -108,7 +108,7 @@ namespace Hnc.Controls.Widgets
 
     public partial class Slider : Widget, INumberEditable
     {
-        public Slider(Engine engine) : base(engine) { }
+        public Slider(Engine engine) : base(engine) { ShowAsNumberBox(); }
         private double value;
         public double Value { get { return value; } set { this.value = value; IsDontCare = false; } }
         public bool IsDontCare { get; set; }
@@ -131,7 +131,6 @@ namespace Hnc.Controls.Widgets
         public ListItemStyle Style { get; set; }
         public int ColCount { get; set; }
         public int RowCount { get; set; }
-        public event EventHandler ExecuteContextMenu;
         public Data GetItemAt(int index) { return index >= 0 && index < Items.Count ? Items[index] : null; }
         public void RemoveItemAt(int index) { Items.RemoveAt(index); }
     }
@@ -147,7 +146,7 @@ namespace Hnc.Controls.Widgets
 
     public partial class SpinCombo : Combo, INumberEditable
     {
-        public SpinCombo(Engine engine) : base(engine) { }
+        public SpinCombo(Engine engine) : base(engine) { ShowAsNumberBox(); }
         private double value;
         public double Value { get { return value; } set { this.value = value; IsDontCare = false; } }
         public bool IsDontCare { get; set; }
@@ -181,7 +180,13 @@ namespace Hnc.Controls.Widgets
     {
         public WindowList(Engine engine) : base(engine) { }
         public Dictionary<string, FrameWindow> Windows { get; private set; }
-        public void SetWindowList(Dictionary<string, FrameWindow> windows) { Windows = windows; }
+        /// <summary>The windows by id; they are the list's items.</summary>
+        public void SetWindowList(Dictionary<string, FrameWindow> windows)
+        {
+            Windows = windows;
+            RemoveAll();
+            foreach (string id in windows.Keys) AddItem(new Data(id));
+        }
     }
 
     public partial class Widget
@@ -208,7 +213,6 @@ namespace Hnc.Controls.Panels
     {
         public Linear(Engine engine) : base(engine) { }
         public int Count { get { return Children.Count; } }
-        public void Clear() { Children.Clear(); }
     }
 
     public partial class Grid : Panel { public Grid(Engine engine) : base(engine) { } }

@@ -2,6 +2,7 @@
 // selection, text) and run their command's actor when used.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Hnc.Controls.Views;
 
 namespace Hnc.Controls.Widgets
@@ -37,7 +38,7 @@ namespace Hnc.Controls.Widgets
         public CommandType CommandType { get; set; }
 
         /// <summary>Uses the widget in the way the arguments name (e.g. a double click), with the data they add.</summary>
-        public bool Execute(EventArgs e)
+        public virtual bool Execute(EventArgs e)
         {
             if (Commanding != null) Commanding(this, e);
             if (CommandRef == null || Engine == null) return false;
@@ -52,6 +53,46 @@ namespace Hnc.Controls.Widgets
             while (menu != null && !(menu is ContextMenu)) menu = menu.Parent;
             return menu == null ? null : ((ContextMenu)menu).AddedDatas;
         }
+
+        /// <summary>A number widget's element: a text box that shows the number; Enter sets the number typed and uses the widget.</summary>
+        protected void ShowAsNumberBox()
+        {
+            INumberEditable number = (INumberEditable)this;
+            NativeImplFactory = () =>
+            {
+                System.Windows.Controls.TextBox box = new System.Windows.Controls.TextBox { MinWidth = 40 };
+                box.KeyDown += (s, e) =>
+                {
+                    double value;
+                    if (e.Key != System.Windows.Input.Key.Enter || !double.TryParse(box.Text, out value)) return;
+                    number.Value = value;
+                    Execute();
+                };
+                return box;
+            };
+            NativeImplState = element => ((System.Windows.Controls.TextBox)element).Text = number.Value.ToString();
+        }
+
+        public event EventHandler ExecuteContextMenu;
+        public event EventHandler DropDownOpened;
+
+        /// <summary>
+        /// The user right-clicks the widget on the target (the widget itself or the one in it under the pointer):
+        /// ExecuteContextMenu, the widget's own and the one for its id, with the target as its data.
+        /// </summary>
+        public void RightClick(Widget target)
+        {
+            ViewEventArgs e = new ViewEventArgs(new object[] { target });
+            if (ExecuteContextMenu != null) ExecuteContextMenu(this, e);
+            RaiseFrameEvent("ExecuteContextMenu", e);
+        }
+
+        /// <summary>The user opens the widget's drop-down: DropDownOpened, the widget's own and the one for its id.</summary>
+        public void OpenDropDown()
+        {
+            if (DropDownOpened != null) DropDownOpened(this, EventArgs.Empty);
+            RaiseFrameEvent("DropDownOpened", EventArgs.Empty);
+        }
     }
 
     public partial class MenuItemBase : Widget
@@ -63,32 +104,93 @@ namespace Hnc.Controls.Widgets
 
     public partial class Button : MenuItemBase
     {
-        public Button(Engine engine) : base(engine) { NativeImplFactory = NewNative; }
-        public bool? IsChecked { get; set; }
+        private bool? isChecked;
 
-        /// <summary>The WPF item that shows the button, made when first asked for; a click uses the button.</summary>
+        public Button(Engine engine) : base(engine)
+        {
+            NativeImplFactory = NewNative;
+            NativeImplState = element => ShowItem((System.Windows.Controls.MenuItem)element);
+        }
+
+        public bool? IsChecked { get { return isChecked; } set { isChecked = value; ShowNative(); } }
+
+        /// <summary>
+        /// The WPF item that shows the button, made when first asked for; a click uses the button, and the opening of
+        /// its drop-down (the items of the buttons in it) is the button's.
+        /// </summary>
         private object NewNative()
         {
-            System.Windows.Controls.MenuItem item = new System.Windows.Controls.MenuItem { Header = Caption, ToolTip = ToolTip };
-            item.Click += (s, e) => Execute();
+            System.Windows.Controls.MenuItem item = new System.Windows.Controls.MenuItem { ToolTip = ToolTip };
+            item.Click += (s, e) => { if (e.OriginalSource == item) Execute(); };
+            item.SubmenuOpened += (s, e) => { if (e.OriginalSource == item) OpenSubmenu(); };
             return item;
+        }
+
+        private void ShowItem(System.Windows.Controls.MenuItem item)
+        {
+            item.Header = Caption;
+            item.IsChecked = IsChecked == true;
         }
     }
 
+    /// <summary>A text; its element shows it.</summary>
     public partial class Label : Widget
     {
-        public Label(Engine engine) : base(engine) { }
+        public Label(Engine engine) : base(engine)
+        {
+            NativeImplFactory = () => new System.Windows.Controls.TextBlock();
+            NativeImplState = element => ((System.Windows.Controls.TextBlock)element).Text = Caption;
+        }
     }
 
+    /// <summary>A check box: used by its user, it flips before its command runs.</summary>
     public partial class Check : Button
     {
         public Check(Engine engine) : base(engine) { }
+
+        public override bool Execute(EventArgs e)
+        {
+            IsChecked = IsChecked != true;
+            return base.Execute(e);
+        }
     }
 
     /// <summary>A list of items with one selected.</summary>
     public partial class List : Widget
     {
-        public List(Engine engine) : base(engine) { ItemsSource = null; CommandType = CommandType.List; }
+        public List(Engine engine) : base(engine)
+        {
+            ItemsSource = null;
+            CommandType = CommandType.List;
+            NativeImplFactory = NewNative;
+        }
+
+        /// <summary>
+        /// The drop-down list that shows the items, read again each time it opens (after DropDownOpened); picking one
+        /// selects it and uses the list, and a right-click marks the item under the pointer as the one used (ExecuteIndex).
+        /// </summary>
+        private object NewNative()
+        {
+            System.Windows.Controls.ComboBox box = new System.Windows.Controls.ComboBox();
+            box.DropDownOpened += (s, e) =>
+            {
+                OpenDropDown();
+                box.ItemsSource = Items.Select(d => d.Caption).ToList();
+            };
+            box.SelectionChanged += (s, e) =>
+            {
+                if (!box.IsDropDownOpen || box.SelectedIndex < 0) return;
+                SelectedIndex = box.SelectedIndex;
+                Execute();
+            };
+            box.MouseRightButtonUp += (s, e) =>
+            {
+                System.Windows.DependencyObject item = System.Windows.Controls.ItemsControl.ContainerFromElement(box, (System.Windows.DependencyObject)e.OriginalSource);
+                ExecuteIndex = item == null ? -1 : box.ItemContainerGenerator.IndexFromContainer(item);
+            };
+            return box;
+        }
+
         /// <summary>The items: those of the list's data source.</summary>
         public List<Data> Items { get { return itemsSource.Items; } }
         public int SelectedIndex { get; set; } = -1;
@@ -143,9 +245,6 @@ namespace Hnc.Controls.Widgets
         public ResizeType SubmenuResizeType { get; set; }
         private Delegate wpfSubmenuOpened;
         public event System.Windows.RoutedEventHandler SubmenuOpened { add { wpfSubmenuOpened = Delegate.Combine(wpfSubmenuOpened, value); } remove { wpfSubmenuOpened = Delegate.Remove(wpfSubmenuOpened, value); } }
-
-        /// <summary>Removes the items of the button's drop-down.</summary>
-        public void Clear() { Children.Clear(); }
 
         public void OpenSubmenu()
         {

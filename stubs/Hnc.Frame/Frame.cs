@@ -326,7 +326,7 @@ namespace Hnc.Frame.Loader
             ViewFileLoader.SetAttributes(view, node);
             view.Id = ownId;
             foreach (View child in view.Children.ToList()) child.Dispose();
-            view.Children.Clear();
+            view.Clear();
             foreach (XmlNode childNode in node.ChildNodes)
             {
                 View child = Load(childNode);

@@ -112,13 +112,24 @@ namespace Hnc.Office.Controls.Widgets
         public object BindTag { get; set; }
     }
 
-    /// <summary>The dictionary's result view.</summary>
+    /// <summary>The dictionary's result view: a read-only rich text box showing its document, made on first use.</summary>
     public partial class DicCtrl
     {
         private Delegate doubleClicked;
         private object document;
         public string WordBreak { get; set; }
-        public System.Windows.Documents.FlowDocument Document { get { return (System.Windows.Documents.FlowDocument)document; } set { document = value; } }
+
+        public System.Windows.Documents.FlowDocument Document
+        {
+            get { return (System.Windows.Documents.FlowDocument)(document ?? (document = new System.Windows.Documents.FlowDocument())); }
+            set
+            {
+                document = value;
+                if (HasNativeImpl) ((System.Windows.Controls.RichTextBox)GetNativeImpl()).Document = Document;
+            }
+        }
+
+        private object NewNative() { return new System.Windows.Controls.RichTextBox(Document) { IsReadOnly = true }; }
         public System.Windows.Size RenderSize { get; set; }
         public bool Copied { get; private set; }
         public void Copy() { Copied = true; }

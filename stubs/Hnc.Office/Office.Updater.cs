@@ -10,7 +10,7 @@ namespace Hnc.Office.Controls.Widgets
 
     public partial class DicCtrl : Hnc.Controls.Widgets.Widget
     {
-        public DicCtrl(Engine engine) : base(engine) { }
+        public DicCtrl(Engine engine) : base(engine) { NativeImplFactory = NewNative; }
     }
 }
 
@@ -19,9 +19,8 @@ namespace Hnc.Office.Controls.Widgets
     public partial class DicCtrl
     {
         public HncOfficeModule.DicManagerProxy DicManager { get; set; }
-        public event EventHandler ExecuteContextMenu;
-        /// <summary>The selected text of the result; the stand-in shows none.</summary>
-        public System.Windows.Documents.TextSelection Selection { get { return null; } }
+        /// <summary>The selected text of the result.</summary>
+        public System.Windows.Documents.TextSelection Selection { get { return ((System.Windows.Controls.RichTextBox)GetNativeImpl()).Selection; } }
     }
 
     public partial class FontNameCombo
