@@ -18,7 +18,8 @@ namespace Hnc.Office.Controls.Widgets
 {
     public partial class DicCtrl
     {
-        public HncOfficeModule.DicManagerProxy DicManager { get; set; }
+        /// <summary>The dictionaries the view searches: the engine's, until another is set.</summary>
+        public HncOfficeModule.DicManagerProxy DicManager { get; set; } = HncOfficeModule.DicManagerProxy.GetInstance();
         /// <summary>The selected text of the result.</summary>
         public System.Windows.Documents.TextSelection Selection { get { return ((System.Windows.Controls.RichTextBox)GetNativeImpl()).Selection; } }
     }
