@@ -126,9 +126,10 @@ namespace Hnc.Controls.Widgets
             return item;
         }
 
+        /// <summary>The caption (the id when it has none) and the check.</summary>
         private void ShowItem(System.Windows.Controls.MenuItem item)
         {
-            item.Header = Caption;
+            item.Header = Caption ?? Id;
             item.IsChecked = IsChecked == true;
         }
     }
