@@ -10,7 +10,7 @@ namespace Hnc.Office.Controls.Widgets
 
     public partial class DicCtrl : Hnc.Controls.Widgets.Widget
     {
-        public DicCtrl(Engine engine) : base(engine) { }
+        public DicCtrl(Engine engine) : base(engine) { NativeImplFactory = NewNative; }
     }
 }
 
@@ -18,10 +18,10 @@ namespace Hnc.Office.Controls.Widgets
 {
     public partial class DicCtrl
     {
-        public HncOfficeModule.DicManagerProxy DicManager { get; set; }
-        public event EventHandler ExecuteContextMenu;
-        /// <summary>The selected text of the result; the stand-in shows none.</summary>
-        public System.Windows.Documents.TextSelection Selection { get { return null; } }
+        /// <summary>The dictionaries the view searches: the engine's, until another is set.</summary>
+        public HncOfficeModule.DicManagerProxy DicManager { get; set; } = HncOfficeModule.DicManagerProxy.GetInstance();
+        /// <summary>The selected text of the result.</summary>
+        public System.Windows.Documents.TextSelection Selection { get { return ((System.Windows.Controls.RichTextBox)GetNativeImpl()).Selection; } }
     }
 
     public partial class FontNameCombo
