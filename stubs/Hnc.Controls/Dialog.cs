@@ -153,7 +153,8 @@ namespace Hnc.Controls
 
         /// <summary>
         /// Sets what an element's attributes name: id, caption, the command a widget is bound to, and any other
-        /// property of the view by its name (ToolBoxId, ItemStyle, CommandType, ContainerType...).
+        /// property of the view by its name (ToolBoxId, ItemStyle, CommandType, ContainerType, a list's ItemsSource by
+        /// the data source's id...).
         /// </summary>
         public static void SetAttributes(View view, XmlNode node)
         {
@@ -173,6 +174,7 @@ namespace Hnc.Controls
                     if (property == null || !property.CanWrite) continue;
                     Type type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
                     property.SetValue(view, type.IsEnum ? Enum.Parse(type, attr.Value)
+                        : type == typeof(DataSource) ? view.FrameEngine.DataSourceManager.GetAt(attr.Value)
                         : Convert.ChangeType(attr.Value, type, System.Globalization.CultureInfo.InvariantCulture));
                 }
             }

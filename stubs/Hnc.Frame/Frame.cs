@@ -31,7 +31,11 @@ namespace Hnc.Frame
             doc.XmlResolver = null;
             doc.Load(TablePath);
             foreach (XmlElement node in doc.DocumentElement.SelectNodes("Command"))
-                Add(frameEngine.CreateCommand(node));
+            {
+                Command command = frameEngine.CreateCommand(node);
+                Add(command);
+                if (node.GetAttribute("id") == "0") byId[0] = command;   // a number the code runs may be 0
+            }
         }
 
         public void Add(Command command)
@@ -122,6 +126,12 @@ namespace Hnc.Frame
             frame.Activated += f => CurrentFrame = f;
             frame.Loaded += f =>
             {
+                // The UX's panes are the frame's from its load, closed until a command shows them.
+                foreach (string id in frameEngine.UxXmlLoader.Ids("Workspace"))
+                {
+                    WorkspaceItem pane = f.WorkspaceManager.Find(id) == null ? frameEngine.UxXmlLoader.CreateWorkspaceItem(id) : null;
+                    if (pane != null) f.WorkspaceManager.Items.Add(pane);
+                }
                 if (frames.Count == 1 && FirstFrameLoaded != null) FirstFrameLoaded(f, EventArgs.Empty);
             };
             frames.Add(frame);
@@ -302,17 +312,25 @@ namespace Hnc.Frame.Loader
         /// <summary>The UX file beside the program (Ux.xml): the frame's menu tabs, panels, panes and context menus by id.</summary>
         public string UxPath { get { return Path.Combine(Hnc.Controls.Manager.PathManager.ExeDir, "Ux.xml"); } }
 
-        /// <summary>The element of the UX file with the name and id, or null.</summary>
-        public XmlElement FindNode(string name, string id)
+        /// <summary>The elements of the UX file (read once) with the name.</summary>
+        private IEnumerable<XmlElement> Nodes(string name)
         {
             if (ux == null)
             {
                 ux = new XmlDocument { XmlResolver = null };
                 if (File.Exists(UxPath)) ux.Load(UxPath);
             }
-            if (ux.DocumentElement == null || id == null) return null;
-            return ux.DocumentElement.ChildNodes.OfType<XmlElement>().FirstOrDefault(e => e.Name == name && e.GetAttribute(UxXml.AttributeName.Id) == id);
+            return ux.DocumentElement == null ? Enumerable.Empty<XmlElement>() : ux.DocumentElement.ChildNodes.OfType<XmlElement>().Where(e => e.Name == name);
         }
+
+        /// <summary>The element of the UX file with the name and id, or null.</summary>
+        public XmlElement FindNode(string name, string id)
+        {
+            return id == null ? null : Nodes(name).FirstOrDefault(e => e.GetAttribute(UxXml.AttributeName.Id) == id);
+        }
+
+        /// <summary>The ids of the UX file's elements with the name.</summary>
+        public List<string> Ids(string name) { return Nodes(name).Select(e => e.GetAttribute(UxXml.AttributeName.Id)).ToList(); }
 
         /// <summary>
         /// Sets the view to the UX element with the name and id: its attributes (the view keeps its own id) and, in place

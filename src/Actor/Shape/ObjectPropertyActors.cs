@@ -1,3 +1,4 @@
+using System.Linq;
 using Hnc.Controls;
 using Hnc.Controls.Views;
 using Hnc.Controls.Widgets;
@@ -151,7 +152,10 @@ namespace Hcl.Actor.Shape.ObjectPropertyActors
             if (zone != null)
                 zone.IsExpand = true;
 
-            Tab detail = string.IsNullOrEmpty(DetailTabId) ? null : workspaceitem.Find(DetailTabId, true) as Tab;
+            // The detail tab may share the zone's id: it is looked for below the zone.
+            Hnc.Controls.Views.View below = zone ?? (Hnc.Controls.Views.View)workspaceitem;
+            Tab detail = string.IsNullOrEmpty(DetailTabId) ? null
+                : below.Children.Select(c => c.Find(DetailTabId, true)).FirstOrDefault(v => v != null) as Tab;
             if (detail != null && DetailTabIndex >= 0)
                 detail.SelectedIndex = DetailTabIndex;
         }

@@ -205,6 +205,22 @@ namespace Hcl.Actor.UserCatalog
 
     #endregion
 
+    #region ManageUsertCatalogActor 클래스
+
+    /// <summary>
+    /// Shows or hides the user catalog pane; the frame finds the pane through this command, whose id is the catalog's
+    /// number (HclDef.HclWorkSpaceType.UserCatalog).
+    /// </summary>
+    internal class ManageUsertCatalogActor : HclActors.HclWorkspaceViewActor
+    {
+        public ManageUsertCatalogActor()
+        {
+            WorkspaceId = "IDC_UserCatalogWorkspace";
+        }
+    }
+
+    #endregion
+
     #region InitUsertCatalogActor 클래스
 
     /// <summary>
