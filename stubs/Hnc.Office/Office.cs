@@ -172,7 +172,18 @@ namespace Hnc.Office.Controls.Widgets
 {
     public partial class FontNameCombo : Hnc.Controls.Widgets.Widget
     {
-        public FontNameCombo(Engine engine) : base(engine) { }
+        /// <summary>Its element: a combo box that shows the font's name; opening it is the user's drop-down opened.</summary>
+        public FontNameCombo(Engine engine) : base(engine)
+        {
+            NativeImplFactory = () =>
+            {
+                System.Windows.Controls.ComboBox box = new System.Windows.Controls.ComboBox { IsEditable = true, IsReadOnly = true };
+                box.DropDownOpened += (s, e) => { IsDropDownOpen = true; OpenDropDown(); };
+                box.DropDownClosed += (s, e) => IsDropDownOpen = false;
+                return box;
+            };
+            NativeImplState = element => ((System.Windows.Controls.ComboBox)element).Text = Text;
+        }
         public int CategoriesCreated { get; private set; }
         public void CreateCategories() { CategoriesCreated++; }
     }
