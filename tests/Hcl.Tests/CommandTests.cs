@@ -20,6 +20,13 @@ namespace Hcl.Tests
 
         public CommandTests()
         {
+            frame = NewFrame();
+            actions.Clear();
+        }
+
+        /// <summary>A frame loaded from the UX, with the command table and data sources read afresh.</summary>
+        internal static FrameWindow NewFrame()
+        {
             if (!engineInit)
             {
                 HclApp.Instance.FrameEngine.Init("Product", "Version", "HCell");
@@ -27,8 +34,7 @@ namespace Hcl.Tests
             }
             HclApp.CommandManager.InitInternal();
             HclApp.DataSourceManager.InitInternal();
-            actions.Clear();
-            frame = HclApp.FrameManager.CreateFrame(null, true, false);
+            return HclApp.FrameManager.CreateFrame(null, true, false);
         }
 
         public void Dispose() { frame.Dispose(); }

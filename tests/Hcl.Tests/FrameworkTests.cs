@@ -10,7 +10,6 @@ namespace Hcl.Tests
     /// <summary>What a user's click, right-click and an update do to the frame's widgets, panes and context menus.</summary>
     public class FrameworkTests : System.IDisposable, ICurrentMakerGetter
     {
-        private static bool engineInit;
         private readonly FrameWindow frame;
         private readonly HclMarker marker = new HclMarker(new HclFrameProxy(null, null));
 
@@ -18,14 +17,7 @@ namespace Hcl.Tests
 
         public FrameworkTests()
         {
-            if (!engineInit)
-            {
-                HclApp.Instance.FrameEngine.Init("Product", "Version", "HCell");
-                engineInit = true;
-            }
-            HclApp.CommandManager.InitInternal();
-            HclApp.DataSourceManager.InitInternal();
-            frame = HclApp.FrameManager.CreateFrame(null, true, false);
+            frame = CommandTests.NewFrame();
             HclDlgApp.Instance.CurrentMakerGetter = this;
         }
 

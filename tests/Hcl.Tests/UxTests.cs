@@ -22,21 +22,13 @@ namespace Hcl.Tests
     /// <summary>The frame's UX: each command on the widget its actor and updater use, and the commands the code runs by number.</summary>
     public class UxTests : IDisposable
     {
-        private static bool engineInit;
         private readonly FrameWindow frame;
         private readonly IList<KeyValuePair<int, HncParameterSet>> actions = HclActionManager.GetInstance().Actions;
 
         public UxTests()
         {
-            if (!engineInit)
-            {
-                HclApp.Instance.FrameEngine.Init("Product", "Version", "HCell");
-                engineInit = true;
-            }
-            HclApp.CommandManager.InitInternal();
-            HclApp.DataSourceManager.InitInternal();
+            frame = CommandTests.NewFrame();
             actions.Clear();
-            frame = HclApp.FrameManager.CreateFrame(null, true, false);
         }
 
         public void Dispose() { frame.Dispose(); }
