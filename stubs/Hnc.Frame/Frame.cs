@@ -127,9 +127,9 @@ namespace Hnc.Frame
             frame.Loaded += f =>
             {
                 // The UX's panes are the frame's from its load, closed until a command shows them.
-                foreach (string id in frameEngine.UxXmlLoader.Ids("Workspace"))
+                foreach (string id in frameEngine.UxXmlLoader.Ids("Workspace").Where(id => f.WorkspaceManager.Find(id) == null))
                 {
-                    WorkspaceItem pane = f.WorkspaceManager.Find(id) == null ? frameEngine.UxXmlLoader.CreateWorkspaceItem(id) : null;
+                    WorkspaceItem pane = frameEngine.UxXmlLoader.CreateWorkspaceItem(id);
                     if (pane != null) f.WorkspaceManager.Items.Add(pane);
                 }
                 if (frames.Count == 1 && FirstFrameLoaded != null) FirstFrameLoaded(f, EventArgs.Empty);
