@@ -1,5 +1,5 @@
 // Stand-in for the maker's UI framework (Hnc.Controls.Views): views, the document frame window, its panels and its
-// workspaces. Plain classes that keep their state; nothing is drawn.
+// workspaces. Plain classes that keep their state; a view makes a plain WPF element when asked for one.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -251,10 +251,13 @@ namespace Hnc.Controls.Views
         private void RaiseClosed() { ((System.Windows.RoutedEventHandler)wpfClosed)(this, null); }
     }
 
-    /// <summary>A side pane of the frame, made by the workspace factory.</summary>
+    /// <summary>A side pane of the frame, made by the workspace factory; its frame's window shows it while it is visible.</summary>
     public partial class WorkspaceItem : View
     {
-        public WorkspaceItem(Engine engine) : base(engine) { }
+        public WorkspaceItem(Engine engine) : base(engine) { NativeImplFactory = NewNative; }
+
+        /// <summary>The WPF element that holds the elements of the pane's widgets, one below another.</summary>
+        private object NewNative() { return new System.Windows.Controls.StackPanel(); }
 
         private AttrType.Visibility visibilityStatus = AttrType.Visibility.Collapsed;
 
@@ -269,7 +272,16 @@ namespace Hnc.Controls.Views
                 if (visibilityStatus == value) return;
                 visibilityStatus = value;
                 if (VisibilityChanged != null) VisibilityChanged(this, EventArgs.Empty);
+                ShowInFrame();
             }
+        }
+
+        /// <summary>The frame whose workspaces hold the pane shows it, or no longer shows it.</summary>
+        private void ShowInFrame()
+        {
+            if (FrameEngine == null) return;
+            foreach (FrameWindow frame in FrameEngine.FrameManager.GetFrames())
+                if (frame.WorkspaceManager.Items.Contains(this)) frame.ShowPanes();
         }
     }
 
@@ -342,10 +354,11 @@ namespace Hnc.Controls.Views
         }
     }
 
-    /// <summary>The launcher (start page) of the frame.</summary>
+    /// <summary>The launcher (start page) of the frame: while it is shown, the frame's window shows it in place of the view.</summary>
     public partial class Launcher : View
     {
         private bool shown;
+        private object page, body;
         private readonly Dictionary<object, Hnc.Controls.Native.LauncherPanel> bodyPanels = new Dictionary<object, Hnc.Controls.Native.LauncherPanel>();
 
         /// <summary>The category (command) whose page is shown, and that page.</summary>
@@ -364,25 +377,61 @@ namespace Hnc.Controls.Views
             bodyPanels[bodyType] = panel;
             BodyPanel = panel;
             panel.Show();
+            if (body != null) ShowBody();
         }
-        public Launcher(Engine engine) : base(engine) { }
+        public Launcher(Engine engine) : base(engine) { NativeImplFactory = NewNative; }
+
+        /// <summary>The WPF element that holds the elements of the launcher's widgets (its categories), one below another.</summary>
+        private object NewNative() { return new System.Windows.Controls.StackPanel(); }
+
+        /// <summary>What the window shows of the launcher, made on first use: its categories beside its page's views.</summary>
+        internal System.Windows.FrameworkElement GetPageImpl()
+        {
+            if (page != null) return (System.Windows.FrameworkElement)page;
+            System.Windows.Controls.DockPanel dock = new System.Windows.Controls.DockPanel();
+            System.Windows.FrameworkElement categories = GetNativeImpl();
+            System.Windows.Controls.DockPanel.SetDock(categories, System.Windows.Controls.Dock.Left);
+            dock.Children.Add(categories);
+            body = new System.Windows.Controls.ContentControl();
+            dock.Children.Add((System.Windows.UIElement)body);
+            page = dock;
+            ShowBody();
+            return dock;
+        }
+
+        /// <summary>Shows the views of the page shown.</summary>
+        private void ShowBody() { ((System.Windows.Controls.ContentControl)body).Content = BodyPanel == null ? null : BodyPanel.GetNativeImpl(); }
+
         public event EventHandler Closed;
         public bool IsShow() { return shown; }
-        public void Show() { shown = true; }
+        public void Show()
+        {
+            shown = true;
+            ShowInFrame();
+        }
         public void Close()
         {
             shown = false;
+            ShowInFrame();
             if (Closed != null) Closed(this, EventArgs.Empty);
+        }
+
+        /// <summary>The frame's window shows the launcher or its view.</summary>
+        private void ShowInFrame()
+        {
+            FrameWindow frame = Parent as FrameWindow;
+            if (frame != null) frame.ShowView();
         }
     }
 
     /// <summary>
-    /// A document frame window: its menu tabs, panels, workspaces and the view it shows. The window itself is not
-    /// shown by the stand-in; its state is kept.
+    /// A document frame window: its menu tabs, panels, workspaces and the view it shows. Its state is kept; once
+    /// shown, a plain WPF window shows it.
     /// </summary>
     public partial class FrameWindow : View
     {
         private object view, viewHost, oleElement;
+        private object toolBoxHost, statusBarHost, paneArea;
         private string title;
 
         private bool loadedOnce;
@@ -396,7 +445,7 @@ namespace Hnc.Controls.Views
             StatusBarPanel = new Hnc.Controls.Panels.Panel(engine) { Id = "IDC_StatusBar" };
             Launcher = new Launcher(engine) { Id = "IDC_Launcher" };
             foreach (View panel in new View[] { MenuBar, ToolBarPanel, ToolBoxPanel, StatusBarPanel, Launcher }) Add(panel);
-            WorkspaceManager = new Hnc.Controls.Manager.WorkspaceManager();
+            WorkspaceManager = new Hnc.Controls.Manager.WorkspaceManager { Changed = ShowPanes };
             ToolAreaExpanded = true;
         }
 
@@ -445,8 +494,29 @@ namespace Hnc.Controls.Views
         public string AppTitle { get; set; }
         public string OleClientAppIconPath { get; set; }
         public bool IsUpdateLock { get; set; }
-        public bool ToolAreaExpanded { get; set; }
-        public bool StatusBarVisible { get; private set; } = true;
+        private bool toolAreaExpanded, statusBarVisible = true;
+
+        /// <summary>Whether the window shows the tool box below the menu tabs.</summary>
+        public bool ToolAreaExpanded
+        {
+            get { return toolAreaExpanded; }
+            set
+            {
+                toolAreaExpanded = value;
+                if (HasNativeImpl) PlaceBars();
+            }
+        }
+
+        /// <summary>Whether the window shows the status bar.</summary>
+        public bool StatusBarVisible
+        {
+            get { return statusBarVisible; }
+            private set
+            {
+                statusBarVisible = value;
+                if (HasNativeImpl) PlaceBars();
+            }
+        }
         public bool ToolBarVisible { get; private set; } = true;
         public string SelectedMenuTabId { get; set; } = string.Empty;
         public string LastMenuTabId { get; set; } = string.Empty;
@@ -454,12 +524,23 @@ namespace Hnc.Controls.Views
         public bool Visible { get; set; }
         private int windowState;
 
-        /// <summary>Kept as a number, so that the class loads where WPF's assemblies are absent.</summary>
+        /// <summary>
+        /// The window's state: the WPF window keeps it once made (the user's changes included); before, it is kept as a
+        /// number, so that the class loads where WPF's assemblies are absent.
+        /// </summary>
         public System.Windows.WindowState WindowState
         {
-            get { return (System.Windows.WindowState)windowState; }
-            set { windowState = (int)value; }
+            get { return HasNativeImpl ? WindowStateShown() : (System.Windows.WindowState)windowState; }
+            set
+            {
+                if (HasNativeImpl) ShowWindowState(value);
+                else windowState = (int)value;
+            }
         }
+
+        private System.Windows.WindowState WindowStateShown() { return ((System.Windows.Window)GetNativeImpl()).WindowState; }
+
+        private void ShowWindowState(System.Windows.WindowState state) { ((System.Windows.Window)GetNativeImpl()).WindowState = state; }
         public IList<string> ShownMenuTabs { get { return MenuBar.ShownTabs; } }
 
         public System.Windows.Threading.Dispatcher Dispatcher { get { return System.Windows.Threading.Dispatcher.CurrentDispatcher; } }
@@ -471,7 +552,7 @@ namespace Hnc.Controls.Views
             set
             {
                 view = value;
-                if (HasNativeImpl) ((System.Windows.Controls.ContentControl)viewHost).Content = value;
+                ShowView();
             }
         }
 
@@ -526,20 +607,31 @@ namespace Hnc.Controls.Views
         }
         /// <summary>
         /// The plain WPF window that shows the frame: the menu tabs, the current tool box and the status bar around
-        /// its view. Its drop, messages, activation and closing are the frame's events.
+        /// its view (or its launcher, while shown), with the visible panes beside it. Its state is the frame's; its
+        /// drop, messages, activation and closing are the frame's events.
         /// </summary>
         private object NewWindow()
         {
             System.Windows.Controls.DockPanel panels = new System.Windows.Controls.DockPanel();
             foreach (View panel in new View[] { MenuBar, ToolBoxPanel, StatusBarPanel })
             {
-                System.Windows.FrameworkElement element = panel.GetNativeImpl();
+                // The tool box and the status bar each stand in an area of their own, which the frame shows or hides.
+                System.Windows.FrameworkElement element = panel == MenuBar ? panel.GetNativeImpl() : new System.Windows.Controls.Border { Child = panel.GetNativeImpl() };
+                if (panel == ToolBoxPanel) toolBoxHost = element;
+                if (panel == StatusBarPanel) statusBarHost = element;
                 System.Windows.Controls.DockPanel.SetDock(element, panel == StatusBarPanel ? System.Windows.Controls.Dock.Bottom : System.Windows.Controls.Dock.Top);
                 panels.Children.Add(element);
             }
-            viewHost = new System.Windows.Controls.ContentControl { Content = View };
+            paneArea = new System.Windows.Controls.StackPanel { Orientation = System.Windows.Controls.Orientation.Horizontal };
+            System.Windows.Controls.ScrollViewer panes = new System.Windows.Controls.ScrollViewer { Content = paneArea, VerticalScrollBarVisibility = System.Windows.Controls.ScrollBarVisibility.Auto };
+            System.Windows.Controls.DockPanel.SetDock(panes, System.Windows.Controls.Dock.Right);
+            panels.Children.Add(panes);
+            viewHost = new System.Windows.Controls.ContentControl();
             panels.Children.Add((System.Windows.UIElement)viewHost);
-            System.Windows.Window window = new System.Windows.Window { Title = Title, Content = panels, AllowDrop = true };
+            PlaceBars();
+            PlacePanes();
+            PlaceView();
+            System.Windows.Window window = new System.Windows.Window { Title = Title, Content = panels, AllowDrop = true, WindowState = (System.Windows.WindowState)windowState };
             window.Drop += (s, e) => { if (wpfDrop != null) ((System.Windows.DragEventHandler)wpfDrop)(this, e); };
             window.KeyDown += (s, e) => { if (wpfKeyDown != null) ((System.Windows.Input.KeyEventHandler)wpfKeyDown)(this, e); };
             window.SizeChanged += (s, e) =>
@@ -558,6 +650,29 @@ namespace Hnc.Controls.Views
         }
 
         private void CloseWindow() { ((System.Windows.Window)GetNativeImpl()).Close(); }
+
+        /// <summary>The window shows the launcher while it is shown, else the view.</summary>
+        internal void ShowView() { if (HasNativeImpl) PlaceView(); }
+
+        private void PlaceView() { ((System.Windows.Controls.ContentControl)viewHost).Content = Launcher.IsShow() ? Launcher.GetPageImpl() : View; }
+
+        /// <summary>The window shows the panes that are visible, in the order of the frame's workspaces.</summary>
+        internal void ShowPanes() { if (HasNativeImpl) PlacePanes(); }
+
+        private void PlacePanes()
+        {
+            System.Windows.Controls.Panel area = (System.Windows.Controls.Panel)paneArea;
+            area.Children.Clear();
+            foreach (WorkspaceItem pane in WorkspaceManager.Items.Where(i => i.VisibilityStatus == AttrType.Visibility.Visible))
+                area.Children.Add(pane.GetNativeImpl());
+        }
+
+        /// <summary>The tool box's area shows while the tool area is expanded, the status bar's while it is visible.</summary>
+        private void PlaceBars()
+        {
+            ((System.Windows.UIElement)toolBoxHost).Visibility = ToolAreaExpanded ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
+            ((System.Windows.UIElement)statusBarHost).Visibility = StatusBarVisible ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
+        }
 
         private void OnClosing(System.ComponentModel.CancelEventArgs e) { if (Closing != null) Closing(this, e); }
 
@@ -699,6 +814,9 @@ namespace Hnc.Controls.Manager
 
         private readonly List<string> saved = new List<string>();
 
+        /// <summary>Told when the panes are closed all at once; the frame sets it to show the panes it holds.</summary>
+        internal Action Changed { get; set; }
+
         /// <summary>Makes the panes of the frame; the frame engine's UX loader sets it.</summary>
         public Func<string, WorkspaceItem> Factory { get; set; }
 
@@ -759,6 +877,7 @@ namespace Hnc.Controls.Manager
         {
             foreach (WorkspaceItem item in items.ToList()) item.Dispose();
             items.Clear();
+            if (Changed != null) Changed();
         }
     }
 }

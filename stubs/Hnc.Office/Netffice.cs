@@ -45,6 +45,22 @@ namespace Hnc.Controls.Native
         protected virtual void OninitPanel() { }
         protected virtual void OnLoaded() { }
 
+        private object nativeImpl;
+
+        /// <summary>The WPF element that shows the panel once it was shown, made on first use: its views' elements, one below another.</summary>
+        internal System.Windows.FrameworkElement GetNativeImpl()
+        {
+            if (nativeImpl != null) return (System.Windows.FrameworkElement)nativeImpl;
+            System.Windows.Controls.StackPanel panel = new System.Windows.Controls.StackPanel();
+            foreach (View view in views)
+            {
+                System.Windows.FrameworkElement element = view.GetNativeImpl();
+                if (element != null) panel.Children.Add(element);
+            }
+            nativeImpl = panel;
+            return panel;
+        }
+
         public void Dispose()
         {
             Dispose(true);
