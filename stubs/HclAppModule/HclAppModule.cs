@@ -50,6 +50,9 @@ namespace HclAppModule
         {
             created = true;
             Framework = framework;
+            // A fresh engine is titled with the application's title, the framework's IDS_AppTitle, until a caption is set.
+            Hnc.Controls.Framework controls = framework as Hnc.Controls.Framework;
+            if (controls != null) SetCaption(controls.Engine.StringManager.GetString("IDS_AppTitle"));
         }
 
         public bool IsValidNativeInstance() { return created; }

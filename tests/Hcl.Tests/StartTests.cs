@@ -45,6 +45,13 @@ namespace Hcl.Tests
         }
 
         [Fact]
+        public void ANewAppEngineIsCaptionedWithTheApplicationsTitle()
+        {
+            Assert.True(HclApp.Instance.CreateAppEngine());
+            Assert.Equal(HclApp.StringManager.GetString("IDS_AppTitle"), HclApp.Instance.Caption);
+        }
+
+        [Fact]
         public void StatusBarItemsAreRememberedForSeededIdsOnly()
         {
             Assert.NotNull(HclApp.Instance);

@@ -148,13 +148,15 @@ namespace Hcl.Actor.Shape.ObjectPropertyActors
             if (tab != null)
                 tab.SelectedIndex = TabIndex;
 
-            Hnc.Controls.Panels.Expander zone = string.IsNullOrEmpty(ZoneId) ? null : workspaceitem.Find(ZoneId, true) as Hnc.Controls.Panels.Expander;
+            // The zone is looked for in the page that TabIndex selects: pages name their zones alike.
+            Hnc.Controls.Views.View page = tab != null && TabIndex >= 0 && TabIndex < tab.Children.Count ? tab.Children[TabIndex] : null;
+            Hnc.Controls.Panels.Expander zone = string.IsNullOrEmpty(ZoneId) || page == null ? null : page.Find(ZoneId, true) as Hnc.Controls.Panels.Expander;
             if (zone != null)
                 zone.IsExpand = true;
 
             // The detail tab may share the zone's id: it is looked for below the zone.
-            Hnc.Controls.Views.View below = zone ?? (Hnc.Controls.Views.View)workspaceitem;
-            Tab detail = string.IsNullOrEmpty(DetailTabId) ? null
+            Hnc.Controls.Views.View below = zone ?? page;
+            Tab detail = string.IsNullOrEmpty(DetailTabId) || below == null ? null
                 : below.Children.Select(c => c.Find(DetailTabId, true)).FirstOrDefault(v => v != null) as Tab;
             if (detail != null && DetailTabIndex >= 0)
                 detail.SelectedIndex = DetailTabIndex;
