@@ -39,9 +39,23 @@ namespace Hcl.Widgets
     {
         private readonly List<ButtonWidget> items = new List<ButtonWidget>();
 
+        /// <summary>
+        /// Its element: a drop-down (headed by its caption, or id) holding its name buttons' elements.
+        /// </summary>
         public DefinedNameList(Engine engine)
             : base(engine)
         {
+            NativeImplFactory = () => new System.Windows.Controls.MenuItem();
+            NativeImplState = ShowNames;
+        }
+
+        private void ShowNames(object element)
+        {
+            System.Windows.Controls.MenuItem list = (System.Windows.Controls.MenuItem)element;
+            list.Header = Caption ?? Id;
+            list.Items.Clear();
+            foreach (ButtonWidget item in items)
+                list.Items.Add(item.GetNativeImpl());
         }
 
         /// <summary>

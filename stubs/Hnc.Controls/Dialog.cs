@@ -1,9 +1,11 @@
 // Stand-in for the maker's UI framework (Hnc.Controls.Dialog): a dialog loads the view file it names (XML beside the
-// program, in Dialogs/) and makes its widgets from it, finds them by id, and runs its init, OK and close steps. No
-// window is shown: the dialog's user is whoever acts through Dialog.User (as a test does); with none, it cancels.
+// program, in Dialogs/) and makes its widgets from it, finds them by id, and runs its init, OK and close steps. Its
+// user is whoever acts through Dialog.User (as a test does); with none, it is a plain modal WPF window while the
+// program's WPF application runs, and it cancels where none runs (where WPF's assemblies are absent, as under Mono).
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Xml;
 using Hnc.Controls.Manager;
 using Hnc.Controls.Views;
@@ -14,6 +16,10 @@ namespace Hnc.Controls
     {
         private readonly List<View> views = new List<View>();
         private bool loaded;
+        private string caption;
+
+        /// <summary>The WPF window that shows the dialog while it is open, if any; kept as object so the class loads without WPF.</summary>
+        private object window;
 
         public Dialog(Engine engine, string viewFile)
         {
@@ -26,7 +32,15 @@ namespace Hnc.Controls
 
         public Engine Engine { get; private set; }
         public string ViewFile { get; private set; }
-        public string Caption { get; set; }
+        public string Caption
+        {
+            get { return caption; }
+            set
+            {
+                caption = value;
+                if (window != null) ShowTitle();
+            }
+        }
         public bool? DialogResult { get; protected set; }
         public bool IsOpen { get; private set; }
 
@@ -43,13 +57,17 @@ namespace Hnc.Controls
             return ViewFileLoader.Find(views, id, descendant);
         }
 
-        /// <summary>Initialises the dialog, lets its user act, then closes it; true when it closed with OK.</summary>
+        /// <summary>
+        /// Initialises the dialog, lets its user act (Dialog.User, else the user of its window while the program's
+        /// window runs), then closes it; true when it closed with OK.
+        /// </summary>
         public bool? ShowDialog()
         {
             LoadView();
             IsOpen = true;
             DialogResult = null;
             OnInitDialog();
+            if (IsOpen && User == null && WindowRunning()) ShowWindow();
             if (IsOpen)
             {
                 bool ok = User != null && User(this);
@@ -64,11 +82,84 @@ namespace Hnc.Controls
             return DialogResult == true;
         }
 
+        /// <summary>Closes the dialog, and its window when it has one.</summary>
         public void Close()
         {
             if (!IsOpen) return;
             IsOpen = false;
+            if (window != null) CloseWindow();
             OnClosed();
+        }
+
+        /// <summary>Whether the program's window runs: a WPF application does (never so where WPF's assemblies are absent).</summary>
+        private static bool WindowRunning()
+        {
+            return AppDomain.CurrentDomain.GetAssemblies().Any(a => a.GetName().Name == "PresentationFramework") && ApplicationRunning();
+        }
+
+        private static bool ApplicationRunning() { return System.Windows.Application.Current != null; }
+
+        /// <summary>
+        /// Shows the dialog as a plain modal WPF window over the active one: its caption, its views' elements, OK
+        /// (OnOK) and Cancel (OnCancel). Closing the window is Cancel; it stays while the dialog stays open.
+        /// </summary>
+        private void ShowWindow()
+        {
+            System.Windows.Controls.StackPanel body = new System.Windows.Controls.StackPanel();
+            foreach (View view in views)
+            {
+                System.Windows.FrameworkElement element = view.GetNativeImpl();
+                if (element != null) body.Children.Add(element);
+            }
+            System.Windows.Controls.Button ok = new System.Windows.Controls.Button { Content = "OK", MinWidth = 75 };
+            System.Windows.Controls.Button cancel = new System.Windows.Controls.Button { Content = "Cancel", MinWidth = 75 };
+            ok.Click += (s, e) => OnOK();
+            cancel.Click += (s, e) => OnCancel();
+            System.Windows.Controls.StackPanel buttons = new System.Windows.Controls.StackPanel
+            {
+                Orientation = System.Windows.Controls.Orientation.Horizontal,
+                HorizontalAlignment = System.Windows.HorizontalAlignment.Right
+            };
+            buttons.Children.Add(ok);
+            buttons.Children.Add(cancel);
+            System.Windows.Controls.DockPanel panels = new System.Windows.Controls.DockPanel();
+            System.Windows.Controls.DockPanel.SetDock(buttons, System.Windows.Controls.Dock.Bottom);
+            panels.Children.Add(buttons);
+            panels.Children.Add(body);
+
+            System.Windows.Window dialogWindow = new System.Windows.Window
+            {
+                Title = Caption,
+                Content = panels,
+                SizeToContent = System.Windows.SizeToContent.WidthAndHeight,
+                WindowStartupLocation = System.Windows.WindowStartupLocation.CenterOwner
+            };
+            foreach (System.Windows.Window other in System.Windows.Application.Current.Windows)
+                if (other.IsActive) dialogWindow.Owner = other;
+            dialogWindow.Closing += (s, e) =>
+            {
+                if (!IsOpen) return;
+                window = null;
+                OnCancel();
+                if (!IsOpen) return;
+                window = dialogWindow;
+                e.Cancel = true;
+            };
+            // The views' elements are let go, so that the dialog can be shown again.
+            dialogWindow.Closed += (s, e) => body.Children.Clear();
+            window = dialogWindow;
+            dialogWindow.ShowDialog();
+            window = null;
+        }
+
+        private void ShowTitle() { ((System.Windows.Window)window).Title = caption; }
+
+        /// <summary>Closes the window; the dialog is already closed, so the window's closing is no Cancel.</summary>
+        private void CloseWindow()
+        {
+            System.Windows.Window dialogWindow = (System.Windows.Window)window;
+            window = null;
+            dialogWindow.Close();
         }
 
         public void SetDefaultFocus() { }

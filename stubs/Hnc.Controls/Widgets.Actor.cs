@@ -1,6 +1,7 @@
 // Stand-in for the maker's UI framework (Hnc.Controls.Widgets): what ribbon commands read from the widgets they are
-// run from (galleries, combos, the recent-file and window lists, the rows-and-columns picker). Nothing is drawn.
+// run from (galleries, combos, the recent-file and window lists, the rows-and-columns picker).
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Hnc.Controls.Widgets
 {
@@ -43,7 +44,18 @@ namespace Hnc.Controls.Widgets
     /// <summary>A grid picker of rows and columns.</summary>
     public partial class RowCol : Widget
     {
-        public RowCol(Engine engine) : base(engine) { }
+        /// <summary>The rows and the columns that its element offers, each from 1.</summary>
+        private const int GridSize = 4;
+
+        /// <summary>Its element: a drop-down of "rows x columns"; a pick sets both, used.</summary>
+        public RowCol(Engine engine) : base(engine)
+        {
+            ShowAsDropDown(() => Enumerable.Range(0, GridSize * GridSize).Select(i => (object)((i / GridSize + 1) + " x " + (i % GridSize + 1))), i =>
+            {
+                RowCount = i / GridSize + 1;
+                ColCount = i % GridSize + 1;
+            });
+        }
         public int RowCount { get; set; }
         public int ColCount { get; set; }
     }

@@ -33,7 +33,25 @@ namespace Hnc.Controls.Widgets
         private string text = string.Empty;
         private Delegate textChanged;
 
-        public Edit(Engine engine) : base(engine) { }
+        public Edit(Engine engine) : base(engine)
+        {
+            NativeImplFactory = NewNative;
+            NativeImplState = element => ((System.Windows.Controls.TextBox)element).Text = Text;
+        }
+
+        /// <summary>Its element: a text box whose text is the edit's as it is typed; Enter sets the text and uses the edit.</summary>
+        private object NewNative()
+        {
+            System.Windows.Controls.TextBox box = new System.Windows.Controls.TextBox { MinWidth = 60 };
+            box.TextChanged += (s, e) => Text = box.Text;
+            box.KeyDown += (s, e) =>
+            {
+                if (e.Key != System.Windows.Input.Key.Enter) return;
+                Text = box.Text;
+                Execute();
+            };
+            return box;
+        }
 
         public event System.Windows.Controls.TextChangedEventHandler TextChanged
         {
@@ -49,6 +67,7 @@ namespace Hnc.Controls.Widgets
                 string newText = value ?? string.Empty;
                 if (newText == text) return;
                 text = newText;
+                ShowNative();
                 if (textChanged != null) RaiseTextChanged();
             }
         }
@@ -125,8 +144,46 @@ namespace Hnc.Controls.Widgets
     /// <summary>Tab pages, one selected.</summary>
     public partial class Tab : Widget, ISelectable
     {
-        public Tab(Engine engine) : base(engine) { }
+        public Tab(Engine engine) : base(engine)
+        {
+            NativeImplFactory = NewNative;
+            NativeImplState = ShowPages;
+        }
+
         public int SelectedIndex { get; set; }
+
+        /// <summary>
+        /// Its element: a tab control (in a border, so that the framework puts no child into it) whose pages hold its
+        /// children's elements. A page picked by the user (mouse or keyboard, not the control's own first pick) sets
+        /// SelectedIndex and uses the tab.
+        /// </summary>
+        private object NewNative()
+        {
+            System.Windows.Controls.TabControl tabs = new System.Windows.Controls.TabControl();
+            tabs.SelectionChanged += (s, e) =>
+            {
+                if (e.OriginalSource != tabs || tabs.SelectedIndex < 0 || tabs.SelectedIndex == SelectedIndex) return;
+                if (!tabs.IsMouseOver && !tabs.IsKeyboardFocusWithin) return;
+                SelectedIndex = tabs.SelectedIndex;
+                Execute();
+            };
+            return new System.Windows.Controls.Border { Child = tabs };
+        }
+
+        /// <summary>A page for each child, headed by its caption (its id when it has none), shown while the child is; the selected page.</summary>
+        private void ShowPages(object element)
+        {
+            System.Windows.Controls.TabControl tabs = (System.Windows.Controls.TabControl)((System.Windows.Controls.Border)element).Child;
+            while (tabs.Items.Count < Children.Count)
+                tabs.Items.Add(new System.Windows.Controls.TabItem { Content = Children[tabs.Items.Count].GetNativeImpl() });
+            for (int i = 0; i < Children.Count; i++)
+            {
+                System.Windows.Controls.TabItem page = (System.Windows.Controls.TabItem)tabs.Items[i];
+                page.Header = Children[i].Caption ?? Children[i].Id;
+                page.Visibility = (System.Windows.Visibility)(int)Children[i].Visibility;
+            }
+            tabs.SelectedIndex = SelectedIndex < Children.Count ? SelectedIndex : -1;
+        }
     }
 }
 

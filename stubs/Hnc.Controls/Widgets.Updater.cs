@@ -2,6 +2,7 @@
 // updaters set (checks, spins, sliders, combos, colour buttons and pickers, tabs, grouping panels). They keep their state.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Hnc.Controls.Views;
 
 namespace Hnc.Controls.Widgets
@@ -57,6 +58,15 @@ namespace Hnc.Controls.Widgets
         public ColorSchemeStyle SchemeStyle { get; set; }
         public ColorScheme ColorSchemeRef { get; set; }
         public List<ColorEffectType> ColorEffect { get; set; }
+
+        /// <summary>An item of a drop-down that shows the colour: the text on the colour (a scheme entry's on none).</summary>
+        internal object NewItem(string text)
+        {
+            System.Windows.Controls.ComboBoxItem item = new System.Windows.Controls.ComboBoxItem { Content = text };
+            if (Type != ColorInfoType.Scheme)
+                item.Background = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromArgb((byte)(Argb >> 24), (byte)(Argb >> 16), (byte)(Argb >> 8), (byte)Argb));
+            return item;
+        }
     }
 
     public partial class ColorScheme
@@ -89,7 +99,16 @@ namespace Hnc.Controls.Widgets
 
     public partial class ColorPicker : Widget
     {
-        public ColorPicker(Engine engine) : base(engine) { }
+        /// <summary>Its element: a drop-down of the palette, then the recent colours; a pick is the current colour, used.</summary>
+        public ColorPicker(Engine engine) : base(engine)
+        {
+            List<ColorInfo> shown = new List<ColorInfo>();
+            ShowAsDropDown(() =>
+            {
+                shown = (DefaultPaletteColors ?? new ColorInfo[0]).Concat(RecentColors ?? new List<ColorInfo>()).ToList();
+                return shown.Select(c => c.NewItem(c.Type == ColorInfoType.Scheme ? c.SchemeStyle.ToString() : "#" + c.Argb.ToString("X8")));
+            }, i => CurrentColor = shown[i]);
+        }
         public ColorScheme ColorScheme { get; set; }
         public ColorInfo CurrentColor { get; set; }
         public List<ColorInfo> RecentColors { get; set; }
@@ -116,7 +135,15 @@ namespace Hnc.Controls.Widgets
 
     public partial class GradationSlider : Widget
     {
-        public GradationSlider(Engine engine) : base(engine) { }
+        /// <summary>Its element: a drop-down of its stops (position in percent, on the stop's colour); a pick is the selected stop, used.</summary>
+        public GradationSlider(Engine engine) : base(engine)
+        {
+            ShowAsDropDown(() => (GradientStops ?? new GradientStopData[0]).Select(stop =>
+            {
+                string text = (stop.Offset * 100).ToString("0") + "%";
+                return stop.ColorInfo == null ? text : stop.ColorInfo.NewItem(text);
+            }), i => SelectedGradientStopIndex = i);
+        }
         public GradientStopData[] GradientStops { get; private set; }
         public int SelectedGradientStopIndex { get; set; }
         public int MaxGradientStops { get; set; } = 10;
@@ -170,7 +197,11 @@ namespace Hnc.Controls.Widgets
 
     public partial class Symbol : Widget
     {
-        public Symbol(Engine engine) : base(engine) { }
+        /// <summary>Its element: a drop-down of its symbols; a pick is the selected one, used.</summary>
+        public Symbol(Engine engine) : base(engine)
+        {
+            ShowAsDropDown(() => Enumerable.Range(0, Items == null ? 0 : Items.Count).Select(i => (object)Items.GetString(i)), i => SelectedIndex = i);
+        }
         public SymbolItems Items { get; set; }
         public int SelectedIndex { get; set; }
     }
@@ -239,7 +270,9 @@ namespace Hnc.Controls.Widgets
     public partial class UndoRedo : Widget
     {
         private readonly List<string> items = new List<string>();
-        public UndoRedo(Engine engine) : base(engine) { }
+
+        /// <summary>Its element: a drop-down of its steps; a pick is how many are chosen (SelectedIndex), used.</summary>
+        public UndoRedo(Engine engine) : base(engine) { ShowAsDropDown(() => items.Cast<object>(), i => SelectedIndex = i); }
         public List<string> GetImpl() { return items; }
         public void AddItem(string item) { items.Add(item); }
     }

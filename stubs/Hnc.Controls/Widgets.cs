@@ -73,6 +73,30 @@ namespace Hnc.Controls.Widgets
             NativeImplState = element => ((System.Windows.Controls.TextBox)element).Text = number.Value.ToString();
         }
 
+        /// <summary>
+        /// A widget's element as a drop-down of choices: a combo box whose items are read each time it opens (after
+        /// DropDownOpened); picking one hands its index to pick and uses the widget.
+        /// </summary>
+        protected void ShowAsDropDown(Func<IEnumerable<object>> items, Action<int> pick)
+        {
+            NativeImplFactory = () =>
+            {
+                System.Windows.Controls.ComboBox box = new System.Windows.Controls.ComboBox { MinWidth = 40 };
+                box.DropDownOpened += (s, e) =>
+                {
+                    OpenDropDown();
+                    box.ItemsSource = items().ToList();
+                };
+                box.SelectionChanged += (s, e) =>
+                {
+                    if (!box.IsDropDownOpen || box.SelectedIndex < 0) return;
+                    pick(box.SelectedIndex);
+                    Execute();
+                };
+                return box;
+            };
+        }
+
         public event EventHandler ExecuteContextMenu;
         public event EventHandler DropDownOpened;
 
@@ -276,16 +300,36 @@ namespace Hnc.Controls.Widgets
 
     public enum TreeViewItemStyle { Normal, CheckBox, TreeViewItemStyle_Field }
 
-    /// <summary>A tree of items.</summary>
+    /// <summary>A tree of items; its element holds its items' elements, one under another.</summary>
     public partial class TreeView : Widget
     {
-        public TreeView(Engine engine) : base(engine) { }
+        public TreeView(Engine engine) : base(engine)
+        {
+            NativeImplFactory = () => new System.Windows.Controls.StackPanel();
+            NativeImplState = ShowItems;
+        }
 
         public List<TreeViewItem> TreeItems { get; } = new List<TreeViewItem>();
 
-        public void InsertItem(int index, TreeViewItem item) { TreeItems.Insert(index, item); }
+        public void InsertItem(int index, TreeViewItem item)
+        {
+            TreeItems.Insert(index, item);
+            item.TreeView = this;
+            ShowNative();
+        }
 
-        public void RemoveAllItem() { TreeItems.Clear(); }
+        public void RemoveAllItem()
+        {
+            TreeItems.Clear();
+            ShowNative();
+        }
+
+        private void ShowItems(object element)
+        {
+            System.Windows.Controls.StackPanel panel = (System.Windows.Controls.StackPanel)element;
+            panel.Children.Clear();
+            foreach (TreeViewItem item in TreeItems) panel.Children.Add(item.GetNativeImpl());
+        }
     }
 
     public partial class TreeViewItem : Button
@@ -293,6 +337,13 @@ namespace Hnc.Controls.Widgets
         public TreeViewItem(Engine engine) : base(engine) { }
         public TreeViewItemStyle Style { get; set; }
         public object Content { get; set; }
+
+        /// <summary>Used by its user, an item with a check box flips before it runs, as a check does.</summary>
+        public override bool Execute(EventArgs e)
+        {
+            if (Style != TreeViewItemStyle.Normal) IsChecked = IsChecked != true;
+            return base.Execute(e);
+        }
     }
 
     /// <summary>A view whose text can be set, such as a status-bar label.</summary>
