@@ -150,7 +150,9 @@ namespace Hnc.Controls.Widgets
             NativeImplState = ShowPages;
         }
 
-        public int SelectedIndex { get; set; }
+        private int selectedIndex;
+
+        public int SelectedIndex { get { return selectedIndex; } set { selectedIndex = value; ShowNative(); } }
 
         /// <summary>
         /// Its element: a tab control (in a border, so that the framework puts no child into it) whose pages hold its
