@@ -155,7 +155,7 @@ namespace Hnc.Controls.Views
         private void ShowState()
         {
             System.Windows.FrameworkElement element = GetNativeImpl();
-            if (this is Hnc.Controls.Widgets.Widget)
+            if (this is Hnc.Controls.Widgets.Widget || this is WorkspaceItem)
             {
                 element.IsEnabled = IsEnabled;
                 element.Visibility = (System.Windows.Visibility)(int)Visibility;

@@ -192,7 +192,8 @@ namespace Hnc.Controls.Widgets
 
         /// <summary>
         /// The drop-down list that shows the items, read again each time it opens (after DropDownOpened); picking one
-        /// selects it and uses the list, and a right-click marks the item under the pointer as the one used (ExecuteIndex).
+        /// selects it and uses the list, a double click uses it as "MouseDoubleClick", a key pressed is the list's
+        /// KeyDown, and a right-click marks the item under the pointer as the one used (ExecuteIndex).
         /// </summary>
         private object NewNative()
         {
@@ -208,6 +209,8 @@ namespace Hnc.Controls.Widgets
                 SelectedIndex = box.SelectedIndex;
                 Execute();
             };
+            box.MouseDoubleClick += (s, e) => Execute(new ViewEventArgs("MouseDoubleClick"));
+            box.KeyDown += (s, e) => { if (keyDown != null) ((System.Windows.Input.KeyEventHandler)keyDown)(this, e); };
             box.MouseRightButtonUp += (s, e) =>
             {
                 System.Windows.DependencyObject item = System.Windows.Controls.ItemsControl.ContainerFromElement(box, (System.Windows.DependencyObject)e.OriginalSource);
