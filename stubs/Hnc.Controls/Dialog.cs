@@ -105,12 +105,7 @@ namespace Hnc.Controls
         /// </summary>
         private void ShowWindow()
         {
-            System.Windows.Controls.StackPanel body = new System.Windows.Controls.StackPanel();
-            foreach (View view in views)
-            {
-                System.Windows.FrameworkElement element = view.GetNativeImpl();
-                if (element != null) body.Children.Add(element);
-            }
+            System.Windows.Controls.StackPanel body = View.NewColumn(views);
             System.Windows.Controls.Button ok = new System.Windows.Controls.Button { Content = "OK", MinWidth = 75 };
             System.Windows.Controls.Button cancel = new System.Windows.Controls.Button { Content = "Cancel", MinWidth = 75 };
             ok.Click += (s, e) => OnOK();

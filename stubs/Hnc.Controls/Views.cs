@@ -121,6 +121,18 @@ namespace Hnc.Controls.Views
 
         internal bool HasNativeImpl { get { return nativeImpl != null; } }
 
+        /// <summary>A WPF element holding the views' elements, one below another (a dialog's or a launcher page's views).</summary>
+        internal static System.Windows.Controls.StackPanel NewColumn(IEnumerable<View> views)
+        {
+            System.Windows.Controls.StackPanel column = new System.Windows.Controls.StackPanel();
+            foreach (View view in views)
+            {
+                System.Windows.FrameworkElement element = view.GetNativeImpl();
+                if (element != null) column.Children.Add(element);
+            }
+            return column;
+        }
+
         /// <summary>The widget whose element holds the WPF element (the innermost), or null.</summary>
         private static Hnc.Controls.Widgets.Widget WidgetAt(object source)
         {

@@ -73,28 +73,31 @@ namespace Hnc.Controls.Widgets
             NativeImplState = element => ((System.Windows.Controls.TextBox)element).Text = number.Value.ToString();
         }
 
-        /// <summary>
-        /// A widget's element as a drop-down of choices: a combo box whose items are read each time it opens (after
-        /// DropDownOpened); picking one hands its index to pick and uses the widget.
-        /// </summary>
+        /// <summary>A widget's element as a drop-down of choices (see NewDropDown).</summary>
         protected void ShowAsDropDown(Func<IEnumerable<object>> items, Action<int> pick)
         {
-            NativeImplFactory = () =>
+            NativeImplFactory = () => NewDropDown(items, pick);
+        }
+
+        /// <summary>
+        /// A drop-down of choices: a combo box whose items are read each time it opens (after DropDownOpened); picking
+        /// one hands its index to pick and uses the widget.
+        /// </summary>
+        protected System.Windows.Controls.ComboBox NewDropDown(Func<IEnumerable<object>> items, Action<int> pick)
+        {
+            System.Windows.Controls.ComboBox box = new System.Windows.Controls.ComboBox { MinWidth = 40 };
+            box.DropDownOpened += (s, e) =>
             {
-                System.Windows.Controls.ComboBox box = new System.Windows.Controls.ComboBox { MinWidth = 40 };
-                box.DropDownOpened += (s, e) =>
-                {
-                    OpenDropDown();
-                    box.ItemsSource = items().ToList();
-                };
-                box.SelectionChanged += (s, e) =>
-                {
-                    if (!box.IsDropDownOpen || box.SelectedIndex < 0) return;
-                    pick(box.SelectedIndex);
-                    Execute();
-                };
-                return box;
+                OpenDropDown();
+                box.ItemsSource = items().ToList();
             };
+            box.SelectionChanged += (s, e) =>
+            {
+                if (!box.IsDropDownOpen || box.SelectedIndex < 0) return;
+                pick(box.SelectedIndex);
+                Execute();
+            };
+            return box;
         }
 
         public event EventHandler ExecuteContextMenu;
@@ -197,18 +200,7 @@ namespace Hnc.Controls.Widgets
         /// </summary>
         private object NewNative()
         {
-            System.Windows.Controls.ComboBox box = new System.Windows.Controls.ComboBox();
-            box.DropDownOpened += (s, e) =>
-            {
-                OpenDropDown();
-                box.ItemsSource = Items.Select(d => d.Caption).ToList();
-            };
-            box.SelectionChanged += (s, e) =>
-            {
-                if (!box.IsDropDownOpen || box.SelectedIndex < 0) return;
-                SelectedIndex = box.SelectedIndex;
-                Execute();
-            };
+            System.Windows.Controls.ComboBox box = NewDropDown(() => Items.Select(d => (object)d.Caption), i => SelectedIndex = i);
             box.MouseDoubleClick += (s, e) => Execute(new ViewEventArgs("MouseDoubleClick"));
             box.KeyDown += (s, e) => { if (keyDown != null) ((System.Windows.Input.KeyEventHandler)keyDown)(this, e); };
             box.MouseRightButtonUp += (s, e) =>

@@ -51,14 +51,8 @@ namespace Hnc.Controls.Native
         internal System.Windows.FrameworkElement GetNativeImpl()
         {
             if (nativeImpl != null) return (System.Windows.FrameworkElement)nativeImpl;
-            System.Windows.Controls.StackPanel panel = new System.Windows.Controls.StackPanel();
-            foreach (View view in views)
-            {
-                System.Windows.FrameworkElement element = view.GetNativeImpl();
-                if (element != null) panel.Children.Add(element);
-            }
-            nativeImpl = panel;
-            return panel;
+            nativeImpl = View.NewColumn(views);
+            return (System.Windows.FrameworkElement)nativeImpl;
         }
 
         public void Dispose()
