@@ -628,31 +628,100 @@ namespace HclAppModule.Enum
 namespace HclAppModule
 {
     /// <summary>
-    /// The engine's document templates: the groups and items shipped with it, the launcher's and the downloaded
-    /// ones. The stand-in engine ships none and has downloaded none.
+    /// The engine's document templates. The bundled ones are the files in the Templates folder beside the program: each
+    /// subfolder a group, each file in it a template (groups and files in name order); the launcher lists the same
+    /// templates, group after group. The downloaded ones are the files listed in the DOWNLOAD section of madang.ini in
+    /// the contents folder of category HCELL_FORM (file name = thumbnail), kept in that folder. A template is named by
+    /// its file name without extension; the stand-in's workbook files hold no author or description, so those are null.
     /// </summary>
     public partial class HclDocTempleteManagerProxy : IDisposable
     {
-        public int GetDocTempleteGroupCount() { return 0; }
-        public string GetDocTempleteGroupName(int group) { return null; }
-        public int GetDocTempleteItemCount(int group) { return 0; }
-        public string GetDocTempleteItemName(int group, int item) { return null; }
+        private List<string[]> groups;
+        private readonly List<string> launcherItems = new List<string>();
+        private readonly List<KeyValuePair<string, string>> downloads = new List<KeyValuePair<string, string>>();
+
+        /// <summary>The bundled groups' folders, each with its template files; read on first use.</summary>
+        private List<string[]> Groups
+        {
+            get
+            {
+                if (groups != null) return groups;
+                groups = new List<string[]>();
+                string dir = System.IO.Path.Combine(Hnc.Controls.Manager.PathManager.ExeDir, "Templates");
+                if (!System.IO.Directory.Exists(dir)) return groups;
+                foreach (string group in Sorted(System.IO.Directory.GetDirectories(dir)))
+                {
+                    List<string> entries = new List<string> { group };
+                    entries.AddRange(Sorted(System.IO.Directory.GetFiles(group)));
+                    groups.Add(entries.ToArray());
+                }
+                return groups;
+            }
+        }
+
+        private static string[] Sorted(string[] paths)
+        {
+            Array.Sort(paths, StringComparer.OrdinalIgnoreCase);
+            return paths;
+        }
+
+        private static string NameOf(string path) { return path == null ? null : System.IO.Path.GetFileNameWithoutExtension(path); }
+
+        private static T At<T>(IList<T> list, int index) { return index >= 0 && index < list.Count ? list[index] : default(T); }
+
+        public int GetDocTempleteGroupCount() { return Groups.Count; }
+        public string GetDocTempleteGroupName(int group) { string[] entries = At(Groups, group); return entries == null ? null : System.IO.Path.GetFileName(entries[0]); }
+        public int GetDocTempleteItemCount(int group) { string[] entries = At(Groups, group); return entries == null ? 0 : entries.Length - 1; }
+        public string GetDocTempleteItemName(int group, int item) { return NameOf(GetDocTempleteItemPath(group, item)); }
         public string GetDocTemplateItemAuthor(int group, int item) { return null; }
         public string GetDocTempleteItemDescription(int group, int item) { return null; }
-        public string GetDocTempleteItemPath(int group, int item) { return null; }
-        public void LoadDownloadTemplete() { }
-        public int GetDownloadTempleteCount() { return 0; }
-        public string GetDownloadTempleteItemName(int index) { return null; }
+        public string GetDocTempleteItemPath(int group, int item) { string[] entries = At(Groups, group); return entries == null || item < 0 ? null : At(entries, item + 1); }
+
+        /// <summary>Reads the downloaded templates again from madang.ini; none when there is no such file.</summary>
+        public void LoadDownloadTemplete()
+        {
+            downloads.Clear();
+            string folder = Hnc.Office.Dlg.ContentsFolder.Get("HCELL_FORM");
+            string ini = System.IO.Path.Combine(folder, "madang.ini");
+            if (!System.IO.File.Exists(ini)) return;
+            bool inSection = false;
+            foreach (string line in System.IO.File.ReadAllLines(ini))
+            {
+                string text = line.Trim();
+                if (text.StartsWith("[")) inSection = string.Equals(text, "[DOWNLOAD]", StringComparison.OrdinalIgnoreCase);
+                else if (inSection && text.IndexOf('=') > 0)
+                {
+                    int split = text.IndexOf('=');
+                    string thumbnail = text.Substring(split + 1).Trim();
+                    downloads.Add(new KeyValuePair<string, string>(System.IO.Path.Combine(folder, text.Substring(0, split).Trim()),
+                        thumbnail.Length == 0 ? null : System.IO.Path.Combine(folder, thumbnail)));
+                }
+            }
+        }
+
+        public int GetDownloadTempleteCount() { return downloads.Count; }
+        public string GetDownloadTempleteItemName(int index) { return NameOf(GetDownloadTempleteItemPath(index)); }
         public string GetDownloadTempleteItemAuthor(int index) { return null; }
         public string GetDownloadTempleteItemDescription(int index) { return null; }
-        public string GetDownloadTempleteItemPath(int index) { return null; }
-        public string GetDownloadTempleteItemLauncherImagePath(int index, int width, int height) { return null; }
-        public void LoadLauncherTemplete() { }
-        public int GetLauncherTempleteItemCount() { return 0; }
-        public string GetLauncherTempleteItemName(int index) { return null; }
+        public string GetDownloadTempleteItemPath(int index) { return At(downloads, index).Key; }
+        public string GetDownloadTempleteItemLauncherImagePath(int index, int width, int height) { return At(downloads, index).Value; }
+
+        /// <summary>The launcher's templates: the bundled ones, group after group.</summary>
+        public void LoadLauncherTemplete()
+        {
+            launcherItems.Clear();
+            foreach (string[] entries in Groups)
+                for (int item = 1; item < entries.Length; item++) launcherItems.Add(entries[item]);
+        }
+
+        public int GetLauncherTempleteItemCount() { return launcherItems.Count; }
+        public string GetLauncherTempleteItemName(int index) { return NameOf(At(launcherItems, index)); }
         public string GetLauncherTempleteItemDescription(int index) { return null; }
-        public string GetLauncherTempleteItemPath(int index) { return null; }
+        public string GetLauncherTempleteItemPath(int index) { return At(launcherItems, index); }
+
+        /// <summary>A bundled template has no picture.</summary>
         public string GetLauncherTempleteItemImagePath(int index, int width, int height) { return null; }
+
         public void Dispose() { }
     }
 

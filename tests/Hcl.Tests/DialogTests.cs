@@ -97,7 +97,7 @@ namespace Hcl.Tests
             {
                 Hnc.Controls.Dialog.User = d =>
                 {
-                    ((ISelectable)d.Find("IDC_Quality", true)).SelectedIndex = 2;
+                    ((ISelectable)d.Find("IDC_Quality", true)).SelectedIndex = 1;
                     ((Check)d.Find("IDC_HiddenSheet", true)).IsChecked = true;
                     ((ITextable)d.Find("IDC_EndPage", true)).Text = "7";
                     return true;
@@ -109,7 +109,7 @@ namespace Hcl.Tests
             System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, string>> options =
                 new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<string, string>>();
             ((Hnc.Office.Util.OfficeRecentManager)HclApp.ControlEngine.RecentManager).GetSaveAsPdfOption(ref options);
-            Assert.Contains(new System.Collections.Generic.KeyValuePair<string, string>("Quality", "2"), options);
+            Assert.Contains(new System.Collections.Generic.KeyValuePair<string, string>("Quality", "1"), options);
             Assert.Contains(new System.Collections.Generic.KeyValuePair<string, string>("HiddenSheet", "True"), options);
             Assert.Contains(new System.Collections.Generic.KeyValuePair<string, string>("EndPage", "7"), options);
         }
