@@ -96,8 +96,72 @@ namespace Hnc.Controls.Widgets
     {
         private readonly List<object[]> rows = new List<object[]>();
         private Delegate itemDbClicked;
+        private int selectedIndex = -1;
+        /// <summary>Set while the rows and selection are shown, so that the element's own changes are no pick.</summary>
+        private bool showingRows;
 
-        public ListView(Engine engine) : base(engine) { SelectedIndex = -1; }
+        public ListView(Engine engine) : base(engine)
+        {
+            NativeImplFactory = NewNative;
+            NativeImplState = ShowRows;
+        }
+
+        /// <summary>
+        /// Its element: a list with a column for each of the rows' columns. Rows picked by the user set SelectedIndex
+        /// (and SelectedRows, in order, when several are picked) and use the list view; a double click on a row is
+        /// ItemDbClicked.
+        /// </summary>
+        private object NewNative()
+        {
+            System.Windows.Controls.ListView list = new System.Windows.Controls.ListView
+            {
+                View = new System.Windows.Controls.GridView(),
+                SelectionMode = System.Windows.Controls.SelectionMode.Extended,
+                MinHeight = 60,
+                MaxHeight = 240
+            };
+            list.SelectionChanged += (s, e) =>
+            {
+                if (showingRows || e.OriginalSource != list || list.SelectedIndex < 0) return;
+                List<int> picked = list.SelectedItems.Cast<object>().Select(row => list.Items.IndexOf(row)).OrderBy(i => i).ToList();
+                if (list.SelectedIndex == SelectedIndex && picked.SequenceEqual(SelectedIndexes)) return;
+                SelectedRows.Clear();
+                if (picked.Count > 1) SelectedRows.AddRange(picked);
+                SelectedIndex = list.SelectedIndex;
+                Execute();
+            };
+            list.MouseDoubleClick += (s, e) =>
+            {
+                if (System.Windows.Controls.ItemsControl.ContainerFromElement(list, (System.Windows.DependencyObject)e.OriginalSource) != null) DoubleClick();
+            };
+            return list;
+        }
+
+        /// <summary>The rows, a column for each of their columns, and the selected rows (SelectedIndexes).</summary>
+        private void ShowRows(object element)
+        {
+            System.Windows.Controls.ListView list = (System.Windows.Controls.ListView)element;
+            System.Windows.Controls.GridView grid = (System.Windows.Controls.GridView)list.View;
+            showingRows = true;
+            try
+            {
+                int columns = rows.Count == 0 ? 0 : rows.Max(row => row.Length);
+                while (grid.Columns.Count < columns)
+                    grid.Columns.Add(new System.Windows.Controls.GridViewColumn { DisplayMemberBinding = new System.Windows.Data.Binding("[" + grid.Columns.Count + "]") });
+                if (!list.Items.Cast<object>().SequenceEqual(rows))
+                {
+                    list.Items.Clear();
+                    foreach (object[] row in rows) list.Items.Add(row);
+                }
+                List<int> selected = SelectedIndexes.Where(i => i >= 0 && i < rows.Count).ToList();
+                if (!list.SelectedItems.Cast<object>().Select(row => list.Items.IndexOf(row)).OrderBy(i => i).SequenceEqual(selected.OrderBy(i => i)))
+                {
+                    list.SelectedItems.Clear();
+                    foreach (int i in selected) list.SelectedItems.Add(rows[i]);
+                }
+            }
+            finally { showingRows = false; }
+        }
 
         public event System.Windows.RoutedEventHandler ItemDbClicked
         {
@@ -106,7 +170,7 @@ namespace Hnc.Controls.Widgets
         }
 
         public int RowCount { get { return rows.Count; } }
-        public int SelectedIndex { get; set; }
+        public int SelectedIndex { get { return selectedIndex; } set { selectedIndex = value; ShowNative(); } }
         public List<int> SelectedRows { get; } = new List<int>();
 
         /// <summary>The selected rows, or the selected row alone when no several rows were selected.</summary>
@@ -115,14 +179,15 @@ namespace Hnc.Controls.Widgets
             get { return SelectedRows.Count > 0 ? SelectedRows.ToList() : SelectedIndex >= 0 ? new List<int> { SelectedIndex } : new List<int>(); }
         }
 
-        public void AddRow(object[] row) { rows.Add(row); }
-        public void ReplaceRow(object[] row, int index) { rows[index] = row; }
+        public void AddRow(object[] row) { rows.Add(row); ShowNative(); }
+        public void ReplaceRow(object[] row, int index) { rows[index] = row; ShowNative(); }
 
         public void RemoveRow(int index)
         {
             rows.RemoveAt(index);
             SelectedRows.Remove(index);
             if (SelectedIndex >= rows.Count) SelectedIndex = rows.Count - 1;
+            ShowNative();
         }
 
         public new void Clear()
