@@ -48,8 +48,11 @@ namespace Hnc.Controls
         {
             if (loaded) return;
             loaded = true;
-            views.AddRange(ViewFileLoader.Load(Engine, ViewFile));
+            views.AddRange(LoadViews());
         }
+
+        /// <summary>The dialog's views, made when it is first shown or searched: those of its view file (a dialog with none may make its own).</summary>
+        protected virtual List<View> LoadViews() { return ViewFileLoader.Load(Engine, ViewFile); }
 
         public View Find(string id, bool descendant)
         {

@@ -1,6 +1,8 @@
 // Stand-in for the maker's office dialog layer (Hnc.Office.Dlg, Hnc.Controls.Native.LauncherPanel): the cloud drive's
 // file dialog and panels (on the drive stand-in, HncOfficeModule.NetfficeDrive), and the contents-download dialog and
-// panel (no server: nothing is downloaded); the file-type list and the user's pick work as in the real dialogs.
+// panel (no server: nothing is downloaded); the file-type list and the user's pick work as in the real dialogs. The
+// drive's dialog and page make their views in code: a file-name box, the file-type combo, the password button (and
+// the dialog's PDF-option button, the page's OK button).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -27,16 +29,19 @@ namespace Hnc.Controls.Native
 
         public View Find(string id, bool descendant)
         {
-            if (views == null) views = ViewFileLoader.Load(Engine, ViewFile);
+            if (views == null) views = LoadViews();
             return ViewFileLoader.Find(views, id, descendant);
         }
+
+        /// <summary>The panel's views, made when it is first shown or searched: those of its view file (a panel with none may make its own).</summary>
+        protected virtual List<View> LoadViews() { return ViewFileLoader.Load(Engine, ViewFile); }
 
         /// <summary>The launcher shows the panel: it is initialised once, then loaded.</summary>
         public void Show()
         {
             if (views == null)
             {
-                views = ViewFileLoader.Load(Engine, ViewFile);
+                views = LoadViews();
                 OninitPanel();
             }
             OnLoaded();
@@ -104,14 +109,25 @@ namespace Hnc.Office.Dlg
         protected virtual void OnComplateDownload(IList<Item> items) { }
     }
 
-    /// <summary>The file-type list of a cloud-drive file dialog or panel, as "name|ext" pairs.</summary>
+    /// <summary>The drive path typed in a cloud-drive file dialog or panel.</summary>
     internal static class FileTypes
     {
-        public static string[] Extensions(string[] list)
+        /// <summary>
+        /// The drive path of the name typed, or null when none is: a drive path (the drive's address, a slash, the
+        /// path) stays as typed, any other name is a path below the drive's address. A file name with no extension gets
+        /// the picked type's (the first of its patterns: "*.xlsx;*.xlsm" gives ".xlsx"), or the default one when the
+        /// type names none ("*.*").
+        /// </summary>
+        public static string DrivePath(string typed, string type, string defaultExt)
         {
-            List<string> exts = new List<string>();
-            for (int i = 1; i < list.Length; i += 2) exts.Add(list[i]);
-            return exts.ToArray();
+            string path = (typed ?? string.Empty).Trim();
+            if (path.Length == 0) return null;
+            string url = HncOfficeModule.NetfficeDrive.Url;
+            if (!path.StartsWith(url + "/", StringComparison.OrdinalIgnoreCase)) path = url + "/" + path.TrimStart('/');
+            string ext = (type ?? string.Empty).Split(';')[0].Trim().Replace("*", string.Empty);
+            if (ext.Length < 2) ext = defaultExt;
+            if (path.Substring(path.LastIndexOf('/') + 1).IndexOf('.') < 0) path += ext;
+            return path;
         }
     }
 
@@ -124,14 +140,38 @@ namespace Hnc.Office.Dlg
         protected int defaultFileTypeIndex;
         protected string defaultOpenExt;
         protected Button passwordButton;
-        private int fileTypeIndex;
+        private readonly Edit fileNameEdit;
+        /// <summary>The file types; its selected index is the type picked (a user's pick sets it).</summary>
+        private readonly Combo fileTypeCombo;
+        private readonly Button okButton;
 
         public CommonNetfficePanel(Engine engine, NetfficeType type)
             : base(engine, null)
         {
             netfficeType = type;
+            fileNameEdit = new Edit(engine) { Id = "IDC_FileName" };
+            fileTypeCombo = new Combo(engine) { Id = "IDC_FileType", SelectedIndex = 0 };
             passwordButton = new Button(engine) { Id = "IDC_Password" };
+            okButton = new Button(engine) { Id = "IDC_Ok", Caption = "OK" };
             passwordButton.Commanding += delegate { OnPasswordButton(); };
+            okButton.Commanding += delegate { OkTyped(); };
+        }
+
+        /// <summary>The page's views: the file-name box, the file types (GetFileTypeList's names), the password and OK buttons.</summary>
+        protected override List<View> LoadViews()
+        {
+            string[] list = GetFileTypeList();
+            for (int i = 0; i + 1 < list.Length; i += 2) fileTypeCombo.AddItem(new Data(list[i]));
+            return new List<View> { fileNameEdit, fileTypeCombo, passwordButton, okButton };
+        }
+
+        /// <summary>The OK button: the page opens or saves the drive path typed (see FileTypes.DrivePath), when one is.</summary>
+        private void OkTyped()
+        {
+            string[] list = GetFileTypeList();
+            int index = GetFileTypeComboSelectedIndex() * 2 + 1;
+            string path = FileTypes.DrivePath(fileNameEdit.Text, index >= 1 && index < list.Length ? list[index] : null, defaultOpenExt);
+            if (path != null) Ok(path);
         }
 
         protected override void OninitPanel() { OnInit(); }
@@ -142,8 +182,8 @@ namespace Hnc.Office.Dlg
         public virtual void OnOk_Save(string filePath) { }
         public virtual void OnPasswordButton() { }
 
-        public void SetFileTypeComboSelectedIndex(int index) { fileTypeIndex = index; }
-        public int GetFileTypeComboSelectedIndex() { return fileTypeIndex; }
+        public void SetFileTypeComboSelectedIndex(int index) { fileTypeCombo.SelectedIndex = index; }
+        public int GetFileTypeComboSelectedIndex() { return fileTypeCombo.SelectedIndex; }
 
         /// <summary>The user picks a file on the drive: the panel opens or saves it.</summary>
         public void Ok(string filePath)
@@ -163,18 +203,35 @@ namespace Hnc.Office.Dlg
         protected int defaultFileTypeIndex;
         protected Button passwordButton;
         protected Button saveOptionButton;
-        private readonly List<string> filters = new List<string>();
-        private int fileTypeIndex;
+        private readonly Edit fileNameEdit;
+        /// <summary>The file types' names, as AddFilter gives them; its selected index is the type picked.</summary>
+        private readonly Combo fileTypeCombo;
+        /// <summary>The file types' extensions, in the combo's order.</summary>
+        private readonly List<string> extensions = new List<string>();
 
         public CommonNetfficeFileDlg(Engine engine, NetfficeDlgType type)
             : base(engine, null)
         {
             this.engine = engine;
             netfficeType = type;
+            fileNameEdit = new Edit(engine) { Id = "IDC_FileName" };
+            fileTypeCombo = new Combo(engine) { Id = "IDC_FileType", SelectedIndex = 0 };
             passwordButton = new Button(engine) { Id = "IDC_Password", Visibility = AttrType.Visibility.Collapsed };
             saveOptionButton = new Button(engine) { Id = "IDC_SaveOption", Visibility = AttrType.Visibility.Collapsed };
+            fileTypeCombo.Commanding += delegate { SetFileTypeComboSelectedIndex(fileTypeCombo.SelectedIndex); };
             passwordButton.Commanding += delegate { OnPasswordButton(); };
             saveOptionButton.Commanding += delegate { OnSaveOptionButton(); };
+        }
+
+        /// <summary>The dialog's views: the file-name box, the file types, the password and PDF-option buttons.</summary>
+        protected override List<View> LoadViews() { return new List<View> { fileNameEdit, fileTypeCombo, passwordButton, saveOptionButton }; }
+
+        /// <summary>OK: PathName is the drive path typed (see FileTypes.DrivePath), with the picked type's or the default extension.</summary>
+        protected override void OnOK()
+        {
+            int index = GetFileTypeComboSelectedIndex();
+            PathName = FileTypes.DrivePath(fileNameEdit.Text, index >= 0 && index < extensions.Count ? extensions[index] : null, DefaultExt);
+            base.OnOK();
         }
 
         /// <summary>The path the user picked, once the dialog closed with OK.</summary>
@@ -182,10 +239,16 @@ namespace Hnc.Office.Dlg
         public string DefaultFileName { get; private set; }
         public string DefaultExt { get; private set; }
 
-        public void SetDefaultFileName(string name) { DefaultFileName = name; }
+        /// <summary>The default name, which the file-name box starts at.</summary>
+        public void SetDefaultFileName(string name)
+        {
+            DefaultFileName = name;
+            fileNameEdit.Text = name;
+        }
+
         public void SetDefaultExt(string ext) { DefaultExt = ext; }
         public string GetPathName() { return PathName; }
-        public int GetFileTypeIndex() { return fileTypeIndex; }
+        public int GetFileTypeIndex() { return GetFileTypeComboSelectedIndex(); }
 
         protected override void OnInitDialog() { OnInit(); }
 
@@ -195,20 +258,26 @@ namespace Hnc.Office.Dlg
         public virtual void OnPasswordButton() { }
         public virtual void OnSaveOptionButton() { }
 
-        /// <summary>Adds file types given as "name|extensions|name|extensions...".</summary>
+        /// <summary>Adds file types given as "name|extensions|name|extensions...": their names to the combo, their extensions to the list.</summary>
         public void AddFilter(string filter)
         {
-            if (!string.IsNullOrEmpty(filter)) filters.AddRange(filter.TrimEnd('|').Split('|'));
+            if (string.IsNullOrEmpty(filter)) return;
+            string[] list = filter.TrimEnd('|').Split('|');
+            for (int i = 0; i + 1 < list.Length; i += 2)
+            {
+                fileTypeCombo.AddItem(new Data(list[i]));
+                extensions.Add(list[i + 1]);
+            }
         }
 
-        public string[] GetSupportedExtList() { return FileTypes.Extensions(filters.ToArray()); }
+        public string[] GetSupportedExtList() { return extensions.ToArray(); }
 
         public void SetFileTypeComboSelectedIndex(int index)
         {
-            fileTypeIndex = index;
+            fileTypeCombo.SelectedIndex = index;
             OnSelectionChangedFileTypeCombo(this, EventArgs.Empty);
         }
 
-        public int GetFileTypeComboSelectedIndex() { return fileTypeIndex; }
+        public int GetFileTypeComboSelectedIndex() { return fileTypeCombo.SelectedIndex; }
     }
 }

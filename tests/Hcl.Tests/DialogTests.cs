@@ -113,5 +113,33 @@ namespace Hcl.Tests
             Assert.Contains(new System.Collections.Generic.KeyValuePair<string, string>("HiddenSheet", "True"), options);
             Assert.Contains(new System.Collections.Generic.KeyValuePair<string, string>("EndPage", "7"), options);
         }
+
+        [Fact]
+        public void TheDrivesSaveDialogGivesTheNameTypedOnTheDriveWithThePickedTypesExtension()
+        {
+            using (NetfficeFileDlg dlg = new NetfficeFileDlg(HclApp.ControlEngine, CommonNetfficeFileDlg.NetfficeDlgType.SaveFileDlg, null))
+            {
+                dlg.AddFilter(HclAppModule.HclUtilProxy.GetSaveFilter());
+                dlg.SetDefaultFileName("Book1");
+                Hnc.Controls.Dialog.User = d =>
+                {
+                    Edit name = (Edit)d.Find("IDC_FileName", true);
+                    Assert.Equal("Book1", name.Text);
+                    Assert.True(d.Find("IDC_Password", true).IsEnabled);
+                    Combo types = (Combo)d.Find("IDC_FileType", true);
+                    types.SelectedIndex = 1;
+                    types.Execute();
+                    Assert.False(d.Find("IDC_Password", true).IsEnabled);
+                    Assert.True(d.Find("IDC_SaveOption", true).IsEnabled);
+                    name.Text = "Project/Report";
+                    return true;
+                };
+                try { Assert.True(dlg.ShowDialog() == true); }
+                finally { Hnc.Controls.Dialog.User = null; }
+
+                Assert.Equal(HclApp.PathManager.NetfficeServerUrl + "/Project/Report.pdf", dlg.GetPathName());
+                Assert.Equal(1, HclAppModule.HclUtilProxy.GetSaveFileType(dlg.GetFileTypeIndex() + 1));
+            }
+        }
     }
 }
