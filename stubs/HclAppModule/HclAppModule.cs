@@ -688,10 +688,10 @@ namespace HclAppModule
             foreach (string line in System.IO.File.ReadAllLines(ini))
             {
                 string text = line.Trim();
+                int split = text.IndexOf('=');
                 if (text.StartsWith("[")) inSection = string.Equals(text, "[DOWNLOAD]", StringComparison.OrdinalIgnoreCase);
-                else if (inSection && text.IndexOf('=') > 0)
+                else if (inSection && split > 0)
                 {
-                    int split = text.IndexOf('=');
                     string thumbnail = text.Substring(split + 1).Trim();
                     downloads.Add(new KeyValuePair<string, string>(System.IO.Path.Combine(folder, text.Substring(0, split).Trim()),
                         thumbnail.Length == 0 ? null : System.IO.Path.Combine(folder, thumbnail)));

@@ -123,7 +123,7 @@ namespace Hnc.Controls.Widgets
             list.SelectionChanged += (s, e) =>
             {
                 if (showingRows || e.OriginalSource != list || list.SelectedIndex < 0) return;
-                List<int> picked = list.SelectedItems.Cast<object>().Select(row => list.Items.IndexOf(row)).OrderBy(i => i).ToList();
+                List<int> picked = Picked(list);
                 if (list.SelectedIndex == SelectedIndex && picked.SequenceEqual(SelectedIndexes)) return;
                 SelectedRows.Clear();
                 if (picked.Count > 1) SelectedRows.AddRange(picked);
@@ -135,6 +135,12 @@ namespace Hnc.Controls.Widgets
                 if (System.Windows.Controls.ItemsControl.ContainerFromElement(list, (System.Windows.DependencyObject)e.OriginalSource) != null) DoubleClick();
             };
             return list;
+        }
+
+        /// <summary>The rows selected on the element, in ascending order.</summary>
+        private static List<int> Picked(System.Windows.Controls.ListView list)
+        {
+            return list.SelectedItems.Cast<object>().Select(row => list.Items.IndexOf(row)).OrderBy(i => i).ToList();
         }
 
         /// <summary>The rows, a column for each of their columns, and the selected rows (SelectedIndexes).</summary>
@@ -154,7 +160,7 @@ namespace Hnc.Controls.Widgets
                     foreach (object[] row in rows) list.Items.Add(row);
                 }
                 List<int> selected = SelectedIndexes.Where(i => i >= 0 && i < rows.Count).ToList();
-                if (!list.SelectedItems.Cast<object>().Select(row => list.Items.IndexOf(row)).OrderBy(i => i).SequenceEqual(selected.OrderBy(i => i)))
+                if (!Picked(list).SequenceEqual(selected.OrderBy(i => i)))
                 {
                     list.SelectedItems.Clear();
                     foreach (int i in selected) list.SelectedItems.Add(rows[i]);
