@@ -63,7 +63,29 @@ namespace HclAppModule
         public HncParameterSet GetImageEffectSet() { return GetValue<HncParameterSet>("ImageEffectSet"); }
         public HncParameterSet GetNvPrSet() { return GetValue<HncParameterSet>("NvPrSet"); }
         public HncParameterSet GetObjectsFormatSet() { return GetValue<HncParameterSet>("ObjectsFormatSet"); }
-        public HncParameterSet GetParameterSet(ParameterType p0) { return GetValue<HncParameterSet>("ParameterSet[" + p0 + "]"); }
+        /// <summary>The selection's set of the kind; the presentation set, unless one was set, is the stand-in's theme.</summary>
+        public HncParameterSet GetParameterSet(ParameterType p0)
+        {
+            return GetValue<HncParameterSet>("ParameterSet[" + p0 + "]") ?? (p0 == ParameterType.eParameterType_Presentation ? NewTheme() : null);
+        }
+
+        /// <summary>
+        /// The stand-in's own plain theme: a colour set (its ARGB in item 0x4001) for each theme colour the swatches name,
+        /// 40962 dark, 40963 bright and 40966 to 40970 the five effect colours.
+        /// </summary>
+        private static HncParameterSet NewTheme()
+        {
+            HncParameterSet theme = new HncParameterSet((long)ParameterType.eParameterType_Presentation);
+            int[] ids = { 40962, 40963, 40966, 40967, 40968, 40969, 40970 };
+            uint[] argb = { 0xFF000000, 0xFFFFFFFF, 0xFF0000FF, 0xFFFF0000, 0xFF008000, 0xFFFFA500, 0xFF800080 };
+            for (int i = 0; i < ids.Length; i++)
+            {
+                HncParameterSet color = new HncParameterSet(ids[i]);
+                color.SetUInt(0x4001, argb[i]);
+                theme.SetItemSet(ids[i], color);
+            }
+            return theme;
+        }
         public HncParameterSet GetParameterSet(int p0, int p1, int p2) { return GetParameterSet((ParameterType)p0, p1, p2); }
         public HncParameterSet GetScene3DSet(ParameterType p0) { return default(HncParameterSet); }
         public HncParameterSet GetSp3DSet(ParameterType p0) { return default(HncParameterSet); }
