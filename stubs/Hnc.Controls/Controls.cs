@@ -1,5 +1,6 @@
 // Stand-in for the maker's UI framework (Hnc.Controls): the control engine and the framework that hold the managers,
-// the container and attribute types, and the message box. Written from the program's calls; no UI is shown.
+// the container and attribute types, and the message box (a WPF message box while the program's WPF application runs).
+// Written from the program's calls.
 using System;
 using System.Collections.Generic;
 using Hnc.Controls.Manager;
@@ -120,8 +121,8 @@ namespace Hnc.Controls
         public Engine Engine { get; private set; }
 
         /// <summary>
-        /// What the user answers a question with (HDialogResult); the stand-in's user declines unless a test sets
-        /// another answer. A message with only an OK button is answered OK.
+        /// What a question is answered with (HDialogResult) where no WPF application runs (the tests, under Mono): No
+        /// unless a test sets another answer. A message with only an OK button is answered OK.
         /// </summary>
         public int MessageAnswer { get; set; } = (int)HDialogResult.No;
         public List<string> Messages { get; } = new List<string>();
@@ -152,17 +153,38 @@ namespace Hnc.Controls
         /// <summary>Opens the context menu of a container type at the mouse.</summary>
         public void PopupMenu(int containerType) { Engine.ContextMenuManager.Open(containerType, 0, 0); }
 
-        /// <summary>Shows a message; type is a MessageType (buttons). Answers as the user does.</summary>
+        /// <summary>Shows a warning; type is a MessageType (buttons). Answers as the user does.</summary>
         public int WarningMessage(string message, string caption = null, int type = (int)MessageType.OK)
         {
+            return ShowMessage(message, caption, type, MessageBox.IconStyle.Warning);
+        }
+
+        /// <summary>
+        /// Records the message. While the program's WPF application runs, a WPF message box shows it with the caption
+        /// (the application's title when none is given), the type's buttons and the icon, and the button the user
+        /// presses is the answer (HDialogResult); where none runs, OK answers a message with only an OK button and
+        /// MessageAnswer any other.
+        /// </summary>
+        internal int ShowMessage(string message, string caption, int type, MessageBox.IconStyle icon)
+        {
             Messages.Add(message);
+            if (Dialog.WindowRunning())
+                return ShowMessageBox(message, string.IsNullOrEmpty(caption) ? Engine.StringManager.GetString("IDS_AppTitle") : caption, type, icon);
             return type == (int)MessageType.OK ? (int)HDialogResult.OK : MessageAnswer;
+        }
+
+        /// <summary>The WPF message box: its buttons and answers have the numbers of MessageType and HDialogResult.</summary>
+        private static int ShowMessageBox(string message, string caption, int type, MessageBox.IconStyle icon)
+        {
+            System.Windows.MessageBoxImage[] images = { System.Windows.MessageBoxImage.None, System.Windows.MessageBoxImage.Error,
+                System.Windows.MessageBoxImage.Warning, System.Windows.MessageBoxImage.Information, System.Windows.MessageBoxImage.Question };
+            return (int)System.Windows.MessageBox.Show(message, caption, (System.Windows.MessageBoxButton)type, images[(int)icon]);
         }
 
         public int InfoMessage(string message, string caption = "", int type = (int)MessageType.OK, object owner = null,
             int defaultResult = 0, string helpId = null)
         {
-            return WarningMessage(message, caption, type);
+            return ShowMessage(message, caption, type, MessageBox.IconStyle.Information);
         }
 
         public int WarningMessageUsingKey(string messageKey, string captionKey, int defaultResult = 0)
@@ -178,7 +200,8 @@ namespace Hnc.Controls
 
         public int ErrorMessageUsingKey(string messageKey, string captionKey = null, int defaultResult = 0)
         {
-            return WarningMessage(Engine.StringManager.GetString(messageKey), captionKey == null ? null : Engine.StringManager.GetString(captionKey));
+            return ShowMessage(Engine.StringManager.GetString(messageKey), captionKey == null ? null : Engine.StringManager.GetString(captionKey),
+                (int)MessageType.OK, MessageBox.IconStyle.Error);
         }
 
         public bool SplashChanged { get; set; }
@@ -190,19 +213,22 @@ namespace Hnc.Controls
 
     public enum HDialogResult : uint { None = 0, OK = 1, Cancel = 2, Abort = 3, Retry = 4, Ignore = 5, Yes = 6, No = 7 }
 
-    /// <summary>The framework's message box; it records the message and answers with the framework's answer.</summary>
+    /// <summary>The framework's message box: the framework's message (Framework.ShowMessage) with the box's buttons and icon.</summary>
     public static class MessageBox
     {
         public enum ButtonStyle { OK, OKCancel, YesNo, YesNoCancel }
         public enum IconStyle { None, Error, Warning, Information, Question }
         public enum Result { None, Ok, Cancel, Yes, No }
 
-        /// <summary>Records the message; an OK box answers Ok, any other the framework's answer.</summary>
+        /// <summary>The message type of each button style.</summary>
+        private static readonly MessageType[] Types = { MessageType.OK, MessageType.OKCANCEL, MessageType.YESNO, MessageType.YESNOCANCEL };
+
+        /// <summary>Shows the message with the buttons and icon and answers with the button the user presses.</summary>
         public static Result Show(Engine engine, string message, string caption, ButtonStyle buttons, IconStyle icon,
             object owner = null, object checkText = null, int defaultButton = 0)
         {
-            if (engine == null || engine.Framework == null || buttons == ButtonStyle.OK) return Result.Ok;
-            switch ((HDialogResult)engine.Framework.WarningMessage(message, caption, (int)MessageType.YESNO))
+            if (engine == null || engine.Framework == null) return Result.Ok;
+            switch ((HDialogResult)engine.Framework.ShowMessage(message, caption, (int)Types[(int)buttons], icon))
             {
                 case HDialogResult.Yes: return buttons == ButtonStyle.OKCancel ? Result.Ok : Result.Yes;
                 case HDialogResult.OK: return Result.Ok;
