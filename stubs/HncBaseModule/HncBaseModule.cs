@@ -1,5 +1,5 @@
 // Stand-in for the native base module (HncBaseModule): the loader of the engine's DLLs, which keeps the DLL list and
-// the groups reserved for loading (nothing native is loaded), and the system file dialog.
+// the groups reserved for loading (nothing native is loaded), and the system file dialog (WPF's open or save dialog).
 using System;
 using System.Collections.Generic;
 
@@ -41,8 +41,9 @@ namespace HncBaseModule
 namespace HncBaseModule
 {
     /// <summary>
-    /// The system's open/save file dialog. No dialog is shown by the stand-in: it answers as a user who cancels,
-    /// unless the files to pick were set beforehand (<see cref="NextPick"/>, as a test does).
+    /// The system's open/save file dialog: the files to pick when they were set beforehand (<see cref="NextPick"/>, as
+    /// a test does), else WPF's open or save dialog while the program's WPF application runs; where none runs it
+    /// answers as a user who cancels.
     /// </summary>
     public class ExplorerStyleFileDlg : IDisposable
     {
@@ -75,8 +76,30 @@ namespace HncBaseModule
         {
             string[] pick = NextPick;
             NextPick = null;
+            if (pick == null && Hnc.Controls.Dialog.WindowRunning()) return ShowWindow();
             if (pick == null || pick.Length == 0) return false;
             picked = MultiSelect ? pick : new[] { pick[0] };
+            return true;
+        }
+
+        /// <summary>
+        /// Shows WPF's save dialog (save type) or open dialog (the others, with its read-only check) with the title,
+        /// filter ("name|patterns|..."), filter index (from 1), file name and multi-select set; OK keeps the paths,
+        /// the filter index and the read-only check picked.
+        /// </summary>
+        private bool ShowWindow()
+        {
+            Microsoft.Win32.OpenFileDialog open = Type == DIALOG_TYPE.DIALOG_TYPE_SAVE ? null
+                : new Microsoft.Win32.OpenFileDialog { Multiselect = MultiSelect, ShowReadOnly = true, ReadOnlyChecked = ReadOnlyChecked };
+            Microsoft.Win32.FileDialog dialog = open ?? (Microsoft.Win32.FileDialog)new Microsoft.Win32.SaveFileDialog();
+            dialog.Title = Title;
+            dialog.Filter = Filter;
+            dialog.FilterIndex = filterIndex;
+            dialog.FileName = FileName;
+            if (dialog.ShowDialog() != true) return false;
+            picked = dialog.FileNames;
+            filterIndex = dialog.FilterIndex;
+            if (open != null) ReadOnlyChecked = open.ReadOnlyChecked;
             return true;
         }
 
