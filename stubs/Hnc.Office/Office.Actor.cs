@@ -168,10 +168,37 @@ namespace Hnc.Office.Dlg
         public HncParameterSet Set { get; set; }
     }
 
+    /// <summary>
+    /// The symbol dialog: a list of the characters of a few Unicode symbol blocks; OK with one picked puts it in Set
+    /// item 0 and first in the recent symbols.
+    /// </summary>
     public partial class InsertSymbolDlg : Hnc.Controls.Dialog
     {
-        public InsertSymbolDlg(Engine engine) : base(engine, null) { }
+        /// <summary>The blocks listed, by first and last code point: arrows, mathematical operators, geometric shapes, miscellaneous symbols.</summary>
+        private static readonly int[,] Blocks = { { 0x2190, 0x21FF }, { 0x2200, 0x22FF }, { 0x25A0, 0x25FF }, { 0x2600, 0x26FF } };
+        private readonly Hnc.Controls.Widgets.List symbolList;
+
+        public InsertSymbolDlg(Engine engine) : base(engine, null) { symbolList = new Hnc.Controls.Widgets.List(engine) { Id = "IDC_SymbolList" }; }
         public HncParameterSet Set { get; set; }
+
+        /// <summary>The dialog's views: the list of the blocks' characters.</summary>
+        protected override System.Collections.Generic.List<Hnc.Controls.Views.View> LoadViews()
+        {
+            for (int block = 0; block < Blocks.GetLength(0); block++)
+                for (int code = Blocks[block, 0]; code <= Blocks[block, 1]; code++) symbolList.AddItem(new Data(char.ConvertFromUtf32(code)));
+            return new System.Collections.Generic.List<Hnc.Controls.Views.View> { symbolList };
+        }
+
+        protected override void OnOK()
+        {
+            Data picked = symbolList.SelectedItem;
+            if (picked != null)
+            {
+                Set.SetString(0, picked.Caption);
+                Engine.RecentManager.AddRecentSymbol(Engine.PathManager.AppName, new System.Collections.Generic.List<string> { picked.Caption });
+            }
+            base.OnOK();
+        }
     }
 }
 
