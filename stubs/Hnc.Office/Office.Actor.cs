@@ -209,23 +209,4 @@ namespace HncOfficeModule
         /// <summary>Whether security lets the file's kind be inserted: no policy is installed here, so every kind may.</summary>
         public static bool IsImageFilterEnabled(string path) { return true; }
     }
-
-    public partial class DicManagerProxy
-    {
-        // No dictionary is installed here: the lists are empty and searches find nothing.
-        private string keyword = string.Empty;
-        public int GetDicCount() { return 0; }
-        public string GetDicPath(int index) { return null; }
-        public string GetDicPath(string title) { return null; }
-        public void OpenDIC(string path) { }
-        public void CloseDIC() { }
-        public void SetNearlySearch(bool nearly) { }
-        public bool PreSearchKeyword(string word) { return false; }
-        public bool SearchKeyword(string word) { keyword = word ?? string.Empty; return false; }
-        public void SearchWebDic(string word) { }
-        public void SetKeyword(string word) { keyword = word ?? string.Empty; }
-        public string GetKeyword() { return keyword; }
-        public string GetCurrentKeyword() { return keyword; }
-        public System.Windows.Documents.FlowDocument ToFlowDocument(object p0, object p1, object p2, bool p3) { return null; }
-    }
 }
