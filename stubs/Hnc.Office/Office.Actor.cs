@@ -116,7 +116,10 @@ namespace Hnc.Office.Controls.Widgets
         public object BindTag { get; set; }
     }
 
-    /// <summary>The dictionary's result view: a read-only rich text box showing its document, made on first use.</summary>
+    /// <summary>
+    /// The dictionary's result view: a read-only rich text box showing its document, made on first use. A double click on
+    /// it sets WordBreak to the word under the pointer (empty when there is none) and raises DoubleClicked.
+    /// </summary>
     public partial class DicCtrl
     {
         private Delegate doubleClicked;
@@ -133,13 +136,34 @@ namespace Hnc.Office.Controls.Widgets
             }
         }
 
-        private object NewNative() { return new System.Windows.Controls.RichTextBox(Document) { IsReadOnly = true }; }
-        public System.Windows.Size RenderSize { get; set; }
+        private object NewNative()
+        {
+            System.Windows.Controls.RichTextBox box = new System.Windows.Controls.RichTextBox(Document) { IsReadOnly = true };
+            box.MouseDoubleClick += Box_MouseDoubleClick;
+            return box;
+        }
+
+        private void Box_MouseDoubleClick(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            System.Windows.Controls.RichTextBox box = (System.Windows.Controls.RichTextBox)sender;
+            System.Windows.Documents.TextPointer at = box.GetPositionFromPoint(e.GetPosition(box), false);
+            string before = at == null ? string.Empty : at.GetTextInRun(System.Windows.Documents.LogicalDirection.Backward);
+            string after = at == null ? string.Empty : at.GetTextInRun(System.Windows.Documents.LogicalDirection.Forward);
+            int start = before.Length, end = 0;
+            while (start > 0 && char.IsLetterOrDigit(before[start - 1])) start--;
+            while (end < after.Length && char.IsLetterOrDigit(after[end])) end++;
+            WordBreak = before.Substring(start) + after.Substring(0, end);
+            if (doubleClicked != null) ((System.Windows.Input.MouseButtonEventHandler)doubleClicked)(this, e);
+        }
+
+        /// <summary>The size of its element as laid out.</summary>
+        public System.Windows.Size RenderSize { get { return GetNativeImpl().RenderSize; } }
         public bool Copied { get; private set; }
         public void Copy() { Copied = true; }
         public void ScrollToHome() { }
         public event System.Windows.Input.MouseButtonEventHandler DoubleClicked { add { doubleClicked = Delegate.Combine(doubleClicked, value); } remove { doubleClicked = Delegate.Remove(doubleClicked, value); } }
-        public void AddMouseButtonEvent(System.Windows.Input.MouseButtonEventHandler handler) { doubleClicked = Delegate.Combine(doubleClicked, handler); }
+        /// <summary>Registers a handler of the double click once, however often it is given.</summary>
+        public void AddMouseButtonEvent(System.Windows.Input.MouseButtonEventHandler handler) { doubleClicked = Delegate.Combine(Delegate.Remove(doubleClicked, handler), handler); }
     }
 }
 
