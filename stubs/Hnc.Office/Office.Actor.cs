@@ -1,7 +1,7 @@
 // Stand-in for the maker's office layer (Hnc.Office.*, Hnc.Util): paths, colour sets, fonts, the dictionary control
 // and the office dialogs that ribbon commands open (help, feedback, symbols, cloud-drive sign-in, settings). The
-// dialogs are plain stand-ins: nothing is shown and they answer as a user who cancels; the sign-in page signs in to the
-// drive stand-in (HncOfficeModule.NetfficeDrive) when its user presses OK.
+// dialogs are the framework's (Hnc.Controls.Dialog); the symbol dialog lists symbols to pick; the sign-in page signs in
+// to the drive stand-in (HncOfficeModule.NetfficeDrive) when its user presses OK.
 using System;
 using Hnc.Controls;
 using HncParameterSetModule;
@@ -116,7 +116,10 @@ namespace Hnc.Office.Controls.Widgets
         public object BindTag { get; set; }
     }
 
-    /// <summary>The dictionary's result view: a read-only rich text box showing its document, made on first use.</summary>
+    /// <summary>
+    /// The dictionary's result view: a read-only rich text box showing its document, made on first use. A double click on
+    /// it sets WordBreak to the word under the pointer (empty when there is none) and raises DoubleClicked.
+    /// </summary>
     public partial class DicCtrl
     {
         private Delegate doubleClicked;
@@ -133,13 +136,34 @@ namespace Hnc.Office.Controls.Widgets
             }
         }
 
-        private object NewNative() { return new System.Windows.Controls.RichTextBox(Document) { IsReadOnly = true }; }
-        public System.Windows.Size RenderSize { get; set; }
+        private object NewNative()
+        {
+            System.Windows.Controls.RichTextBox box = new System.Windows.Controls.RichTextBox(Document) { IsReadOnly = true };
+            box.MouseDoubleClick += Box_MouseDoubleClick;
+            return box;
+        }
+
+        private void Box_MouseDoubleClick(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            System.Windows.Controls.RichTextBox box = (System.Windows.Controls.RichTextBox)sender;
+            System.Windows.Documents.TextPointer at = box.GetPositionFromPoint(e.GetPosition(box), false);
+            string before = at == null ? string.Empty : at.GetTextInRun(System.Windows.Documents.LogicalDirection.Backward);
+            string after = at == null ? string.Empty : at.GetTextInRun(System.Windows.Documents.LogicalDirection.Forward);
+            int start = before.Length, end = 0;
+            while (start > 0 && char.IsLetterOrDigit(before[start - 1])) start--;
+            while (end < after.Length && char.IsLetterOrDigit(after[end])) end++;
+            WordBreak = before.Substring(start) + after.Substring(0, end);
+            if (doubleClicked != null) ((System.Windows.Input.MouseButtonEventHandler)doubleClicked)(this, e);
+        }
+
+        /// <summary>The size of its element as laid out.</summary>
+        public System.Windows.Size RenderSize { get { return GetNativeImpl().RenderSize; } }
         public bool Copied { get; private set; }
         public void Copy() { Copied = true; }
         public void ScrollToHome() { }
         public event System.Windows.Input.MouseButtonEventHandler DoubleClicked { add { doubleClicked = Delegate.Combine(doubleClicked, value); } remove { doubleClicked = Delegate.Remove(doubleClicked, value); } }
-        public void AddMouseButtonEvent(System.Windows.Input.MouseButtonEventHandler handler) { doubleClicked = Delegate.Combine(doubleClicked, handler); }
+        /// <summary>Registers a handler of the double click once, however often it is given.</summary>
+        public void AddMouseButtonEvent(System.Windows.Input.MouseButtonEventHandler handler) { doubleClicked = Delegate.Combine(Delegate.Remove(doubleClicked, handler), handler); }
     }
 }
 
@@ -235,24 +259,5 @@ namespace HncOfficeModule
     {
         /// <summary>Whether security lets the file's kind be inserted: no policy is installed here, so every kind may.</summary>
         public static bool IsImageFilterEnabled(string path) { return true; }
-    }
-
-    public partial class DicManagerProxy
-    {
-        // No dictionary is installed here: the lists are empty and searches find nothing.
-        private string keyword = string.Empty;
-        public int GetDicCount() { return 0; }
-        public string GetDicPath(int index) { return null; }
-        public string GetDicPath(string title) { return null; }
-        public void OpenDIC(string path) { }
-        public void CloseDIC() { }
-        public void SetNearlySearch(bool nearly) { }
-        public bool PreSearchKeyword(string word) { return false; }
-        public bool SearchKeyword(string word) { keyword = word ?? string.Empty; return false; }
-        public void SearchWebDic(string word) { }
-        public void SetKeyword(string word) { keyword = word ?? string.Empty; }
-        public string GetKeyword() { return keyword; }
-        public string GetCurrentKeyword() { return keyword; }
-        public System.Windows.Documents.FlowDocument ToFlowDocument(object p0, object p1, object p2, bool p3) { return null; }
     }
 }
