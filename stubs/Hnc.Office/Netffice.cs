@@ -151,7 +151,7 @@ namespace Hnc.Office.Dlg
             netfficeType = type;
             fileNameEdit = new Edit(engine) { Id = "IDC_FileName" };
             fileTypeCombo = new Combo(engine) { Id = "IDC_FileType", SelectedIndex = 0 };
-            passwordButton = new Button(engine) { Id = "IDC_Password" };
+            passwordButton = new Button(engine) { Id = "IDC_Password", Caption = "Password" };
             okButton = new Button(engine) { Id = "IDC_Ok", Caption = "OK" };
             passwordButton.Commanding += delegate { OnPasswordButton(); };
             okButton.Commanding += delegate { OkTyped(); };
@@ -216,8 +216,8 @@ namespace Hnc.Office.Dlg
             netfficeType = type;
             fileNameEdit = new Edit(engine) { Id = "IDC_FileName" };
             fileTypeCombo = new Combo(engine) { Id = "IDC_FileType", SelectedIndex = 0 };
-            passwordButton = new Button(engine) { Id = "IDC_Password", Visibility = AttrType.Visibility.Collapsed };
-            saveOptionButton = new Button(engine) { Id = "IDC_SaveOption", Visibility = AttrType.Visibility.Collapsed };
+            passwordButton = new Button(engine) { Id = "IDC_Password", Caption = "Password", Visibility = AttrType.Visibility.Collapsed };
+            saveOptionButton = new Button(engine) { Id = "IDC_SaveOption", Caption = "PDF options", Visibility = AttrType.Visibility.Collapsed };
             fileTypeCombo.Commanding += delegate { SetFileTypeComboSelectedIndex(fileTypeCombo.SelectedIndex); };
             passwordButton.Commanding += delegate { OnPasswordButton(); };
             saveOptionButton.Commanding += delegate { OnSaveOptionButton(); };
