@@ -19,15 +19,42 @@ namespace Hnc.Controls.Widgets
         public IList<int> SelectedIndexes { get; set; } = new List<int>();
     }
 
-    /// <summary>Text is what the edit box holds.</summary>
+    /// <summary>Text is what the edit box holds: what the user types, else the caption of the item selected.</summary>
     public partial class Combo : ITextEditable
     {
-        public string Text { get; set; }
+        private string text;
+
+        public string Text { get { return text; } set { text = value; ShowNative(); } }
         public string EditingText { get { return Text; } set { Text = value; } }
         public bool IsEditing { get; set; }
         public bool IsFocused { get; private set; }
         public void Focus() { IsFocused = true; }
         public int GetItemIndex(string caption) { return Items.FindIndex(d => d.Caption == caption); }
+
+        /// <summary>
+        /// Makes the list's drop-down editable: while the user types into it (it has the focus; what the code shows is
+        /// not typed), Text is what is typed and IsEditing is true; Enter uses the combo (its command runs while
+        /// IsEditing is still true), then IsEditing is false.
+        /// </summary>
+        private object TakeTyping(object element)
+        {
+            System.Windows.Controls.ComboBox box = (System.Windows.Controls.ComboBox)element;
+            box.IsEditable = true;
+            box.AddHandler(System.Windows.Controls.Primitives.TextBoxBase.TextChangedEvent, new System.Windows.Controls.TextChangedEventHandler((s, e) =>
+            {
+                string typed = ((System.Windows.Controls.TextBox)e.OriginalSource).Text;
+                if (showingChoices || !box.IsKeyboardFocusWithin || typed == Text) return;
+                text = typed;
+                IsEditing = true;
+            }));
+            box.KeyDown += (s, e) =>
+            {
+                if (e.Key != System.Windows.Input.Key.Enter) return;
+                Execute();
+                IsEditing = false;
+            };
+            return box;
+        }
     }
 
     public partial class SymbolItems

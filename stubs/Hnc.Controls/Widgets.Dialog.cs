@@ -24,7 +24,12 @@ namespace Hnc.Controls.Widgets
     /// <summary>A drop-down list.</summary>
     public partial class Combo : List, ISelectEditable
     {
-        public Combo(Engine engine) : base(engine) { }
+        /// <summary>Its element: the list's drop-down, which also takes typed text (see TakeTyping).</summary>
+        public Combo(Engine engine) : base(engine)
+        {
+            Func<object> newList = NativeImplFactory;
+            NativeImplFactory = () => TakeTyping(newList());
+        }
     }
 
     /// <summary>A one-line text box.</summary>

@@ -165,9 +165,9 @@ namespace Hnc.Controls.Widgets
     public partial class Combo : List, IEventLocker
     {
         public bool IsEventLock { get; set; }
-        /// <summary>The text shown when no item is selected.</summary>
+        /// <summary>The text shown when no item is selected and the combo has no text of its own.</summary>
         public Data NoneEditableText { get; private set; }
-        public void SetNoneEditableText(Data data) { NoneEditableText = data; }
+        public void SetNoneEditableText(Data data) { NoneEditableText = data; ShowNative(); }
         public int GetItemData(int index) { Data data = GetItemAt(index); return data != null && data.Tag is int ? (int)data.Tag : -1; }
     }
 

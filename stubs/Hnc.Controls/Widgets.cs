@@ -79,6 +79,9 @@ namespace Hnc.Controls.Widgets
             NativeImplFactory = () => NewDropDown(items, pick);
         }
 
+        /// <summary>While on, the code itself shows choices on the widget's drop-down: what it selects there is no pick.</summary>
+        protected bool showingChoices;
+
         /// <summary>
         /// A drop-down of choices: a combo box whose items are read each time it opens (after DropDownOpened); picking
         /// one hands its index to pick and uses the widget.
@@ -89,11 +92,13 @@ namespace Hnc.Controls.Widgets
             box.DropDownOpened += (s, e) =>
             {
                 OpenDropDown();
+                showingChoices = true;
                 box.ItemsSource = items().ToList();
+                showingChoices = false;
             };
             box.SelectionChanged += (s, e) =>
             {
-                if (!box.IsDropDownOpen || box.SelectedIndex < 0) return;
+                if (showingChoices || !box.IsDropDownOpen || box.SelectedIndex < 0) return;
                 pick(box.SelectedIndex);
                 Execute();
             };
@@ -191,16 +196,19 @@ namespace Hnc.Controls.Widgets
             ItemsSource = null;
             CommandType = CommandType.List;
             NativeImplFactory = NewNative;
+            NativeImplState = ShowSelection;
         }
 
         /// <summary>
-        /// The drop-down list that shows the items, read again each time it opens (after DropDownOpened); picking one
-        /// selects it and uses the list, a double click uses it as "MouseDoubleClick", a key pressed is the list's
-        /// KeyDown, and a right-click marks the item under the pointer as the one used (ExecuteIndex).
+        /// The drop-down list that shows the items (an item with no caption by its number) and the selected one, read
+        /// again each time it opens (after DropDownOpened); picking one selects it and uses the list, a double click
+        /// uses it as "MouseDoubleClick", a key pressed is the list's KeyDown, and a right-click marks the item under
+        /// the pointer as the one used (ExecuteIndex).
         /// </summary>
         private object NewNative()
         {
-            System.Windows.Controls.ComboBox box = NewDropDown(() => Items.Select(d => (object)d.Caption), i => SelectedIndex = i);
+            System.Windows.Controls.ComboBox box = NewDropDown(Captions, i => SelectedIndex = i);
+            box.DropDownOpened += (s, e) => ShowNative();
             box.MouseDoubleClick += (s, e) => Execute(new ViewEventArgs("MouseDoubleClick"));
             box.KeyDown += (s, e) => { if (keyDown != null) ((System.Windows.Input.KeyEventHandler)keyDown)(this, e); };
             box.MouseRightButtonUp += (s, e) =>
@@ -211,9 +219,44 @@ namespace Hnc.Controls.Widgets
             return box;
         }
 
+        /// <summary>What the element shows of each item: its caption, or its number when it has none.</summary>
+        private IEnumerable<object> Captions() { return Items.Select((d, i) => (object)(d.Caption ?? (i + 1).ToString())); }
+
+        /// <summary>
+        /// Shows the items (made anew only when they changed) and the selected one; a combo with none selected shows
+        /// its text, else the caption of its none-editable text.
+        /// </summary>
+        private void ShowSelection(object element)
+        {
+            System.Windows.Controls.ComboBox box = (System.Windows.Controls.ComboBox)element;
+            List<object> captions = Captions().ToList();
+            Combo combo = this as Combo;
+            showingChoices = true;
+            try
+            {
+                if (!(box.ItemsSource is List<object> && captions.SequenceEqual((List<object>)box.ItemsSource))) box.ItemsSource = captions;
+                box.SelectedIndex = SelectedIndex;
+                if (combo != null && SelectedIndex < 0) box.Text = combo.Text ?? (combo.NoneEditableText == null ? null : combo.NoneEditableText.Caption);
+            }
+            finally { showingChoices = false; }
+        }
+
         /// <summary>The items: those of the list's data source.</summary>
         public List<Data> Items { get { return itemsSource.Items; } }
-        public int SelectedIndex { get; set; } = -1;
+
+        private int selectedIndex = -1;
+
+        /// <summary>The item selected, shown on the element; selecting an item of a combo makes its text the item's caption.</summary>
+        public int SelectedIndex
+        {
+            get { return selectedIndex; }
+            set
+            {
+                selectedIndex = value;
+                if (this is Combo && SelectedItem != null) ((Combo)this).Text = SelectedItem.Caption;
+                ShowNative();
+            }
+        }
 
         /// <summary>The data source whose items the list shows; setting none gives the list an empty one of its own.</summary>
         public DataSource ItemsSource
