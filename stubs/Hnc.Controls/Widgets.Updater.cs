@@ -120,7 +120,7 @@ namespace Hnc.Controls.Widgets
     {
         public Spin(Engine engine) : base(engine) { ShowAsNumberBox(); }
         private double value;
-        public double Value { get { return value; } set { this.value = value; IsDontCare = false; } }
+        public double Value { get { return value; } set { this.value = value; IsDontCare = false; ShowNative(); } }
         public bool IsDontCare { get; set; }
         public double Max { get; set; } = double.MaxValue;
     }
@@ -129,7 +129,7 @@ namespace Hnc.Controls.Widgets
     {
         public Slider(Engine engine) : base(engine) { ShowAsNumberBox(); }
         private double value;
-        public double Value { get { return value; } set { this.value = value; IsDontCare = false; } }
+        public double Value { get { return value; } set { this.value = value; IsDontCare = false; ShowNative(); } }
         public bool IsDontCare { get; set; }
     }
 
@@ -175,7 +175,7 @@ namespace Hnc.Controls.Widgets
     {
         public SpinCombo(Engine engine) : base(engine) { ShowAsNumberBox(); }
         private double value;
-        public double Value { get { return value; } set { this.value = value; IsDontCare = false; } }
+        public double Value { get { return value; } set { this.value = value; IsDontCare = false; ShowNative(); } }
         public bool IsDontCare { get; set; }
         public double Cur { get { return Value; } set { Value = value; } }
         public Hnc.Controls.Native.UnitType BaseUnit { get; set; }
