@@ -99,13 +99,23 @@ namespace Hnc.Controls.Widgets
 
     public partial class ColorPicker : Widget
     {
-        /// <summary>Its element: a drop-down of the palette, then the recent colours; a pick is the current colour, used.</summary>
+        /// <summary>The picker's own standard colours: a row of common colours (ARGB).</summary>
+        private static readonly uint[] StandardColors =
+        {
+            0xFF000000, 0xFFFFFFFF, 0xFF808080, 0xFFC00000, 0xFFFF0000, 0xFFFFC000, 0xFFFFFF00,
+            0xFF92D050, 0xFF00B050, 0xFF00B0F0, 0xFF0070C0, 0xFF002060, 0xFF7030A0
+        };
+
+        /// <summary>
+        /// Its element: a drop-down of its standard colours, then the palette set on it, then the recent colours; a pick
+        /// is the current colour, used.
+        /// </summary>
         public ColorPicker(Engine engine) : base(engine)
         {
             List<ColorInfo> shown = new List<ColorInfo>();
             ShowAsDropDown(() =>
             {
-                shown = (DefaultPaletteColors ?? new ColorInfo[0]).Concat(RecentColors ?? new List<ColorInfo>()).ToList();
+                shown = StandardColors.Select(ColorInfo.FromArgb).Concat(DefaultPaletteColors ?? new ColorInfo[0]).Concat(RecentColors ?? new List<ColorInfo>()).ToList();
                 return shown.Select(c => c.NewItem(c.Type == ColorInfoType.Scheme ? c.SchemeStyle.ToString() : "#" + c.Argb.ToString("X8")));
             }, i => CurrentColor = shown[i]);
         }
