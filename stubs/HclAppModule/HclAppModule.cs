@@ -256,7 +256,15 @@ namespace HclAppModule
 
         public HclDocProxy GetDocProxy() { return frame == null ? null : frame.GetDocProxy(); }
         public HclFrameProxy GetFrameProxy() { return frame; }
-        public object GetFontListInfo() { return null; }
+        /// <summary>The fonts of the machine: the names of the font families installed, as WPF lists them (none where no WPF application runs).</summary>
+        public object GetFontListInfo() { return Hnc.Controls.Dialog.WindowRunning() ? InstalledFonts() : new List<string>(); }
+
+        private static List<string> InstalledFonts()
+        {
+            List<string> names = new List<string>();
+            foreach (System.Windows.Media.FontFamily family in System.Windows.Media.Fonts.SystemFontFamilies) names.Add(family.Source);
+            return names;
+        }
     }
 
     /// <summary>A workbook of the engine.</summary>

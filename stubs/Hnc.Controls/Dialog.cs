@@ -95,7 +95,7 @@ namespace Hnc.Controls
         }
 
         /// <summary>Whether the program's window runs: a WPF application does (never so where WPF's assemblies are absent).</summary>
-        private static bool WindowRunning()
+        internal static bool WindowRunning()
         {
             return AppDomain.CurrentDomain.GetAssemblies().Any(a => a.GetName().Name == "PresentationFramework") && ApplicationRunning();
         }

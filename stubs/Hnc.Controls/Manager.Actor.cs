@@ -54,6 +54,9 @@ namespace Hnc.Office.Util
     {
         public void AddRecentFont(string appName, string category, FontInfo font, int maxCount) { AddRecent(appName, "RecentFonts", font.Name, maxCount); }
 
+        /// <summary>The names of the recent fonts (the list AddRecentFont writes), newest first.</summary>
+        public List<string> GetRecentFonts(string appName) { return GetRecentList(appName, "RecentFonts"); }
+
         /// <summary>The recent shapes: group and item.</summary>
         public List<KeyValuePair<int, int>> GetShapes(string appName)
         {

@@ -27,7 +27,8 @@ namespace Hnc.Office.Controls.Widgets
     public partial class FontNameCombo
     {
         public bool IsDropDownOpen { get; set; }
-        public string Text { get; set; }
+        private string text;
+        public string Text { get { return text; } set { text = value; ShowNative(); } }
         public int TypeIcon { get; private set; }
         public void SetTypeIcon(int type) { TypeIcon = type; }
     }

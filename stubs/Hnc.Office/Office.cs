@@ -2,6 +2,7 @@
 // the office recent manager and the resource sites that the engine is handed.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Hnc.Controls;
 
 namespace Hnc.Office.Util
@@ -157,8 +158,15 @@ namespace Hnc.Office.Controls
     {
         public object FontListInfo { get; private set; }
         public bool Initialized { get; private set; }
+        /// <summary>The names of the fonts, as Init keeps them from the font list info.</summary>
+        public List<string> Fonts { get; private set; } = new List<string>();
         public void SetFontListInfo(object info) { FontListInfo = info; }
-        public void Init() { Initialized = true; }
+
+        public void Init()
+        {
+            Fonts = new List<string>(FontListInfo as IEnumerable<string> ?? new string[0]);
+            Initialized = true;
+        }
     }
 
     public partial class CultureFontManager
@@ -172,20 +180,51 @@ namespace Hnc.Office.Controls.Widgets
 {
     public partial class FontNameCombo : Hnc.Controls.Widgets.Widget
     {
-        /// <summary>Its element: a combo box that shows the font's name; opening it is the user's drop-down opened.</summary>
+        /// <summary>The categories of the drop-down's items.</summary>
+        public const string RecentCategory = "Recent", AllCategory = "All";
+
+        /// <summary>The drop-down's items: each font with its category's name.</summary>
+        private readonly List<KeyValuePair<string, Manager.FontData>> items = new List<KeyValuePair<string, Manager.FontData>>();
+
+        /// <summary>
+        /// Its element: a combo box that shows the font's name; opening it is the user's drop-down opened, which lists
+        /// the categories' fonts; a pick is the selected font (SelectedItem) and its category (BindTag), used.
+        /// </summary>
         public FontNameCombo(Engine engine) : base(engine)
         {
             NativeImplFactory = () =>
             {
-                System.Windows.Controls.ComboBox box = new System.Windows.Controls.ComboBox { IsEditable = true, IsReadOnly = true };
-                box.DropDownOpened += (s, e) => { IsDropDownOpen = true; OpenDropDown(); };
+                System.Windows.Controls.ComboBox box = NewDropDown(() => items.Select(i => (object)i.Value.Caption), i =>
+                {
+                    SelectedItem = items[i].Value;
+                    BindTag = items[i].Key;
+                });
+                box.IsEditable = true;
+                box.IsReadOnly = true;
+                box.DropDownOpened += (s, e) => IsDropDownOpen = true;
                 box.DropDownClosed += (s, e) => IsDropDownOpen = false;
                 return box;
             };
-            NativeImplState = element => ((System.Windows.Controls.ComboBox)element).Text = Text;
+            NativeImplState = ShowText;
         }
-        public int CategoriesCreated { get; private set; }
-        public void CreateCategories() { CategoriesCreated++; }
+
+        /// <summary>Shows the text; the font of that name that the element then selects is no pick.</summary>
+        private void ShowText(object element)
+        {
+            showingChoices = true;
+            try { ((System.Windows.Controls.ComboBox)element).Text = Text; }
+            finally { showingChoices = false; }
+        }
+
+        /// <summary>Makes the drop-down's items: the recent fonts, then all the fonts of the font manager.</summary>
+        public void CreateCategories()
+        {
+            items.Clear();
+            foreach (string name in ((Hnc.Office.Util.OfficeRecentManager)Engine.RecentManager).GetRecentFonts(Engine.PathManager.AppName))
+                items.Add(new KeyValuePair<string, Manager.FontData>(RecentCategory, new Manager.FontData { Caption = name }));
+            foreach (string name in ((OfficeControlEngine)Engine).FontListInfoManager.Fonts)
+                items.Add(new KeyValuePair<string, Manager.FontData>(AllCategory, new Manager.FontData { Caption = name }));
+        }
     }
 }
 
