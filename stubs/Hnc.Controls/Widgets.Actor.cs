@@ -20,7 +20,7 @@ namespace Hnc.Controls.Widgets
     }
 
     /// <summary>Text is what the edit box holds: what the user types, else the caption of the item selected.</summary>
-    public partial class Combo : ITextEditable
+    public partial class Combo : ITextEditable, ITextable
     {
         private string text;
 
