@@ -353,10 +353,10 @@ namespace Hnc.Controls.Views
             ShowTabs();
         }
 
-        /// <summary>Whether the tab is shown: one the frame asked for, or, before it asked, one of normal style.</summary>
+        /// <summary>Whether the tab is shown: one the frame asked for, or, while it has chosen none (only object tabs shown), one of normal style.</summary>
         internal bool Shows(MainMenuItem tab)
         {
-            return ShownTabs.Count == 0 ? tab.ItemStyle == MainMenuItemStyle.NORMAL : ShownTabs.Contains(tab.Id);
+            return ShownTabs.Contains(tab.Id) || tab.ItemStyle == MainMenuItemStyle.NORMAL && ShownTabs.All(ObjectTabs.Contains);
         }
 
         /// <summary>Shows on the tabs' elements which are shown and which is selected.</summary>
