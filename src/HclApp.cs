@@ -239,7 +239,7 @@ namespace Hcl
 				// NewDocument still runs afterwards.
 				case CommandParser.ShellCommandType.New:
 					Instance.CreateFrame();
-					ret = HclFileManager.Instance.NewDocument(Hcl.Define.HclDef.FrameMode.Normal);
+					ret = HclFileManager.Instance.NewDocument(Hcl.Define.HclDef.FrameMode.StartUp);
 					break;
 				// Class objects are registered after the frame exists and before the document is
 				// created.
