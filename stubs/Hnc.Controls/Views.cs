@@ -802,11 +802,16 @@ namespace Hnc.Controls.Panels
         public bool IsAutoLoad { get; set; } = true;
         public string CurrentStatusBarId { get; set; }
         public string LoadedId { get; private set; }
-        /// <summary>Loads the panel of the UX file with the id (its own id when none is given) in place of what it shows.</summary>
+        /// <summary>
+        /// Loads the panel of the UX file with the id (its own id when none is given) in place of what it shows; the
+        /// panel of a shown frame (or of none) updates its widgets.
+        /// </summary>
         public void LoadCurrent(string id = null)
         {
             LoadedId = id ?? Id;
             if (FrameEngine != null) FrameEngine.UxXmlLoader.LoadChildren(this, "Panel", LoadedId);
+            Hnc.Controls.Views.FrameWindow frame = Util.FindAncestor<Hnc.Controls.Views.FrameWindow>(this);
+            if (frame == null || frame.Visible) Update(-1);
         }
         public bool ShowContextMenu { get; private set; }
         public void SetShowContextMenu(bool show) { ShowContextMenu = show; }
