@@ -127,8 +127,15 @@ namespace Hnc.Controls.Views
             Update(-1);
             if (FrameEngine != null) FrameEngine.RaiseActorUpdate(this);
         }
-        public bool IsActivated { get; private set; }
-        public void ActivateFrame() { IsActivated = true; }
+        /// <summary>Brings the frame's window forward (restored when minimised) and activates it: its activation makes it the current frame.</summary>
+        public void ActivateFrame() { if (HasNativeImpl) ActivateWindow(); }
+
+        private void ActivateWindow()
+        {
+            System.Windows.Window window = (System.Windows.Window)GetNativeImpl();
+            if (window.WindowState == System.Windows.WindowState.Minimized) System.Windows.SystemCommands.RestoreWindow(window);
+            window.Activate();
+        }
     }
 }
 
