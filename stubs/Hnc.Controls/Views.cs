@@ -333,13 +333,30 @@ namespace Hnc.Controls.Views
         public string[] ClosingMenuTabIds { get; private set; }
     }
 
-    /// <summary>The menu bar: the main menu tabs.</summary>
+    /// <summary>The menu bar: the main menu tabs and the quick search box.</summary>
     public partial class MenuBar : Hnc.Controls.Panels.Panel
     {
-        public MenuBar(Engine engine) : base(engine) { }
+        private object searchBox;
+        private bool searchVisibility = true;
+
+        public MenuBar(Engine engine) : base(engine)
+        {
+            NativeImplFactory = NewNative;
+            NativeImplState = ShowSearchBox;
+        }
         public bool CloseDocVisibility { get; set; } = true;
         public bool FoldVisibility { get; set; } = true;
-        public bool SearchVisibility { get; set; } = true;
+
+        /// <summary>Whether the menu bar shows its quick search box.</summary>
+        public bool SearchVisibility
+        {
+            get { return searchVisibility; }
+            set
+            {
+                searchVisibility = value;
+                ShowNative();
+            }
+        }
         public string DefaultToolBoxId { get; set; }
         public string GetDefaultToolBoxId() { return DefaultToolBoxId; }
 
@@ -358,6 +375,33 @@ namespace Hnc.Controls.Views
         {
             return ShownTabs.Contains(tab.Id) || tab.ItemStyle == MainMenuItemStyle.NORMAL && ShownTabs.All(ObjectTabs.Contains);
         }
+
+        /// <summary>The menu bar's element: its tabs in a row and, at the right, the quick search box (Enter searches for its text).</summary>
+        private object NewNative()
+        {
+            System.Windows.Controls.TextBox box = new System.Windows.Controls.TextBox { MinWidth = 150 };
+            box.KeyDown += (s, e) =>
+            {
+                if (e.Key != System.Windows.Input.Key.Enter) return;
+                e.Handled = true;
+                FrameWindow frame = Parent as FrameWindow;
+                if (frame != null) frame.OnSearchTextChanged(box.Text);
+            };
+            System.Windows.Controls.DockPanel.SetDock(box, System.Windows.Controls.Dock.Right);
+            searchBox = box;
+            System.Windows.Controls.DockPanel bar = new System.Windows.Controls.DockPanel { LastChildFill = false };
+            bar.Children.Add(box);
+            return bar;
+        }
+
+        /// <summary>The quick search box shows while SearchVisibility is on.</summary>
+        private void ShowSearchBox(object element)
+        {
+            ((System.Windows.UIElement)searchBox).Visibility = SearchVisibility ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
+        }
+
+        /// <summary>Puts the keyboard focus in the quick search box, when the menu bar's element is made.</summary>
+        internal void FocusSearchBox() { if (HasNativeImpl) ((System.Windows.UIElement)searchBox).Focus(); }
 
         /// <summary>Shows on the tabs' elements which are shown and which is selected.</summary>
         internal void ShowTabs()
@@ -700,7 +744,11 @@ namespace Hnc.Controls.Views
         public void Maximize() { WindowState = System.Windows.WindowState.Maximized; }
         public void Normalize() { WindowState = System.Windows.WindowState.Normal; }
         public void UpdateLayout() { }
-        public void MoveFocusQuickSearchEdit() { }
+        public void MoveFocusQuickSearchEdit() { MenuBar.FocusSearchBox(); }
+
+        /// <summary>The quick search box's text was entered: SearchTextChanged.</summary>
+        internal void OnSearchTextChanged(string text) { if (SearchTextChanged != null) SearchTextChanged(this, text); }
+
         /// <summary>Selects the first tab shown.</summary>
         public void SelectFirstToolBoxTab()
         {
