@@ -614,8 +614,14 @@ namespace Hnc.Controls.Views
 
         public bool IsFullScreen { get; set; }
 
-        /// <summary>Runs the command of a short-cut key: the stand-in binds no keys, so no key is handled.</summary>
-        public bool ProcessShortCut(System.Windows.Input.KeyEventArgs e, ShortCutMode mode, bool runActor) { return false; }
+        /// <summary>Runs the command that the command table binds to the key in the mode through the actor manager: true when one is bound.</summary>
+        public bool ProcessShortCut(System.Windows.Input.KeyEventArgs e, ShortCutMode mode, bool runActor)
+        {
+            Command command = FrameEngine == null ? null : FrameEngine.CommandManager.GetCommand(mode, e);
+            if (command == null) return false;
+            if (runActor) Engine.ActorManager.Run(command, null);
+            return true;
+        }
 
         /// <summary>Updates the frame's panels and the panes it shows.</summary>
         public override void Update(int flag)

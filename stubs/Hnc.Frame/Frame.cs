@@ -11,12 +11,16 @@ using Hnc.Controls.Widgets;
 
 namespace Hnc.Frame
 {
-    /// <summary>Keeps the commands by name and by id; they are read from Commands.xml beside the program.</summary>
+    /// <summary>
+    /// Keeps the commands by name and by id, and the keys bound to them in each short-cut mode; they are read from
+    /// Commands.xml beside the program.
+    /// </summary>
     public partial class CommandManager
     {
         private readonly FrameEngine frameEngine;
         private readonly Dictionary<string, Command> byName = new Dictionary<string, Command>();
         private readonly Dictionary<int, Command> byId = new Dictionary<int, Command>();
+        private readonly List<Tuple<ShortCutMode, string, Command>> keys = new List<Tuple<ShortCutMode, string, Command>>();
 
         public CommandManager(FrameEngine frameEngine) { this.frameEngine = frameEngine; }
 
@@ -26,6 +30,7 @@ namespace Hnc.Frame
         {
             byName.Clear();
             byId.Clear();
+            keys.Clear();
             if (!File.Exists(TablePath)) return;
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
@@ -35,6 +40,8 @@ namespace Hnc.Frame
                 Command command = frameEngine.CreateCommand(node);
                 Add(command);
                 if (node.GetAttribute("id") == "0") byId[0] = command;   // a number the code runs may be 0
+                if (node.HasAttribute("key")) keys.Add(Tuple.Create(ShortCutMode.EDIT_VIEW, node.GetAttribute("key"), command));
+                if (node.HasAttribute("previewKey")) keys.Add(Tuple.Create(ShortCutMode.PREVIEW, node.GetAttribute("previewKey"), command));
             }
         }
 
@@ -56,6 +63,15 @@ namespace Hnc.Frame
         {
             Command command;
             return byId.TryGetValue(id, out command) ? command : null;
+        }
+
+        /// <summary>The command bound to the key pressed in the mode (its key written as a WPF key gesture, "Ctrl+S"), or null.</summary>
+        public Command GetCommand(ShortCutMode mode, System.Windows.Input.KeyEventArgs e)
+        {
+            System.Windows.Input.KeyGestureConverter converter = new System.Windows.Input.KeyGestureConverter();
+            foreach (Tuple<ShortCutMode, string, Command> key in keys)
+                if (key.Item1 == mode && ((System.Windows.Input.KeyGesture)converter.ConvertFromInvariantString(key.Item2)).Matches(null, e)) return key.Item3;
+            return null;
         }
     }
 
