@@ -252,8 +252,21 @@ namespace Hnc.Controls.Panels
 
     public partial class Expander : Panel
     {
+        private List child;
+
         public Expander(Engine engine) : base(engine) { }
-        public List Child { get; set; }
+
+        /// <summary>The list the expander holds: setting it puts that list in place of the one before.</summary>
+        public List Child
+        {
+            get { return child; }
+            set
+            {
+                if (child != null) Remove(child);
+                child = value;
+                Add(value);
+            }
+        }
         public bool IsExpand { get; set; }
     }
 
