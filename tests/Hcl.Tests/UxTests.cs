@@ -127,5 +127,17 @@ namespace Hcl.Tests
             Assert.True(combo.Execute());
             Assert.Equal(((HclCommand)HclApp.CommandManager.GetCommand("PageSetupDlg")).ActionId, actions.Single().Key);
         }
+
+        [Fact]
+        public void AShapeGalleryOffersItsDataSourcesShapesAndInsertsThePickedOne()
+        {
+            frame.ToolBoxPanel.LoadCurrent("IDC_InsertToolBox");
+            List gallery = (List)frame.Find("IDC_RectShape", true);
+            gallery.SelectedIndex = gallery.ItemsCount - 1;
+
+            // The last of the nine rectangles, picked from the list: inserted one after another (ids from 45250 on).
+            Assert.True(gallery.Execute());
+            Assert.Equal(45250 + 20, actions.Single().Key);
+        }
     }
 }
