@@ -72,10 +72,8 @@ namespace Hcl.Actor.Format
                         paramValue = 9;
                         break;
                     default:
-                        // An index outside 0 to 6 does not return; it sets ActionId to -1 for this
-                        // instance and for every later run, then still executes with paramValue 0.
-                        this.ActionId = -1;
-                        break;
+                        // An index outside 0 to 6 returns without executing anything.
+                        return false;
                 }
             }
             else if (chartForm == 8 ||
