@@ -22,7 +22,7 @@ namespace Hcl.Actor.Insert
             if (insertOLEDlg.ShowDialog() == true)
             {
                 // The security filter rejects the chosen file path before any insertion happens.
-                if (!HncOfficeModule.DrawUtil.IsImageFilterEnabled(insertOLEDlg.SelectedOLEInfo.FilePath))
+                if (insertOLEDlg.SelectedOLEInfo != null && !HncOfficeModule.DrawUtil.IsImageFilterEnabled(insertOLEDlg.SelectedOLEInfo.FilePath))
                 {
                     ((Hnc.Controls.Framework)HclApp.Framework).ErrorMessageUsingKey("IDS_HNC_BASE_ERROR_PREVENT_BY_SECURITY");
                     insertOLEDlg.Dispose();
