@@ -352,6 +352,15 @@ namespace Hcl.Actor.Shape
 				Set.SetFloat(0xA00F, 10, fParam3);
 			}
 
+			//边界检查
+			if ((fParam + fParam2) > fTotalWidth || (fParam1 + fParam3) > fTotalHeight)
+			{
+				shapeSet = null;
+				Set.Dispose();
+				Set = null;
+				return false;
+			}
+
 			bool result = xHclFrame.ExecuteSetAction(this.ActionId, Set);
 			shapeSet = null;
 			Set.Dispose();
