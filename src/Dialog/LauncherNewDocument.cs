@@ -232,10 +232,13 @@ namespace Hcl.Dialog
         /// </summary>
         private void RefreshListItem()
         {
-            // This assumes an ItemsSource is already set; the old source is disposed before a new
+            // Any existing ItemsSource is disposed before a new
             // one is built so its items are released.
-            this.docList.ItemsSource.Dispose();
-            this.docList.ItemsSource = null;
+            if (this.docList.ItemsSource != null)
+            {
+                this.docList.ItemsSource.Dispose();
+                this.docList.ItemsSource = null;
+            }
             this.docList.RemoveAll();
             
             HC::DataSource dataSource = new HC::DataSource(HCL.HclApp.ControlEngine);
