@@ -492,6 +492,8 @@ namespace Hcl
 
 				// After the hide pass, only the current window can show the waiting text. It does
 				// so only for status 1 with HFK_VC; HFK_COM or status 2 leave it hidden.
+				if (Instance.Current == null)
+					return;
 				statusVoiceControlWaitLabel = Instance.Current.FrameWindow.StatusBarPanel.Find("IDC_VoiceStatus", true) as Hncw.Label;
 				statusBarDescriptionView = Instance.Current.FrameWindow.StatusBarPanel.Find("StatusBarDescription", true);
 				statusBarSepVoiceStatusView = Instance.Current.FrameWindow.StatusBarPanel.Find("StatusBarVoiceStatusSeparator", true);
