@@ -513,9 +513,19 @@ namespace Hcl
             BackgroundWorker initAppEngineWorker = new BackgroundWorker();
 
             initAppEngineWorker.DoWork += (sender, e) => {
-                HncBaseModule.DllDependencyLoader.LoadAllReservedDll(1);
-                this.InitAppEngine(embeeded);
-                initAppEngineEvent.Set();
+                try
+                {
+                    HncBaseModule.DllDependencyLoader.LoadAllReservedDll(1);
+                    this.InitAppEngine(embeeded);
+                }
+                catch (Exception)
+                {
+                    isSuccess = false;
+                }
+                finally
+                {
+                    initAppEngineEvent.Set();
+                }
             };
 
             initAppEngineWorker.RunWorkerAsync();
