@@ -275,7 +275,7 @@ namespace Hcl
             }
 
             // A file that is already open is not opened a second time in another frame.
-            if (frame.DocProxy.IsOpenedFile(path))
+            if (frame != null && frame.DocProxy.IsOpenedFile(path))
             {
                 return false;
             }
