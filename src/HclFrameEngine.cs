@@ -48,7 +48,7 @@ namespace Hcl
         {
             // Base initialisation runs first. The widget loaders, the workspace factory and the
             // event handlers are registered against the loader and managers it sets up.
-            base.Init(productName, versionName, appName, uxXmlName, skinName, cultureName, helpMainUrl);
+            if (!base.Init(productName, versionName, appName, uxXmlName, skinName, cultureName, helpMainUrl)) return false;
 
             UxXmlLoader.Register(
                 Hnc.Frame.Loader.UxXmlLoader.NodeType.Widget, "DefinedNameList",
