@@ -1237,7 +1237,8 @@ namespace Hcl.Layout
         {
             Engine.FrameSite.AllowDrop(false);
             Engine.FrameSite.EnableNativeViews(false);
-            dragFeedbackAdorner.Enable = true;
+            if (dragFeedbackAdorner != null)
+                dragFeedbackAdorner.Enable = true;
             dropTargetIndex = -1;
         }
 
@@ -1245,7 +1246,8 @@ namespace Hcl.Layout
         {
             Engine.FrameSite.AllowDrop(true);
             Engine.FrameSite.EnableNativeViews(true);
-            dragFeedbackAdorner.Enable = false;
+            if (dragFeedbackAdorner != null)
+                dragFeedbackAdorner.Enable = false;
             dropTargetIndex = -1;
         }
         #endregion
@@ -1393,7 +1395,8 @@ namespace Hcl.Layout
 
             if (null != dragOverItem)
             {
-                dragFeedbackAdorner.Update(dragOverItem, isDropTargetIndexLast);
+                if (dragFeedbackAdorner != null)
+                    dragFeedbackAdorner.Update(dragOverItem, isDropTargetIndexLast);
                 this.dropTargetIndex = isDropTargetIndexLast ? this.Items.IndexOf(dragOverItem) + 1 : this.Items.IndexOf(dragOverItem);
             }
         }
@@ -1401,6 +1404,8 @@ namespace Hcl.Layout
         protected override void OnDragLeave(DragEventArgs e)
         {
             base.OnDragLeave(e);
+            if (dragFeedbackAdorner == null)
+                return;
             dragFeedbackAdorner.Enable = false;
             dragFeedbackAdorner.InvalidateVisual();
         }
@@ -1421,6 +1426,8 @@ namespace Hcl.Layout
                     dragData.Action = SheetTabDragData.ActionType.Move;
                 dragData.DropTargetIndex = dropTargetIndex;
                 OnSheetDrop(dragData);
+                if (this.dragFeedbackAdorner == null)
+                    return;
                 this.dragFeedbackAdorner.Enable = false;
                 this.dragFeedbackAdorner.InvalidateVisual();
             }
@@ -2242,7 +2249,7 @@ namespace Hcl.Layout
                         idx = active;
                         active = tmp;
                     }
-                    for (int i = 0; i <= Items.Count; ++i)
+                    for (int i = 0; i < Items.Count; ++i)
                     {
                         OnSelectedTabChanged(i, (i >= idx) && (i <= active));
                     }
