@@ -856,9 +856,9 @@ namespace Hcl.Native
                     else
                         width = BreakLines[i] - BreakLines[i - 1];
 
-                    // Widths are cell counts times 6 pixels: breaks 4 and 10 give widths 24 and
-                    // 36.
-                    widthList.Add(width * 6);
+                    // Widths are cell counts times fixedWidth pixels: at 6 px, breaks 4 and 10
+                    // give widths 24 and 36.
+                    widthList.Add(width * this.fixedWidth);
                 }
 
                 foreach (TextInfo textInfo in rows)
