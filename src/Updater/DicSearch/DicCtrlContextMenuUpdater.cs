@@ -14,8 +14,9 @@ namespace Hcl.Updater.DicSearch
     internal class DicCtrlContextMenuUpdater : HclUpdater
     {
         /// <summary>
-        /// Shared by every menu-item updater below. The result control is looked up once, on first
-        /// use of the class. The style fields hold the flags read when the menu was last opened.
+        /// Shared by every menu-item updater below. The result control is looked up on first use of
+        /// the class and then replaced by the control that SearchResultUpdater is given. The style
+        /// fields hold the flags read when the menu was last opened.
         /// </summary>
         protected static DicCtrl dicCtrl = HclApp.FrameManager.CurrentFrame.WorkspaceManager.Find("IDC_DICCTRL_SearchResult", true) as DicCtrl;
         protected static DicCtrlViewStyle enableStyle = DicCtrlViewStyle.None;
@@ -40,6 +41,9 @@ namespace Hcl.Updater.DicSearch
             if (!(widget is DicCtrl))
                 return;
 
+            dicCtrl = (DicCtrl)widget;
+
+            dicCtrl.ExecuteContextMenu -= new EventHandler(dicCtrl_ExecuteContextMenu);
             dicCtrl.ExecuteContextMenu += new EventHandler(dicCtrl_ExecuteContextMenu);
 
             // A check state of zero is replaced by 255, so all eight low check bits start set.
