@@ -97,12 +97,12 @@ namespace Hcl.Updater.Format
     {
         protected override void OnUpdate(Widget widget, int flag)
         {
-            // Current is dereferenced here before its own null check below.
-            HclDocProxy doc = HclApp.Instance.Current.DocProxy;
-            if (doc == null) return;
-
+            // Current is checked before its document proxy is read.
             HclFrame Current = HclApp.Instance.Current;
             if (Current == null) return;
+
+            HclDocProxy doc = Current.DocProxy;
+            if (doc == null) return;
 
             UIHelper helper = Current.GetUIHelper();
             if (helper == null) return;
@@ -276,6 +276,8 @@ namespace Hcl.Updater.Format
             int nFormType = -1;
             if (pset.ItemExist(16517))
                 nFormType = pset.GetInt(16517);
+            pset.Dispose();
+            pset = null;
 
             // sel starts at 0, so an unknown alignment or form type selects the first entry, not
             // -1.
@@ -369,6 +371,8 @@ namespace Hcl.Updater.Format
             int nFormType = -1;
             if (pset.ItemExist(16517))
                 nFormType = pset.GetInt(16517);
+            pset.Dispose();
+            pset = null;
 
             int nVer = -1;
             int sel = 0;
@@ -493,7 +497,7 @@ namespace Hcl.Updater.Format
             {
                 pset = helper.GetObjectsFormatSet();
                 nFormType = 0;
-                if (pset.ItemExist(16517))
+                if (pset != null && pset.ItemExist(16517))
                     nFormType = pset.GetInt(16517);
                 switch (nFormType)
                 {
