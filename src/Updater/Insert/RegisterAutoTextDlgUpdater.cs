@@ -16,6 +16,8 @@ namespace Hcl.Updater.Insert
 		protected override bool OnIsEnabled()
 		{
 			HclFrame current = HclApp.Instance.Current;
+			if (current == null)
+				return false;
 			// Builds the action for this updater's ActionId so its default can be queried.
 			HncParameterSetModule.HncAction action = current.CreateAction(ActionId);
 
