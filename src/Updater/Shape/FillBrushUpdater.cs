@@ -52,13 +52,21 @@ namespace Hcl.Updater.Shape
                 case "IDC_Effect5": id = 40970; break;
             }
 
-            // ToColorScheme's result is discarded here. The presentation set is dereferenced below
-            // even when it is null, so this path assumes the helper returns a set.
+            // ToColorScheme's result is discarded here. A missing presentation set or item set
+            // ends the update.
             HncParameterSet presentationSettingsSet = uiHelper.GetParameterSet(ParameterType.eParameterType_Presentation, -1, -1);
             if (presentationSettingsSet != null)
                 ParameterSetUtil.ToColorScheme(presentationSettingsSet);
 
+            if (presentationSettingsSet == null)
+                return;
+
             HncParameterSet colorSchemeSet = presentationSettingsSet.GetItemSet(id);
+            if (colorSchemeSet == null)
+            {
+                presentationSettingsSet.Dispose();
+                return;
+            }
             ColorInfo colorInfo = ParameterSetUtil.ToColorInfo(colorSchemeSet);
 
             colorButton.ColorInfo = colorInfo;
@@ -442,10 +450,9 @@ namespace Hcl.Updater.Shape
                     presentationSettingsSet.Dispose();
                     presentationSettingsSet = null;
                 }
-                colorInfo.ColorSchemeRef = colorScheme;
-
                 if (colorInfo != null)
                 {
+                    colorInfo.ColorSchemeRef = colorScheme;
                     GradientStopData gradientStop = new GradientStopData(colorInfo, offset);
                     gradientStopData[i] = gradientStop;
                     gradientStopData[i].Alpha = alpha;
@@ -464,7 +471,7 @@ namespace Hcl.Updater.Shape
                 gradationSlider.SetGradientStopsData(gradientStopData);
 
             Hnc.Controls.Widgets.Button addStop = widget.Find("IDC_GradationAddStop") as Hnc.Controls.Widgets.Button;
-            if (addStop != null)
+            if (addStop != null && gradationSlider != null)
             {
                 // Add is disabled once the slider's maximum stop count is reached, and delete at
                 // or below its minimum. Both checks rely on the slider having been found.
@@ -474,7 +481,7 @@ namespace Hcl.Updater.Shape
                     addStop.IsEnabled = true;
             }
             Hnc.Controls.Widgets.Button deleteStop = widget.Find("IDC_GradationDeleteStop") as Hnc.Controls.Widgets.Button;
-            if (deleteStop != null)
+            if (deleteStop != null && gradationSlider != null)
             {
                 if (arrayCount <= gradationSlider.MinGradientStops)
                     deleteStop.IsEnabled = false;
@@ -488,7 +495,7 @@ namespace Hcl.Updater.Shape
             {
                 // The slider's selection is read before the list is rebuilt, so the selected stop
                 // survives the rebuild. An out-of-range index falls back to the first stop.
-                selectedIndex = gradationSlider.GetSelectedGradientStopIndex();
+                selectedIndex = gradationSlider != null ? gradationSlider.GetSelectedGradientStopIndex() : 0;
                 string strGrdientStop = HclApp.StringManager.GetString("IDS_GradientStop");
                 gradationStopsCombo.RemoveAll();
                 // List entries are numbered from 1 for display, while their data holds the index
@@ -503,7 +510,7 @@ namespace Hcl.Updater.Shape
                     gradationStopsCombo.SelectedIndex = 0;
             }
             
-            if (gradationStopsCombo.SelectedIndex >= arrayCount || gradationStopsCombo.SelectedIndex < 0)
+            if (gradationStopsCombo == null || gradationStopsCombo.SelectedIndex >= arrayCount || gradationStopsCombo.SelectedIndex < 0)
                 return;
 
             Spin gradientPosition = widget.Find("IDC_GradationPosition") as Spin;
@@ -661,6 +668,7 @@ namespace Hcl.Updater.Shape
             }
             else if (gradientAngle != null && (fillType == 0))
             {
+                gradientAngle.IsEnabled = true;
                 if (itemSet.ItemExist(40962))
                     gradientAngle.Value = itemSet.GetFloat(40962);
                 else
