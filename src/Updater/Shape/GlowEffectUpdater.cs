@@ -72,6 +72,7 @@ namespace Hcl.Updater.Shape
             // A set with any other ID is not read, so the controls keep their previous values.
             if (effectSet.GetSetID() != 0x8017)
             {
+                effectSet.Dispose();
                 return;
             }
             Hnc.Controls.Widgets.ColorButton button = linear.Find("IDC_GlowColorButton", true) as Hnc.Controls.Widgets.ColorButton;
@@ -151,6 +152,8 @@ namespace Hcl.Updater.Shape
                     sizeSpin.IsDontCare = true;
                 }
             }
+            effectSet.Dispose();
+            effectSet = null;
         }
     }
 }
