@@ -18,11 +18,12 @@ namespace Hcl.Updater.Shape
     {
         protected override void OnUpdate(Widget widget, int flag)
         {
-            HclDocProxy docProxy = HclApp.Instance.Current.DocProxy;
+            HclFrame current = HclApp.Instance.Current;
+            HclDocProxy docProxy = current != null ? current.DocProxy : null;
 
             // Enabling runs before the frame and helper checks, so the panel state follows the
             // selection even when the size fields cannot be filled.
-            if (docProxy.IsObjectSelected(2, true))
+            if (docProxy != null && docProxy.IsObjectSelected(2, true))
                 widget.IsEnabled = true;
             else
                 widget.IsEnabled = false;
