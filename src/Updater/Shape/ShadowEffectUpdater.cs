@@ -75,6 +75,7 @@ namespace Hcl.Updater.Shape
             // A set with any other ID is not read, so the controls keep their previous values.
             if (effectSet.GetSetID() != 0x8016)
             {
+                effectSet.Dispose();
                 return;
             }
             // Defaults to 0 when the item is absent, which leaves the size and skew controls
@@ -284,6 +285,7 @@ namespace Hcl.Updater.Shape
                     angleSpin.IsDontCare = true;
                 }
             }
+            effectSet.Dispose();
         }
     }
 }
