@@ -18,8 +18,10 @@ namespace Hcl.Updater.View
 
             HclAppModule.HclDocProxy docProxy = null;
             // docProxy is always null at this point, so the current frame's proxy is always used.
-            if (docProxy == null)
+            if (docProxy == null && HclApp.Instance.Current != null)
                 docProxy = HclApp.Instance.Current.DocProxy;
+            if (docProxy == null)
+                return;
 
             if (docProxy.IsSetSheetPicture())
                 btn.Caption = HclApp.StringManager.GetString("IDS_DeleteBackGround", false);
