@@ -7,13 +7,13 @@ namespace Hcl.Updater.View
     class ToggleEquationUpdater : HclCheckableUpdater
     {
         /// <summary>
-        /// Checked when the equation view is visible; curFrame is used without a null check.
+        /// Checked when the equation view is visible; unchecked when no frame is current.
         /// </summary>
         protected override void OnUpdate(Hnc.Controls.Widgets.Widget widget, int flag)
         {
             HclFrame curFrame = HclApp.Instance.Current;
 
-            bool isChecked = curFrame.LayoutManager.GetEqViewVisibility() == System.Windows.Visibility.Visible;
+            bool isChecked = curFrame != null && curFrame.LayoutManager.GetEqViewVisibility() == System.Windows.Visibility.Visible;
             (widget as Hnc.Controls.Widgets.ICheckable).IsChecked = isChecked;
         }
 
