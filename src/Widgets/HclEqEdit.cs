@@ -41,6 +41,8 @@ namespace Hcl.Widgets
 
         protected bool imeProcessed { get; set; }
 
+        private bool shapeFormulaRejected = false;
+
         protected SolidColorBrush mEditSkinBrush = null;
 
         protected bool IsArrayFormula
@@ -306,7 +308,7 @@ namespace Hcl.Widgets
             }
 
             // For a selected shape, Enter or Tab checks the shape formula; the key is marked
-            // handled but the steps below still run.
+            // handled, and the steps below still run only when the formula is accepted.
             if (DocProxy.IsOneEditableShapeSelected(false) == true)
             {
                 if (e.Key == Key.Return || e.Key == Key.Tab)
@@ -314,6 +316,8 @@ namespace Hcl.Widgets
                     CheckShapeFomula();
 
                     e.Handled = true;
+                    if (shapeFormulaRejected == true)
+                        return;
                 }
             }
 
@@ -463,6 +467,7 @@ namespace Hcl.Widgets
         protected void CheckShapeFomula()
         {
             bool bCorrectScript = DocProxy.InsertShapeFomula(this.Text);
+            shapeFormulaRejected = !bCorrectScript;
             if (bCorrectScript == false)
             {
                 string strShowMessageBox = HclApp.StringManager.GetString("IDS_WRONG_SHAPE_FORMULA", false);
