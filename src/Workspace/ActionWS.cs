@@ -45,6 +45,7 @@ namespace Hcl.Workspace
 
             if (disposing)
             {
+                HclAppModule.HclActionHistoryProxy.Instance.RemoveSite(this);
                 UnregisterEvent();
                 // ManagedObject 해제
                 if (updateInfo != null)

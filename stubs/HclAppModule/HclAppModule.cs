@@ -546,6 +546,7 @@ namespace HclAppModule
         public static HclActionHistoryProxy Instance { get { return s_Instance ?? (s_Instance = new HclActionHistoryProxy()); } }
 
         public void AddSite(IHclActionHistorySiteCli site) { SetValue("Site", site); }
+        public void RemoveSite(IHclActionHistorySiteCli site) { if (GetValue<IHclActionHistorySiteCli>("Site") == site) SetValue("Site", null); }
         public void RemoveAllActions() { history.Clear(); }
         public void SetSortReverse(bool value) { SetValue("SortReverse", value); }
         public bool IsSortReverse() { return GetValue<bool>("SortReverse"); }
