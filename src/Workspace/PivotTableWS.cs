@@ -510,6 +510,12 @@ namespace Hcl.Workspace
             {
                 return false;
             }
+            foreach (TreeViewItem oldItem in this.treeViewItemsForEventDispose)
+            {
+                if (oldItem != null)
+                    oldItem.Commanding -= new EventHandler(OnChangeItemState);
+            }
+            this.treeViewItemsForEventDispose.Clear();
             treeView.RemoveAllItem();
             HclAppModule.CHclPivotFieldListProxy fieldListProxy = mPivotObjProxy.GetPivotFieldList();
             List<int> fieldIndexList = new List<int>();
