@@ -8,6 +8,8 @@ namespace Hcl.Updater.Data
         /// </summary>
         protected override void OnUpdate(Hnc.Controls.Widgets.Widget widget, int flag)
         {
+            if (HclApp.Instance.Current == null)
+                return;
             HclAppModule.CHclPivotLayoutMgrProxy pivotProxy = HclApp.Instance.Current.DocProxy.GetPivotLayoutManager();
             int treeType = -1;
             int source = -1;

@@ -22,6 +22,8 @@ namespace Hcl.Updater.Data
             // than stale.
             tree.RemoveAllItem();
 
+            if (HclApp.Instance.Current == null)
+                return;
             HclAppModule.CHclPivotLayoutMgrProxy pivotProxy = HclApp.Instance.Current.DocProxy.GetPivotLayoutManager();
             HclAppModule.CHclPivotObjProxy pivotObjProxy = pivotProxy.GetSelectedPivotObj();
             if (pivotObjProxy == null)

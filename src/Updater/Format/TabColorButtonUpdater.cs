@@ -12,6 +12,8 @@ namespace Hcl.Updater.Format
 	{
 		protected override void OnUpdate(Widget widget, int flag)
 		{
+			if (HclApp.Instance.Current == null)
+				return;
 			HclAppModule.HclDocProxy docProxy = HclApp.Instance.Current.DocProxy;
 
 			bool bProtected = docProxy.GetEnableBookProtection();

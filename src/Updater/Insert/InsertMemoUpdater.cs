@@ -18,7 +18,8 @@ namespace Hcl.Updater.Insert
 		/// <param name="widget">대상 위젯.</param>
 		protected override void OnUpdate(Widget widget, int flag)
 		{
-			// Reads Current without a null check, so this assumes a frame is always open.
+			if (HclApp.Instance.Current == null)
+				return;
 			HclAppModule.HclDocProxy docProxy = HclApp.Instance.Current.DocProxy;
 			if (null == docProxy)
 				return;

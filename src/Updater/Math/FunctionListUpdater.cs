@@ -21,7 +21,8 @@ namespace Hcl.Updater.Math
             FunctionList list = widget as FunctionList;
 			if (list == null)
 				return;
-			// Reads Current without a null check, so this assumes a frame is open.
+			if (HclApp.Instance.Current == null)
+				return;
 			HclAppModule.HclDocProxy docProxy = HclApp.Instance.Current.DocProxy;
 			// The list is filled for the command bound to the widget.
 			list.SetFunctionList(docProxy, widget.CommandRef);

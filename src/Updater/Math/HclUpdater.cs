@@ -15,6 +15,8 @@ namespace Hcl.Updater.Math
 			Hcl.Widgets.DefinedNameList definedNameList = widget as Hcl.Widgets.DefinedNameList;
 			if (definedNameList == null)
 				return;
+			if (HclApp.Instance.Current == null)
+				return;
 			HclAppModule.HclDocProxy docProxy = HclApp.Instance.Current.DocProxy;
 			if (docProxy == null)
 				return;
@@ -730,9 +732,10 @@ namespace Hcl.Updater.Tool
 	{
 		public void Update(Hnc.Controls.Widgets.Widget widget, int flag)
 		{
+			if (HclApp.Instance.Current == null)
+				return;
 			HclAppModule.HclFrameProxy frame = HclApp.Instance.Current.FrameProxy;
-			// Turned off while a range-pick dialog runs or a cell is being edited. Current is used
-			// without a null check, so this needs an open frame.
+			// Turned off while a range-pick dialog runs or a cell is being edited.
 			if (frame.GetRunningPickRangeDialog(true) || frame.IsEditingCell())
 			{
 				widget.IsEnabled = false;
@@ -748,6 +751,8 @@ namespace Hcl.Updater.Tool
 	{
 		public void Update(Hnc.Controls.Widgets.Widget widget, int flag)
 		{
+			if (HclApp.Instance.Current == null)
+				return;
 			HclAppModule.HclFrameProxy frame = HclApp.Instance.Current.FrameProxy;
 			// Same rule as DramezaAssetDlgUpdater: turned off while picking a range or editing a
 			// cell.
