@@ -68,5 +68,23 @@ namespace Hcl.Tests
             list.Update(-1);
             Assert.Equal(-1, list.SelectedIndex);
         }
+
+        [Fact]
+        public void WithNoWindowOpenTheUpdatersThatReadTheCurrentFrameLeaveTheirWidgetsAlone()
+        {
+            Assert.Null(HclApp.Instance.Current);
+            Button background = Bind(new Button(HclApp.ControlEngine) { Caption = "Background" }, "BackgroundDlg");
+            Button autoText = Bind(new Button(HclApp.ControlEngine), "RegisterAutoTextDlg");
+            Button originalSize = Bind(new Button(HclApp.ControlEngine), "OriginalSize");
+            Button memo = Bind(new Button(HclApp.ControlEngine) { Caption = "Memo" }, "InsertMemo");
+
+            foreach (Widget widget in new Widget[] { background, autoText, originalSize, memo })
+                widget.Update(-1);
+
+            Assert.Equal("Background", background.Caption);
+            Assert.False(autoText.IsEnabled);
+            Assert.False(originalSize.IsEnabled);
+            Assert.Equal("Memo", memo.Caption);
+        }
     }
 }
