@@ -103,9 +103,9 @@ namespace Hcl.Layout
         /// </summary>
         private void ExpandButton_Click(object sender, RoutedEventArgs e)
         {
-            // Expanded still holds the state from before the click, so a collapsed bar restores
-            // the cached expanded height and an expanded bar caches its height and returns to one
-            // line.
+            // The toggle button flips Expanded before it raises Click, so a bar just expanded
+            // restores the cached expanded height and a bar just collapsed caches its height and
+            // returns to one line.
             if (EqView.Expanded)
             {
                 EqViewRowDefinition.Height = new GridLength(EqViewExpandedHeight);

@@ -661,9 +661,9 @@ namespace Hcl.Updater.Shape
          {
             if (set.ItemExist(PenArchiveID.JoinStyle))
             {
-               // The stored order is round, bevel, miter, while the combo lists miter, round,
-               // bevel. For example, stored 0 (round) selects index 2, and stored 2 (miter)
-               // selects index 1. Stored values must be 0..2.
+               // The stored kind is in PenJoinStyleKind's order, miter, round, bevel, while the
+               // combo lists round, bevel, miter. For example, stored 0 (miter) selects index 2,
+               // and stored 1 (round) selects index 0. Stored values must be 0..2.
                int[] joinStyle = new int[3] { 2, 0, 1 };  // 값이 저장된 순서(라운드 => 베벨 => 마이터)
                lineJoinCombo.SelectedIndex = joinStyle[set.GetUInt(PenArchiveID.JoinStyle)];  // PenJoinStyleKind의 마이터 => 라운드 => 베벨 순서
             }

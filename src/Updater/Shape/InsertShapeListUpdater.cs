@@ -566,8 +566,8 @@ namespace Hcl.Updater.Shape
                 propertyTab.Children[i].Visibility = Visibility.Collapsed;
             }
 
-            // Forms not matched below, under 100 and not one of the named forms, stay at 6; that
-            // same tab is also shown for forms 100 to 999.
+            // Forms not matched below (-1 for no chart, and forms under 100 that are not named)
+            // leave tab 0 shown; forms 100 to 999 show tab 6.
             int chartIndx = 0;
 
             switch (selectedChartForm)
