@@ -10,39 +10,39 @@ namespace HclAppModule
     {
         public int GetSelectedChartForm() { return GetValue<int>("SelectedChartForm"); }
         public double GetCurrentFontSize() { return GetValue<double>("CurrentFontSize"); }
-        public uint GetUserCatalogStartImageNo(int p0) { return GetValue<uint>("UserCatalogStartImageNo[" + p0 + "]"); }
-        public uint GetUserCatalogCount(int p0) { return GetValue<uint>("UserCatalogCount[" + p0 + "]"); }
+        public uint GetUserCatalogStartImageNo(int groupIndex) { return GetValue<uint>("UserCatalogStartImageNo[" + groupIndex + "]"); }
+        public uint GetUserCatalogCount(int groupIndex) { return GetValue<uint>("UserCatalogCount[" + groupIndex + "]"); }
         public bool IsEnableMathEditor() { return GetValue<bool>("EnableMathEditor"); }
         public bool IsVtChart() { return GetValue<bool>("VtChart"); }
         public int APivotDataFuncUpdateUI() { return default(int); }
         public int GetCameraType() { return GetValue<int>("CameraType"); }
         public int GetBrushType() { return GetValue<int>("BrushType"); }
         public int GetPenBrushType() { return GetValue<int>("PenBrushType"); }
-        public int GetShapeEffectUIIndex(int p0) { return GetValue<int>("ShapeEffectUIIndex[" + p0 + "]"); }
+        public int GetShapeEffectUIIndex(int actionId) { return GetValue<int>("ShapeEffectUIIndex[" + actionId + "]"); }
         public KeyValuePair<int, int> GetShapeShadowIndex() { return GetValue<KeyValuePair<int, int>>("ShapeShadowIndex"); }
         public int GetTextBrushType(bool p0) { return GetValue<int>("TextBrushType"); }
-        public int GetTextEffectUIIndex(int p0) { return GetValue<int>("TextEffectUIIndex[" + p0 + "]"); }
+        public int GetTextEffectUIIndex(int actionId) { return GetValue<int>("TextEffectUIIndex[" + actionId + "]"); }
         public KeyValuePair<int, int> GetTextShadowIndex() { return GetValue<KeyValuePair<int, int>>("TextShadowIndex"); }
         public Hnc.Controls.Widgets.TriState IsCustomTextObject() { return GetDocValue<Hnc.Controls.Widgets.TriState>("CustomTextObject"); }
         public Hnc.Controls.Widgets.TriState IsOverflowTextObject() { return GetDocValue<Hnc.Controls.Widgets.TriState>("OverflowTextObject"); }
         public KeyValuePair<int, bool> GetGradientBrushIndex(ParameterType p0) { return default(KeyValuePair<int, bool>); }
         public KeyValuePair<int, int> GetShape3DRoationIndex() { return GetValue<KeyValuePair<int, int>>("Shape3DRoationIndex"); }
         /// <summary>
-        /// The preset set of item p2 of group p1 of a gallery of the kind: a set of the kind (its set id) that names the
+        /// The preset set of item itemIndex of group groupIndex of a gallery of the kind: a set of the kind (its set id) that names the
         /// preset by the items the program names a list's choice by (28675 group, 28676 item); -1, -1 is the
         /// selection's set of the kind.
         /// </summary>
-        public HncParameterSet GetParameterSet(ParameterType p0, int p1, int p2)
+        public HncParameterSet GetParameterSet(ParameterType type, int groupIndex, int itemIndex)
         {
-            if (p1 == -1 && p2 == -1) return GetParameterSet(p0);
-            HncParameterSet set = new HncParameterSet((long)p0);
-            set.SetInt(28675, p1);
-            set.SetInt(28676, p2);
+            if (groupIndex == -1 && itemIndex == -1) return GetParameterSet(type);
+            HncParameterSet set = new HncParameterSet((long)type);
+            set.SetInt(28675, groupIndex);
+            set.SetInt(28676, itemIndex);
             return set;
         }
         public bool GetChartSeriesColorIndex(out int p0, out int p1) { p0 = default(int); p1 = default(int); return default(bool); }
         public bool GetColorRef(int actionId, out uint colorRef) { colorRef = GetValue<uint>("ColorRef[" + actionId + "]"); return GetValue<bool>("HasColorRef[" + actionId + "]"); }
-        public bool GetUserCatalogOpenStatus(int p0) { return GetValue<bool>("UserCatalogOpenStatus[" + p0 + "]"); }
+        public bool GetUserCatalogOpenStatus(int index) { return GetValue<bool>("UserCatalogOpenStatus[" + index + "]"); }
         public bool Is3DChart() { return default(bool); }
         public bool IsChartTextEnable() { return GetValue<bool>("ChartTextEnable"); }
         public bool IsEmptyShape3DSet() { return GetValue<bool>("EmptyShape3DSet"); }
@@ -64,9 +64,9 @@ namespace HclAppModule
         public HncParameterSet GetNvPrSet() { return GetValue<HncParameterSet>("NvPrSet"); }
         public HncParameterSet GetObjectsFormatSet() { return GetValue<HncParameterSet>("ObjectsFormatSet"); }
         /// <summary>The selection's set of the kind; the presentation set, unless one was set, is the stand-in's theme.</summary>
-        public HncParameterSet GetParameterSet(ParameterType p0)
+        public HncParameterSet GetParameterSet(ParameterType type)
         {
-            return GetValue<HncParameterSet>("ParameterSet[" + p0 + "]") ?? (p0 == ParameterType.eParameterType_Presentation ? NewTheme() : null);
+            return GetValue<HncParameterSet>("ParameterSet[" + type + "]") ?? (type == ParameterType.eParameterType_Presentation ? NewTheme() : null);
         }
 
         /// <summary>
@@ -86,7 +86,7 @@ namespace HclAppModule
             }
             return theme;
         }
-        public HncParameterSet GetParameterSet(int p0, int p1, int p2) { return GetParameterSet((ParameterType)p0, p1, p2); }
+        public HncParameterSet GetParameterSet(int type, int groupIndex, int itemIndex) { return GetParameterSet((ParameterType)type, groupIndex, itemIndex); }
         public HncParameterSet GetScene3DSet(ParameterType p0) { return default(HncParameterSet); }
         public HncParameterSet GetSp3DSet(ParameterType p0) { return default(HncParameterSet); }
         public HncParameterSet GetTextBrushSet() { return GetValue<HncParameterSet>("TextBrushSet"); }
@@ -126,13 +126,13 @@ namespace HclAppModule
         public string ASmartTableNameUpdateUI() { return default(string); }
         public string GetCurrentFont() { return GetValue<string>("CurrentFont"); }
         /// <summary>A preset's name and margins; -1 (the workbook's own margins) is not a preset.</summary>
-        public string GetPageMarginDesc(int p0)
+        public string GetPageMarginDesc(int index)
         {
-            if (p0 < 0 || p0 >= PageMargins.Length) return null;
-            double[] cm = PageMargins[p0].Value;
-            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}\nTop {1} cm  Bottom {2} cm\nLeft {3} cm  Right {4} cm", PageMargins[p0].Key, cm[0], cm[1], cm[2], cm[3]);
+            if (index < 0 || index >= PageMargins.Length) return null;
+            double[] cm = PageMargins[index].Value;
+            return string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}\nTop {1} cm  Bottom {2} cm\nLeft {3} cm  Right {4} cm", PageMargins[index].Key, cm[0], cm[1], cm[2], cm[3]);
         }
-        public string GetUserCatalogGroupName(int p0) { return GetValue<string>("UserCatalogGroupName[" + p0 + "]"); }
+        public string GetUserCatalogGroupName(int groupIndex) { return GetValue<string>("UserCatalogGroupName[" + groupIndex + "]"); }
         public string GetUserCatalogItemName(int p0, int p1) { return default(string); }
         public Dictionary<int, string> GetChartFormsIndex() { return GetValue<Dictionary<int, string>>("ChartFormsIndex") ?? new Dictionary<int, string>(); }
         public KeyValuePair<int, int> GetChangeChartIndex() { return GetValue<KeyValuePair<int, int>>("ChangeChartIndex"); }
@@ -166,7 +166,7 @@ namespace HclAppModule
         public System.Windows.Size GetOriginalSize(HncParameterSet p0) { return default(System.Windows.Size); }
         public uint GetUserCatalogGroupCount() { return GetValue<uint>("UserCatalogGroupCount"); }
         public void ReloadUserCatalogComplete() { }
-        public void SetRecentBrush(HncParameterSet p0, bool p1) { SetValue("RecentBrush[" + p0.GetUInt(0xA002) + "," + p1 + "," + false + "]", p0); }
+        public void SetRecentBrush(HncParameterSet brush, bool pen) { SetValue("RecentBrush[" + brush.GetUInt(0xA002) + "," + pen + "," + false + "]", brush); }
         public void UpdateAction(int p0, Hnc.Controls.Widgets.Widget p1) { }
         public void UpdatePreviewAction(int p0, Hnc.Controls.Widgets.Widget p1) { }
         /// <summary>The number field of an action: the key tells whether the selection has one value.</summary>

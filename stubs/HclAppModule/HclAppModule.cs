@@ -214,8 +214,8 @@ namespace HclAppModule
         public bool OnClosingFrame(int saveOption)
         {
             if (saveOption != 0 || docProxy == null || !docProxy.GetValue<bool>("Modified") || HclAppProxy.Framework == null) return true;
-            int answer = HclAppProxy.Framework.WarningMessage("Do you want to save the changes to " + docProxy.GetDocumentTitle() + "?", null, 3);
-            return answer == 7 || (answer == 6 && SaveDocument(null, 0, 1));
+            int answer = HclAppProxy.Framework.WarningMessage("Do you want to save the changes to " + docProxy.GetDocumentTitle() + "?", null, (int)Hnc.Controls.MessageType.YESNOCANCEL);
+            return answer == (int)Hnc.Controls.HDialogResult.No || (answer == (int)Hnc.Controls.HDialogResult.Yes && SaveDocument(null, 0, 1));
         }
         public bool PreTranslateMessage(IntPtr hwnd, int msg, IntPtr wParam, IntPtr lParam) { return false; }
         public string[] GetDropFilesPath(IntPtr hDrop) { return new string[0]; }

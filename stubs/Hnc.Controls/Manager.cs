@@ -323,7 +323,7 @@ namespace Hnc.Controls.Manager
     public partial class ActorManager
     {
         private readonly Engine engine;
-        private static readonly Dictionary<string, Type> actorTypes = new Dictionary<string, Type>();
+        private static readonly Dictionary<string, Type> typesByName = new Dictionary<string, Type>();
 
         public ActorManager(Engine engine) { this.engine = engine; }
 
@@ -331,10 +331,10 @@ namespace Hnc.Controls.Manager
 
         public static Type FindType(string className, Type baseType)
         {
-            lock (actorTypes)
+            lock (typesByName)
             {
                 Type found;
-                if (actorTypes.TryGetValue(className, out found)) return found;
+                if (typesByName.TryGetValue(className, out found)) return found;
                 foreach (Assembly assembly in AppDomain.CurrentDomain.GetAssemblies())
                 {
                     if (assembly.IsDynamic) continue;
@@ -344,7 +344,7 @@ namespace Hnc.Controls.Manager
                     found = types.FirstOrDefault(t => t.Name == className && !t.IsAbstract && baseType.IsAssignableFrom(t));
                     if (found != null) break;
                 }
-                actorTypes[className] = found;
+                typesByName[className] = found;
                 return found;
             }
         }

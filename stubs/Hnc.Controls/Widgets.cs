@@ -42,8 +42,8 @@ namespace Hnc.Controls.Widgets
         {
             if (Commanding != null) Commanding(this, e);
             if (CommandRef == null || Engine == null) return false;
-            ViewEventArgs view = e as ViewEventArgs;
-            return Engine.ActorManager.Run(CommandRef.Name, null, this, CommandType, view != null ? view.AddedDatas.ToArray() : MenuDatas());
+            ViewEventArgs viewArgs = e as ViewEventArgs;
+            return Engine.ActorManager.Run(CommandRef.Name, null, this, CommandType, viewArgs != null ? viewArgs.AddedDatas.ToArray() : MenuDatas());
         }
 
         /// <summary>The data of the context menu the widget is an item of, or null.</summary>

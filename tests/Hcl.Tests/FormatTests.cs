@@ -60,11 +60,11 @@ namespace Hcl.Tests
         {
             uint color;
             Run("TextFillColorList", new ColorPicker(HclApp.ControlEngine) { CurrentColor = ColorInfo.FromArgb(0xFF0000FF) });
-            HclEngineProxy.GetInstance().GetAppProperty().GetProperty(100, out color);
+            HclEngineProxy.GetInstance().GetAppProperty().GetProperty((int)HclAppProperty.Key.TextFillColor, out color);
             Assert.Equal(0xFF0000u, color);
 
             Assert.True(HclApp.ActorManager.Run("CellBorderColorList", marker, new ColorPicker(HclApp.ControlEngine) { CurrentColor = ColorInfo.FromArgb(0xFF102030) }));
-            HclEngineProxy.GetInstance().GetAppProperty().GetProperty(103, out color);
+            HclEngineProxy.GetInstance().GetAppProperty().GetProperty((int)HclAppProperty.Key.CellBorderColor, out color);
             Assert.Equal(0x302010u, color);
 
             Run("FillColor", new ColorButton(HclApp.ControlEngine) { ColorInfo = ColorInfo.FromArgb(0xFF445566) });
