@@ -286,7 +286,7 @@ namespace Hcl.Updater
         {
             if (!(widget is INumberEditable)) return;
 
-            INumberEditable breakOn = widget as INumberEditable;
+            INumberEditable numberEditable = widget as INumberEditable;
 
             // Key false means there is no single value, for example with a mixed selection, so the
             // field is marked don't-care instead of showing 0.
@@ -294,11 +294,11 @@ namespace Hcl.Updater
 
             if (keyValue.Key == true)
             {
-                breakOn.Value = Convert.ToDouble(keyValue.Value);
+                numberEditable.Value = Convert.ToDouble(keyValue.Value);
             }
             else
             {
-                breakOn.IsDontCare = true;
+                numberEditable.IsDontCare = true;
             }
         }
 

@@ -69,102 +69,102 @@ namespace Hcl.Updater.Chart
 		/// </summary>
 		private string GetChartFormString(int formIndex, string formString)
 		{
-			string strFrom = null;
+			string strForm = null;
 
 			switch(formIndex)
 			{
 			case (int)Hnc.Control.Chart.HwpCtlChartFormNum.hwpCtlChartTitle:
-				strFrom = HclApp.StringManager.GetString("IDS_ChartTitle");
+				strForm = HclApp.StringManager.GetString("IDS_ChartTitle");
 				break;
 			case (int)Hnc.Control.Chart.HwpCtlChartFormNum.hwpCtlChartLegend:
-				strFrom = HclApp.StringManager.GetString("IDS_ChartLegend");
+				strForm = HclApp.StringManager.GetString("IDS_ChartLegend");
 				break;
 			case (int)Hnc.Control.Chart.HwpCtlChartFormNum.hwpCtlChartArea:
-				strFrom = HclApp.StringManager.GetString("IDS_ChartArea");
+				strForm = HclApp.StringManager.GetString("IDS_ChartArea");
 				break;
 			case (int)Hnc.Control.Chart.HwpCtlChartFormNum.hwpCtlPlotArea:
-				strFrom = HclApp.StringManager.GetString("IDS_PlotArea");
+				strForm = HclApp.StringManager.GetString("IDS_PlotArea");
 				break;
 			case (int)Hnc.Control.Chart.HwpCtlChartFormNum.hwpCtlChartDataTable:
-				strFrom = HclApp.StringManager.GetString("IDS_ChartDataTable");
+				strForm = HclApp.StringManager.GetString("IDS_ChartDataTable");
 				break;
 			case (int)Hnc.Control.Chart.HwpCtlChartFormNum.hwpCtlFloor:
-				strFrom = HclApp.StringManager.GetString("IDS_Floor");
+				strForm = HclApp.StringManager.GetString("IDS_Floor");
 				break;
 			case (int)Hnc.Control.Chart.HwpCtlChartFormNum.hwpCtlSideWall:
-				strFrom = HclApp.StringManager.GetString("IDS_SideWall");
+				strForm = HclApp.StringManager.GetString("IDS_SideWall");
 				break;
 			case (int)Hnc.Control.Chart.HwpCtlChartFormNum.hwpCtlBackWall:
-				strFrom = HclApp.StringManager.GetString("IDS_BackWall");
+				strForm = HclApp.StringManager.GetString("IDS_BackWall");
 				break;
 			case (int)Hnc.Control.Chart.HwpCtlChartFormNum.hwpCtlWalls:
-				strFrom = HclApp.StringManager.GetString("IDS_Walls");
+				strForm = HclApp.StringManager.GetString("IDS_Walls");
 				break;
 			case (int)Hnc.Control.Chart.HwpCtlChartFormNum.hwpCtlCategoryAxis:
-				strFrom = HclApp.StringManager.GetString("IDS_CategoryAxis");
+				strForm = HclApp.StringManager.GetString("IDS_CategoryAxis");
 				break;
 			case (int)Hnc.Control.Chart.HwpCtlChartFormNum.hwpCtlCategoryAxisTitle:
-				strFrom = HclApp.StringManager.GetString("IDS_CategoryAxisTitle");
+				strForm = HclApp.StringManager.GetString("IDS_CategoryAxisTitle");
 				break;
 			case (int)Hnc.Control.Chart.HwpCtlChartFormNum.hwpCtlCategoryAxisMajorGridline:
-				strFrom = HclApp.StringManager.GetString("IDS_CategoryAxisMajorGridline");
+				strForm = HclApp.StringManager.GetString("IDS_CategoryAxisMajorGridline");
 				break;
 			case (int)Hnc.Control.Chart.HwpCtlChartFormNum.hwpCtlCategoryAxisMinorGridline:
-				strFrom = HclApp.StringManager.GetString("IDS_CategoryAxisMinorGridline");
+				strForm = HclApp.StringManager.GetString("IDS_CategoryAxisMinorGridline");
 				break;
 			case (int)Hnc.Control.Chart.HwpCtlChartFormNum.hwpCtlValueAxis:
-				strFrom = HclApp.StringManager.GetString("IDS_ValueAxis");
+				strForm = HclApp.StringManager.GetString("IDS_ValueAxis");
 				break;
 			case (int)Hnc.Control.Chart.HwpCtlChartFormNum.hwpCtlValueAxisTitle:
-				strFrom = HclApp.StringManager.GetString("IDS_ValueAxisTitle");
+				strForm = HclApp.StringManager.GetString("IDS_ValueAxisTitle");
 				break;
 			case (int)Hnc.Control.Chart.HwpCtlChartFormNum.hwpCtlValueAxisMajorGridline:
-				strFrom = HclApp.StringManager.GetString("IDS_ValueAxisMajorGridline");
+				strForm = HclApp.StringManager.GetString("IDS_ValueAxisMajorGridline");
 				break;
 			case (int)Hnc.Control.Chart.HwpCtlChartFormNum.hwpCtlValueAxisMinorGridline:
 				// The resource key is spelled "Girdline"; it must match the key in the string
 				// table.
-				strFrom = HclApp.StringManager.GetString("IDS_ValueAxisMinorGirdline");
+				strForm = HclApp.StringManager.GetString("IDS_ValueAxisMinorGirdline");
 				break;
 			case (int)Hnc.Control.Chart.HwpCtlChartFormNum.hwpCtlDisplayUnitLabel:
-				strFrom = HclApp.StringManager.GetString("IDS_DisplayUnitLabel");
+				strForm = HclApp.StringManager.GetString("IDS_DisplayUnitLabel");
 				break;
 			case (int)Hnc.Control.Chart.HwpCtlChartFormNum.hwpCtlSecondaryCategoryAxis:
-				strFrom = HclApp.StringManager.GetString("IDS_SecondaryCategoryAxis");
+				strForm = HclApp.StringManager.GetString("IDS_SecondaryCategoryAxis");
 				break;
 			case (int)Hnc.Control.Chart.HwpCtlChartFormNum.hwpCtlSecondaryCategoryAxisTitle:
-				strFrom = HclApp.StringManager.GetString("IDS_SecondaryCategoryAxisTitle");
+				strForm = HclApp.StringManager.GetString("IDS_SecondaryCategoryAxisTitle");
 				break;
 			case (int)Hnc.Control.Chart.HwpCtlChartFormNum.hwpCtlSecondaryCategoryAxisMajorGridline:
-				strFrom = HclApp.StringManager.GetString("IDS_SecondaryCategoryAxisMajorGridline");
+				strForm = HclApp.StringManager.GetString("IDS_SecondaryCategoryAxisMajorGridline");
 				break;
 			case (int)Hnc.Control.Chart.HwpCtlChartFormNum.hwpCtlSecondaryCategoryAxisMinorGridline:
-				strFrom = HclApp.StringManager.GetString("IDS_SecondaryCategoryAxisMinorGridline");
+				strForm = HclApp.StringManager.GetString("IDS_SecondaryCategoryAxisMinorGridline");
 				break;
 			case (int)Hnc.Control.Chart.HwpCtlChartFormNum.hwpCtlSecondaryValueAxis:
-				strFrom = HclApp.StringManager.GetString("IDS_SecondaryValueAxis");
+				strForm = HclApp.StringManager.GetString("IDS_SecondaryValueAxis");
 				break;
 			case (int)Hnc.Control.Chart.HwpCtlChartFormNum.hwpCtlSecondaryValueAxisTitle:
-				strFrom = HclApp.StringManager.GetString("IDS_SecondaryValueAxisTitle");
+				strForm = HclApp.StringManager.GetString("IDS_SecondaryValueAxisTitle");
 				break;
 			case (int)Hnc.Control.Chart.HwpCtlChartFormNum.hwpCtlSecondaryValueAxisMajorGridline:
-				strFrom = HclApp.StringManager.GetString("IDS_SecondaryValueAxisMajorGridline");
+				strForm = HclApp.StringManager.GetString("IDS_SecondaryValueAxisMajorGridline");
 				break;
 			case (int)Hnc.Control.Chart.HwpCtlChartFormNum.hwpCtlSecondaryValueAxisMinorGridline:
-				strFrom = HclApp.StringManager.GetString("IDS_SecondaryValueAxisMinorGridline");
+				strForm = HclApp.StringManager.GetString("IDS_SecondaryValueAxisMinorGridline");
 				break;
 			case (int)Hnc.Control.Chart.HwpCtlChartFormNum.hwpCtlSecondaryDisplayUnit:
-				strFrom = HclApp.StringManager.GetString("IDS_SecondaryDisplayUnit");
+				strForm = HclApp.StringManager.GetString("IDS_SecondaryDisplayUnit");
 				break;
 			case (int)Hnc.Control.Chart.HwpCtlChartFormNum.hwpCtlSeriesAxis:
-				strFrom = HclApp.StringManager.GetString("IDS_SeriesAxis");
+				strForm = HclApp.StringManager.GetString("IDS_SeriesAxis");
 				break;
 			case (int)Hnc.Control.Chart.HwpCtlChartFormNum.hwpCtlSeriesAxisMajorGridline:
-				strFrom = HclApp.StringManager.GetString("IDS_SeriesAxisMajorGridline");
+				strForm = HclApp.StringManager.GetString("IDS_SeriesAxisMajorGridline");
 				break;
 			case (int)Hnc.Control.Chart.HwpCtlChartFormNum.hwpCtlSeriesAxisMinorGridline:
 				// This case reuses the major-gridline string.
-				strFrom = HclApp.StringManager.GetString("IDS_SeriesAxisMajorGridline");
+				strForm = HclApp.StringManager.GetString("IDS_SeriesAxisMajorGridline");
 				break;
 			default:
 				// 100 to 999 are series, formatted with the series name, for example 105 becomes a
@@ -172,16 +172,16 @@ namespace Hcl.Updater.Chart
 				if(formIndex >= 100 
 					&& formIndex < 1000)
 				{
-					strFrom = string.Format(HclApp.StringManager.GetFormatString("IDS_ChartSeries", default(Hnc.Controls.ContainerType)), formString);
+					strForm = string.Format(HclApp.StringManager.GetFormatString("IDS_ChartSeries", default(Hnc.Controls.ContainerType)), formString);
 				}
 				else if(formIndex >= 1000)
 				{
-					strFrom = string.Format(HclApp.StringManager.GetFormatString("IDS_ChartDataLabelSeries", default(Hnc.Controls.ContainerType)), formString);
+					strForm = string.Format(HclApp.StringManager.GetFormatString("IDS_ChartDataLabelSeries", default(Hnc.Controls.ContainerType)), formString);
 				}
 				break;	
 			}
 			// Other unlisted values below 100 return null.
-			return strFrom;
+			return strForm;
 		}
 	}
 }

@@ -16,13 +16,13 @@ namespace Hcl.Updater.DicSearch
                 return;
             }
 
-            Hnc.Controls.Widgets.Button combo = widget as Hnc.Controls.Widgets.Button;
-            if (combo == null)
+            Hnc.Controls.Widgets.Button button = widget as Hnc.Controls.Widgets.Button;
+            if (button == null)
             {
                 return;
             }
 
-            combo.IsEnabled = true;
+            button.IsEnabled = true;
         }
     }
 }

@@ -7,7 +7,7 @@ namespace Hcl.Updater.DicSearch
         protected override void OnUpdate(Hnc.Controls.Widgets.Widget widget, int flag)
         {
             Hnc.Controls.Panels.Linear linear = widget as Hnc.Controls.Panels.Linear;
-            bool bEnalbeLinear = true;
+            bool bEnableLinear = true;
             //词库判断
 
             DicManagerProxy dicManagerProxy = new DicManagerProxy();
@@ -15,9 +15,9 @@ namespace Hcl.Updater.DicSearch
             // search panel is disabled.
             dicManagerProxy.CreateDicList();
             if (dicManagerProxy.GetDicList() == null)
-              bEnalbeLinear = false;
+              bEnableLinear = false;
 
-            linear.IsEnabled = bEnalbeLinear;
+            linear.IsEnabled = bEnableLinear;
         }
     }
 }

@@ -16,7 +16,7 @@ namespace Hcl.Updater.Insert
 		/// <summary>
 		/// The number of equation previews placed in the one list.
 		/// </summary>
-		const int m_ColCount = 9;
+		const int m_ItemCount = 9;
 		#endregion
 
 		#region 생성자
@@ -155,7 +155,7 @@ namespace Hcl.Updater.Insert
 			newList.ItemsAlign = ItemsAlignType.Column;
 
 			// Builds 9 blank items whose images are drawn later on request.
-			for (int j = 0; j < m_ColCount; j++)
+			for (int j = 0; j < m_ItemCount; j++)
 			{
 				Hnc.Controls.Data data = new Hnc.Controls.Data(null, null, null);
 				data.Caption = "";

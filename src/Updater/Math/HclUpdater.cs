@@ -256,7 +256,7 @@ namespace Hcl.Updater.Picture
 			// For recolor the Key is the group (0 default, 1 duotone) and the Value is the item in
 			// it. Each list asks for its own group, so only the list whose group matches shows a
 			// selection and the other shows none.
-			int index = effectIndex.Key;
+			int effectGroup = effectIndex.Key;
 			int detailIndex = effectIndex.Value;
 			// An id other than the two known lists leaves the group at -1, which the user
 			// interface helper may also return for "no effect", so such a list could match it.
@@ -267,7 +267,7 @@ namespace Hcl.Updater.Picture
 				groupIndex = 1;
 			// The detail index is returned only when the effect belongs to this list's group;
 			// every other case returns -1, which clears the selection.
-			if(index == groupIndex)
+			if(effectGroup == groupIndex)
 				return detailIndex;
 			return -1;
 		}
@@ -318,18 +318,18 @@ namespace Hcl.Updater.Picture
 			HclAppModule.UIHelper uiHelper = frame.GetUIHelper();
 			if (uiHelper == null)
 				return -1;
-			KeyValuePair<int, int> pictureBrightnessArray = uiHelper.GetPictrueBrightnessIndex();
+			KeyValuePair<int, int> brightnessIndex = uiHelper.GetPictrueBrightnessIndex();
 			// Brightness reverses the usual pair order: the Value is the group (0 light, 1 dark)
 			// and the Key is the position within it. PictureRecolorListUpdater reads them the
 			// other way round, so keep each updater matched to its own getter.
-			int index = pictureBrightnessArray.Value;
-			int detailIndex = pictureBrightnessArray.Key;
+			int effectGroup = brightnessIndex.Value;
+			int detailIndex = brightnessIndex.Key;
 			int groupIndex = -1;
 			if (id.Equals("IDC_Light"))
 				groupIndex = 0;
 			else if (id.Equals("IDC_Dark"))
 				groupIndex = 1;
-			if (index == groupIndex)
+			if (effectGroup == groupIndex)
 				return detailIndex;
 			return -1;
 		}
@@ -344,17 +344,17 @@ namespace Hcl.Updater.Picture
 			HclAppModule.UIHelper uiHelper = frame.GetUIHelper();
 			if (uiHelper == null)
 				return -1;
-			KeyValuePair<int, int> pictureContrastArray = uiHelper.GetPictrueContrastIndex();
+			KeyValuePair<int, int> contrastIndex = uiHelper.GetPictrueContrastIndex();
 			// Same reversed order as brightness: Value is the group (0 high, 1 low), Key is the
 			// item inside that group.
-			int index = pictureContrastArray.Value;
-			int detailIndex = pictureContrastArray.Key;
+			int effectGroup = contrastIndex.Value;
+			int detailIndex = contrastIndex.Key;
 			int groupIndex = -1;
 			if (id.Equals("IDC_High"))
 				groupIndex = 0;
 			else if (id.Equals("IDC_Low"))
 				groupIndex = 1;
-			if (index == groupIndex)
+			if (effectGroup == groupIndex)
 				return detailIndex;
 			return -1;
 		}

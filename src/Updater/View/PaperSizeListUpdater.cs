@@ -28,8 +28,8 @@ namespace Hcl.Updater.View
 
             List list = widget as List;
             bool recount = false;
-            int CurPaperInfoIndex = 0;
-            List<PaperInfo> PaperInfoList = helper.GetPaperInfos(ref recount, ref CurPaperInfoIndex);
+            int curPaperNumber = 0;
+            List<PaperInfo> PaperInfoList = helper.GetPaperInfos(ref recount, ref curPaperNumber);
             if (null == PaperInfoList)
                 return;
 
@@ -45,35 +45,35 @@ namespace Hcl.Updater.View
                 if (null == data || data.Count == 0)
                     return;
 
-                StringBuilder TT = new StringBuilder();
+                StringBuilder itemText = new StringBuilder();
                 float width_cm = 0;
 
                 float height_cm = 0;
                 for (int i = 0; i < PaperInfoList.Count; i++)
                 {
-                    TT.Clear();
+                    itemText.Clear();
 
                     // Sizes are logical units at 7200 per inch, converted to cm and shown with two
                     // decimals.
                     width_cm = Hnc.Office.Util.UnitConverter.LogicalToCm(System.Convert.ToSingle(PaperInfoList[i].size.Width), 7200);
                     height_cm = Hnc.Office.Util.UnitConverter.LogicalToCm(System.Convert.ToSingle(PaperInfoList[i].size.Height), 7200);
-                    TT.AppendFormat("{0}\n{1} cm x {2} cm", PaperInfoList[i].name, string.Format("{0:F2}", System.Math.Round(width_cm, 2)), string.Format("{0:F2}", System.Math.Round(height_cm, 2)));
-                    string item = TT.ToString();
+                    itemText.AppendFormat("{0}\n{1} cm x {2} cm", PaperInfoList[i].name, string.Format("{0:F2}", System.Math.Round(width_cm, 2)), string.Format("{0:F2}", System.Math.Round(height_cm, 2)));
+                    string item = itemText.ToString();
 
                     list.AddItem(new Hnc.Controls.Data(item, data.GetAt(Define.HclPageDef.PaperSizeImageUtil.GetPaperSizeImageIndex(PaperInfoList[i].number)).Image, null));
                     Define.HclPageDef.PaperNumberList.list.Add(PaperInfoList[i].number);
                 }
             }
 
-            int replace_index = -1;
+            int selectedIndex = -1;
             // Selects the last entry whose paper number matches, or -1 when none does.
             for (int i = 0; i < PaperInfoList.Count; i++)
             {
-                if (PaperInfoList[i].number == CurPaperInfoIndex)
-                    replace_index = i;
+                if (PaperInfoList[i].number == curPaperNumber)
+                    selectedIndex = i;
             }
 
-            list.SelectedIndex = replace_index;
+            list.SelectedIndex = selectedIndex;
 		}
 	}
 }
