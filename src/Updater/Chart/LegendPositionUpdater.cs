@@ -38,7 +38,7 @@ namespace Hcl.Updater.Chart
 			int siRtn = 0;
 			// Stored position maps to list index 0→1, 1→2, 2→3, 3→0, 4→4; other values fall back
 			// to 0.
-			switch ((int)siPosition)
+			switch (siPosition)
 			{
 				case 0:
 					{
