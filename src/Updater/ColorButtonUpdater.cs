@@ -57,8 +57,7 @@ namespace Hcl.Updater
 
             // The property may not be a parameter set; then the as cast gives null and that null
             // goes to ToColorInfo.
-            object obj = HclApp.Instance.AppProperty.GetProperty(globalColorKey);
-            HncParameterSetModule.HncParameterSet colorParameterSet = obj as HncParameterSetModule.HncParameterSet;
+            HncParameterSetModule.HncParameterSet colorParameterSet = HclApp.Instance.AppProperty.GetProperty(globalColorKey) as HncParameterSetModule.HncParameterSet;
 
             ColorInfo colorInfo = Hnc.Office.Util.ParameterSetUtil.ToColorInfo(colorParameterSet);
 			colorButton.ColorInfo = colorInfo;

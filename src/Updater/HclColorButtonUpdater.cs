@@ -42,9 +42,7 @@ namespace Hcl.Updater
 			UInt32 colorRef = 0;
 			// The raw value is converted without a check for 0xFFFFFFFF, unlike the pickers.
 			HclApp.Instance.AppProperty.GetProperty(propertyId, out colorRef);
-			System.Windows.Media.Color c = HclUtil.IntToColor((Int32)colorRef);
-			ColorInfo colorInfo = new ColorInfo(c);
-			colorBtn.ColorInfo = colorInfo;
+			colorBtn.ColorInfo = new ColorInfo(HclUtil.IntToColor((Int32)colorRef));
 		}
 	}
 }

@@ -204,8 +204,7 @@ namespace Hcl.Updater
                 var colorSchemePSet = helper.GetParameterSet(HclAppModule.ParameterType.ColorScheme, -1, -1);
                 if (colorSchemePSet != null)
                 {
-                    var colorSchem = Hnc.Office.Util.ParameterSetUtil.ToColorScheme(colorSchemePSet);
-                    colorPicker.ColorScheme = colorSchem;
+                    colorPicker.ColorScheme = Hnc.Office.Util.ParameterSetUtil.ToColorScheme(colorSchemePSet);
 
                     var colorElement0 = new ColorInfo(ColorSchemeStyle.DarkBackground);
                     var colorElement1 = new ColorInfo(ColorSchemeStyle.LightText);

@@ -58,9 +58,8 @@ namespace Hcl.Updater.View
                     width_cm = Hnc.Office.Util.UnitConverter.LogicalToCm(System.Convert.ToSingle(PaperInfoList[i].size.Width), 7200);
                     height_cm = Hnc.Office.Util.UnitConverter.LogicalToCm(System.Convert.ToSingle(PaperInfoList[i].size.Height), 7200);
                     itemText.AppendFormat("{0}\n{1} cm x {2} cm", PaperInfoList[i].name, string.Format("{0:F2}", System.Math.Round(width_cm, 2)), string.Format("{0:F2}", System.Math.Round(height_cm, 2)));
-                    string item = itemText.ToString();
 
-                    list.AddItem(new Hnc.Controls.Data(item, data.GetAt(Define.HclPageDef.PaperSizeImageUtil.GetPaperSizeImageIndex(PaperInfoList[i].number)).Image, null));
+                    list.AddItem(new Hnc.Controls.Data(itemText.ToString(), data.GetAt(Define.HclPageDef.PaperSizeImageUtil.GetPaperSizeImageIndex(PaperInfoList[i].number)).Image, null));
                     Define.HclPageDef.PaperNumberList.list.Add(PaperInfoList[i].number);
                 }
             }
