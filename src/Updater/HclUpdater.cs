@@ -204,8 +204,7 @@ namespace Hcl.Updater
                 var colorSchemePSet = helper.GetParameterSet(HclAppModule.ParameterType.ColorScheme, -1, -1);
                 if (colorSchemePSet != null)
                 {
-                    var colorSchem = Hnc.Office.Util.ParameterSetUtil.ToColorScheme(colorSchemePSet);
-                    colorPicker.ColorScheme = colorSchem;
+                    colorPicker.ColorScheme = Hnc.Office.Util.ParameterSetUtil.ToColorScheme(colorSchemePSet);
 
                     var colorElement0 = new ColorInfo(ColorSchemeStyle.DarkBackground);
                     var colorElement1 = new ColorInfo(ColorSchemeStyle.LightText);
@@ -286,7 +285,7 @@ namespace Hcl.Updater
         {
             if (!(widget is INumberEditable)) return;
 
-            INumberEditable breakOn = widget as INumberEditable;
+            INumberEditable numberEditable = widget as INumberEditable;
 
             // Key false means there is no single value, for example with a mixed selection, so the
             // field is marked don't-care instead of showing 0.
@@ -294,11 +293,11 @@ namespace Hcl.Updater
 
             if (keyValue.Key == true)
             {
-                breakOn.Value = Convert.ToDouble(keyValue.Value);
+                numberEditable.Value = Convert.ToDouble(keyValue.Value);
             }
             else
             {
-                breakOn.IsDontCare = true;
+                numberEditable.IsDontCare = true;
             }
         }
 
