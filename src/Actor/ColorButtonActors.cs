@@ -95,7 +95,7 @@ namespace Hcl.Actor
             if (disposing == true)
             {
                 if (this.emptyCommandName != null)
-                {//s190821_1058 list에서 공통으로 사용하는 문자열일 수 있으므로 절대 dispose() 하면 안 됨
+                {//list에서 공통으로 사용하는 문자열일 수 있으므로 절대 dispose() 하면 안 됨
                     // Only the reference is dropped; the string may be shared.
                     emptyCommandName = null;
                 }
@@ -155,7 +155,7 @@ namespace Hcl.Actor.Format
             if (action == null)
                 return false;
 
-            //233879 - 줄 간격을 조절했던 문단에서 더블 클릭하면 줄 간격 설정 원상태 복구됨 (간격 이전에 조정한 적이 없으면 문제 없음.)
+            //줄 간격을 조절했던 문단에서 더블 클릭하면 줄 간격 설정 원상태 복구됨 (간격 이전에 조정한 적이 없으면 문제 없음.)
             //단일 문단 취득시에 range Selected된 상황으로 가서 줄간격 확인을 하면 문제가 발생함으로 
             //합성 set을 사용하지 않고 별도의 set으로 취득하도록 처리.
             HncParameterSetModule.HncParameterSet parentSet = new HncParameterSetModule.HncParameterSet(ParameterSetCommon.HC_PST_FORMAT_CELL);

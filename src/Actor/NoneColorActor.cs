@@ -15,7 +15,7 @@ namespace Hcl.Actor
         uint propertyId;
         uint colorOld = 0;
 
-        //233179 색상 자동으로 돌아가는 버그 수정 - isOnlySet(해당 액터에 명령 전송을 수행 하지 않고 저장한된 색상으로 설정만 하도록 하는 옵션 : 워드에서는 모든 옵션을 인수로 전달해야 해서 개별처리 힘듬.
+        //색상이 자동으로 돌아가지 않도록 - isOnlySet(해당 액터에 명령 전송을 수행 하지 않고 저장한된 색상으로 설정만 하도록 하는 옵션 : 워드에서는 모든 옵션을 인수로 전달해야 해서 개별처리 힘듬.
         bool isOnlySet;
 
         public HclNoneColorActor(uint propertyId)

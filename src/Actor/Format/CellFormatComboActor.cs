@@ -42,7 +42,7 @@ namespace Hcl.Actor.Format
             }
 
             HncParameterSetModule.HncParameterSet numberSet = set.GetItemSet(ParameterSetCommon.HC_ATT_FORMAT_CELL_NUMBER);
-            //233835 셀 서식(가로 정렬 '같은 방식' 설정 시 왼쪽 정렬되면서 기본 값 설정됨)
+            //셀 서식(가로 정렬 '같은 방식' 설정 시 왼쪽 정렬되면서 기본 값 설정됨)
             if (numberSet != null)
             {
                 // Every early return disposes both the set and the action.
