@@ -34,8 +34,8 @@ namespace Hcl.Actor
 
         protected override int OnModify(HncParameterSet set)
         {
-            // Always reports the set as modified.
-            return 1;
+            // Always goes on to OnExecute.
+            return (int)ModalReturn.OK;
         }
 
         protected override bool OnExecute(HncParameterSet set)

@@ -5,8 +5,8 @@ namespace Hcl.Actor.DicSearch
     class ChangeTypeActor : DicSearchActor
     {
         /// <summary>
-        /// Toggles view-state bit 1, then re-runs the current word in the selected dictionary so
-        /// the change shows.
+        /// Toggles the ChangeType view-state flag, then re-runs the current word in the selected
+        /// dictionary so the change shows.
         /// </summary>
         protected override bool OnRun(Hnc.Controls.RunEventArgs args)
         {
@@ -15,13 +15,13 @@ namespace Hcl.Actor.DicSearch
 
             DicCtrlViewStyle state = (DicCtrlViewStyle)dicCtrl.DicManager.GetCheckState();
 
-            if (((int)state & 1) != 1)
+            if (((int)state & (int)DicCtrlViewStyle.ChangeType) != (int)DicCtrlViewStyle.ChangeType)
             {
-                dicCtrl.DicManager.SetCheckState((int)state | 1);
+                dicCtrl.DicManager.SetCheckState((int)state | (int)DicCtrlViewStyle.ChangeType);
             }
             else
             {
-                dicCtrl.DicManager.SetCheckState((int)state & ~1);
+                dicCtrl.DicManager.SetCheckState((int)state & ~(int)DicCtrlViewStyle.ChangeType);
             }
 
             SearchKeyword(selectDicComboEditable.Text, searchWordCombo.EditingText);

@@ -5,8 +5,8 @@ namespace Hcl.Actor.DicSearch
     class DerivativeActor : DicSearchActor
     {
         /// <summary>
-        /// Toggles view-state bit 16, then re-runs the current word in the selected dictionary so
-        /// the change shows.
+        /// Toggles the Derivative view-state flag, then re-runs the current word in the selected
+        /// dictionary so the change shows.
         /// </summary>
         protected override bool OnRun(Hnc.Controls.RunEventArgs args)
         {
@@ -15,13 +15,13 @@ namespace Hcl.Actor.DicSearch
 
             DicCtrlViewStyle state = (DicCtrlViewStyle)dicCtrl.DicManager.GetCheckState();
 
-            if (((int)state & 16) != 16)
+            if (((int)state & (int)DicCtrlViewStyle.Derivative) != (int)DicCtrlViewStyle.Derivative)
             {
-                dicCtrl.DicManager.SetCheckState((int)state | 16);
+                dicCtrl.DicManager.SetCheckState((int)state | (int)DicCtrlViewStyle.Derivative);
             }
             else
             {
-                dicCtrl.DicManager.SetCheckState((int)state & ~16);
+                dicCtrl.DicManager.SetCheckState((int)state & ~(int)DicCtrlViewStyle.Derivative);
             }
 
             SearchKeyword(selectDicComboEditable.Text, searchWordCombo.EditingText);

@@ -5,8 +5,8 @@ namespace Hcl.Actor.DicSearch
     class DicCtrlReferenceActor : DicSearchActor
     {
         /// <summary>
-        /// Toggles view-state bit 32, then re-runs the current word in the selected dictionary so
-        /// the change shows.
+        /// Toggles the Reference view-state flag, then re-runs the current word in the selected
+        /// dictionary so the change shows.
         /// </summary>
         protected override bool OnRun(Hnc.Controls.RunEventArgs args)
         {
@@ -15,13 +15,13 @@ namespace Hcl.Actor.DicSearch
 
             DicCtrlViewStyle state = (DicCtrlViewStyle)dicCtrl.DicManager.GetCheckState();
 
-            if (((int)state & 32) != 32)
+            if (((int)state & (int)DicCtrlViewStyle.Reference) != (int)DicCtrlViewStyle.Reference)
             {
-                dicCtrl.DicManager.SetCheckState((int)state | 32);
+                dicCtrl.DicManager.SetCheckState((int)state | (int)DicCtrlViewStyle.Reference);
             }
             else
             {
-                dicCtrl.DicManager.SetCheckState((int)state & ~32);
+                dicCtrl.DicManager.SetCheckState((int)state & ~(int)DicCtrlViewStyle.Reference);
             }
 
             SearchKeyword(selectDicComboEditable.Text, searchWordCombo.EditingText);

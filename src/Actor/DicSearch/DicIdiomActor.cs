@@ -5,8 +5,8 @@ namespace Hcl.Actor.DicSearch
     class DicIdiomActor : DicSearchActor
     {
         /// <summary>
-        /// Toggles view-state bit 4, then re-runs the current word in the selected dictionary so
-        /// the change shows.
+        /// Toggles the DicIdiom view-state flag, then re-runs the current word in the selected
+        /// dictionary so the change shows.
         /// </summary>
         protected override bool OnRun(Hnc.Controls.RunEventArgs args)
         {
@@ -15,13 +15,13 @@ namespace Hcl.Actor.DicSearch
 
             DicCtrlViewStyle state = (DicCtrlViewStyle)dicCtrl.DicManager.GetCheckState();
 
-            if (((int)state & 4) != 4)
+            if (((int)state & (int)DicCtrlViewStyle.DicIdiom) != (int)DicCtrlViewStyle.DicIdiom)
             {
-                dicCtrl.DicManager.SetCheckState((int)state | 4);
+                dicCtrl.DicManager.SetCheckState((int)state | (int)DicCtrlViewStyle.DicIdiom);
             }
             else
             {
-                dicCtrl.DicManager.SetCheckState((int)state & ~4);
+                dicCtrl.DicManager.SetCheckState((int)state & ~(int)DicCtrlViewStyle.DicIdiom);
             }
 
             SearchKeyword(selectDicComboEditable.Text, searchWordCombo.EditingText);

@@ -5,8 +5,8 @@ namespace Hcl.Actor.DicSearch
     class ExamSentenceActor : DicSearchActor
     {
         /// <summary>
-        /// Toggles view-state bit 8, then re-runs the current word in the selected dictionary so
-        /// the change shows.
+        /// Toggles the ExamSentence view-state flag, then re-runs the current word in the selected
+        /// dictionary so the change shows.
         /// </summary>
         protected override bool OnRun(Hnc.Controls.RunEventArgs args)
         {
@@ -15,13 +15,13 @@ namespace Hcl.Actor.DicSearch
 
             DicCtrlViewStyle state = (DicCtrlViewStyle)dicCtrl.DicManager.GetCheckState();
 
-            if (((int)state & 8) != 8)
+            if (((int)state & (int)DicCtrlViewStyle.ExamSentence) != (int)DicCtrlViewStyle.ExamSentence)
             {
-                dicCtrl.DicManager.SetCheckState((int)state | 8);
+                dicCtrl.DicManager.SetCheckState((int)state | (int)DicCtrlViewStyle.ExamSentence);
             }
             else
             {
-                dicCtrl.DicManager.SetCheckState((int)state & ~8);
+                dicCtrl.DicManager.SetCheckState((int)state & ~(int)DicCtrlViewStyle.ExamSentence);
             }
 
             SearchKeyword(selectDicComboEditable.Text, searchWordCombo.EditingText);

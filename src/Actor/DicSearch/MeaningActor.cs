@@ -5,8 +5,8 @@ namespace Hcl.Actor.DicSearch
     class MeaningActor : DicSearchActor
     {
         /// <summary>
-        /// Toggles view-state bit 2, then re-runs the current word in the selected dictionary so
-        /// the change shows.
+        /// Toggles the Meaning view-state flag, then re-runs the current word in the selected
+        /// dictionary so the change shows.
         /// </summary>
         protected override bool OnRun(Hnc.Controls.RunEventArgs args)
         {
@@ -15,13 +15,13 @@ namespace Hcl.Actor.DicSearch
 
             DicCtrlViewStyle state = (DicCtrlViewStyle)dicCtrl.DicManager.GetCheckState();
 
-            if (((int)state & 2) != 2)
+            if (((int)state & (int)DicCtrlViewStyle.Meaning) != (int)DicCtrlViewStyle.Meaning)
             {
-                dicCtrl.DicManager.SetCheckState((int)state | 2);
+                dicCtrl.DicManager.SetCheckState((int)state | (int)DicCtrlViewStyle.Meaning);
             }
             else
             {
-                dicCtrl.DicManager.SetCheckState((int)state & ~2);
+                dicCtrl.DicManager.SetCheckState((int)state & ~(int)DicCtrlViewStyle.Meaning);
             }
 
             SearchKeyword(selectDicComboEditable.Text, searchWordCombo.EditingText);

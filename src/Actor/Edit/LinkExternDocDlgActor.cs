@@ -71,7 +71,7 @@ namespace Hcl.Actor.Edit
                     FileInfo info = new FileInfo(szPath);
                     if (info.Exists)
                     {
-                        hclframe.OpenDocument(szPath, 0, 0);
+                        hclframe.OpenDocument(szPath, (uint)Define.HclDef.OpenType.New, (uint)Define.HclDef.FrameOpenOption.Default);
                     }
                     else
                     {

@@ -89,7 +89,7 @@ namespace Hcl.Actor.File
                 return false;
 
             // Opens the chosen template as a document instead of saving.
-            return HclFileManager.Instance.OpenDocument(null, path, 0, 1, null);
+            return HclFileManager.Instance.OpenDocument(null, path, (uint)HclDef.OpenType.New, (uint)HclDef.FrameOpenOption.ReadOnly, null);
         }
 
         protected override void Dispose(bool disposing)
@@ -140,10 +140,8 @@ namespace Hcl.Actor.File
             }
             else
             {
-                int nRetValue;
-                nRetValue = HclApp.Framework.WarningMessageUsingKey("IDS_TalkafeInstallMsg", "IDS_NeedInstall", MessageType.YESNO);
-                // 6 is the Yes answer of the message box; any other answer skips the install.
-                if (nRetValue == 6) // IDYES
+                // Any answer other than Yes skips the install.
+                if (HclApp.Framework.WarningMessageUsingKey("IDS_TalkafeInstallMsg", "IDS_NeedInstall", MessageType.YESNO) == (int)ModalReturn.Yes)
                     TalkafeUtil.InstallTalkafe(HclApp.ControlEngine);
             }
 

@@ -79,13 +79,13 @@ namespace Hcl.Actor.Picture
     }
 
     /// <summary>
-    /// Opens the property pane on tab 4 at the effect zone with no detail tab.
+    /// Opens the property pane on the picture tab at the effect zone with no detail tab.
     /// </summary>
     class ArtEffectDlgActor : Hcl.Actor.Shape.ObjectPropertyActors.ObjectPropertyWorkspaceBaseActor
     {
         public ArtEffectDlgActor()
         {
-            TabIndex = 4;
+            TabIndex = (int)Hwp.HWPDLG_TAB__OBJECT_PROPERTY.__OBJECT_PROPERTY__PICTURE;
             ZoneId = "IDC_Effect";
             DetailTabId = "";
             DetailTabIndex = -1;

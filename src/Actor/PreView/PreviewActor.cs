@@ -7,8 +7,8 @@ using Hcl;
 namespace Hcl.Actor.PreView
 {
     /// <summary>
-    /// Switches the frame to layout 2 after the base action succeeds; CloseActor switches back to
-    /// layout 1.
+    /// Switches the frame to the print preview layout after the base action succeeds; CloseActor
+    /// switches back to the normal layout.
     /// </summary>
     class PreviewActor : HclAppModuleActor
     {
@@ -19,7 +19,7 @@ namespace Hcl.Actor.PreView
 
             // The current frame is used without a null check and is assumed to exist once the base
             // action succeeds.
-            HclApp.Instance.Current.SetActiveLayout(2);
+            HclApp.Instance.Current.SetActiveLayout((int)Define.HclDef.FrameLayout.PreviewPrint);
 
             return true;
         }
@@ -33,7 +33,7 @@ namespace Hcl.Actor.PreView
             if (base.OnExecute(null) == false)
                 return false;
 
-            HclApp.Instance.Current.SetActiveLayout(1);
+            HclApp.Instance.Current.SetActiveLayout((int)Define.HclDef.FrameLayout.Normal);
 
             return true;
         }

@@ -28,7 +28,7 @@ namespace Hcl.Actor.Shape
 			TabIndex = 2;
 			ZoneId = "IDC_Fill";
 			DetailTabId = "IDC_Fill";
-			DetailTabIndex = 2;
+			DetailTabIndex = (int)HclEngineWrapper.Hwp.HWPDLG_TAB_FILL.__FILL__GRADATION;
 		}
 	}
 	/// <summary>
@@ -55,7 +55,7 @@ namespace Hcl.Actor.Shape
 			TabIndex = 2;
 			ZoneId = "IDC_Fill";
 			DetailTabId = "IDC_Fill";
-			DetailTabIndex = 4;
+			DetailTabIndex = (int)HclEngineWrapper.Hwp.HWPDLG_TAB_FILL.__FILL__TEXTURE;
 		}
 	}
 	/// <summary>

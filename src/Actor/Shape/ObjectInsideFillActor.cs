@@ -117,7 +117,7 @@ namespace Hcl.Actor.Shape
 			TabIndex = 2;
 			ZoneId = "IDC_Fill";
 			DetailTabId = "IDC_Fill";
-			DetailTabIndex = 3;
+			DetailTabIndex = (int)HclEngineWrapper.Hwp.HWPDLG_TAB_FILL.__FILL__HATCH;
 		}
 	}
 

@@ -13,7 +13,7 @@ namespace Hcl.Actor.Tool
     {
         protected override int OnModify(HncParameterSet set)
         {
-            return 1;
+            return (int)ModalReturn.OK;
         }
         protected override bool OnExecute(HncParameterSet set)
         {
@@ -61,7 +61,7 @@ namespace Hcl.Actor.Tool
                 if (!string.IsNullOrEmpty(pathName))
                 {
                     // Opens into the current frame using the fixed flag values given here.
-                    HclFileManager.Instance.OpenDocument(HclApp.Instance.Current, pathName, 1, 0x00020000, null);
+                    HclFileManager.Instance.OpenDocument(HclApp.Instance.Current, pathName, (uint)Define.HclDef.OpenType.Import, 0x00020000, null);
                 }
             }
 

@@ -12,7 +12,7 @@ namespace Hcl.Actor.Tool
     {
         protected override int OnModify(HncParameterSet set)
         {
-            return 1;
+            return (int)ModalReturn.OK;
         }
         protected override bool OnExecute(HncParameterSet set)
         {
@@ -25,10 +25,9 @@ namespace Hcl.Actor.Tool
             {
                 string messageText = string.Format(HclApp.ControlEngine.StringManager.GetFormatString("IDS_InternetFolderSessionClose"), netfficeUtilProxy.GetAlias() + "(" + netfficeUtilProxy.GetNetfficeDriveOriginUrl() + ")");
                 string captionText = HclApp.ControlEngine.StringManager.AppName;
-                int msgStatus = HclApp.ControlEngine.Framework.WarningMessage(messageText, captionText, 4);
-                // 6 is the result the framework returns for the confirming answer; any other
-                // answer keeps the session.
-                if (msgStatus == 6)
+                int msgStatus = HclApp.ControlEngine.Framework.WarningMessage(messageText, captionText, (int)MessageType.YESNO);
+                // Any answer other than Yes keeps the session.
+                if (msgStatus == (int)ModalReturn.Yes)
                 {
                     netfficeUtilProxy.NetfficeLogout();
                 }

@@ -13,11 +13,11 @@ namespace Hcl.Actor.Tool
     class SaveNetfficeDlgActor : HclParamActor
     {
         /// <summary>
-        /// Always reports 1, whatever the parameter set holds.
+        /// Always reports ModalReturn.OK, whatever the parameter set holds, so OnExecute always runs.
         /// </summary>
         protected override int OnModify(HncParameterSet set)
         {
-            return 1;
+            return (int)Hnc.Controls.ModalReturn.OK;
         }
         protected override bool OnExecute(HncParameterSet set)
         {

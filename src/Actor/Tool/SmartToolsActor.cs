@@ -62,7 +62,7 @@ namespace Hcl.Actor.Tool
             else
             {   // 스마트툴즈 연결 상태입니다.
                 message = String.Format(mArgs.Engine.StringManager.GetFormatString("IDS_SmartToolsInfoMsg"), btn.Caption);
-                int status = mArgs.Engine.Framework.InfoMessage(message, "", 4, null, 0, "SmartTools");
+                int status = mArgs.Engine.Framework.InfoMessage(message, "", (int)MessageType.YESNO, null, (int)ModalReturn.None, "SmartTools");
                 // 7 is the result the framework returns for the help choice, which opens the help
                 // page.
                 if (status == 7)
