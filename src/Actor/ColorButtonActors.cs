@@ -225,7 +225,7 @@ namespace Hcl.Actor.Format
 
             parentSet.SetInt(23074, 2, 1);
             set.SetInt(HclParameterSetCommon.HCLPARA_TYS_UIEXACTLINE, 6, set.GetUInt(HclParameterSetCommon.HCLPARA_TYS_UIEXACTLINE));
-            set.SetInt(HclParameterSetCommon.HCLPARA_ATT_LINESPACING, 4, (int)lineSpace);
+            set.SetInt(HclParameterSetCommon.HCLPARA_ATT_LINESPACING, 4, lineSpace);
             set.SetInt(ParameterSetCommon.HCL_ATT_PARAGRAPH_PROP, 8, flag);
 
             // The write goes back the same way as the read: range selections through the action,

@@ -29,7 +29,7 @@ namespace Hcl.Actor.Format
             // agree.
             HclApp.Instance.AppProperty.SetProperty((uint)Hcl.HclAppProperty.Key.CellBorderStyle, lineStyle);
 
-            HclDocProxy doc = HclApp.Instance.Current.DocProxy as HclDocProxy;
+            HclDocProxy doc = HclApp.Instance.Current.DocProxy;
             doc.SetCurrentBorderType(lineStyle);
 
             return true;

@@ -40,10 +40,10 @@ namespace Hcl.Actor.Format
 
             // Margins are stored in twips; they are converted to the editor unit, the step is
             // subtracted, and the result is converted back.
-            int left = (int)HclUnitConvDef.TWIPS_TO_HCLUNIT(formatSet.GetInt(16513)) - interval;
-            int top = (int)HclUnitConvDef.TWIPS_TO_HCLUNIT(formatSet.GetInt(16515)) - interval;
-            int right = (int)HclUnitConvDef.TWIPS_TO_HCLUNIT(formatSet.GetInt(16514)) - interval;
-            int bottom = (int)HclUnitConvDef.TWIPS_TO_HCLUNIT(formatSet.GetInt(16516)) - interval;
+            int left = HclUnitConvDef.TWIPS_TO_HCLUNIT(formatSet.GetInt(16513)) - interval;
+            int top = HclUnitConvDef.TWIPS_TO_HCLUNIT(formatSet.GetInt(16515)) - interval;
+            int right = HclUnitConvDef.TWIPS_TO_HCLUNIT(formatSet.GetInt(16514)) - interval;
+            int bottom = HclUnitConvDef.TWIPS_TO_HCLUNIT(formatSet.GetInt(16516)) - interval;
 
             // A margin that would go negative is clamped to 0, so all four values stay
             // non-negative.
@@ -53,13 +53,13 @@ namespace Hcl.Actor.Format
             bottom = (bottom <= MIN_VALUE ? MIN_VALUE : bottom);
 
             formatSet.SetInt(16513, 4,
-                            (int)HclUnitConvDef.HCLUNIT_TO_TWIPS(left));
+                            HclUnitConvDef.HCLUNIT_TO_TWIPS(left));
             formatSet.SetInt(16515, 4,
-                            (int)HclUnitConvDef.HCLUNIT_TO_TWIPS(top));
+                            HclUnitConvDef.HCLUNIT_TO_TWIPS(top));
             formatSet.SetInt(16514, 4,
-                            (int)HclUnitConvDef.HCLUNIT_TO_TWIPS(right));
+                            HclUnitConvDef.HCLUNIT_TO_TWIPS(right));
             formatSet.SetInt(16516, 4,
-                            (int)HclUnitConvDef.HCLUNIT_TO_TWIPS(bottom));
+                            HclUnitConvDef.HCLUNIT_TO_TWIPS(bottom));
 
             return hclFrame.ExecuteSetAction(this.ActionId, formatSet);
         }

@@ -38,10 +38,10 @@ namespace Hcl.Actor.Format
             int interval = (int)Hnc.Controls.Native.UnitTypeConverter.ToLogical(1, unit, 7200, 1);
 
             // Each margin is converted from twips to the editor unit before the step is added.
-            int left = (int)HclUnitConvDef.TWIPS_TO_HCLUNIT(formatSet.GetInt(16513)) + interval;
-            int top = (int)HclUnitConvDef.TWIPS_TO_HCLUNIT(formatSet.GetInt(16515)) + interval;
-            int right = (int)HclUnitConvDef.TWIPS_TO_HCLUNIT(formatSet.GetInt(16514)) + interval;
-            int bottom = (int)HclUnitConvDef.TWIPS_TO_HCLUNIT(formatSet.GetInt(16516)) + interval;
+            int left = HclUnitConvDef.TWIPS_TO_HCLUNIT(formatSet.GetInt(16513)) + interval;
+            int top = HclUnitConvDef.TWIPS_TO_HCLUNIT(formatSet.GetInt(16515)) + interval;
+            int right = HclUnitConvDef.TWIPS_TO_HCLUNIT(formatSet.GetInt(16514)) + interval;
+            int bottom = HclUnitConvDef.TWIPS_TO_HCLUNIT(formatSet.GetInt(16516)) + interval;
 
             // A margin that would pass 155906 is capped there; for example, 155900 plus a step of
             // 10 is stored as 155906.
@@ -51,13 +51,13 @@ namespace Hcl.Actor.Format
             bottom = (bottom >= MAX_VALUE ? MAX_VALUE : bottom);
 
             formatSet.SetInt(16513, 4,
-                            (int)HclUnitConvDef.HCLUNIT_TO_TWIPS(left));
+                            HclUnitConvDef.HCLUNIT_TO_TWIPS(left));
             formatSet.SetInt(16515, 4,
-                            (int)HclUnitConvDef.HCLUNIT_TO_TWIPS(top));
+                            HclUnitConvDef.HCLUNIT_TO_TWIPS(top));
             formatSet.SetInt(16514, 4,
-                            (int)HclUnitConvDef.HCLUNIT_TO_TWIPS(right));
+                            HclUnitConvDef.HCLUNIT_TO_TWIPS(right));
             formatSet.SetInt(16516, 4,
-                            (int)HclUnitConvDef.HCLUNIT_TO_TWIPS(bottom));
+                            HclUnitConvDef.HCLUNIT_TO_TWIPS(bottom));
 
             return hclFrame.ExecuteSetAction(this.ActionId, formatSet);
         }

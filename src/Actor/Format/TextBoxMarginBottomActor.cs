@@ -35,7 +35,7 @@ namespace Hcl.Actor.Format
 
             // The bottom margin is item 16516, the last of the four margin items.
             formatSet.SetInt(16516, 4,
-                            (int)HclUnitConvDef.HCLUNIT_TO_TWIPS((int)value));
+                            HclUnitConvDef.HCLUNIT_TO_TWIPS((int)value));
             return formatSet;
         }
     }

@@ -34,7 +34,7 @@ namespace Hcl.Actor.Format
 
             // For example, 3.9 is truncated to 3 before the conversion.
             formatSet.SetInt(16513, 4,
-                            (int)HclUnitConvDef.HCLUNIT_TO_TWIPS((int)value));
+                            HclUnitConvDef.HCLUNIT_TO_TWIPS((int)value));
             return formatSet;
         }
     }

@@ -36,7 +36,7 @@ namespace Hcl.Actor.Format
             // The right margin is item 16514; the neighbouring ids do not follow the on-screen
             // order of the sides.
             formatSet.SetInt(16514, 4,
-                            (int)HclUnitConvDef.HCLUNIT_TO_TWIPS((int)value));
+                            HclUnitConvDef.HCLUNIT_TO_TWIPS((int)value));
             return formatSet;
         }
     }

@@ -35,7 +35,7 @@ namespace Hcl.Actor.Format
             // The top margin is item 16515, not 16514; the order is left 16513, right 16514, top
             // 16515, bottom 16516.
             formatSet.SetInt(16515, 4,
-                            (int)HclUnitConvDef.HCLUNIT_TO_TWIPS((int)value));
+                            HclUnitConvDef.HCLUNIT_TO_TWIPS((int)value));
             return formatSet;
         }
     }

@@ -17,7 +17,7 @@ namespace Hcl.Actor.Insert
     {
         protected override bool OnRun(Hnc.Controls.RunEventArgs args)
         {
-            HclFrame mainFrame = Hcl.HclApp.Instance.Current as HclFrame;
+            HclFrame mainFrame = Hcl.HclApp.Instance.Current;
             if (mainFrame == null)
             {
                 return false;

@@ -19,7 +19,7 @@ namespace Hcl.Actor.Insert
     {
         protected override bool OnRun(RunEventArgs args)
         {
-            List<string> recentList = (HclDlgApp.RecentManager as RecentManager).GetRecentSymbols(HclDlgApp.PathManager.AppName);
+            List<string> recentList = HclDlgApp.RecentManager.GetRecentSymbols(HclDlgApp.PathManager.AppName);
 
             HncParameterSet nextset = new HncParameterSet(1096);
             if (recentList == null || recentList.Count < 1)

@@ -54,7 +54,7 @@ namespace Hcl.Actor.UserCatalog
             // An item index of -1 means nothing is selected, so no parameter set is built.
             if (itemIndex == -1) return null;
 
-            HncParameterSetModule.HncParameterSet set = new HncParameterSetModule.HncParameterSet((uint)SetId);
+            HncParameterSetModule.HncParameterSet set = new HncParameterSetModule.HncParameterSet(SetId);
             set.SetUInt((uint)ItemId.IDC_GroupIndex, (uint)HclDef.HclCollectionType.ListObject, groupIndex);
             set.SetUInt((uint)ItemId.IDC_ItemIndex, (uint)HclDef.HclCollectionType.ListObject, itemIndex);
 
@@ -327,7 +327,7 @@ namespace Hcl.Actor.UserCatalog
         {
             if (itemIndex == -1) return null;
 
-            HncParameterSetModule.HncParameterSet set = new HncParameterSetModule.HncParameterSet((uint)SetId);
+            HncParameterSetModule.HncParameterSet set = new HncParameterSetModule.HncParameterSet(SetId);
             set.SetUInt((uint)ItemId.IDC_GroupIndex, (uint)HclDef.HclCollectionType.ListObject, groupIndex);
             set.SetUInt((uint)ItemId.IDC_ItemIndex, (uint)HclDef.HclCollectionType.ListObject, itemIndex);
 
