@@ -66,9 +66,7 @@ namespace Hcl.Actor.UserCatalog
             // Either index being -1 returns -1, which callers treat as "no action to run".
             if (groupIndex == -1 || itemIndex == -1) return -1;
 
-            int actionId = HclActionserver.IDA_USERCATALOG_APPLY;
-
-            return actionId;
+            return HclActionserver.IDA_USERCATALOG_APPLY;
         }
         #endregion
     }
