@@ -64,15 +64,15 @@ namespace Hcl.Actor
 
         protected virtual ColorInfo OnGetColorInfo(object sender)
         {
-            ColorButton symbolColorButton = null;
+            ColorButton colorButton = null;
             // Any sender other than a ColorButton gives null, which leads to the empty command.
             if (sender is ColorButton)
-                symbolColorButton = sender as ColorButton;
+                colorButton = sender as ColorButton;
 
-            if (symbolColorButton == null)
+            if (colorButton == null)
                 return null;
 
-            return symbolColorButton.ColorInfo;
+            return colorButton.ColorInfo;
         }
 
         protected virtual HncParameterSetModule.HncParameterSet OnToParameterSet(ColorInfo colorInfo)

@@ -58,14 +58,14 @@ namespace Hcl.Actor.Edit
         void LinkExternDocDlgActor_ExecuteOpen(object sender, System.Windows.RoutedEventArgs e)
         {
             HclFrame hclframe = HclApp.Instance.Current;
-            HncParameterSetModule.HncParameterArray arrayMarker = this.Dlg.Set.GetItemArray(16386);
+            HncParameterSetModule.HncParameterArray pathArray = this.Dlg.Set.GetItemArray(16386);
             HncParameterSetModule.HncParameterArray arrayOpen = this.Dlg.Set.GetItemArray(16388);
             string szPath;
             int index = -1;
             for (int i = 0; i < arrayOpen.GetCount(); i++)
             {
                 index = arrayOpen.GetInt(i);
-                szPath = arrayMarker.GetString(index);
+                szPath = pathArray.GetString(index);
                 if (!System.String.IsNullOrEmpty(szPath))
                 {
                     FileInfo info = new FileInfo(szPath);
@@ -76,18 +76,18 @@ namespace Hcl.Actor.Edit
                     else
                     {
                         String format = HclDlgApp.ControlEngine.StringManager.GetFormatString("IDS_FILE_NOT_EXIST");
-                        String path = null;
+                        String message = null;
                         // Without a format string the warning falls back to the full path instead
                         // of the file name.
                         if (format != null)
                         {
-                            path = System.String.Format(format, info.Name);
+                            message = System.String.Format(format, info.Name);
                         }
                         else
                         {
-                            path = info.FullName;
+                            message = info.FullName;
                         }
-                        HclDlgApp.ControlEngine.Framework.WarningMessage(path);
+                        HclDlgApp.ControlEngine.Framework.WarningMessage(message);
                     }
                 }
             }

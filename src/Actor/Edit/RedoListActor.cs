@@ -22,10 +22,10 @@ namespace Hcl.Actor.Edit
             if (pUIHelper == null)
                 return false;
 
-            UndoRedo cObj =args.Sender as UndoRedo;
-            if(cObj ==null)
+            UndoRedo undoRedoList =args.Sender as UndoRedo;
+            if(undoRedoList ==null)
                 return false;
-            int nSelList = cObj.SelectedIndex;
+            int nSelList = undoRedoList.SelectedIndex;
             pUIHelper.UndoRedo(nSelList, -1, 53506);
 
             frame.FrameProxy.SetFocusMainView();

@@ -24,12 +24,12 @@ namespace Hcl.Actor.File
 
             args.Engine.RecentManager.ClearRecentFileList();
 
-            bool isOtherApp = args.Engine.FrameSite.UseOtherAppRecentFileList;
+            bool useOtherAppList = args.Engine.FrameSite.UseOtherAppRecentFileList;
 
             foreach (RecentFileData recentFile in list)
             {
                 // Entries of other apps are kept unchecked unless the shared list is in use.
-                if (!isOtherApp && recentFile.AppName != args.Engine.PathManager.AppName)
+                if (!useOtherAppList && recentFile.AppName != args.Engine.PathManager.AppName)
                 {
                     args.Engine.RecentManager.AddRecentFileList(recentFile);
                     continue;

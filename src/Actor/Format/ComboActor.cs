@@ -19,8 +19,8 @@ namespace Hcl.Actor.Format
             if (f == null)
                 return false;
 
-            HclAppModule.UIHelper viewer = f.GetUIHelper();
-            if (viewer == null)
+            HclAppModule.UIHelper uiHelper = f.GetUIHelper();
+            if (uiHelper == null)
                 return false;
 
             Hnc.Office.Controls.Widgets.FontNameCombo fontNameCombo = args.Sender as Hnc.Office.Controls.Widgets.FontNameCombo;
@@ -29,7 +29,7 @@ namespace Hcl.Actor.Format
                 return false;
 
             Hnc.Office.Controls.Manager.FontData fontData = fontNameCombo.SelectedItem;
-            HncParameterSetModule.HncParameterSet set = viewer.GetFontFaceNameSet(fontData.Caption);
+            HncParameterSetModule.HncParameterSet set = uiHelper.GetFontFaceNameSet(fontData.Caption);
 
             bool retVal = false;
 

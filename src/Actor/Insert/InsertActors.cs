@@ -134,14 +134,14 @@ namespace Hcl.Actor.Insert
         {
             // An unknown id adds -1, so the result is one less than the local index instead of
             // being rejected.
-            itemIndex += chartSatartIndex(id);
+            itemIndex += GetChartStartIndex(id);
         }
 
         /// <summary>
         /// Returns the first sub-type value for each toolbox button, or -1 for a null or unknown
         /// id.
         /// </summary>
-        private static int chartSatartIndex(string id)
+        private static int GetChartStartIndex(string id)
         {
             if (id == null)
                 return -1;

@@ -80,17 +80,17 @@ namespace Hcl.Actor.Insert
                 return false;
             }
 
-            string str = sender.Items.GetString(sender.SelectedIndex);
+            string symbol = sender.Items.GetString(sender.SelectedIndex);
 
-            if (string.IsNullOrEmpty(str))
+            if (string.IsNullOrEmpty(symbol))
             {
                 return false;
             }
             
-            (HclDlgApp.ControlEngine as Hnc.Office.Controls.OfficeControlEngine).RecentManager.AddRecentSymbol(HclDlgApp.PathManager.AppName, new List<string>() {str});
+            (HclDlgApp.ControlEngine as Hnc.Office.Controls.OfficeControlEngine).RecentManager.AddRecentSymbol(HclDlgApp.PathManager.AppName, new List<string>() {symbol});
 
             HncParameterSet nextset = new HncParameterSet(1096);
-            nextset.SetString(16385, str);
+            nextset.SetString(16385, symbol);
 
             bool ret = HclAppModule.HclActionManager.GetInstance().ExecuteAction(this.Marker, 53793, nextset);
 

@@ -14,8 +14,8 @@ namespace Hcl.Actor.Picture
     {
         protected override bool OnRun(RunEventArgs args)
         {
-            Button clikedBtn = args.Sender as Button;
-            if (clikedBtn == null)
+            Button clickedBtn = args.Sender as Button;
+            if (clickedBtn == null)
                 return false;
 
             HclFrame frame = HclApp.Instance.Current;
@@ -30,7 +30,7 @@ namespace Hcl.Actor.Picture
             int artEffectGroup = -1;
             // Buttons other than IDC_Effect1 to IDC_Effect5 leave the group at -1, and that -1 is
             // still sent.
-            switch (clikedBtn.Id)
+            switch (clickedBtn.Id)
             {
                 case "IDC_Effect1":
                     artEffectGroup = 0;

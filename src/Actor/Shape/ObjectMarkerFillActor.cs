@@ -280,13 +280,13 @@ namespace Hcl.Actor.Shape
 			HncParameterSetModule.HncParameterSet paramSet = new HncParameterSetModule.HncParameterSet(this.SetId);
 			if (isOutline)
 			{
-				HncParameterSetModule.HncParameterSet temp = new HncParameterSetModule.HncParameterSet(0xA00B);
+				HncParameterSetModule.HncParameterSet outlineSet = new HncParameterSetModule.HncParameterSet(0xA00B);
 				// The value 0 under key 0xA002 marks no fill in both branches. Only where it is
 				// placed differs.
-				temp.SetUInt(0xA002, 6, 0);
-				paramSet.SetItemSet(0xA00B, temp);
-				temp.Dispose();
-				temp = null;
+				outlineSet.SetUInt(0xA002, 6, 0);
+				paramSet.SetItemSet(0xA00B, outlineSet);
+				outlineSet.Dispose();
+				outlineSet = null;
 			}
 			else
 			{

@@ -121,16 +121,16 @@ namespace Hcl.Actor.Shape
 		/// <returns>参数集合</returns>
 		protected override HncParameterSetModule.HncParameterSet OnGetParameterSet(double value)
 		{
-			HclFrame xHclFrame = HclApp.Instance.Current;
-			if (xHclFrame == null)
+			HclFrame hclFrame = HclApp.Instance.Current;
+			if (hclFrame == null)
 				return null;
 
-			HclAppModule.UIHelper xUIHelper = xHclFrame.GetUIHelper();
-			if (xUIHelper == null)
+			HclAppModule.UIHelper uiHelper = hclFrame.GetUIHelper();
+			if (uiHelper == null)
 				return null;
 
 			// 获得形状的宽度
-			HncParameterSetModule.HncParameterSet shapeSet = xUIHelper.GetTransformationSet();
+			HncParameterSetModule.HncParameterSet shapeSet = uiHelper.GetTransformationSet();
 			if (shapeSet == null)
 				return null;
 
@@ -169,16 +169,16 @@ namespace Hcl.Actor.Shape
 		/// <returns>参数集合</returns>
 		protected override HncParameterSetModule.HncParameterSet OnGetParameterSet(double value)
 		{
-			HclFrame xHclFrame = HclApp.Instance.Current;
-			if (xHclFrame == null)
+			HclFrame hclFrame = HclApp.Instance.Current;
+			if (hclFrame == null)
 				return null;
 
-			HclAppModule.UIHelper xUIHelper = xHclFrame.GetUIHelper();
-			if (xUIHelper == null)
+			HclAppModule.UIHelper uiHelper = hclFrame.GetUIHelper();
+			if (uiHelper == null)
 				return null;
 
 			// 获得形状的高度
-			HncParameterSetModule.HncParameterSet shapeSet = xUIHelper.GetTransformationSet();
+			HncParameterSetModule.HncParameterSet shapeSet = uiHelper.GetTransformationSet();
 			if (shapeSet == null)
 				return null;
 
@@ -221,11 +221,11 @@ namespace Hcl.Actor.Shape
 			if (button == null)
 				return false;
 
-			HclFrame xHclFrame = HclApp.Instance.Current;
-			if (xHclFrame == null)
+			HclFrame hclFrame = HclApp.Instance.Current;
+			if (hclFrame == null)
 				return false;
 
-			HclAppModule.UIHelper uiHelper = xHclFrame.GetUIHelper();
+			HclAppModule.UIHelper uiHelper = hclFrame.GetUIHelper();
 			if (uiHelper == null)
 				return false;
 
@@ -238,45 +238,45 @@ namespace Hcl.Actor.Shape
 			float fTotalWidth = shapeSet.GetFloat(0xA00A);
 
 			// 裁剪自身的值
-			float fLeftLen = -36000;
-			float fTopLen = -36000;
+			float fHorzStep = -36000;
+			float fVertStep = -36000;
 			HncParameterSetModule.HncParameterSet Set = new HncParameterSetModule.HncParameterSet(this.SetId);
 
-			float fParam = 0;
+			float fLeft = 0;
 			if (shapeSet.ItemExist(0xA00C))
 			{
-				fParam = shapeSet.GetFloat(0xA00C);
-				fParam = fParam + fLeftLen;
-				Set.SetFloat(0xA00C, 10, fParam);
+				fLeft = shapeSet.GetFloat(0xA00C);
+				fLeft = fLeft + fHorzStep;
+				Set.SetFloat(0xA00C, 10, fLeft);
 			}
 
-			float fParam1 = 0;
+			float fTop = 0;
 			if (shapeSet.ItemExist(0xA00D))
 			{
-				fParam1 = shapeSet.GetFloat(0xA00D);
-				fParam1 = fParam1 + fTopLen;
-				Set.SetFloat(0xA00D, 10, fParam1);
+				fTop = shapeSet.GetFloat(0xA00D);
+				fTop = fTop + fVertStep;
+				Set.SetFloat(0xA00D, 10, fTop);
 			}
 
-			float fParam2 = 0;
+			float fRight = 0;
 			if (shapeSet.ItemExist(0xA00E))
 			{
-				fParam2 = shapeSet.GetFloat(0xA00E);
-				fParam2 = fParam2 + fLeftLen;
-				Set.SetFloat(0xA00E, 10, fParam2);
+				fRight = shapeSet.GetFloat(0xA00E);
+				fRight = fRight + fHorzStep;
+				Set.SetFloat(0xA00E, 10, fRight);
 			}
 
-			float fParam3 = 0;
+			float fBottom = 0;
 			if (shapeSet.ItemExist(0xA00F))
 			{
-				fParam3 = shapeSet.GetFloat(0xA00F);
-				fParam3 = fParam3 + fTopLen;
-				Set.SetFloat(0xA00F, 10, fParam3);
+				fBottom = shapeSet.GetFloat(0xA00F);
+				fBottom = fBottom + fVertStep;
+				Set.SetFloat(0xA00F, 10, fBottom);
 			}
 
 			// The request goes to this actor's ActionId. The set is disposed after execution
 			// whatever the result.
-			bool result = xHclFrame.ExecuteSetAction(this.ActionId, Set);
+			bool result = hclFrame.ExecuteSetAction(this.ActionId, Set);
 			shapeSet = null;
 			Set.Dispose();
 			Set = null;
@@ -299,11 +299,11 @@ namespace Hcl.Actor.Shape
 			if (button == null)
 				return false;
 
-			HclFrame xHclFrame = HclApp.Instance.Current;
-			if (xHclFrame == null)
+			HclFrame hclFrame = HclApp.Instance.Current;
+			if (hclFrame == null)
 				return false;
 
-			HclAppModule.UIHelper uiHelper = xHclFrame.GetUIHelper();
+			HclAppModule.UIHelper uiHelper = hclFrame.GetUIHelper();
 			if (uiHelper == null)
 				return false;
 
@@ -316,44 +316,44 @@ namespace Hcl.Actor.Shape
 			float fTotalWidth = shapeSet.GetFloat(0xA00A);
 
 			// 裁剪自身的值
-			float fLeftLen = 36000;
-			float fTopLen = 36000;
+			float fHorzStep = 36000;
+			float fVertStep = 36000;
 			HncParameterSetModule.HncParameterSet Set = new HncParameterSetModule.HncParameterSet(this.SetId);
 
-			float fParam = 0;
+			float fLeft = 0;
 			if (shapeSet.ItemExist(0xA00C))
 			{
-				fParam = shapeSet.GetFloat(0xA00C);
-				fParam = fParam + fLeftLen;
-				Set.SetFloat(0xA00C, 10, fParam);
+				fLeft = shapeSet.GetFloat(0xA00C);
+				fLeft = fLeft + fHorzStep;
+				Set.SetFloat(0xA00C, 10, fLeft);
 			}
 
-			float fParam1 = 0;
+			float fTop = 0;
 			if (shapeSet.ItemExist(0xA00D))
 			{
-				fParam1 = shapeSet.GetFloat(0xA00D);
-				fParam1 = fParam1 + fTopLen;
-				Set.SetFloat(0xA00D, 10, fParam1);
+				fTop = shapeSet.GetFloat(0xA00D);
+				fTop = fTop + fVertStep;
+				Set.SetFloat(0xA00D, 10, fTop);
 			}
 
-			float fParam2 = 0;
+			float fRight = 0;
 			if (shapeSet.ItemExist(0xA00E))
 			{
-				fParam2 = shapeSet.GetFloat(0xA00E);
-				fParam2 = fParam2 + fLeftLen;
-				Set.SetFloat(0xA00E, 10, fParam2);
+				fRight = shapeSet.GetFloat(0xA00E);
+				fRight = fRight + fHorzStep;
+				Set.SetFloat(0xA00E, 10, fRight);
 			}
 
-			float fParam3 = 0;
+			float fBottom = 0;
 			if (shapeSet.ItemExist(0xA00F))
 			{
-				fParam3 = shapeSet.GetFloat(0xA00F);
-				fParam3 = fParam3 + fTopLen;
-				Set.SetFloat(0xA00F, 10, fParam3);
+				fBottom = shapeSet.GetFloat(0xA00F);
+				fBottom = fBottom + fVertStep;
+				Set.SetFloat(0xA00F, 10, fBottom);
 			}
 
 			//边界检查
-			if ((fParam + fParam2) > fTotalWidth || (fParam1 + fParam3) > fTotalHeight)
+			if ((fLeft + fRight) > fTotalWidth || (fTop + fBottom) > fTotalHeight)
 			{
 				shapeSet = null;
 				Set.Dispose();
@@ -361,7 +361,7 @@ namespace Hcl.Actor.Shape
 				return false;
 			}
 
-			bool result = xHclFrame.ExecuteSetAction(this.ActionId, Set);
+			bool result = hclFrame.ExecuteSetAction(this.ActionId, Set);
 			shapeSet = null;
 			Set.Dispose();
 			Set = null;

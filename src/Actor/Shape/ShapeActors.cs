@@ -89,9 +89,9 @@ namespace Hcl.Actor.Shape
                 // inside the recent list.
                 if (0 <= itemIndex)
                 {
-                    var uifileList = HclApp.RecentManager.GetShapes("HCell");
-                    groupIndex = uifileList[itemIndex].Key;
-                    itemIndex = uifileList[itemIndex].Value;
+                    var recentShapes = HclApp.RecentManager.GetShapes("HCell");
+                    groupIndex = recentShapes[itemIndex].Key;
+                    itemIndex = recentShapes[itemIndex].Value;
                 }
             }
             else

@@ -18,10 +18,10 @@ namespace Hcl.Actor.Shape
 
 		protected override void OnSelectTab(WorkspaceItem workspaceitem)
 		{
-			Hnc.Controls.Views.View layout = workspaceitem.Find("IDC_ShapeProperty", true);
+			Hnc.Controls.Views.View view = workspaceitem.Find("IDC_ShapeProperty", true);
 			Tab tab = null;
-			if (layout is Tab)
-				tab = (layout as Tab);
+			if (view is Tab)
+				tab = (view as Tab);
 			if (tab == null)
 				return;
 			// Index 2 selects the third tab of IDC_ShapeProperty. If the found view is not a Tab,

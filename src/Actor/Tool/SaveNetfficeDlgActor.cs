@@ -56,13 +56,13 @@ namespace Hcl.Actor.Tool
             }
 
             // 파일명은 저장시에 기본적으로 현재 파일 이름을 보여줌.
-            string s = aldadexFrame.GetDocumentTitle();
+            string title = aldadexFrame.GetDocumentTitle();
             string filename;
             // With an empty title, the raw title is used again rather than passed to
             // Path.GetFileName.
-            if (s != null && s != "")
+            if (title != null && title != "")
             {
-                filename = Path.GetFileName(s);
+                filename = Path.GetFileName(title);
             }
             else
             {
