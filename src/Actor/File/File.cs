@@ -214,7 +214,7 @@ namespace Hcl.Actor.File
             HncParameterSetModule.HncParameterSet set = new HncParameterSetModule.HncParameterSet(
                                                                                    ParameterSetCommon.HC_PST_FILE_SAVEAS);
             set.SetString(ParameterSetCommon.HC_ATT_FILE_SAVE_PATHNAME, tempFilePath);
-            // The save-as is run with a file action value of 5 on this set.
+            // The save-as is run with a file action value of 0 on this set; 5 is the item's type.
             set.SetInt(ParameterSetCommon.FILEACTION, 5, 0);
             HncParameterSetModule.HncAction saveAction = HclAppModule.HclActionManager.GetInstance().CreateAction(
                                                                                           this.Marker,

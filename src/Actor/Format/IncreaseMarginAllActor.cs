@@ -43,8 +43,9 @@ namespace Hcl.Actor.Format
             int right = HclUnitConvDef.TWIPS_TO_HCLUNIT(formatSet.GetInt(16514)) + interval;
             int bottom = HclUnitConvDef.TWIPS_TO_HCLUNIT(formatSet.GetInt(16516)) + interval;
 
-            // A margin that would pass 155906 is capped there; for example, 155900 plus a step of
-            // 10 is stored as 155906.
+            // The cap is in logical units: a margin that would pass 155906 is capped there, and each
+            // margin is then converted back to twips (divided by 5, truncated) before SetInt. For
+            // example, 155900 plus a step of 10 is capped at 155906 and stored as 31181 twips.
             left = (left >= MAX_VALUE ? MAX_VALUE : left);
             top = (top >= MAX_VALUE ? MAX_VALUE : top);
             right = (right >= MAX_VALUE ? MAX_VALUE : right);

@@ -8,8 +8,8 @@ using Hcl;
 namespace Hcl.Actor.StatusBar
 {
     /// <summary>
-    /// Status-bar context menu bound to the Min field; the base actor picks the menu by the id
-    /// returned from GetContextId.
+    /// Status-bar context menu entry for the Min field; the base actor toggles the visibility of
+    /// the status-bar item that GetContextId names.
     /// </summary>
     internal class StatusBarFuncMinCtxActor : HclStatusBarContextMenuActor
     {

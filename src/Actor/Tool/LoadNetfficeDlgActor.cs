@@ -60,7 +60,8 @@ namespace Hcl.Actor.Tool
                 pathName = dlg.GetPathName();
                 if (!string.IsNullOrEmpty(pathName))
                 {
-                    // Opens into the current frame using the fixed flag values given here.
+                    // Opens as an import, which HclFileManager opens in a new frame rather than in
+                    // the current one.
                     HclFileManager.Instance.OpenDocument(HclApp.Instance.Current, pathName, (uint)Define.HclDef.OpenType.Import, 0x00020000, null);
                 }
             }
