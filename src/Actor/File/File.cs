@@ -89,7 +89,7 @@ namespace Hcl.Actor.File
                 return false;
 
             // Opens the chosen template as a document instead of saving.
-            return HclFileManager.Instance.OpenDocument(null, path, 0, 1, null);
+            return HclFileManager.Instance.OpenDocument(null, path, (uint)HclDef.OpenType.New, (uint)HclDef.FrameOpenOption.ReadOnly, null);
         }
 
         protected override void Dispose(bool disposing)
@@ -140,10 +140,8 @@ namespace Hcl.Actor.File
             }
             else
             {
-                int nRetValue;
-                nRetValue = HclApp.Framework.WarningMessageUsingKey("IDS_TalkafeInstallMsg", "IDS_NeedInstall", MessageType.YESNO);
-                // 6 is the Yes answer of the message box; any other answer skips the install.
-                if (nRetValue == 6) // IDYES
+                // Any answer other than Yes skips the install.
+                if (HclApp.Framework.WarningMessageUsingKey("IDS_TalkafeInstallMsg", "IDS_NeedInstall", MessageType.YESNO) == (int)ModalReturn.Yes)
                     TalkafeUtil.InstallTalkafe(HclApp.ControlEngine);
             }
 
@@ -216,7 +214,7 @@ namespace Hcl.Actor.File
             HncParameterSetModule.HncParameterSet set = new HncParameterSetModule.HncParameterSet(
                                                                                    ParameterSetCommon.HC_PST_FILE_SAVEAS);
             set.SetString(ParameterSetCommon.HC_ATT_FILE_SAVE_PATHNAME, tempFilePath);
-            // The save-as is run with a file action value of 5 on this set.
+            // The save-as is run with a file action value of 0 on this set; 5 is the item's type.
             set.SetInt(ParameterSetCommon.FILEACTION, 5, 0);
             HncParameterSetModule.HncAction saveAction = HclAppModule.HclActionManager.GetInstance().CreateAction(
                                                                                           this.Marker,

@@ -38,26 +38,27 @@ namespace Hcl.Actor.Format
             int interval = (int)Hnc.Controls.Native.UnitTypeConverter.ToLogical(1, unit, 7200, 1);
 
             // Each margin is converted from twips to the editor unit before the step is added.
-            int left = (int)HclUnitConvDef.TWIPS_TO_HCLUNIT(formatSet.GetInt(16513)) + interval;
-            int top = (int)HclUnitConvDef.TWIPS_TO_HCLUNIT(formatSet.GetInt(16515)) + interval;
-            int right = (int)HclUnitConvDef.TWIPS_TO_HCLUNIT(formatSet.GetInt(16514)) + interval;
-            int bottom = (int)HclUnitConvDef.TWIPS_TO_HCLUNIT(formatSet.GetInt(16516)) + interval;
+            int left = HclUnitConvDef.TWIPS_TO_HCLUNIT(formatSet.GetInt(16513)) + interval;
+            int top = HclUnitConvDef.TWIPS_TO_HCLUNIT(formatSet.GetInt(16515)) + interval;
+            int right = HclUnitConvDef.TWIPS_TO_HCLUNIT(formatSet.GetInt(16514)) + interval;
+            int bottom = HclUnitConvDef.TWIPS_TO_HCLUNIT(formatSet.GetInt(16516)) + interval;
 
-            // A margin that would pass 155906 is capped there; for example, 155900 plus a step of
-            // 10 is stored as 155906.
+            // The cap is in logical units: a margin that would pass 155906 is capped there, and each
+            // margin is then converted back to twips (divided by 5, truncated) before SetInt. For
+            // example, 155900 plus a step of 10 is capped at 155906 and stored as 31181 twips.
             left = (left >= MAX_VALUE ? MAX_VALUE : left);
             top = (top >= MAX_VALUE ? MAX_VALUE : top);
             right = (right >= MAX_VALUE ? MAX_VALUE : right);
             bottom = (bottom >= MAX_VALUE ? MAX_VALUE : bottom);
 
             formatSet.SetInt(16513, 4,
-                            (int)HclUnitConvDef.HCLUNIT_TO_TWIPS(left));
+                            HclUnitConvDef.HCLUNIT_TO_TWIPS(left));
             formatSet.SetInt(16515, 4,
-                            (int)HclUnitConvDef.HCLUNIT_TO_TWIPS(top));
+                            HclUnitConvDef.HCLUNIT_TO_TWIPS(top));
             formatSet.SetInt(16514, 4,
-                            (int)HclUnitConvDef.HCLUNIT_TO_TWIPS(right));
+                            HclUnitConvDef.HCLUNIT_TO_TWIPS(right));
             formatSet.SetInt(16516, 4,
-                            (int)HclUnitConvDef.HCLUNIT_TO_TWIPS(bottom));
+                            HclUnitConvDef.HCLUNIT_TO_TWIPS(bottom));
 
             return hclFrame.ExecuteSetAction(this.ActionId, formatSet);
         }

@@ -19,7 +19,7 @@ namespace Hcl.Actor.Insert
     {
         protected override bool OnRun(RunEventArgs args)
         {
-            List<string> recentList = (HclDlgApp.RecentManager as RecentManager).GetRecentSymbols(HclDlgApp.PathManager.AppName);
+            List<string> recentList = HclDlgApp.RecentManager.GetRecentSymbols(HclDlgApp.PathManager.AppName);
 
             HncParameterSet nextset = new HncParameterSet(1096);
             if (recentList == null || recentList.Count < 1)
@@ -80,17 +80,17 @@ namespace Hcl.Actor.Insert
                 return false;
             }
 
-            string str = sender.Items.GetString(sender.SelectedIndex);
+            string symbol = sender.Items.GetString(sender.SelectedIndex);
 
-            if (string.IsNullOrEmpty(str))
+            if (string.IsNullOrEmpty(symbol))
             {
                 return false;
             }
             
-            (HclDlgApp.ControlEngine as Hnc.Office.Controls.OfficeControlEngine).RecentManager.AddRecentSymbol(HclDlgApp.PathManager.AppName, new List<string>() {str});
+            (HclDlgApp.ControlEngine as Hnc.Office.Controls.OfficeControlEngine).RecentManager.AddRecentSymbol(HclDlgApp.PathManager.AppName, new List<string>() {symbol});
 
             HncParameterSet nextset = new HncParameterSet(1096);
-            nextset.SetString(16385, str);
+            nextset.SetString(16385, symbol);
 
             bool ret = HclAppModule.HclActionManager.GetInstance().ExecuteAction(this.Marker, 53793, nextset);
 

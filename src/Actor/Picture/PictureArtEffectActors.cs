@@ -14,8 +14,8 @@ namespace Hcl.Actor.Picture
     {
         protected override bool OnRun(RunEventArgs args)
         {
-            Button clikedBtn = args.Sender as Button;
-            if (clikedBtn == null)
+            Button clickedBtn = args.Sender as Button;
+            if (clickedBtn == null)
                 return false;
 
             HclFrame frame = HclApp.Instance.Current;
@@ -30,7 +30,7 @@ namespace Hcl.Actor.Picture
             int artEffectGroup = -1;
             // Buttons other than IDC_Effect1 to IDC_Effect5 leave the group at -1, and that -1 is
             // still sent.
-            switch (clikedBtn.Id)
+            switch (clickedBtn.Id)
             {
                 case "IDC_Effect1":
                     artEffectGroup = 0;
@@ -79,13 +79,13 @@ namespace Hcl.Actor.Picture
     }
 
     /// <summary>
-    /// Opens the property pane on tab 4 at the effect zone with no detail tab.
+    /// Opens the property pane on the picture tab at the effect zone with no detail tab.
     /// </summary>
     class ArtEffectDlgActor : Hcl.Actor.Shape.ObjectPropertyActors.ObjectPropertyWorkspaceBaseActor
     {
         public ArtEffectDlgActor()
         {
-            TabIndex = 4;
+            TabIndex = (int)Hwp.HWPDLG_TAB__OBJECT_PROPERTY.__OBJECT_PROPERTY__PICTURE;
             ZoneId = "IDC_Effect";
             DetailTabId = "";
             DetailTabIndex = -1;

@@ -13,7 +13,7 @@ namespace Hcl.Actor.Tool
     {
         protected override int OnModify(HncParameterSet set)
         {
-            return 1;
+            return (int)ModalReturn.OK;
         }
         protected override bool OnExecute(HncParameterSet set)
         {
@@ -60,8 +60,9 @@ namespace Hcl.Actor.Tool
                 pathName = dlg.GetPathName();
                 if (!string.IsNullOrEmpty(pathName))
                 {
-                    // Opens into the current frame using the fixed flag values given here.
-                    HclFileManager.Instance.OpenDocument(HclApp.Instance.Current, pathName, 1, 0x00020000, null);
+                    // Opens as an import, which HclFileManager opens in a new frame rather than in
+                    // the current one.
+                    HclFileManager.Instance.OpenDocument(HclApp.Instance.Current, pathName, (uint)Define.HclDef.OpenType.Import, 0x00020000, null);
                 }
             }
 
