@@ -15,7 +15,7 @@ namespace Hcl.Updater.Format
 		protected override void OnUpdate(Widget widget, int flag)
 		{
 			UInt32 val = 0;
-			HclAppModule.HclEngineProxy.GetInstance().GetAppProperty().GetProperty(103, out val);
+			HclAppModule.HclEngineProxy.GetInstance().GetAppProperty().GetProperty((int)Hcl.HclAppProperty.Key.CellBorderColor, out val);
 			ColorPicker colorListCombo = widget as ColorPicker;
 			if (colorListCombo == null)
 				return;

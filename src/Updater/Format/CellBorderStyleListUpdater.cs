@@ -18,7 +18,7 @@ namespace Hcl.Updater.Format
 				return;
 
 			Int32 index = 0;
-			HclAppModule.HclEngineProxy.GetInstance().GetAppProperty().GetProperty(127, out index);
+			HclAppModule.HclEngineProxy.GetInstance().GetAppProperty().GetProperty((int)Hcl.HclAppProperty.Key.CellBorderStyle, out index);
 
 			ISelectEditable comboBox = widget as ISelectEditable;
 

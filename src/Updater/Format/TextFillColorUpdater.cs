@@ -10,7 +10,7 @@ namespace Hcl.Updater.Format
 	class TextFillColorUpdater : HclColorButtonUpdater
 	{
 		public TextFillColorUpdater()
-			: base(100u)
+			: base((uint)Hcl.HclAppProperty.Key.TextFillColor)
 		{
 		}
 
