@@ -25,7 +25,7 @@ namespace Hcl.Updater.Format
 
 			// The helper returns hundredths, so 160 becomes 1.6 before conversion to the combo's
 			// unit.
-			Double val = (Double)helper.GetCurrentLineSpacing();
+			Double val = helper.GetCurrentLineSpacing();
 			val /= 100;
 			val = UnitTypeConverter.ToLogical(val, Hnc.Controls.Native.UnitType.CHAR, combo.BaseUnit, combo.Ratio);
 			combo.Cur = val;

@@ -42,7 +42,7 @@ namespace Hcl.Updater.Shape
                 if (thirdSet.ItemExist((int)ParameterSetConts.ePSET_ChartGroupType))
                 {
 
-                    int groupType = (int)thirdSet.GetUInt((int)ParameterSetConts.ePSET_ChartGroupType);
+                    int groupType = thirdSet.GetUInt((int)ParameterSetConts.ePSET_ChartGroupType);
                     if (groupType == (Int32)HncOfficeModule.chartGroupType.HCG_Surface)
                     {
                         // Only disables; nothing here re-enables the widget for other group types.

@@ -113,7 +113,7 @@ namespace Hcl.Updater.Shape
             {
                // The stored alpha is a fraction, and the controls show a percentage. For example,
                // 0.35 becomes 35.
-               float tempFloat = (float)(hatchSet.GetFloat(FillHatchArchiveID.ForegroundAlpha) * 100);
+               float tempFloat = hatchSet.GetFloat(FillHatchArchiveID.ForegroundAlpha) * 100;
                foreAlphaSliderEditable.Value = tempFloat;
                foreAlphaSpinEditable.Value = tempFloat;
             }
@@ -155,7 +155,7 @@ namespace Hcl.Updater.Shape
             {
                // The background uses the plain Alpha item, not a BackgroundAlpha item, with the
                // same fraction-to-percent scaling. For example, 0.5 becomes 50.
-               float tempFloat = (float)(hatchSet.GetFloat(FillHatchArchiveID.Alpha) * 100);
+               float tempFloat = hatchSet.GetFloat(FillHatchArchiveID.Alpha) * 100;
                backAlphaSliderEditable.Value = tempFloat;
                backAlphaSpinEditable.Value = tempFloat;
             }
@@ -237,7 +237,7 @@ namespace Hcl.Updater.Shape
                      {
                         // The alpha sits two levels down, under ForeImage and then Alpha. It is
                         // stored as a fraction and shown as a percent, so 0.2 becomes 20.
-                        alpha = (float)(alphaSet.GetFloat(FillImageArchiveID.Alpha) * 100);
+                        alpha = alphaSet.GetFloat(FillImageArchiveID.Alpha) * 100;
                      }
                      alphaSet.Dispose();
                      alphaSet = null;
@@ -443,7 +443,7 @@ namespace Hcl.Updater.Shape
                   {
                      // Each edge of the region is stored as a fraction and shown as a percent. For
                      // example, 0.1 becomes 10.
-                     float left = (float)(rectSet.GetFloat(Rect.L) * 100);
+                     float left = rectSet.GetFloat(Rect.L) * 100;
                      Spin spin = widget.Find("IDC_StretchLeft") as Spin;
                      if (spin != null)
                      {
@@ -452,7 +452,7 @@ namespace Hcl.Updater.Shape
                   }
                   if (rectSet.ItemExist(Rect.R))
                   {
-                     float right = (float)(rectSet.GetFloat(Rect.R) * 100);
+                     float right = rectSet.GetFloat(Rect.R) * 100;
                      Spin spin = widget.Find("IDC_StretchRight") as Spin;
                      if (spin != null)
                      {
@@ -461,7 +461,7 @@ namespace Hcl.Updater.Shape
                   }
                   if (rectSet.ItemExist(Rect.T))
                   {
-                     float top = (float)(rectSet.GetFloat(Rect.T) * 100);
+                     float top = rectSet.GetFloat(Rect.T) * 100;
                      Spin spin = widget.Find("IDC_StretchTop") as Spin;
                      if (spin != null)
                      {
@@ -470,7 +470,7 @@ namespace Hcl.Updater.Shape
                   }
                   if (rectSet.ItemExist(Rect.B))
                   {
-                     float bottom = (float)(rectSet.GetFloat(Rect.B) * 100);
+                     float bottom = rectSet.GetFloat(Rect.B) * 100;
                      Spin spin = widget.Find("IDC_StretchBottom") as Spin;
                      if (spin != null)
                      {
@@ -775,7 +775,7 @@ namespace Hcl.Updater.Shape
                List list = endSizeArrow.Find("IDC_LineEndSizeList") as List;
                if (set.ItemExist(PenArchiveID.EndArrowLength))
                {
-                  list.SelectedIndex = (int)set.GetUInt(PenArchiveID.EndArrowLength);
+                  list.SelectedIndex = set.GetUInt(PenArchiveID.EndArrowLength);
                   endSizeArrow.Image = list.GetItemAt(list.SelectedIndex).Image;
                   endSizeArrow.ToolTip = list.GetItemAt(list.SelectedIndex).Caption;
                }

@@ -118,7 +118,7 @@ namespace Hcl.Updater.Shape
                         // slider and the spin. The value is read twice, once for each control, and
                         // both reads use the same scaling.
                         pTransparencySlider.Value = (artSet.GetFloat(40962) * 100);
-                        pTransparencySpin.Value = (double)(artSet.GetFloat(40962) * 100);
+                        pTransparencySpin.Value = (artSet.GetFloat(40962) * 100);
                     }
                 }
                 // Each case finds all of its controls before showing any of them. If any control

@@ -418,7 +418,7 @@ namespace Hcl.Updater.Shape
             if (widget is ICheckable)
             {
                 ICheckable checkable = widget as ICheckable;
-                checkable.IsChecked = new bool?(this.OnIsChecked());
+                checkable.IsChecked = this.OnIsChecked();
             }
             else if (widget is ISelectEditable)
             {
