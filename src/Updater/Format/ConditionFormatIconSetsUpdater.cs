@@ -14,9 +14,9 @@ namespace Hcl.Updater.Format
 			if (!(widget is ISelectEditable))
 				return;
 
-			ISelectEditable iLeft = (widget as ISelectEditable);
+			ISelectEditable selectEditable = (widget as ISelectEditable);
 
-			iLeft.SelectedIndex = -1;
+			selectEditable.SelectedIndex = -1;
 		}
 	}
 }

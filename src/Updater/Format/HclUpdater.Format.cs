@@ -112,15 +112,15 @@ namespace Hcl.Updater.Format
             // objects format set; the set is then disposed, as only its presence matters.
             if (doc.IsObjectSelected(-1, false) == true)
             {
-                HncParameterSet range = helper.GetObjectsFormatSet();
-                if (range == null) flag_Editable = false;
+                HncParameterSet objectsFormatSet = helper.GetObjectsFormatSet();
+                if (objectsFormatSet == null) flag_Editable = false;
                 else
                 {
                     flag_Editable = true;
-                    if (range != null)
+                    if (objectsFormatSet != null)
                     {
-                        range.Dispose();
-                        range = null;
+                        objectsFormatSet.Dispose();
+                        objectsFormatSet = null;
                     }
                 }
             }
@@ -268,7 +268,7 @@ namespace Hcl.Updater.Format
             UIHelper helper = Current.GetUIHelper();
             if (helper == null) return -1;
 
-            int nHor = -1;
+            int nAlign = -1;
             HncParameterSet pset = helper.GetObjectsFormatSet();
             if (pset == null) 
                 return -1;
@@ -286,8 +286,8 @@ namespace Hcl.Updater.Format
             // entries loaded in OnInit.
             if (nFormType == 1)
             {
-                nHor = helper.GetHorizontalAlign();
-                switch (nHor)
+                nAlign = helper.GetHorizontalAlign();
+                switch (nAlign)
                 {
                     case (int)ParaAlignType.PARA_ALIGN_LEFT: sel = 0; break;
                     case (int)ParaAlignType.PARA_ALIGN_CENTER: sel = 1; break;
@@ -301,8 +301,8 @@ namespace Hcl.Updater.Format
             }
             else if (nFormType == 8 || nFormType == 16)
             {
-                nHor = helper.GetVerticalAlign();
-                switch (nHor)
+                nAlign = helper.GetVerticalAlign();
+                switch (nAlign)
                 {
                     case (int)ParaTableAlignType.VERT_PARA_ALIGN_TOP: sel = 0; break;
                     case (int)ParaTableAlignType.VERT_PARA_ALIGN_MIDDLE: sel = 1; break;
@@ -374,12 +374,12 @@ namespace Hcl.Updater.Format
             pset.Dispose();
             pset = null;
 
-            int nVer = -1;
+            int nAlign = -1;
             int sel = 0;
             if (nFormType == 1)
             {
-                nVer = helper.GetVerticalAlign();
-                switch (nVer)
+                nAlign = helper.GetVerticalAlign();
+                switch (nAlign)
                 {
                     case (int)ParaTableAlignType.VERT_PARA_ALIGN_TOP: sel = 0; break;
                     case (int)ParaTableAlignType.VERT_PARA_ALIGN_MIDDLE: sel = 1; break;
@@ -392,8 +392,8 @@ namespace Hcl.Updater.Format
             {
                 // PARA_ALIGN_LEFT has no case here and falls to the default, which is also index
                 // 0.
-                nVer = helper.GetHorizontalAlign();
-                switch (nVer)
+                nAlign = helper.GetHorizontalAlign();
+                switch (nAlign)
                 {
                     case (int)ParaAlignType.PARA_ALIGN_CENTER: sel = 1; break;
                     case (int)ParaAlignType.PARA_ALIGN_RIGHT: sel = 2; break;

@@ -373,10 +373,7 @@ namespace Hcl.Updater.Shape
     /// </summary>
     class GradientBrushUpdater : BrushUpdater
     {
-        /// <summary>
-        /// Despite its name, this only disables the widget.
-        /// </summary>
-        private void SetDonCare(Widget widget)
+        private void DisableWidget(Widget widget)
         {
             if (widget == null)
                 return;
@@ -409,14 +406,14 @@ namespace Hcl.Updater.Shape
             HncParameterSet itemSet = gradientSet.GetItemSet(40964);
             if (itemSet == null)
             {
-                SetDonCare(widget);
+                DisableWidget(widget);
                 gradientSet = null;
                 return;
             }
 
             if (!itemSet.ItemExist(40968))
             {
-                SetDonCare(widget);
+                DisableWidget(widget);
                 itemSet.Dispose();
                 itemSet = null;
                 gradientSet = null;
@@ -752,8 +749,8 @@ namespace Hcl.Updater.Shape
                         advanceCheck.IsEnabled = false;
                     else
                     {
-                        int rotateAngle = itemSet.GetInt(40967);
-                        advanceCheck.IsChecked = rotateAngle == 1 ? true : false;
+                        int rotateWithShape = itemSet.GetInt(40967);
+                        advanceCheck.IsChecked = rotateWithShape == 1 ? true : false;
                         advanceCheck.IsEnabled = true;
                     }
                 }

@@ -113,9 +113,9 @@ namespace Hcl.Updater.Shape
             {
                // The stored alpha is a fraction, and the controls show a percentage. For example,
                // 0.35 becomes 35.
-               float tempFloat = hatchSet.GetFloat(FillHatchArchiveID.ForegroundAlpha) * 100;
-               foreAlphaSliderEditable.Value = tempFloat;
-               foreAlphaSpinEditable.Value = tempFloat;
+               float foreAlphaPercent = hatchSet.GetFloat(FillHatchArchiveID.ForegroundAlpha) * 100;
+               foreAlphaSliderEditable.Value = foreAlphaPercent;
+               foreAlphaSpinEditable.Value = foreAlphaPercent;
             }
             else
             {
@@ -155,9 +155,9 @@ namespace Hcl.Updater.Shape
             {
                // The background uses the plain Alpha item, not a BackgroundAlpha item, with the
                // same fraction-to-percent scaling. For example, 0.5 becomes 50.
-               float tempFloat = hatchSet.GetFloat(FillHatchArchiveID.Alpha) * 100;
-               backAlphaSliderEditable.Value = tempFloat;
-               backAlphaSpinEditable.Value = tempFloat;
+               float backAlphaPercent = hatchSet.GetFloat(FillHatchArchiveID.Alpha) * 100;
+               backAlphaSliderEditable.Value = backAlphaPercent;
+               backAlphaSpinEditable.Value = backAlphaPercent;
             }
             else
             {

@@ -235,7 +235,7 @@ namespace Hcl.Updater.Shape
         protected override void OnUpdate(Widget widget, int flag)
         {
             base.OnUpdate(widget, flag);
-            Image imgMenuDownloadFile;
+            Image selectionImage;
             Button button = widget as Button;
             if (button != null)
             {
@@ -246,11 +246,11 @@ namespace Hcl.Updater.Shape
                     if (GetSelectionMode() == (int)SelectStyle.NoSelectContains ||
                         GetSelectionMode() == (int)SelectStyle.Contains)
                     {
-                        imgMenuDownloadFile = HclApp.ImageManager.GetImage("lg_containsselection.png");
+                        selectionImage = HclApp.ImageManager.GetImage("lg_containsselection.png");
                     }
                     else
                     {
-                        imgMenuDownloadFile = HclApp.ImageManager.GetImage("lg_intersectselection.png");
+                        selectionImage = HclApp.ImageManager.GetImage("lg_intersectselection.png");
                     }
                 }
                 else
@@ -258,30 +258,30 @@ namespace Hcl.Updater.Shape
                     if (GetSelectionMode() == (int)SelectStyle.NoSelectContains ||
                         GetSelectionMode() == (int)SelectStyle.Contains)
                     {
-                        imgMenuDownloadFile = HclApp.ImageManager.GetImage("sm_containsselection.png");
+                        selectionImage = HclApp.ImageManager.GetImage("sm_containsselection.png");
                     }
                     else
                     {
-                        imgMenuDownloadFile = HclApp.ImageManager.GetImage("sm_intersectselection.png");
+                        selectionImage = HclApp.ImageManager.GetImage("sm_intersectselection.png");
                     }
                 }
-                button.Image = imgMenuDownloadFile;
+                button.Image = selectionImage;
                 return;
             }
             // Non-button widgets, such as menu items, always take the small image.
             if (GetSelectionMode() == (int)SelectStyle.NoSelectContains ||
                 GetSelectionMode() == (int)SelectStyle.Contains)
             {
-                imgMenuDownloadFile = HclApp.ImageManager.GetImage("sm_containsselection.png");
+                selectionImage = HclApp.ImageManager.GetImage("sm_containsselection.png");
             }
             else
             {
-                imgMenuDownloadFile = HclApp.ImageManager.GetImage("sm_intersectselection.png");
+                selectionImage = HclApp.ImageManager.GetImage("sm_intersectselection.png");
             }
             MenuItemBase menu = widget as MenuItemBase;
             if (menu != null)
             {
-                menu.Image = imgMenuDownloadFile;
+                menu.Image = selectionImage;
             }
         }
         /// <summary>

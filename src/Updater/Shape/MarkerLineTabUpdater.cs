@@ -26,8 +26,8 @@ namespace Hcl.Updater.Shape
 				// childSet is not checked for null here, unlike the sibling marker updaters.
 				if ( childSet.ItemExist( ParamID.ShapeBrushInfoSetItemSet_PenInfoSet ) )
 				{
-					HncParameterSetModule.HncParameterSet childBrushSet = childSet.GetItemSet( ParamID.ShapeBrushInfoSetItemSet_PenInfoSet );
-					return childBrushSet;
+					HncParameterSetModule.HncParameterSet penInfoSet = childSet.GetItemSet( ParamID.ShapeBrushInfoSetItemSet_PenInfoSet );
+					return penInfoSet;
 				}
 			}
 			// Also reached when the shape-brush set lacks a pen-info set.

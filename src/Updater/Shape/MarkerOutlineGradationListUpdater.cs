@@ -25,14 +25,14 @@ namespace Hcl.Updater.Shape
 
 			// Gradient type 54 is a raw cast; Key is the item index and Value marks two-colour as
 			// group 0.
-			KeyValuePair<int, bool> value = helper.GetGradientBrushIndex( (HclAppModule.ParameterType)54 );
-			int bTwoColor = value.Value ? 0 : 1;
-			int itemId = value.Key;
-			int bTwoColor2 = OnGetGroupIndex( id );
+			KeyValuePair<int, bool> gradientBrushIndex = helper.GetGradientBrushIndex( (HclAppModule.ParameterType)54 );
+			int groupIndex = gradientBrushIndex.Value ? 0 : 1;
+			int index = gradientBrushIndex.Key;
+			int listGroupIndex = OnGetGroupIndex( id );
 			// A list of the other group gets -1, so only one group shows a selection.
-			if ( bTwoColor == bTwoColor2 )
+			if ( groupIndex == listGroupIndex )
 			{
-				return itemId;
+				return index;
 			}
 			return -1;
 		}

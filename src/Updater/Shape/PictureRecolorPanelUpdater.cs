@@ -99,8 +99,8 @@ namespace Hcl.Updater.Shape
             // this button skip it.
             if (null != pnl.Find("IDC_RecolorDuotone", true))
             {
-                Button btnRedcolorDuoTone = pnl.Find("IDC_RecolorDuotone", true) as Button;
-                btnRedcolorDuoTone.IsChecked = (effectType == HclConstDefine.HCL_IRT_Monochrome && !isSepia);
+                Button btnRecolorDuotone = pnl.Find("IDC_RecolorDuotone", true) as Button;
+                btnRecolorDuotone.IsChecked = (effectType == HclConstDefine.HCL_IRT_Monochrome && !isSepia);
             }
 
             paraSet = null;

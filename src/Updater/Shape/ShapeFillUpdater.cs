@@ -382,10 +382,10 @@ namespace Hcl.Updater.Shape
             var gradientIndex = helper.GetGradientBrushIndex(HclAppModule.ParameterType.GradientFill);
             // The Value flag picks the group and Key is the item, so (5, false) selects item 5 in
             // the dark list and -1 in the bright one.
-            var preIndex = gradientIndex.Value == true ? 0 : 1;
+            var brushGroupIndex = gradientIndex.Value == true ? 0 : 1;
             int selectIndex = gradientIndex.Key;
             int groupIndex = this.OnGetGroupIndex(id);
-            if (preIndex == groupIndex)
+            if (brushGroupIndex == groupIndex)
             {
                 return selectIndex;
             }

@@ -293,25 +293,25 @@ namespace Hcl.Updater.Shape
                     // lists.
                     System.Collections.Generic.KeyValuePair<int, int> pair = hclUIHelper.GetShape3DMaterialIndex();
                     int key = pair.Key;
-                    int num2 = pair.Value;
-                    int num3 = -1;
-                    // An unknown id leaves num3 at -1; that matches nothing unless the helper
-                    // itself returns Key -1.
+                    int itemIndex = pair.Value;
+                    int listCategory = -1;
+                    // An unknown id leaves listCategory at -1; that matches nothing unless the
+                    // helper itself returns Key -1.
                     if (id.Equals("IDC_Standard"))
                     {
-                        num3 = 0;
+                        listCategory = 0;
                     }
                     else if (id.Equals("IDC_SpecialEffect"))
                     {
-                        num3 = 1;
+                        listCategory = 1;
                     }
                     else if (id.Equals("IDC_Translucent"))
                     {
-                        num3 = 2;
+                        listCategory = 2;
                     }
-                    if (key == num3)
+                    if (key == listCategory)
                     {
-                        return num2;
+                        return itemIndex;
                     }
                 }
             }
@@ -337,27 +337,27 @@ namespace Hcl.Updater.Shape
                     // categories numbered 0 to 3.
                     System.Collections.Generic.KeyValuePair<int, int> pair = hclUIHelper.GetShape3DLightIndex();
                     int key = pair.Key;
-                    int num2 = pair.Value;
-                    int num3 = -1;
+                    int itemIndex = pair.Value;
+                    int listCategory = -1;
                     if (id.Equals("IDC_Neutral"))
                     {
-                        num3 = 0;
+                        listCategory = 0;
                     }
                     else if (id.Equals("IDC_Warm"))
                     {
-                        num3 = 1;
+                        listCategory = 1;
                     }
                     else if (id.Equals("IDC_Cool"))
                     {
-                        num3 = 2;
+                        listCategory = 2;
                     }
                     else if (id.Equals("IDC_SpecialEffect"))
                     {
-                        num3 = 3;
+                        listCategory = 3;
                     }
-                    if (key == num3)
+                    if (key == listCategory)
                     {
-                        return num2;
+                        return itemIndex;
                     }
                 }
             }
@@ -383,23 +383,23 @@ namespace Hcl.Updater.Shape
                     // perspective 1 and oblique 2.
                     System.Collections.Generic.KeyValuePair<int, int> pair = hclUIHelper.GetShape3DRoationIndex();
                     int key = pair.Key;
-                    int num2 = pair.Value;
-                    int num3 = -1;
+                    int itemIndex = pair.Value;
+                    int listCategory = -1;
                     if (id.Equals("IDC_Parallel"))
                     {
-                        num3 = 0;
+                        listCategory = 0;
                     }
                     else if (id.Equals("IDC_Perspective"))
                     {
-                        num3 = 1;
+                        listCategory = 1;
                     }
                     else if (id.Equals("IDC_Oblique"))
                     {
-                        num3 = 2;
+                        listCategory = 2;
                     }
-                    if (key == num3)
+                    if (key == listCategory)
                     {
-                        return num2;
+                        return itemIndex;
                     }
                 }
             }
@@ -466,8 +466,8 @@ namespace Hcl.Updater.Shape
                         // The text tab and the shape tab read different shadow sources; isTextTab
                         // is never set in this class, so it stays false unless a subclass sets it.
                         System.Collections.Generic.KeyValuePair<int, int> pair = this.isTextTab ? hclUIHelper.GetTextShadowIndex() : hclUIHelper.GetShapeShadowIndex();
-                        int num = pair.Value;
-                        int num2 = pair.Key;
+                        int presetGroup = pair.Value;
+                        int presetIndex = pair.Key;
                         // All five buttons are cleared first, so when the key is out of range or
                         // Value is nonzero, nothing stays checked from a previous selection.
                         string[] strArray = new string[] { "IDC_Effect1", "IDC_Effect2", "IDC_Effect3", "IDC_Effect4", "IDC_Effect5" };
@@ -479,10 +479,10 @@ namespace Hcl.Updater.Shape
                         // Pair.Value must be 0 before any preset is marked; any other value leaves
                         // all five cleared. Pair.Key picks the button, and keys 0 to 4 map
                         // one-to-one.
-                        if (num == 0)
+                        if (presetGroup == 0)
                         {
                             int index = -1;
-                            switch (num2)
+                            switch (presetIndex)
                             {
                                 case 0:
                                     index = 0;
@@ -560,7 +560,7 @@ namespace Hcl.Updater.Shape
                         // The text effect index and the shape effect index share the same
                         // five-button layout; indices 0 to 4 check Effect1 to Effect5, and any
                         // other value, including -1, clears them all.
-                        int num = this.isTextTab ? hclUIHelper.GetTextEffectUIIndex(base.ActionId) : hclUIHelper.GetShapeEffectUIIndex(base.ActionId);
+                        int effectIndex = this.isTextTab ? hclUIHelper.GetTextEffectUIIndex(base.ActionId) : hclUIHelper.GetShapeEffectUIIndex(base.ActionId);
                         string[] strArray = new string[] { "IDC_Effect1", "IDC_Effect2", "IDC_Effect3", "IDC_Effect4", "IDC_Effect5" };
                         foreach (string str in strArray)
                         {
@@ -568,7 +568,7 @@ namespace Hcl.Updater.Shape
                             (view as ICheckable).IsChecked = false;
                         }
                         int index = -1;
-                        switch (num)
+                        switch (effectIndex)
                         {
                             case 0:
                                 index = 0;
@@ -615,7 +615,7 @@ namespace Hcl.Updater.Shape
                     UIHelper hclUIHelper = current.GetUIHelper();
                     if (hclUIHelper != null)
                     {
-                        int num = this.isTextTab ? hclUIHelper.GetTextEffectUIIndex(base.ActionId) : hclUIHelper.GetShapeEffectUIIndex(base.ActionId);
+                        int effectIndex = this.isTextTab ? hclUIHelper.GetTextEffectUIIndex(base.ActionId) : hclUIHelper.GetShapeEffectUIIndex(base.ActionId);
                         string[] strArray = new string[] { "IDC_Effect1", "IDC_Effect2", "IDC_Effect3", "IDC_Effect4", "IDC_Effect5" };
                         foreach (string str in strArray)
                         {
@@ -623,7 +623,7 @@ namespace Hcl.Updater.Shape
                             (view as ICheckable).IsChecked = false;
                         }
                         int index = -1;
-                        switch (num)
+                        switch (effectIndex)
                         {
                             case 0:
                                 index = 0;
@@ -721,13 +721,13 @@ namespace Hcl.Updater.Shape
                     UIHelper hclUIHelper = current.GetUIHelper();
                     if (hclUIHelper != null)
                     {
-                        Linear linear = widget.Find("IDC_Shape3DPanel", true) as Linear;
+                        Linear shape3DPanel = widget.Find("IDC_Shape3DPanel", true) as Linear;
                         // Both panels must be found before either one's visibility changes; if
                         // either is missing, both keep their current state.
-                        if (linear != null)
+                        if (shape3DPanel != null)
                         {
-                            Linear linear2 = widget.Find("IDC_Chart3DPanel", true) as Linear;
-                            if (linear2 != null)
+                            Linear chart3DPanel = widget.Find("IDC_Chart3DPanel", true) as Linear;
+                            if (chart3DPanel != null)
                             {
                                 // Whenever a chart form is selected (any value other than -1), the
                                 // shape 3D panel is hidden and the chart 3D panel shows only for
@@ -735,27 +735,27 @@ namespace Hcl.Updater.Shape
                                 // shape panel needs both 3D checks.
                                 if (hclUIHelper.GetSelectedChartForm() != -1)
                                 {
-                                    linear.Visibility = Visibility.Collapsed;
+                                    shape3DPanel.Visibility = Visibility.Collapsed;
                                     if (!hclUIHelper.Is3DChart())
                                     {
-                                        linear2.Visibility = Visibility.Collapsed;
+                                        chart3DPanel.Visibility = Visibility.Collapsed;
                                     }
                                     else
                                     {
-                                        linear2.Visibility = Visibility.Visible;
+                                        chart3DPanel.Visibility = Visibility.Visible;
                                     }
                                 }
                                 else
                                 {
                                     if (hclUIHelper.IsEnable3DEngine() && hclUIHelper.IsEnableSp3D())
                                     {
-                                        linear.Visibility = Visibility.Visible;
+                                        shape3DPanel.Visibility = Visibility.Visible;
                                     }
                                     else
                                     {
-                                        linear.Visibility = Visibility.Collapsed;
+                                        shape3DPanel.Visibility = Visibility.Collapsed;
                                     }
-                                    linear2.Visibility = Visibility.Collapsed;
+                                    chart3DPanel.Visibility = Visibility.Collapsed;
                                 }
                             }
                         }
@@ -849,12 +849,12 @@ namespace Hcl.Updater.Shape
                             View view = ((Panel) widget).Find(str, true);
                             (view as ICheckable).IsChecked = false;
                         }
-                        int num = hclUIHelper.GetShapeEffectUIIndex(base.ActionId);
+                        int effectIndex = hclUIHelper.GetShapeEffectUIIndex(base.ActionId);
                         int index = -1;
                         // Bevel effect indices map to buttons out of order: 0 goes to Effect1, 5
                         // to Effect2, 1 to Effect3, 2 to Effect4 and 4 to Effect5. Index 3, like
                         // any unlisted value, checks nothing.
-                        switch (num)
+                        switch (effectIndex)
                         {
                             case 0:
                                 index = 0;
@@ -961,10 +961,10 @@ namespace Hcl.Updater.Shape
             if ((widget is Button) && ((widget as Button).Caption != null))
             {
                 Button button = widget as Button;
-                string str = HclApp.StringManager.GetString("IDS_FillOverlaySample", false);
+                string samplePrefix = HclApp.StringManager.GetString("IDS_FillOverlaySample", false);
                 // Captions are set only while they lack the sample prefix, so repeated updates
                 // keep the same text instead of appending the number again.
-                if (!button.Caption.Contains(str))
+                if (!button.Caption.Contains(samplePrefix))
                 {
                     // The number appended is the sample's one-based position, as in
                     // OnGetDrawItemCaption, so IDC_Effect1 reads as sample 7, which is effect
@@ -972,23 +972,23 @@ namespace Hcl.Updater.Shape
                     switch (button.Id)
                     {
                         case "IDC_Effect1":
-                            button.Caption = str + 7;
+                            button.Caption = samplePrefix + 7;
                             break;
 
                         case "IDC_Effect2":
-                            button.Caption = str + 10;
+                            button.Caption = samplePrefix + 10;
                             break;
 
                         case "IDC_Effect3":
-                            button.Caption = str + 4;
+                            button.Caption = samplePrefix + 4;
                             break;
 
                         case "IDC_Effect4":
-                            button.Caption = str + 1;
+                            button.Caption = samplePrefix + 1;
                             break;
 
                         case "IDC_Effect5":
-                            button.Caption = str + 8;
+                            button.Caption = samplePrefix + 8;
                             break;
                     }
                 }
@@ -1005,9 +1005,9 @@ namespace Hcl.Updater.Shape
                     {
                         int shapeEffectUIIndex = hclUIHelper.GetShapeEffectUIIndex(base.ActionId);
                         string[] strArray = new string[] { "IDC_Effect1", "IDC_Effect2", "IDC_Effect3", "IDC_Effect4", "IDC_Effect5" };
-                        foreach (string str3 in strArray)
+                        foreach (string buttonId in strArray)
                         {
-                            View view = ((Panel) widget).Find(str3, true);
+                            View view = ((Panel) widget).Find(buttonId, true);
                             (view as ICheckable).IsChecked = false;
                         }
                         int index = -1;

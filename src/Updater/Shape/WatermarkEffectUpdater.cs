@@ -32,10 +32,8 @@ namespace Hcl.Updater.Shape
                 return;
             }
 
-            // 阈值
-            double fThreshold = 0;
-            // 实值
-            double fLumLevel = 0;
+            double fBrightness = 0;
+            double fContrast = 0;
 
             // Any missing set or item unticks the box instead of marking it mixed.
             HncParameterSet paraSetImgEffect = helper.GetImageEffectSet();
@@ -77,12 +75,12 @@ namespace Hcl.Updater.Shape
                 return;
             }
 
-            fThreshold = paraSetSubEffect.GetFloat(HclConstDefine.HCL_PID_ImageEffect_Brightness_Brightness);
-            fLumLevel = paraSetSubEffect.GetFloat(HclConstDefine.HCL_PID_ImageEffect_Brightness_Contrast);
+            fBrightness = paraSetSubEffect.GetFloat(HclConstDefine.HCL_PID_ImageEffect_Brightness_Brightness);
+            fContrast = paraSetSubEffect.GetFloat(HclConstDefine.HCL_PID_ImageEffect_Brightness_Contrast);
 
             // The match uses small tolerances because the values are floats. Brightness 0.7 and
             // contrast -0.5 tick the box, while 0.69 for example does not.
-            if (System.Math.Abs(fThreshold - 0.7) < 0.0001 && System.Math.Abs(fLumLevel - -0.5) < 0.001)
+            if (System.Math.Abs(fBrightness - 0.7) < 0.0001 && System.Math.Abs(fContrast - -0.5) < 0.001)
             {
                 checkButton.IsChecked = true;
                 paraSetSubEffect.Dispose();
