@@ -94,7 +94,6 @@ namespace Hcl.Updater.Shape
         /// </summary>
         protected override ColorInfo GetColorInfo()
         {
-            ColorInfo clrInfo = null;
             HncParameterSet set = GetParameterMarkerSet();
             if (set == null)
                 return null;
@@ -122,8 +121,7 @@ namespace Hcl.Updater.Shape
             HncParameterSet colorSet = brushSet.GetItemSet((int)ParameterSetConts.ePSET_SolidColor);
             if (colorSet == null)
                 return null;
-            clrInfo = ParameterSetUtil.ToColorInfo(colorSet);
-            return clrInfo;
+            return ParameterSetUtil.ToColorInfo(colorSet);
         }
     }
 
@@ -135,7 +133,6 @@ namespace Hcl.Updater.Shape
         /// </summary>
         protected override ColorInfo GetColorInfo()
         {
-            ColorInfo clrInfo = null;
             HncParameterSet set = GetParameterMarkerSet();
             if (set == null)
                 return null;
@@ -169,8 +166,7 @@ namespace Hcl.Updater.Shape
             HncParameterSet colorSet = brushSet.GetItemSet((int)ParameterSetConts.ePSET_Brush);
             if (colorSet == null)
                 return null;
-            clrInfo = ParameterSetUtil.ToColorInfo(colorSet);
-            return clrInfo;
+            return ParameterSetUtil.ToColorInfo(colorSet);
         }
     }
 

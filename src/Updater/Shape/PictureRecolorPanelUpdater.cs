@@ -24,13 +24,7 @@ namespace Hcl.Updater.Shape
                 return null;
             }
 
-            HncParameterSet paraSet = helper.GetImageEffectSet();
-            if (paraSet == null)
-            {
-                return null;
-            }
-
-            return paraSet;
+            return helper.GetImageEffectSet();
         }
 
         // 重新着色按钮

@@ -187,17 +187,13 @@ namespace Hcl.Updater.Shape
         {
             if (id != null)
             {
-                string str;
-                if ((str = id) != null)
+                if (id == "IDC_Sample")
                 {
-                    if (str == "IDC_Sample")
-                    {
-                        return 0;
-                    }
-                    if (str == "IDC_User")
-                    {
-                        return 1;
-                    }
+                    return 0;
+                }
+                if (id == "IDC_User")
+                {
+                    return 1;
                 }
             }
             return -1;
@@ -221,17 +217,13 @@ namespace Hcl.Updater.Shape
             }
             if (id != null)
             {
-                string str;
-                if ((str = id) != null)
+                if (id == "IDC_Sample")
                 {
-                    if (str == "IDC_Sample")
-                    {
-                        return hclUIHelper.GetFillOverlayCount(0);
-                    }
-                    if (str == "IDC_User")
-                    {
-                        return hclUIHelper.GetFillOverlayCount(1);
-                    }
+                    return hclUIHelper.GetFillOverlayCount(0);
+                }
+                if (id == "IDC_User")
+                {
+                    return hclUIHelper.GetFillOverlayCount(1);
                 }
             }
             return -1;
