@@ -565,8 +565,8 @@ namespace Hcl.Updater.Format
                 view2.IsEnabled = !bAutoNum;
             }
 
-            // Missing items leave a margin at 0. Right and bottom are int, so their converted
-            // values drop any fraction, while left and top keep it.
+            // Missing items leave a margin at 0. Left and top are float and right and bottom are
+            // int, but TWIPS_TO_HCLUNIT returns int, so all four hold whole values.
             float left = 0f;
             float top = 0f;
             int right = 0;

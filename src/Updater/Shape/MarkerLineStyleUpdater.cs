@@ -99,7 +99,7 @@ namespace Hcl.Updater.Shape
 				else if ( set.ItemExist( ParamID.PenBrushInfoSetItemSet_PenThickness ) )
 				{
 					penWidthSpin.Value = set.GetFloat( ParamID.PenBrushInfoSetItemSet_PenThickness );
-					// Reassigns the same value, a step kept from the shown code.
+					// Reassigns the same value.
 					penWidthSpin.Value = penWidthSpin.Value;
 				}
 				else

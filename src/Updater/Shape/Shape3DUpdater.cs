@@ -458,8 +458,8 @@ namespace Hcl.Updater.Shape
 
             HncParameterSet paraSet = uiHelper.GetSp3DSet(ParameterType.HPT_Shape3D_Material);
             // When the set is missing or has a different ID, the method returns here with the
-            // button state unchanged. The disable branch below is therefore reached only while the
-            // set is non-null.
+            // button state unchanged. The set is never null below, so the disable branch is never
+            // reached.
             if (paraSet == null || paraSet.GetSetID() != HclConstDefine.HCL_PST_Sp3D)
             {
                 if (paraSet != null)
