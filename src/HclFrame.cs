@@ -1379,7 +1379,7 @@ namespace Hcl
 
         private void FrameWindow_DocumentClosing(object sender, RoutedEventArgs e)
         {
-            //Bug #39001
+            // The window asks for its document to be closed: the frame proxy closes it, if the frame still has one.
             if(FrameProxy != null)
             {
                 FrameProxy.CloseDocument();

@@ -96,7 +96,7 @@ namespace Hcl.Layout
             EditRecentFuncCombo = RecentFuncCombo.Template.FindName("PART_EditableTextBox", RecentFuncCombo) as TextBox;
             PopupRecentFuncCombo = RecentFuncCombo.Template.FindName("PART_Popup", RecentFuncCombo) as Popup;
 
-            //182044 [PM20381561X] 함수 인수 대화상자가 콤보박스 버튼 라인 밖으로 삐져 나오게 표시 됨
+            // 함수 인수 대화상자가 콤보박스 버튼 라인 밖으로 삐져 나오게 표시 됨
             ControlTemplate EQComboToggleButton = this.FindResource("EQComboToggleButton") as ControlTemplate;
             // The toggle parts are looked up by the name "5_T". If either the resource or a part
             // is absent, the stock toggle template stays.
