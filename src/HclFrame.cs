@@ -367,12 +367,12 @@ namespace Hcl
                     break;
                 case (int)WindowMessage.WM_CONTEXTMENU:
                     {
-                        // The sheet context menu opens only when the pointer is over the status
-                        // bar panel and preview is off. The tooltip is hidden in every case.
-                        bool isMouseOnView = FrameWindow.StatusBarPanel.GetNativeImpl().IsMouseOver;
-                        if (isMouseOnView && !IsPreview())
+                        // The status bar's context menu opens only when the pointer is over the
+                        // status bar panel and preview is off. The tooltip is hidden in every case.
+                        bool isMouseOverStatusBar = FrameWindow.StatusBarPanel.GetNativeImpl().IsMouseOver;
+                        if (isMouseOverStatusBar && !IsPreview())
                         {
-                            HclApp.Framework.PopupMenu(14);
+                            HclApp.Framework.PopupMenu((int)ContainerType.Statusbar);
                         }
 
                         HclApp.Framework.HideToolTip();

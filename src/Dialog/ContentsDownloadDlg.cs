@@ -289,7 +289,7 @@ namespace Hcl.Dialog
 
         public override void OnOk_Open(string filePath)
         {
-            HclFileManager.Instance.OpenDocument(HclApp.Instance.Current, filePath, (uint)HclDef.HclDocType.Doc_New, (uint)HclDef.HclOpenType.Open_New, null);
+            HclFileManager.Instance.OpenDocument(HclApp.Instance.Current, filePath, (uint)HclDef.OpenType.New, (uint)HclDef.FrameOpenOption.Default, null);
         }
 
         public override void OnOk_Save(string filePath)

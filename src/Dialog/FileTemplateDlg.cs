@@ -261,7 +261,7 @@ namespace Hcl.Dialog
                     {
                         return;
                     }
-                    Set.SetString((uint)0, path);
+                    Set.SetString((int)ItemId.IDC_FilePath, path);
                     base.OnOK();
                 }
 
@@ -290,7 +290,7 @@ namespace Hcl.Dialog
                 }
             }
 
-            Set.SetString((uint)0, filePath);
+            Set.SetString((int)ItemId.IDC_FilePath, filePath);
             base.OnOK();
         }
         protected override void OnClosed()

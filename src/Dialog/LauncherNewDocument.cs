@@ -197,7 +197,7 @@ namespace Hcl.Dialog
                 // start page visible.
                 HCL.HclApp.ControlEngine.FrameSite.CurrentFrame.Launcher.Close();
                 HCL::HclFileManager.Instance.OpenDocument(null, docPath, 
-                    0u, 1u, null);
+                    (uint)HD.OpenType.New, (uint)HD.FrameOpenOption.ReadOnly, null);
             }
         }
 
@@ -285,7 +285,7 @@ namespace Hcl.Dialog
                 docenument.LabelImage = HCL.HclApp.ImageManager.GetImage("launcher_list_download_mark.png");
                 // Each preview starts as an empty 136 by 186 image and is filled in lazily when
                 // the list asks for its source.
-                docenument.Image = HC::Image.CreateNullImage(HCL.HclApp.ControlEngine, 136, 186);
+                docenument.Image = HC::Image.CreateNullImage(HCL.HclApp.ControlEngine, templeteImageWidth, templeteImageHeight);
                 docenument.Image.Tag = new HclOwnerDrawUpdater.OwnerDrawingInfo(0, docenument);//预览图
                 docenument.Image.RequestSource += new RoutedEventHandler(Image_RequestSource);
 
@@ -314,7 +314,7 @@ namespace Hcl.Dialog
                 {
                     docDefault.ToolTip = info;
                 }
-                docDefault.Image = HC::Image.CreateNullImage(HCL.HclApp.ControlEngine, 136, 186);
+                docDefault.Image = HC::Image.CreateNullImage(HCL.HclApp.ControlEngine, templeteImageWidth, templeteImageHeight);
                 docDefault.Image.Tag = new HclOwnerDrawUpdater.OwnerDrawingInfo(0, docDefault);//预览图
                 docDefault.Image.RequestSource += new RoutedEventHandler(Image_RequestSource);
 
