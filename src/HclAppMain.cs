@@ -503,7 +503,7 @@ namespace Hcl
 
             isSuccess = CreateAppEngine();
 
-            bool embeeded = commandParser.ShellCommand == CommandParser.ShellCommandType.Embedding;
+            bool embedded = commandParser.ShellCommand == CommandParser.ShellCommandType.Embedding;
 
             // Group 1 DLLs load and InitAppEngine runs on a worker, while string, data source,
             // skin, font and command managers initialize on the UI thread. WaitOne joins the two
@@ -516,7 +516,7 @@ namespace Hcl
                 try
                 {
                     HncBaseModule.DllDependencyLoader.LoadAllReservedDll(1);
-                    this.InitAppEngine(embeeded);
+                    this.InitAppEngine(embedded);
                 }
                 catch (Exception)
                 {

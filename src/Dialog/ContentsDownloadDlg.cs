@@ -279,8 +279,8 @@ namespace Hcl.Dialog
                 //ex) "Excel 통합문서(*.xlsx), Excel 매크로 사용 통합문서(*.xlsm)"
                 for (int i = 1; i < filterStrings.Length; i += 2)
                 {
-                    string[] times = filterStrings[i].Split(new char[] { ';' });
-                    filterStrings[i] = times[0].Replace("*", "");
+                    string[] patterns = filterStrings[i].Split(new char[] { ';' });
+                    filterStrings[i] = patterns[0].Replace("*", "");
                 }
             }
 

@@ -438,13 +438,13 @@ namespace Hcl.Dialog
             HNC.HncParameterArray docsArray = base.Set.GetItemArray(16386);
 
             string fPath = string.Empty;
-            string fName = string.Empty;
+            string folder = string.Empty;
                 
             // Item 16386 holds full paths in row order; the position box shows only the folder
             // part.
             fPath = docsArray.GetString(supBookListView.SelectedIndex);
-            fName = Path.GetDirectoryName(fPath);
-            position.Text = fName;
+            folder = Path.GetDirectoryName(fPath);
+            position.Text = folder;
         }
         /// <summary>
         /// 启用按钮组

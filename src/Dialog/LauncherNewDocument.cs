@@ -271,25 +271,25 @@ namespace Hcl.Dialog
             // opening and when loading previews.
             for (int i = 0; i < this.downloadCount; i++)
             {
-                HC::ToolTipData docenument = new HC::ToolTipData();
-                string group = proxy.GetDownloadTempleteItemName(i);
-                if (!string.IsNullOrEmpty(group))
+                HC::ToolTipData downloadDoc = new HC::ToolTipData();
+                string name = proxy.GetDownloadTempleteItemName(i);
+                if (!string.IsNullOrEmpty(name))
                 {
-                    docenument.Caption = group;
+                    downloadDoc.Caption = name;
                 }
                 string info = proxy.GetDownloadTempleteItemDescription(i);
                 if (!string.IsNullOrEmpty(info))
                 {
-                    docenument.ToolTip = info;
+                    downloadDoc.ToolTip = info;
                 }
-                docenument.LabelImage = HCL.HclApp.ImageManager.GetImage("launcher_list_download_mark.png");
+                downloadDoc.LabelImage = HCL.HclApp.ImageManager.GetImage("launcher_list_download_mark.png");
                 // Each preview starts as an empty 136 by 186 image and is filled in lazily when
                 // the list asks for its source.
-                docenument.Image = HC::Image.CreateNullImage(HCL.HclApp.ControlEngine, templeteImageWidth, templeteImageHeight);
-                docenument.Image.Tag = new HclOwnerDrawUpdater.OwnerDrawingInfo(0, docenument);//预览图
-                docenument.Image.RequestSource += new RoutedEventHandler(Image_RequestSource);
+                downloadDoc.Image = HC::Image.CreateNullImage(HCL.HclApp.ControlEngine, templeteImageWidth, templeteImageHeight);
+                downloadDoc.Image.Tag = new HclOwnerDrawUpdater.OwnerDrawingInfo(0, downloadDoc);//预览图
+                downloadDoc.Image.RequestSource += new RoutedEventHandler(Image_RequestSource);
 
-                dataSource.Add(docenument);
+                dataSource.Add(downloadDoc);
             }
             
 
@@ -304,10 +304,10 @@ namespace Hcl.Dialog
             for (int i = 0; i < this.defaultCount; i++)
             {
                 HC::ToolTipData docDefault = new HC::ToolTipData();
-                string group = proxy.GetLauncherTempleteItemName(i);
-                if (!string.IsNullOrEmpty(group))
+                string name = proxy.GetLauncherTempleteItemName(i);
+                if (!string.IsNullOrEmpty(name))
                 {
-                    docDefault.Caption = group;
+                    docDefault.Caption = name;
                 }
                 string info = proxy.GetLauncherTempleteItemDescription(i);
                 if (!string.IsNullOrEmpty(info))

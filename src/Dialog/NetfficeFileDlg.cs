@@ -132,9 +132,9 @@ namespace Hcl.Dialog
         {
             // The PDF options dialog uses the same marker as this dialog and is disposed once it
             // closes.
-            using (HFD::HclFileSaveAsPdfOptionDialog netfficeFileDlg = new HFD::HclFileSaveAsPdfOptionDialog(this.engine, this.Marker))
+            using (HFD::HclFileSaveAsPdfOptionDialog pdfOptionDlg = new HFD::HclFileSaveAsPdfOptionDialog(this.engine, this.Marker))
             {
-                netfficeFileDlg.ShowDialog();
+                pdfOptionDlg.ShowDialog();
             }
         }
         #endregion

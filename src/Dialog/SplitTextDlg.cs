@@ -797,20 +797,20 @@ namespace Hcl.Dialog
 
             List<TextInfo> dataList = new List<TextInfo>();
 
-            string stringXml = null;
+            string scanText = null;
             string contentText = null;
             string content1 = null;
             string content2 = null;
 
             for (int i = 0, end = item_count; i < end; i++)
             {
-                stringXml = cellScan.GetScanText(i);
+                scanText = cellScan.GetScanText(i);
 
-                if (stringXml != null)
+                if (scanText != null)
                 {
                     // Tabs and newlines are replaced with visible marks for display, while the raw
                     // text is passed alongside.
-                    content1 = stringXml.Replace("\t", "◦");
+                    content1 = scanText.Replace("\t", "◦");
                     content2 = content1.Replace("\n", "◙");
 
                     contentText = content2;
@@ -818,9 +818,9 @@ namespace Hcl.Dialog
 
                 // A null scan text yields a null display string, because the variables are reset
                 // to null after each row.
-                dataList.Add(new TextInfo(startRow + text_offset + i, contentText, stringXml));
+                dataList.Add(new TextInfo(startRow + text_offset + i, contentText, scanText));
 
-                stringXml = null;
+                scanText = null;
                 contentText = null;
                 content1 = null;
                 content2 = null;

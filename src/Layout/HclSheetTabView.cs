@@ -55,7 +55,7 @@ namespace Hcl.Layout
         private RowDefinition partTabRowDef;
         private ColumnDefinition partLeftColumnDef;
         private ColumnDefinition partRightColumnDef;
-        private ColumnDefinition partVertScrollRowDef;
+        private ColumnDefinition partVertScrollColDef;
         private Border partLeftTabAndScrollBarArea;
         private ColumnDefinition partTabAreaColDef;
         private Border partNaviButtonBorder;
@@ -75,7 +75,7 @@ namespace Hcl.Layout
         private Border partHorizScrollBar2Border;
         private ColumnDefinition partHorizScrollBar1ColDef;
         private ColumnDefinition partHorizScrollSplitterColDef;
-        private ColumnDefinition partSheetTabGirdSplitter;
+        private ColumnDefinition partSheetTabGridSplitterColDef;
         private GridSplitter partRowSplitter;
         private GridSplitter partColumnSplitter;
         private GridSplitter partCrossSplitter;
@@ -153,8 +153,8 @@ namespace Hcl.Layout
 
             dragScrollingTimer = new System.Timers.Timer(300);
             dragScrollingTimer.Elapsed += new System.Timers.ElapsedEventHandler(dragScrollingTimer_Elapsed);
-            delayScrollingTimer = new System.Timers.Timer(200);
-            delayScrollingTimer.Elapsed += new System.Timers.ElapsedEventHandler(delayScrollingTimer_Elapsed);
+            dragStartDelayTimer = new System.Timers.Timer(200);
+            dragStartDelayTimer.Elapsed += new System.Timers.ElapsedEventHandler(dragStartDelayTimer_Elapsed);
 
             this.Loaded += new RoutedEventHandler(HclSheetTabView_Loaded);
             this.SizeChanged += new SizeChangedEventHandler(HclSheetTabView_SizeChanged);
@@ -235,9 +235,9 @@ namespace Hcl.Layout
                     partRightColumnDef = null;
                 }
 
-                if (partVertScrollRowDef != null)
+                if (partVertScrollColDef != null)
                 {
-                    partVertScrollRowDef = null;
+                    partVertScrollColDef = null;
                 }
 
                 if (partLeftTabAndScrollBarArea != null)
@@ -356,9 +356,9 @@ namespace Hcl.Layout
                     partHorizScrollBar1ColDef = null;
                 }
 
-                if (partSheetTabGirdSplitter != null)
+                if (partSheetTabGridSplitterColDef != null)
                 {
-                    partSheetTabGirdSplitter = null;
+                    partSheetTabGridSplitterColDef = null;
                 }
 
                 if (partHorizScrollBar1Border != null)
@@ -467,11 +467,11 @@ namespace Hcl.Layout
                     dragScrollingTimer = null;
                 }
 
-                if (delayScrollingTimer != null)
+                if (dragStartDelayTimer != null)
                 {
-                    delayScrollingTimer.Elapsed -= new System.Timers.ElapsedEventHandler(delayScrollingTimer_Elapsed);
-                    delayScrollingTimer.Dispose();
-                    delayScrollingTimer = null;
+                    dragStartDelayTimer.Elapsed -= new System.Timers.ElapsedEventHandler(dragStartDelayTimer_Elapsed);
+                    dragStartDelayTimer.Dispose();
+                    dragStartDelayTimer = null;
                 }
 
                 if (partMainGrid != null && partMainGrid.Children.Count > 0)
@@ -521,7 +521,7 @@ namespace Hcl.Layout
             }
 
             partTopRowDef = Template.FindName("PART_TopViewRowDef", this) as RowDefinition;
-            partVertScrollRowDef = Template.FindName("PART_VertScrollColDef", this) as ColumnDefinition;
+            partVertScrollColDef = Template.FindName("PART_VertScrollColDef", this) as ColumnDefinition;
 
             partBottomRowDef = Template.FindName("PART_BottomViewRowDef", this) as RowDefinition;
             partTabRowDef = Template.FindName("PART_HorizScrollRowDef", this) as RowDefinition;
@@ -570,7 +570,7 @@ namespace Hcl.Layout
             }
 
             partHorizScrollBar1ColDef = Template.FindName("PART_HorizScrollBar1_ColDef", this) as ColumnDefinition;
-            partSheetTabGirdSplitter = Template.FindName("PART_SheetTabGridSpliter", this) as ColumnDefinition;
+            partSheetTabGridSplitterColDef = Template.FindName("PART_SheetTabGridSpliter", this) as ColumnDefinition;
             partHorizScrollBar1Border = Template.FindName("PART_HorizScrollBar1Border", this) as Border;
             partHorizScrollBar2Border = Template.FindName("PART_HorizScrollBar2Border", this) as Border;
 
@@ -901,13 +901,13 @@ namespace Hcl.Layout
         /// </summary>
         private void partHorizScrollBar1_SizeChanged(object sender, SizeChangedEventArgs e)
         {
-            if (partHorizScrollSplitterColDef != null && partVertScrollRowDef != null && partHorizScrollBar1ColDef != null && DocProxy != null)
+            if (partHorizScrollSplitterColDef != null && partVertScrollColDef != null && partHorizScrollBar1ColDef != null && DocProxy != null)
             {
                 double rootW = HclApp.Instance.FrameEngine.FrameManager.CurrentFrame.Width;
                 // This is the inverse of RecalcHorizScrollBar. With its numbers (frame 1000,
                 // splitter 5, vertical 17, column 378) this gives 1000 - 400 = 600, so storing and
                 // reapplying the ratio reproduces the same width.
-                double horizScrollBar1W = rootW - (partHorizScrollSplitterColDef.ActualWidth + partVertScrollRowDef.ActualWidth + partHorizScrollBar1ColDef.ActualWidth);
+                double horizScrollBar1W = rootW - (partHorizScrollSplitterColDef.ActualWidth + partVertScrollColDef.ActualWidth + partHorizScrollBar1ColDef.ActualWidth);
 
                 // Scaled to thousandths and rounded: 600 of 1000 pixels stores 600, and 333.4 of
                 // 1000 stores 333.
@@ -918,22 +918,22 @@ namespace Hcl.Layout
 
         private void partVertScrollBar_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            OpenScrollToopTip(true, sender as ScrollBarImpl, true, e.GetPosition(sender as ScrollBarImpl).Y);
+            OpenScrollToolTip(true, sender as ScrollBarImpl, true, e.GetPosition(sender as ScrollBarImpl).Y);
         }
 
         private void partVertScrollBar_PreviewMouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
-            OpenScrollToopTip(false, sender as ScrollBarImpl, true, e.GetPosition(sender as ScrollBarImpl).Y);
+            OpenScrollToolTip(false, sender as ScrollBarImpl, true, e.GetPosition(sender as ScrollBarImpl).Y);
         }
 
         private void partHorzScrollBar_PreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            OpenScrollToopTip(true, sender as ScrollBarImpl, false, e.GetPosition(sender as ScrollBarImpl).Y);
+            OpenScrollToolTip(true, sender as ScrollBarImpl, false, e.GetPosition(sender as ScrollBarImpl).Y);
         }
 
         private void partHorzScrollBar_PreviewMouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
-            OpenScrollToopTip(false, sender as ScrollBarImpl, false, e.GetPosition(sender as ScrollBarImpl).Y);
+            OpenScrollToolTip(false, sender as ScrollBarImpl, false, e.GetPosition(sender as ScrollBarImpl).Y);
         }
         #region Sheet navigation button event...
 
@@ -941,10 +941,10 @@ namespace Hcl.Layout
         /// System.Timers.Timer raises Elapsed on a thread-pool thread, so these handlers touch only
         /// a flag and the timer, never WPF elements. Each timer stops itself, making it one-shot.
         /// </summary>
-        private void delayScrollingTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
+        private void dragStartDelayTimer_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
             IsValidCopyMove = true;
-            delayScrollingTimer.Stop();
+            dragStartDelayTimer.Stop();
         }
 
         /// <summary>
@@ -1129,7 +1129,7 @@ namespace Hcl.Layout
             return -1;
         }
 
-        private void OnScrollVIew(ViewPos view, bool vertical, int ScrollCommandType, int pos)
+        private void OnScrollView(ViewPos view, bool vertical, int ScrollCommandType, int pos)
         {
             HclViewHost nativeView = GetView(view) as HclViewHost;
             if (nativeView != null)
@@ -1153,8 +1153,8 @@ namespace Hcl.Layout
             // The bar value is truncated to an int position.
             int pos = (int)e.NewValue;
             int ScrollCommandType = ConvertScrollCommandType(e.ScrollEventType);
-            OnScrollVIew(ViewPos.ViewLeft, true, ScrollCommandType, pos);
-            OnScrollVIew(ViewPos.ViewBottomLeft, true, ScrollCommandType, pos);
+            OnScrollView(ViewPos.ViewLeft, true, ScrollCommandType, pos);
+            OnScrollView(ViewPos.ViewBottomLeft, true, ScrollCommandType, pos);
         }
 
         private void OnVertScrollBar2Scrolling(ScrollEventArgs e)
@@ -1164,8 +1164,8 @@ namespace Hcl.Layout
 
             int pos = (int)e.NewValue;
             int ScrollCommandType = ConvertScrollCommandType(e.ScrollEventType);
-            OnScrollVIew(ViewPos.ViewRight, true, ScrollCommandType, pos);
-            OnScrollVIew(ViewPos.ViewBottomRight, true, ScrollCommandType, pos);
+            OnScrollView(ViewPos.ViewRight, true, ScrollCommandType, pos);
+            OnScrollView(ViewPos.ViewBottomRight, true, ScrollCommandType, pos);
         }
 
         private void OnHorizScrollBar1Scrolling(ScrollEventArgs e)
@@ -1177,8 +1177,8 @@ namespace Hcl.Layout
 
             int pos = (int)e.NewValue;
             int ScrollCommandType = ConvertScrollCommandType(e.ScrollEventType);
-            OnScrollVIew(ViewPos.ViewLeft, false, ScrollCommandType, pos);
-            OnScrollVIew(ViewPos.ViewRight, false, ScrollCommandType, pos);
+            OnScrollView(ViewPos.ViewLeft, false, ScrollCommandType, pos);
+            OnScrollView(ViewPos.ViewRight, false, ScrollCommandType, pos);
         }
 
         private void OnHorizScrollBar2Scrolling(ScrollEventArgs e)
@@ -1188,8 +1188,8 @@ namespace Hcl.Layout
 
             int pos = (int)e.NewValue;
             int ScrollCommandType = ConvertScrollCommandType(e.ScrollEventType);
-            OnScrollVIew(ViewPos.ViewBottomLeft, false, ScrollCommandType, pos);
-            OnScrollVIew(ViewPos.ViewBottomRight, false, ScrollCommandType, pos);
+            OnScrollView(ViewPos.ViewBottomLeft, false, ScrollCommandType, pos);
+            OnScrollView(ViewPos.ViewBottomRight, false, ScrollCommandType, pos);
         }
 
         /// <summary>
@@ -1260,7 +1260,7 @@ namespace Hcl.Layout
         private void TabHolder_PreviewMouseMove(object sender, MouseEventArgs e)
         {
             HclSheetTabItem tabItem = e.Source as HclSheetTabItem;
-            // A drag starts only after delayScrollingTimer has set this flag, i.e. once the button
+            // A drag starts only after dragStartDelayTimer has set this flag, i.e. once the button
             // has been held 200 ms since the press. Presses on a button inside the tab never start
             // one.
             if (!IsValidCopyMove)
@@ -1279,7 +1279,7 @@ namespace Hcl.Layout
                 // DoDragDrop blocks until the drop or cancel completes, so EndDrag runs after the
                 // whole operation. In a protected workbook the effect is None, which makes
                 // OnGiveFeedback show the prohibited cursor.
-                DragDrop.DoDragDrop(tabItem, new SheetTabDragData(OwneDocProxy, SelectedTabIndexes), effect);
+                DragDrop.DoDragDrop(tabItem, new SheetTabDragData(OwnerDocProxy, SelectedTabIndexes), effect);
                 OnSheetDrag();
                 EndDrag();
             }
@@ -1557,7 +1557,7 @@ namespace Hcl.Layout
         /// </summary>
         void RecalcHorizScrollBar()
         {
-            if (partHorizScrollSplitterColDef != null && partVertScrollRowDef != null && partHorizScrollBar1ColDef != null && DocProxy != null)
+            if (partHorizScrollSplitterColDef != null && partVertScrollColDef != null && partHorizScrollBar1ColDef != null && DocProxy != null)
             {
                 int horizScrollBarRatio = DocProxy.GetSheetTabRatio();
                 double rootW = HclApp.Instance.FrameEngine.FrameManager.CurrentFrame.Width;
@@ -1566,7 +1566,7 @@ namespace Hcl.Layout
                 // tab bar; less a 5-pixel splitter column and a 17-pixel vertical scroll column,
                 // 378 pixels go to this column.
                 double tabBarW = (1000 - horizScrollBarRatio) / 1000d * rootW;
-                var w = tabBarW - partHorizScrollSplitterColDef.ActualWidth - partVertScrollRowDef.ActualWidth;
+                var w = tabBarW - partHorizScrollSplitterColDef.ActualWidth - partVertScrollColDef.ActualWidth;
                 partHorizScrollBar1ColDef.Width = w < 0 ? new GridLength(0) : new GridLength(w);
             }
         }
@@ -1629,7 +1629,7 @@ namespace Hcl.Layout
             }
         }
 
-        private HclAppModule.HclDocProxy OwneDocProxy
+        private HclAppModule.HclDocProxy OwnerDocProxy
         {
             get { return DocProxy; }
         }
@@ -1843,7 +1843,7 @@ namespace Hcl.Layout
         {
             get
             {
-                viewAreaSize.Width = partMainGrid.ActualWidth - partVertScrollRowDef.ActualWidth;
+                viewAreaSize.Width = partMainGrid.ActualWidth - partVertScrollColDef.ActualWidth;
                 viewAreaSize.Height = partMainGrid.ActualHeight - partTabRowDef.ActualHeight;
                 return viewAreaSize;
             }
@@ -1887,7 +1887,7 @@ namespace Hcl.Layout
             this.ScrollBarToolTip = tooltip;
             if (scrollToolTip.IsOpen == false)
             {
-                OpenScrollToopTip(true, null, false, 0.0d);
+                OpenScrollToolTip(true, null, false, 0.0d);
             }
         }
         #endregion
@@ -2208,10 +2208,10 @@ namespace Hcl.Layout
         {
             if (!HclAppModule.HclUtilProxy.IsChangeActiveSheet())
                 return;
-            if (delayScrollingTimer.Enabled == false)
+            if (dragStartDelayTimer.Enabled == false)
             {
                 IsValidCopyMove = false;
-                delayScrollingTimer.Start();
+                dragStartDelayTimer.Start();
             }
 
             HclSheetTabItem item = sender as HclSheetTabItem;
@@ -2780,15 +2780,15 @@ namespace Hcl.Layout
         /// </summary>
         private void UpdateVisibleVertScrollBar()
         {
-            if (partVertScrollRowDef != null)
+            if (partVertScrollColDef != null)
             {
                 if (visibleVertScrollBar)
                 {
-                    partVertScrollRowDef.Width = new GridLength(1, GridUnitType.Auto);
+                    partVertScrollColDef.Width = new GridLength(1, GridUnitType.Auto);
                 }
                 else
                 {
-                    partVertScrollRowDef.Width = new GridLength(0, GridUnitType.Star);
+                    partVertScrollColDef.Width = new GridLength(0, GridUnitType.Star);
                 }
             }
         }
@@ -2860,7 +2860,7 @@ namespace Hcl.Layout
         /// with non-empty string content, and closing clears the content, so new text is needed
         /// each time. With a null target the previous placement stays.
         /// </summary>
-        private void OpenScrollToopTip(bool isOpen, ScrollBarImpl target, bool vert, double offset)
+        private void OpenScrollToolTip(bool isOpen, ScrollBarImpl target, bool vert, double offset)
         {
             if (scrollToolTip == null)
                 return;
@@ -2984,7 +2984,7 @@ namespace Hcl.Layout
 
         private TabDragFeedbackAdorner dragFeedbackAdorner;
         private System.Timers.Timer dragScrollingTimer = null;
-        private System.Timers.Timer delayScrollingTimer = null;
+        private System.Timers.Timer dragStartDelayTimer = null;
 
         /// <summary>
         /// -1 when there is no target; Items.Count means after the last tab.

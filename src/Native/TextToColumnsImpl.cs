@@ -118,7 +118,7 @@ namespace Hcl.Native
         /// </summary>
         void RecalcColumnsHeaderSize()
         {
-            double tmpWidth = 0;
+            double precedingColumnsWidth = 0;
 
             // 컬럼이 1개일 때 컬럼과 리모콘 틈사이를 꽉 채우기 위한 계산
             if (Columns.Count == 1)
@@ -133,13 +133,13 @@ namespace Hcl.Native
             {
                 for (int i = 0; i < widthList.Count - 1; i++)
                 {
-                    tmpWidth = tmpWidth + widthList[i];
+                    precedingColumnsWidth = precedingColumnsWidth + widthList[i];
                 }
 
                 // 컬럼이 여러개일 때 컬럼과 리모콘 틈사이를 꽉 채우기 위한 계산
-                if (tmpWidth < ActualWidth - Margin.Left - Margin.Right - Padding.Left - Padding.Right - RowHeaderActualWidth - 20)
+                if (precedingColumnsWidth < ActualWidth - Margin.Left - Margin.Right - Padding.Left - Padding.Right - RowHeaderActualWidth - 20)
                 {
-                    Columns[this.Columns.Count - 1].MinWidth = (ActualWidth - Margin.Left - Margin.Right - Padding.Left - Padding.Right - RowHeaderActualWidth) - 20 - tmpWidth;
+                    Columns[this.Columns.Count - 1].MinWidth = (ActualWidth - Margin.Left - Margin.Right - Padding.Left - Padding.Right - RowHeaderActualWidth) - 20 - precedingColumnsWidth;
                     InvalidateVisual();
                 }
             }
@@ -628,31 +628,31 @@ namespace Hcl.Native
         {
             add
             {
-                EventHandler handler2;
-                EventHandler m_SelectedColumnChanged = this.m_SelectedColumnChanged;
+                EventHandler expected;
+                EventHandler current = this.m_SelectedColumnChanged;
 
                 do
                 {
-                    handler2 = m_SelectedColumnChanged;
-                    EventHandler handler3 = (EventHandler)Delegate.Combine(handler2, value);
+                    expected = current;
+                    EventHandler updated = (EventHandler)Delegate.Combine(expected, value);
 
-                    m_SelectedColumnChanged = System.Threading.Interlocked.CompareExchange(ref this.m_SelectedColumnChanged, handler3, handler2);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.m_SelectedColumnChanged, updated, expected);
                 }
-                while (m_SelectedColumnChanged != handler2);
+                while (current != expected);
             }
             remove
             {
-                EventHandler handler2;
-                EventHandler m_SelectedColumnChanged = this.m_SelectedColumnChanged;
+                EventHandler expected;
+                EventHandler current = this.m_SelectedColumnChanged;
 
                 do
                 {
-                    handler2 = m_SelectedColumnChanged;
-                    EventHandler handler3 = (EventHandler)Delegate.Remove(handler2, value);
+                    expected = current;
+                    EventHandler updated = (EventHandler)Delegate.Remove(expected, value);
 
-                    m_SelectedColumnChanged = System.Threading.Interlocked.CompareExchange(ref this.m_SelectedColumnChanged, handler3, handler2);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.m_SelectedColumnChanged, updated, expected);
                 }
-                while (m_SelectedColumnChanged != handler2);
+                while (current != expected);
             }
         }
 
@@ -661,33 +661,33 @@ namespace Hcl.Native
         {
             add
             {
-                ScrollChangedEventHandler handler2;
-                ScrollChangedEventHandler m_ScrollChanged = this.m_ScrollChanged;
+                ScrollChangedEventHandler expected;
+                ScrollChangedEventHandler current = this.m_ScrollChanged;
 
                 do
                 {
-                    handler2 = m_ScrollChanged;
+                    expected = current;
 
-                    ScrollChangedEventHandler handler3 = (ScrollChangedEventHandler)Delegate.Combine(handler2, value);
+                    ScrollChangedEventHandler updated = (ScrollChangedEventHandler)Delegate.Combine(expected, value);
 
-                    m_ScrollChanged = System.Threading.Interlocked.CompareExchange(ref this.m_ScrollChanged, handler3, handler2);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.m_ScrollChanged, updated, expected);
                 }
-                while (m_ScrollChanged != handler2);
+                while (current != expected);
             }
             remove
             {
-                ScrollChangedEventHandler handler2;
-                ScrollChangedEventHandler m_ScrollChanged = this.m_ScrollChanged;
+                ScrollChangedEventHandler expected;
+                ScrollChangedEventHandler current = this.m_ScrollChanged;
 
                 do
                 {
-                    handler2 = m_ScrollChanged;
+                    expected = current;
 
-                    ScrollChangedEventHandler handler3 = (ScrollChangedEventHandler)Delegate.Remove(handler2, value);
+                    ScrollChangedEventHandler updated = (ScrollChangedEventHandler)Delegate.Remove(expected, value);
 
-                    m_ScrollChanged = System.Threading.Interlocked.CompareExchange(ref this.m_ScrollChanged, handler3, handler2);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.m_ScrollChanged, updated, expected);
                 }
-                while (m_ScrollChanged != handler2);
+                while (current != expected);
             }
         }
 
@@ -696,37 +696,37 @@ namespace Hcl.Native
         {
             add
             {
-                RoutedPropertyChangedEventHandler<double> handler2;
-                RoutedPropertyChangedEventHandler<double> m_VScrollChanged = this.m_VScrollChanged;
+                RoutedPropertyChangedEventHandler<double> expected;
+                RoutedPropertyChangedEventHandler<double> current = this.m_VScrollChanged;
 
                 do
                 {
-                    handler2 = m_VScrollChanged;
+                    expected = current;
 
-                    RoutedPropertyChangedEventHandler<double> handler3 = (RoutedPropertyChangedEventHandler<double>)Delegate.
-                    Combine(handler2, value);
+                    RoutedPropertyChangedEventHandler<double> updated = (RoutedPropertyChangedEventHandler<double>)Delegate.
+                    Combine(expected, value);
 
-                    m_VScrollChanged = System.Threading.Interlocked.CompareExchange(ref this.m_VScrollChanged, handler3, handler2);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.m_VScrollChanged, updated, expected);
 
                 }
-                while (m_VScrollChanged != handler2);
+                while (current != expected);
             }
             remove
             {
-                RoutedPropertyChangedEventHandler<double> handler2;
-                RoutedPropertyChangedEventHandler<double> m_VScrollChanged = this.m_VScrollChanged;
+                RoutedPropertyChangedEventHandler<double> expected;
+                RoutedPropertyChangedEventHandler<double> current = this.m_VScrollChanged;
 
                 do
                 {
-                    handler2 = m_VScrollChanged;
+                    expected = current;
 
-                    RoutedPropertyChangedEventHandler<double> handler3 = (RoutedPropertyChangedEventHandler<double>)Delegate.
-                    Remove(handler2, value);
+                    RoutedPropertyChangedEventHandler<double> updated = (RoutedPropertyChangedEventHandler<double>)Delegate.
+                    Remove(expected, value);
 
-                    m_VScrollChanged = System.Threading.Interlocked.CompareExchange(ref this.m_VScrollChanged, handler3, handler2);
+                    current = System.Threading.Interlocked.CompareExchange(ref this.m_VScrollChanged, updated, expected);
 
                 }
-                while (m_VScrollChanged != handler2);
+                while (current != expected);
             }
         }
 
@@ -764,7 +764,7 @@ namespace Hcl.Native
 
                     ClearTextArr(textInfo);
 
-                    int maxColIdx = 0;
+                    int colIdx = 0;
                     double columnWidth = 0;
 
                     while (GetDelimiterText(convertText, originText, ref text_i, out strCell))
@@ -774,7 +774,7 @@ namespace Hcl.Native
 
                         AddTextArr(textInfo, strCell, ref isFirst);
 
-                        var tmpText = new FormattedText(strCell,
+                        var cellText = new FormattedText(strCell,
                             System.Globalization.CultureInfo.CurrentCulture,
                             FlowDirection,
                             new Typeface(FontFamily, FontStyle, FontWeight, FontStretch),
@@ -784,25 +784,25 @@ namespace Hcl.Native
                         // Each cell gets 6 px of padding and at least 20 px: 9 px of text gives
                         // 20, and 40 px gives 46. widthList keeps the widest value seen for each
                         // column across all rows.
-                        if (tmpText.Width + 6 < 20)
+                        if (cellText.Width + 6 < 20)
                             columnWidth = 20;
                         else
-                            columnWidth = tmpText.Width + 6;
+                            columnWidth = cellText.Width + 6;
 
-                        if (widthList.Count > maxColIdx)
+                        if (widthList.Count > colIdx)
                         {
-                            if (widthList[maxColIdx] < columnWidth)
+                            if (widthList[colIdx] < columnWidth)
                             {
-                                widthList.RemoveAt(maxColIdx);
-                                widthList.Insert(maxColIdx, columnWidth);
+                                widthList.RemoveAt(colIdx);
+                                widthList.Insert(colIdx, columnWidth);
                             }
                         }
                         else
                         {
-                            widthList.Insert(maxColIdx, columnWidth);
+                            widthList.Insert(colIdx, columnWidth);
                         }
 
-                        maxColIdx++;
+                        colIdx++;
                     }
 
                     maxColNum = Math.Max(maxColNum, textInfo.TextArr.Count);
@@ -886,9 +886,9 @@ namespace Hcl.Native
                         {
                             end++;
 
-                            string tmpTxt = convertText.Substring(0, end);
+                            string prefixText = convertText.Substring(0, end);
 
-                            var tmpText = new FormattedText(tmpTxt,
+                            var tmpText = new FormattedText(prefixText,
                                 System.Globalization.CultureInfo.CurrentCulture,
                                 FlowDirection,
                                 new Typeface(FontFamily, FontStyle, FontWeight, FontStretch),
@@ -1042,8 +1042,8 @@ namespace Hcl.Native
         /// </summary>
         private void MakeBreakLine()
         {
-            int i, j, width, currentPos, iTmp;
-            int prevColumnWidth = 0;
+            int i, j, width, currentPos, breakPos;
+            int higherBreakPos = 0;
 
             for (int k = 0; k < rows.Count; k++)
             {
@@ -1063,15 +1063,15 @@ namespace Hcl.Native
                     }
                     else
                     {
-                        for (j = 0, iTmp = 0; j < BreakLines.Count && iTmp <= currentPos; j++)
+                        for (j = 0, breakPos = 0; j < BreakLines.Count && breakPos <= currentPos; j++)
                         {
-                            iTmp = BreakLines[j];
+                            breakPos = BreakLines[j];
 
-                            if (currentPos == iTmp)
+                            if (currentPos == breakPos)
                             {
                                 BreakLines.RemoveAt(j);
 
-                                if (width == 2 && j > 0 && BreakLines[j - 1] == iTmp - 1)
+                                if (width == 2 && j > 0 && BreakLines[j - 1] == breakPos - 1)
                                     BreakLines.RemoveAt(j - 1);
 
                                 break;
@@ -1087,12 +1087,12 @@ namespace Hcl.Native
 
             for (; j > 0; j--)
             {
-                iTmp = BreakLines[j - 1];
+                breakPos = BreakLines[j - 1];
 
-                if (iTmp == prevColumnWidth - 1)
+                if (breakPos == higherBreakPos - 1)
                     BreakLines.RemoveAt(j);
 
-                prevColumnWidth = iTmp;
+                higherBreakPos = breakPos;
             }
         }
         /// <summary>

@@ -210,14 +210,14 @@ namespace Hcl.Widgets
                 Clear();
                 if (doc == null) return;
 
-                HncParameterSetModule.HncParameterSet pTemp = new HncParameterSetModule.HncParameterSet(RecentFunctionListParamId);
-                doc.LoadRecentFuncList(pTemp);
-                HncParameterSetModule.HncParameterArray arrs = pTemp.GetItemArray(RecentFunctionListNameItemId);
-                if (arrs == null) return;
-                int num = arrs.GetCount();
+                HncParameterSetModule.HncParameterSet recentFuncSet = new HncParameterSetModule.HncParameterSet(RecentFunctionListParamId);
+                doc.LoadRecentFuncList(recentFuncSet);
+                HncParameterSetModule.HncParameterArray names = recentFuncSet.GetItemArray(RecentFunctionListNameItemId);
+                if (names == null) return;
+                int num = names.GetCount();
                 for (int i = 0; i < num; i++)
                 {
-                    AddItem(arrs.GetString(i));
+                    AddItem(names.GetString(i));
                 }
                 return;
             }

@@ -423,19 +423,19 @@ namespace Hcl.Widgets
             if (IsArrayFormula == true && this.IsFocused == false && this.Text.Length > 0)
             {
                 // 그려주기
-                FormattedText the2FormattedText = new FormattedText("}", System.Globalization.CultureInfo.CurrentCulture, this.FlowDirection,
-                                                                    new Typeface(this.FontFamily, this.FontStyle, this.FontWeight, this.FontStretch),
-                                                                    this.FontSize, Brushes.Black);
+                FormattedText closeBraceText = new FormattedText("}", System.Globalization.CultureInfo.CurrentCulture, this.FlowDirection,
+                                                                 new Typeface(this.FontFamily, this.FontStyle, this.FontWeight, this.FontStretch),
+                                                                 this.FontSize, Brushes.Black);
 
-                FormattedText theFormattedText = new FormattedText("{", System.Globalization.CultureInfo.CurrentCulture, this.FlowDirection,
-                                                                    new Typeface(this.FontFamily, this.FontStyle, this.FontWeight, this.FontStretch),
-                                                                    this.FontSize, Brushes.Black);
+                FormattedText openBraceText = new FormattedText("{", System.Globalization.CultureInfo.CurrentCulture, this.FlowDirection,
+                                                                 new Typeface(this.FontFamily, this.FontStyle, this.FontWeight, this.FontStretch),
+                                                                 this.FontSize, Brushes.Black);
                 // { 는 left쪽에 그려주고
                 Rect startRect = new Rect(Padding.Left, Padding.Top, 0, 0);
 
                 // The opening brace is drawn at x = -3, inside the clip pushed above, which also
                 // starts at -3 so the brace and the skin fill are not cut off.
-                drawingContext.DrawText(theFormattedText, new Point(-3, Padding.Top));
+                drawingContext.DrawText(openBraceText, new Point(-3, Padding.Top));
 
                 // } 는 text 영역이 다 차면 보이도록...
                 startRect = GetRectFromCharacterIndex(this.Text.Length - 1, true);
@@ -443,7 +443,7 @@ namespace Hcl.Widgets
                 // The closing brace sits 3 units right of the last character's right edge, so it
                 // follows the text and scrolls out of view once the text fills the box; on empty
                 // text the index would be -1, which the Text.Length check above excludes.
-                drawingContext.DrawText(the2FormattedText, new Point(startRect.Right + 3, startRect.Top));
+                drawingContext.DrawText(closeBraceText, new Point(startRect.Right + 3, startRect.Top));
             }
         }
         #endregion

@@ -285,19 +285,19 @@ namespace Hcl.Workspace
 
         #region private function
 
-        void InsertHistoryItem(int aid)
+        void InsertHistoryItem(int actionId)
         {
             //names 리스트에 명령어 추가하고
             string caption = "";
-            caption = HclCommandManager.GetCommandCaption(aid);
-            int t = 0, c = 0;
-            HclAppModule.HclActionHistoryProxy.Instance.GetActionHistoryInfo(aid, ref t, ref c);
-            // The caption gets the t and c values appended, for example "Copy [t:5 c: 2]".
-            caption = caption + " [t:" + t + " c: " + c + "]";
+            caption = HclCommandManager.GetCommandCaption(actionId);
+            int time = 0, count = 0;
+            HclAppModule.HclActionHistoryProxy.Instance.GetActionHistoryInfo(actionId, ref time, ref count);
+            // The caption gets the time and count values appended, for example "Copy [t:5 c: 2]".
+            caption = caption + " [t:" + time + " c: " + count + "]";
 
             Data dat = new Data(caption, null);
-            dat.Image = HclCommandManager.GetCommandSmallImage(aid);
-            dat.Tag = aid;
+            dat.Image = HclCommandManager.GetCommandSmallImage(actionId);
+            dat.Tag = actionId;
             // In reverse mode new items go to the top, so the enumeration order comes out
             // inverted.
             if (reverseSort.IsChecked.GetValueOrDefault() == true)

@@ -252,9 +252,9 @@ namespace Hcl.Workspace
             // Any state other than Visible counts as hidden here.
             if ((sender as Hnc.Controls.Views.WorkspaceItem).VisibilityStatus != AttrType.Visibility.Visible)
             {
-                HclAppModule.CHclPivotObjProxy o = mPivotLayoutMgrProxy.GetSelectedPivotObj();
-                if(o != null)
-                    o.GetPivotFieldList().SetDelayedUpdateMode(false);
+                HclAppModule.CHclPivotObjProxy selectedPivot = mPivotLayoutMgrProxy.GetSelectedPivotObj();
+                if(selectedPivot != null)
+                    selectedPivot.GetPivotFieldList().SetDelayedUpdateMode(false);
                 mPivotLayoutMgrProxy.RemoveSite();
             }
             else
