@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Text;
-using Define = Hcl.Define.HclDef;
 using HclDocument = HclAppModule.HclDocument;
 using HclMarker = HclAppModule.HclMarker;
 
