@@ -182,8 +182,8 @@ namespace Hcl.Widgets
 				hanjaToF9 = true;
 				// The Hanja key arrives under the IME as ImeProcessed; a synthetic F9 press and
 				// release is sent so it is handled by the F9 path in DoHotKey.
-				keybd_event((byte)KeyInterop.VirtualKeyFromKey(Key.F9), 0, (int)0x0001 /* KEYEVENTF_EXTENDEDKEY */, 0);
-				keybd_event((byte)KeyInterop.VirtualKeyFromKey(Key.F9), 0, (int)0x0001 /* KEYEVENTF_EXTENDEDKEY */ | 0x0002 /* KEYEVENTF_KEYUP */, 0);
+				keybd_event((byte)KeyInterop.VirtualKeyFromKey(Key.F9), 0, 0x0001 /* KEYEVENTF_EXTENDEDKEY */, 0);
+				keybd_event((byte)KeyInterop.VirtualKeyFromKey(Key.F9), 0, 0x0001 /* KEYEVENTF_EXTENDEDKEY */ | 0x0002 /* KEYEVENTF_KEYUP */, 0);
 				e.Handled = true;
 				return;
 			}
