@@ -461,9 +461,7 @@ namespace Hcl
                 IntPtr currentDialogHandle = HclApp.ControlEngine.FrameSite.GetSystemDialogHandle(HclApp.ControlEngine.FrameSite.CurrentFrame);
                 if (currentDialogHandle != IntPtr.Zero)
                 {
-                    System.Windows.Threading.Dispatcher _dispatcher = System.Windows.Application.Current.Dispatcher;
-                    int _priority = (int)System.Windows.Threading.DispatcherPriority.Background;
-                    _dispatcher.BeginInvoke((System.Windows.Threading.DispatcherPriority)_priority, (Action)(() => this.StartApp(commandParser)));
+                    System.Windows.Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Background, (Action)(() => this.StartApp(commandParser)));
                     return false;
                 }
             }

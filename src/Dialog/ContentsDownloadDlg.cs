@@ -302,8 +302,7 @@ namespace Hcl.Dialog
 
         public override void OnPasswordButton()
         {
-            string name = "DocPasswordDlg";
-            HclApp.ActorManager.Run(name, HclApp.Instance.Current.FrameProxy.GetMarker());
+            HclApp.ActorManager.Run("DocPasswordDlg", HclApp.Instance.Current.FrameProxy.GetMarker());
         }
     }
     #endregion

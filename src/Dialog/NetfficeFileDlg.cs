@@ -122,10 +122,8 @@ namespace Hcl.Dialog
 
         public override void OnPasswordButton()
         {
-            string str = "DocPasswordDlg";
-
             // 调用工作执行器执行dialog
-            HCL.HclApp.ActorManager.Run(str, null);
+            HCL.HclApp.ActorManager.Run("DocPasswordDlg", null);
         }
 
         public override void OnSaveOptionButton()

@@ -156,8 +156,7 @@ namespace Hcl.Dialog
                 if (array != null && this.workSheetList.SelectedIndex >= 0)
                 {
                     // 记录选择的表格名
-                    string strValue = string.Empty;
-                    strValue = array.GetString(this.workSheetList.SelectedIndex);
+                    string strValue = array.GetString(this.workSheetList.SelectedIndex);
 
                     // The chosen name is stored before base.OnOK so it is in the set when the
                     // dialog closes.

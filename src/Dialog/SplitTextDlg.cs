@@ -777,11 +777,9 @@ namespace Hcl.Dialog
                 return;
 
 
-            int text_offset = scrollOffset;
-            int start_row   = startRow + text_offset;
+            int start_row   = startRow + scrollOffset;
             // For example, with startRow 5, offset 2 and 4 rows shown, rows 7 to 10 are read.
             int end_row     = start_row + (viewRowCount - 1);
-            int column_pos  = column;
 
             if (endRow < end_row)
                 end_row = endRow;
@@ -789,7 +787,7 @@ namespace Hcl.Dialog
             // The scanner takes 0-based rows and column. A negative count is treated as a failure,
             // and the preview is left unchanged.
             int item_count = cellScanManager.Scan(start_row - 1, end_row - 1, 
-                                                    column_pos - 1, Convert.ToInt32(CellScanFlag.VALUE));
+                                                    column - 1, Convert.ToInt32(CellScanFlag.VALUE));
 
             if (item_count < 0)
                 return;
@@ -799,8 +797,6 @@ namespace Hcl.Dialog
 
             string scanText = null;
             string contentText = null;
-            string content1 = null;
-            string content2 = null;
 
             for (int i = 0, end = item_count; i < end; i++)
             {
@@ -810,20 +806,15 @@ namespace Hcl.Dialog
                 {
                     // Tabs and newlines are replaced with visible marks for display, while the raw
                     // text is passed alongside.
-                    content1 = scanText.Replace("\t", "◦");
-                    content2 = content1.Replace("\n", "◙");
-
-                    contentText = content2;
+                    contentText = scanText.Replace("\t", "◦").Replace("\n", "◙");
                 }
 
                 // A null scan text yields a null display string, because the variables are reset
                 // to null after each row.
-                dataList.Add(new TextInfo(startRow + text_offset + i, contentText, scanText));
+                dataList.Add(new TextInfo(startRow + scrollOffset + i, contentText, scanText));
 
                 scanText = null;
                 contentText = null;
-                content1 = null;
-                content2 = null;
             }
 
             if (item_count < viewRowCount)
