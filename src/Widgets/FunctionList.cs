@@ -231,8 +231,9 @@ namespace Hcl.Widgets
 
             sb.Append("IDD_"); //prefix
             sb.Append(command.Name);
-            // This removes "List" only when it ends the name, so "MathList" gives "IDD_Math"; the
-            // replace is limited to the four characters after the prefix and name.
+            // The replace covers the last four characters: they start at index Name.Length because
+            // the "IDD_" prefix is also four long. "List" is removed only when it ends the name, so
+            // "MathList" gives "IDD_Math", and a "List" earlier in the name stays.
             sb.Replace("List", "", command.Name.Length, 4);//suffix
 
             DataSource source = HclDlgApp.DataSourceManager.GetAt(sb.ToString());
