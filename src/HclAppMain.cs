@@ -461,9 +461,7 @@ namespace Hcl
                 IntPtr currentDialogHandle = HclApp.ControlEngine.FrameSite.GetSystemDialogHandle(HclApp.ControlEngine.FrameSite.CurrentFrame);
                 if (currentDialogHandle != IntPtr.Zero)
                 {
-                    System.Windows.Threading.Dispatcher _dispatcher = System.Windows.Application.Current.Dispatcher;
-                    int _priority = (int)System.Windows.Threading.DispatcherPriority.Background;
-                    _dispatcher.BeginInvoke((System.Windows.Threading.DispatcherPriority)_priority, (Action)(() => this.StartApp(commandParser)));
+                    System.Windows.Application.Current.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Background, (Action)(() => this.StartApp(commandParser)));
                     return false;
                 }
             }
@@ -503,7 +501,7 @@ namespace Hcl
 
             isSuccess = CreateAppEngine();
 
-            bool embeeded = commandParser.ShellCommand == CommandParser.ShellCommandType.Embedding;
+            bool embedded = commandParser.ShellCommand == CommandParser.ShellCommandType.Embedding;
 
             // Group 1 DLLs load and InitAppEngine runs on a worker, while string, data source,
             // skin, font and command managers initialize on the UI thread. WaitOne joins the two
@@ -516,7 +514,7 @@ namespace Hcl
                 try
                 {
                     HncBaseModule.DllDependencyLoader.LoadAllReservedDll(1);
-                    this.InitAppEngine(embeeded);
+                    this.InitAppEngine(embedded);
                 }
                 catch (Exception)
                 {

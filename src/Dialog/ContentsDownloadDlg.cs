@@ -279,8 +279,8 @@ namespace Hcl.Dialog
                 //ex) "Excel 통합문서(*.xlsx), Excel 매크로 사용 통합문서(*.xlsm)"
                 for (int i = 1; i < filterStrings.Length; i += 2)
                 {
-                    string[] times = filterStrings[i].Split(new char[] { ';' });
-                    filterStrings[i] = times[0].Replace("*", "");
+                    string[] patterns = filterStrings[i].Split(new char[] { ';' });
+                    filterStrings[i] = patterns[0].Replace("*", "");
                 }
             }
 
@@ -289,7 +289,7 @@ namespace Hcl.Dialog
 
         public override void OnOk_Open(string filePath)
         {
-            HclFileManager.Instance.OpenDocument(HclApp.Instance.Current, filePath, (uint)HclDef.HclDocType.Doc_New, (uint)HclDef.HclOpenType.Open_New, null);
+            HclFileManager.Instance.OpenDocument(HclApp.Instance.Current, filePath, (uint)HclDef.OpenType.New, (uint)HclDef.FrameOpenOption.Default, null);
         }
 
         public override void OnOk_Save(string filePath)
@@ -302,8 +302,7 @@ namespace Hcl.Dialog
 
         public override void OnPasswordButton()
         {
-            string name = "DocPasswordDlg";
-            HclApp.ActorManager.Run(name, HclApp.Instance.Current.FrameProxy.GetMarker());
+            HclApp.ActorManager.Run("DocPasswordDlg", HclApp.Instance.Current.FrameProxy.GetMarker());
         }
     }
     #endregion

@@ -122,19 +122,17 @@ namespace Hcl.Dialog
 
         public override void OnPasswordButton()
         {
-            string str = "DocPasswordDlg";
-
             // 调用工作执行器执行dialog
-            HCL.HclApp.ActorManager.Run(str, null);
+            HCL.HclApp.ActorManager.Run("DocPasswordDlg", null);
         }
 
         public override void OnSaveOptionButton()
         {
             // The PDF options dialog uses the same marker as this dialog and is disposed once it
             // closes.
-            using (HFD::HclFileSaveAsPdfOptionDialog netfficeFileDlg = new HFD::HclFileSaveAsPdfOptionDialog(this.engine, this.Marker))
+            using (HFD::HclFileSaveAsPdfOptionDialog pdfOptionDlg = new HFD::HclFileSaveAsPdfOptionDialog(this.engine, this.Marker))
             {
-                netfficeFileDlg.ShowDialog();
+                pdfOptionDlg.ShowDialog();
             }
         }
         #endregion
