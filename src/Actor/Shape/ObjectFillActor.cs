@@ -13,7 +13,7 @@ namespace Hcl.Actor.Shape
 	{
 		public TextFillGradationListActor()
 		{
-			ParameterType = HclAppModule.ParameterType.OUTLINE_COLOR;
+			ParameterType = HclAppModule.ParameterType.ET_GRADIENT;
 		}
 	}
 	/// <summary>
