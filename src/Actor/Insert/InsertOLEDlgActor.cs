@@ -16,6 +16,11 @@ namespace Hcl.Actor.Insert
 
             InsertOLEDlg insertOLEDlg = new InsertOLEDlg(parentFrame.GetWindowHandle());
             HncAction insertOLE = parentFrame.CreateAction(53794);
+            if (insertOLE == null)
+            {
+                insertOLEDlg.Dispose();
+                return false;
+            }
             HncParameterSet set = new HncParameterSet(0);
             insertOLE.GetDefault(set);
 

@@ -24,8 +24,12 @@ namespace Hcl.Actor.StatusBar
                 return false;
             }
 
-            // The result of CreateAction is not checked for null before use.
             HncAction action = hclFrame.CreateAction(53716);
+            if (action == null)
+            {
+                return false;
+            }
+
             HncParameterSet set = new HncParameterSet(1081);
             // The defaults are loaded first, so only the two items set below differ from them.
             action.GetDefault(set);
