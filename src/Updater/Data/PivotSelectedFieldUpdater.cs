@@ -61,12 +61,10 @@ namespace Hcl.Updater.Data
             List<int> lstIndexes = new List<int>();
             if (pivotObjProxy.GetUsedFieldIndexes(ref lstIndexes))
             {
-                // The walk starts from the root once and keeps its position across indexes, so it
-                // finds matches only when the used indexes come in tree order; an index behind the
-                // current item is missed.
-                Hnc.Controls.Widgets.TreeViewItem item = tree.GetRootItem();
+                // The used indexes come in axis order, so each one is looked for from the root.
                 foreach (int index in lstIndexes)
                 {
+                   Hnc.Controls.Widgets.TreeViewItem item = tree.GetRootItem();
                    while(item != null)
                    {
                        if (tree.GetItemIndex(item) == index)
