@@ -40,6 +40,8 @@ namespace Hcl.Updater
 			// -1, -1 are passed as the remaining arguments to GetParameterSet.
 			HncParameterSet paramSet = helper.GetParameterSet(parameterType, -1, -1);
 			colorPicker.CurrentColor = ParameterSetUtil.ToColorInfo(paramSet);
+			if (paramSet != null)
+				paramSet.Dispose();
 		}
 	}
 }
