@@ -52,7 +52,7 @@ namespace Hcl.Actor.Shape
 	{
 		public TextOutlineGradientDirectionActor()
 		{
-			ParameterType = HclAppModule.ParameterType.LINE_GRADATION_STYLE;
+			ParameterType = HclAppModule.ParameterType.ET_OUTLINE_GRADIENT;
 		}
 	}
 
